@@ -1,0 +1,50 @@
+namespace GalvoDex.Global.Defines
+{
+    /// <summary>
+    /// Result received by the Answer callback
+    /// </summary>
+    public enum eBravilixAnswerResult
+    {
+        /// <summary>
+        /// Неизвестный результат
+        /// </summary>
+        UNKNOWN = -1,
+        /// <summary>
+        /// Время ответа истекло
+        /// </summary>
+        TIMEOUT = -2,
+        /// <summary>
+        /// Потеря пакета
+        /// </summary>
+        PACKET_LOST = -3,
+        /// <summary>
+        /// Потеря потока данных
+        /// </summary>
+        STREAM_LOST = -4,
+        /// <summary>
+        /// Потеря соединения
+        /// </summary>
+        CONNECTION_LOST = -5,
+        /// <summary>
+        /// Бутлоадер запущен
+        /// </summary>
+        BOOT_COMPLETE = -6,
+        /// <summary>
+        /// Отладочные данные
+        /// </summary>
+        DEBUG_DATA = -7,
+        /// <summary>
+        /// Процедура выполнена
+        /// </summary>
+        OK = 0,
+        /// <summary>
+        /// Операция выполнена с ошибкой
+        /// </summary>
+        EXECUTION_ERROR = 1,
+        /// <summary>
+        /// Обновление методом Stream: Текущий процент выполнения [%]
+        /// </summary>
+        UPDATE = 2,        
+    }
+
+}

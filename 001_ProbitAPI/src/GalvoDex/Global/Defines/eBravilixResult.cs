@@ -1,0 +1,22 @@
+namespace GalvoDex.Global.Defines
+{
+    /// <summary>
+    /// Result of the procedure execution
+    /// </summary>
+    public enum eBravilixResult
+    {
+        /// <summary>
+        /// Неизвестный результат
+        /// </summary>
+        UNKNOWN = -1,
+        /// <summary>
+        /// Процедура выполнена
+        /// </summary>
+        OK = 0,
+        /// <summary>
+        /// Операция выполнена с ошибкой
+        /// </summary>
+        EXECUTION_ERROR = 1
+    }
+
+}

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using PelvoLia.DataGridView;
+using static PelvoLia.DataGridView.cDataGridCell;
+
+namespace ProbitBench.SimulatorFramework
+{
+    /// <summary>
+    /// Property-grid adapter for an int shown as a six-digit hex code through the grid cell's hex
+    /// conversion.
+    /// </summary>
+    internal class cPropertyGridIntHex6Object
+    {
+        private cPropertyGridIntHex6Object() { }
+
+        /// <summary>
+        /// Both values must box as int or be null. Two nulls count as equal.
+        /// </summary>
+        private static bool IsEqual(object a, object b)
+        {
+            int? c = (int?)a;
+            int? e = (int?)b;
+            if (c == e)
+                return true;
+            return false;
+        }
+
+        private static string GetValueString(object v)
+        {
+            if (v.GetType() == typeof(int?))
+            {
+                if (v == null)
+                    return "n.a.";
+                return ConvertToValue(v, eConvertToValue.CONVERT_TO_HEX6).ToString();
+            }
+            else if (v.GetType() == typeof(int))
+                return ConvertToValue(v, eConvertToValue.CONVERT_TO_HEX6).ToString();
+
+            return "n.a.";
+        }
+
+        /// <summary>
+        /// Text is parsed by Convert.ToInt32 as decimal digits, not as the hex form that is
+        /// displayed. Text that does not parse gives null, and no device is changed.
+        /// </summary>
+        private static object GetValueObject(object v)
+        {
+            if (v.GetType() == typeof(string))
+            {
+                int? tmp = null;
+                try
+                {
+                    tmp = Convert.ToInt32((string)v);
+                }
+                catch
+                {
+                    tmp = null;
+                }
+                return tmp;
+            }
+            else if (v.GetType() == typeof(int?))
+                return (int?)v;
+            else if (v.GetType() == typeof(int))
+                return (int?)v;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Shows "..." when the devices differ, and "-" when there is nothing to show.
+        /// </summary>
+        public static string GetString(string property_name, List<cGearPropertyAccessClass> gear_access_list)
+        {
+            bool multiple_values = false;
+            object v = GetValue(ref multiple_values, property_name, gear_access_list);
+
+            if (v != null)
+                return GetValueString(v);
+
+            if (v == null)
+            {
+                if (multiple_values)
+                    return "...";
+            }
+
+            return "-";
+        }
+
+        /// <summary>
+        /// The first entry supplies the reference value. Null entries are skipped, and the first
+        /// mismatch returns null with multiple_values set.
+        /// </summary>
+        public static object GetValue(ref bool multiple_values, string property_name, List<cGearPropertyAccessClass> gear_access_list)
+        {
+            multiple_values = false;
+
+            if ((gear_access_list != null) && (gear_access_list.Count > 0))
+            {
+                object v = null;
+
+                if (gear_access_list[0] != null)
+                    v = GetProperty(property_name, gear_access_list[0]);
+
+                foreach (cGearPropertyAccessClass o in gear_access_list)
+                {
+                    if (o != null)
+                    {
+                        object v2 = (object)GetProperty(property_name, o);
+                        if (!IsEqual(v2, v))
+                        {
+                            multiple_values = true;
+                            return null;
+                        }
+                    }
+                }
+
+                return (object)v;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// A null conversion result aborts the write for all devices.
+        /// </summary>
+        public static void SetValue(object v, string property_name, List<cGearPropertyAccessClass> gear_access_list)
+        {
+            if (gear_access_list != null)
+            {
+                object v2 = GetValueObject(v);
+
+                if (v2 == null)
+                    return;
+
+                foreach (cGearPropertyAccessClass o in gear_access_list)
+                    SetProperty(v2, property_name, o);
+            }
+        }
+
+        private static object GetProperty(string property_name, cGearPropertyAccessClass gf)
+        {
+            if (gf != null)
+                return SupportLibrary.Reflection.cReflection.GetProperty(property_name, gf);
+
+            return null;
+        }
+
+        private static void SetProperty(object value, string property_name, cGearPropertyAccessClass gf)
+        {
+            if (gf != null)
+                SupportLibrary.Reflection.cReflection.SetProperty(property_name, value, gf);
+        }
+    }
+}

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using PelvoLia.DataGridView;
+using static PelvoLia.DataGridView.cDataGridCell;
+
+namespace ProbitBench.SimulatorFramework
+{
+    /// <summary>
+    /// Property-grid adapter for a ushort time in microseconds, shown through the grid cell's
+    /// microsecond conversion.
+    /// </summary>
+    internal class cPropertyGridUShortTimeMicrosecondsObject
+    {
+        private cPropertyGridUShortTimeMicrosecondsObject() { }
+
+        /// <summary>
+        /// Both values must box as ushort or be null. Two nulls count as equal.
+        /// </summary>
+        private static bool IsEqual(object a, object b)
+        {
+            int? c = (ushort?)a;
+            int? e = (ushort?)b;
+            if (c == e)
+                return true;
+            return false;
+        }
+
+        private static string GetValueString(object v)
+        {
+            if (v.GetType() == typeof(ushort?))
+            {
+                if (v == null)
+                    return "n.a.";
+                return ConvertToValue(v, eConvertToValue.CONVERT_TO_MICRO_SECONDS).ToString();
+            }
+            else if (v.GetType() == typeof(ushort))
+                return ConvertToValue(v, eConvertToValue.CONVERT_TO_MICRO_SECONDS).ToString();
+
+            return "n.a.";
+        }
+
+        /// <summary>
+        /// Typed text may carry spaces and the µs unit. For example, "1 200 µs" becomes "1200",
+        /// which parses to 1200. Text outside the ushort range, or not a number, gives null and is
+        /// not written.
+        /// </summary>
+        private static object GetValueObject(object v)
+        {
+            if (v.GetType() == typeof(string))
+            {
+                ushort? tmp = null;
+                try
+                {
+                    tmp = Convert.ToUInt16(((string)v).Replace(" ", "").Replace("µs", ""));
+                }
+                catch
+                {
+                    tmp = null;
+                }
+                return tmp;
+            }
+            else if (v.GetType() == typeof(ushort?))
+                return (ushort?)v;
+            else if (v.GetType() == typeof(ushort))
+                return (ushort?)v;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Shows "..." when the devices differ, and "-" when there is nothing to show.
+        /// </summary>
+        public static string GetString(string property_name, List<cGearPropertyAccessClass> gear_access_list)
+        {
+            bool multiple_values = false;
+            object v = GetValue(ref multiple_values, property_name, gear_access_list);
+
+            if (v != null)
+                return GetValueString(v);
+
+            if (v == null)
+            {
+                if (multiple_values)
+                    return "...";
+            }
+
+            return "-";
+        }
+
+        /// <summary>
+        /// All non-null devices must hold the same value, or the result is null with
+        /// multiple_values set. The first entry is the reference.
+        /// </summary>
+        public static object GetValue(ref bool multiple_values, string property_name, List<cGearPropertyAccessClass> gear_access_list)
+        {
+            multiple_values = false;
+
+            if ((gear_access_list != null) && (gear_access_list.Count > 0))
+            {
+                object v = null;
+
+                if (gear_access_list[0] != null)
+                    v = GetProperty(property_name, gear_access_list[0]);
+
+                foreach (cGearPropertyAccessClass o in gear_access_list)
+                {
+                    if (o != null)
+                    {
+                        object v2 = (object)GetProperty(property_name, o);
+                        if (!IsEqual(v2, v))
+                        {
+                            multiple_values = true;
+                            return null;
+                        }
+                    }
+                }
+
+                return (object)v;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// A conversion result of null aborts the whole write, so no device is changed.
+        /// </summary>
+        public static void SetValue(object v, string property_name, List<cGearPropertyAccessClass> gear_access_list)
+        {
+            if (gear_access_list != null)
+            {
+                object v2 = GetValueObject(v);
+
+                if (v2 == null)
+                    return;
+
+                foreach (cGearPropertyAccessClass o in gear_access_list)
+                    SetProperty(v2, property_name, o);
+            }
+        }
+
+        private static object GetProperty(string property_name, cGearPropertyAccessClass gf)
+        {
+            if (gf != null)
+                return SupportLibrary.Reflection.cReflection.GetProperty(property_name, gf);
+
+            return null;
+        }
+
+        private static void SetProperty(object value, string property_name, cGearPropertyAccessClass gf)
+        {
+            if (gf != null)
+                SupportLibrary.Reflection.cReflection.SetProperty(property_name, value, gf);
+        }
+
+
+    }
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace SkinDesign.PelvoLia.DirectoryTreeView
+{
+    public delegate void dDirectorySelectEvent(string path, bool changed);
+}
