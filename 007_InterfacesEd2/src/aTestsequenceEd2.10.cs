@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using SupportLibrary.List;
 using SupportLibrary.Numbers;
 using SupportLibrary.Time;
-using BravilixConstants.Bravilix.Defines;
-using BravilixConstants.DALI.Constants;
-using BravilixConstants.DALI.Constants2;
-using BravilixConstants.DALI.Constants3;
-using BravilixConstants.DALI.Constants6;
-using BravilixConstants.DALI.Helper2;
+using ProbitConstants.Probit.Defines;
+using ProbitConstants.DALI.Constants;
+using ProbitConstants.DALI.Constants2;
+using ProbitConstants.DALI.Constants3;
+using ProbitConstants.DALI.Constants6;
+using ProbitConstants.DALI.Helper2;
 using GeneralInterfaces;
 using SupportLibrary.Helper;
 

@@ -4,7 +4,7 @@ namespace InterfacesEd2
     using System.Collections.Generic;
 
     using GeneralInterfaces;
-    using BravilixConstants;
+    using ProbitConstants;
     using SupportLibrary;
 
 
@@ -174,7 +174,7 @@ namespace InterfacesEd2
         /// commands and returns how many were found. The list passed in is reused and cleared, or
         /// created if null. It stays empty when there is no recording or commands is null.
         /// </summary>
-        private int FindFrame(eTimingType? timing_type, bool ignore_bf_frames, ref List<cBusRecordEntry> list_of_found_entries, bool invert_logic, params BravilixConstants.DALI.Constants2.cCommandElementBase[] commands)
+        private int FindFrame(eTimingType? timing_type, bool ignore_bf_frames, ref List<cBusRecordEntry> list_of_found_entries, bool invert_logic, params ProbitConstants.DALI.Constants2.cCommandElementBase[] commands)
         {
             cBusRecord recording = this.GetCurrentBusRecord(this.GetBusRecordingTimeLimitInUs());
 
@@ -207,21 +207,21 @@ namespace InterfacesEd2
                                     // is null, they come from the edition and the multi-master
                                     // setting. Any other interface type defers to the overridable
                                     // check.
-                                    if (DALIInterfaceType == BravilixConstants.DALI.Constants2.eDALIInterfaceType.DALI_BOX)
+                                    if (DALIInterfaceType == ProbitConstants.DALI.Constants2.eDALIInterfaceType.DALI_BOX)
                                     {
                                         if (timing_type == eTimingType.MULTI_MASTER_TRANSMITTER)
                                         {
-                                            BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                         }
                                         else if (timing_type == eTimingType.NORMAL_TRANSMITTER)
                                         {
-                                            if (cBasicTestsequenceParameters.m_used_edition == 2) BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
-                                            else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            if (cBasicTestsequenceParameters.m_used_edition == 2) ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                         }
                                         else if (timing_type == eTimingType.STRONGEST_RECEIVER)
                                         {
-                                            if (cBasicTestsequenceParameters.m_used_edition == 2) BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
-                                            else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            if (cBasicTestsequenceParameters.m_used_edition == 2) ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                         }
                                         else if (timing_type == eTimingType.WEAKEST_RECEIVER)
                                         {
@@ -233,10 +233,10 @@ namespace InterfacesEd2
                                         {
                                             if (cBasicTestsequenceParameters.m_used_edition == 2)
                                             {
-                                                if (cBasicTestsequenceParameters.m_multi_master_transmitter == true) BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
-                                                else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                if (cBasicTestsequenceParameters.m_multi_master_transmitter == true) ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                             }
-                                            else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                         }
                                     }
                                     else
@@ -250,50 +250,50 @@ namespace InterfacesEd2
                                         if (be.m_frame_number_of_bits == 16 || be.m_frame_number_of_bits == 24 || be.m_frame_number_of_bits == 32)
                                         {
                                             bool command_found = false;
-                                            BravilixConstants.DALI.Constants2.cCommandElement2 cmd2 = null;
-                                            BravilixConstants.DALI.Constants2.cCommandElement3 cmd3 = null;
-                                            BravilixConstants.DALI.Constants2.cCommandElement4 cmd4 = null;
-                                            BravilixConstants.DALI.Constants2.cCommandElement5 cmd5 = null;
-                                            BravilixConstants.DALI.Constants2.cCommandElement6 cmd6 = null;
-                                            BravilixConstants.DALI.Constants2.cCommandElement7 cmd7 = null;
+                                            ProbitConstants.DALI.Constants2.cCommandElement2 cmd2 = null;
+                                            ProbitConstants.DALI.Constants2.cCommandElement3 cmd3 = null;
+                                            ProbitConstants.DALI.Constants2.cCommandElement4 cmd4 = null;
+                                            ProbitConstants.DALI.Constants2.cCommandElement5 cmd5 = null;
+                                            ProbitConstants.DALI.Constants2.cCommandElement6 cmd6 = null;
+                                            ProbitConstants.DALI.Constants2.cCommandElement7 cmd7 = null;
 
                                             if (command_found == false && be.m_frame_number_of_bits == 16)
                                             {
-                                                command_found = BravilixConstants.DALI.Helper2.cDALIHelper2.GetCommandFromFrame(be.m_frame_data, null, out cmd2);
+                                                command_found = ProbitConstants.DALI.Helper2.cDALIHelper2.GetCommandFromFrame(be.m_frame_data, null, out cmd2);
                                             }
                                             // A 24-bit frame is tried against the helpers for
                                             // types 3 to 6 in order. The first helper that decodes
                                             // it wins, and the other types stay null.
                                             if (command_found == false && be.m_frame_number_of_bits == 24)
                                             {
-                                                command_found = BravilixConstants.DALI.Helper2.cDALIHelper3.GetCommandFromFrame(be.m_frame_data, out cmd3);
+                                                command_found = ProbitConstants.DALI.Helper2.cDALIHelper3.GetCommandFromFrame(be.m_frame_data, out cmd3);
                                             }
                                             if (command_found == false && be.m_frame_number_of_bits == 24)
                                             {
-                                                command_found = BravilixConstants.DALI.Helper2.cDALIHelper4.GetCommandFromFrame(be.m_frame_data, out cmd4);
+                                                command_found = ProbitConstants.DALI.Helper2.cDALIHelper4.GetCommandFromFrame(be.m_frame_data, out cmd4);
                                             }
                                             if (command_found == false && be.m_frame_number_of_bits == 24)
                                             {
-                                                command_found = BravilixConstants.DALI.Helper2.cDALIHelper5.GetCommandFromFrame(be.m_frame_data, out cmd5);
+                                                command_found = ProbitConstants.DALI.Helper2.cDALIHelper5.GetCommandFromFrame(be.m_frame_data, out cmd5);
                                             }
                                             if (command_found == false && be.m_frame_number_of_bits == 24)
                                             {
-                                                command_found = BravilixConstants.DALI.Helper2.cDALIHelper6.GetCommandFromFrame(be.m_frame_data, out cmd6);
+                                                command_found = ProbitConstants.DALI.Helper2.cDALIHelper6.GetCommandFromFrame(be.m_frame_data, out cmd6);
                                             }
                                             if (command_found == false && be.m_frame_number_of_bits == 32)
                                             {
-                                                command_found = BravilixConstants.DALI.Helper2.cDALIHelper7.GetCommandFromFrame(be.m_frame_data, out cmd7);
+                                                command_found = ProbitConstants.DALI.Helper2.cDALIHelper7.GetCommandFromFrame(be.m_frame_data, out cmd7);
                                             }
 
                                             if (command_found == true)
                                             {
-                                                foreach (BravilixConstants.DALI.Constants2.cCommandElementBase cmd in commands)
+                                                foreach (ProbitConstants.DALI.Constants2.cCommandElementBase cmd in commands)
                                                 {
                                                     if (cmd != null)
                                                     {
                                                         if (cmd.IsCommandTypeVersion(2) && cmd2 != null)
                                                         {
-                                                            BravilixConstants.DALI.Constants2.cCommandElement2 cmp_cmd2 = (BravilixConstants.DALI.Constants2.cCommandElement2)cmd;
+                                                            ProbitConstants.DALI.Constants2.cCommandElement2 cmp_cmd2 = (ProbitConstants.DALI.Constants2.cCommandElement2)cmd;
                                                             if (cmp_cmd2.m_command == cmd2.m_command)
                                                             {
                                                                 // A null m_additional_data in the searched command
@@ -312,7 +312,7 @@ namespace InterfacesEd2
                                                         }
                                                         else if (cmd.IsCommandTypeVersion(3) && cmd3 != null)
                                                         {
-                                                            BravilixConstants.DALI.Constants2.cCommandElement3 cmp_cmd3 = (BravilixConstants.DALI.Constants2.cCommandElement3)cmd;
+                                                            ProbitConstants.DALI.Constants2.cCommandElement3 cmp_cmd3 = (ProbitConstants.DALI.Constants2.cCommandElement3)cmd;
                                                             if (cmp_cmd3.m_command == cmd3.m_command)
                                                             {
                                                                 if (cmp_cmd3.m_additional_data != null && cmp_cmd3.m_additional_data != cmd3.m_additional_data)
@@ -327,7 +327,7 @@ namespace InterfacesEd2
                                                         }
                                                         else if (cmd.IsCommandTypeVersion(4) && cmd4 != null)
                                                         {
-                                                            BravilixConstants.DALI.Constants2.cCommandElement4 cmp_cmd4 = (BravilixConstants.DALI.Constants2.cCommandElement4)cmd;
+                                                            ProbitConstants.DALI.Constants2.cCommandElement4 cmp_cmd4 = (ProbitConstants.DALI.Constants2.cCommandElement4)cmd;
                                                             if (cmp_cmd4.m_command == cmd4.m_command)
                                                             {
                                                                 if (cmp_cmd4.m_additional_data != null && cmp_cmd4.m_additional_data != cmd4.m_additional_data)
@@ -342,7 +342,7 @@ namespace InterfacesEd2
                                                         }
                                                         else if (cmd.IsCommandTypeVersion(5) && cmd5 != null)
                                                         {
-                                                            BravilixConstants.DALI.Constants2.cCommandElement5 cmp_cmd5 = (BravilixConstants.DALI.Constants2.cCommandElement5)cmd;
+                                                            ProbitConstants.DALI.Constants2.cCommandElement5 cmp_cmd5 = (ProbitConstants.DALI.Constants2.cCommandElement5)cmd;
                                                             if (cmp_cmd5.m_command == cmd5.m_command)
                                                             {
                                                                 if (cmp_cmd5.m_additional_data != null && cmp_cmd5.m_additional_data != cmd5.m_additional_data)
@@ -357,7 +357,7 @@ namespace InterfacesEd2
                                                         }
                                                         else if (cmd.IsCommandTypeVersion(6) && cmd6 != null)
                                                         {
-                                                            BravilixConstants.DALI.Constants2.cCommandElement6 cmp_cmd6 = (BravilixConstants.DALI.Constants2.cCommandElement6)cmd;
+                                                            ProbitConstants.DALI.Constants2.cCommandElement6 cmp_cmd6 = (ProbitConstants.DALI.Constants2.cCommandElement6)cmd;
                                                             if (cmp_cmd6.m_command == cmd6.m_command)
                                                             {
                                                                 if (cmp_cmd6.m_additional_data != null && cmp_cmd6.m_additional_data != cmd6.m_additional_data)
@@ -372,7 +372,7 @@ namespace InterfacesEd2
                                                         }
                                                         else if (cmd.IsCommandTypeVersion(7) && cmd7 != null)
                                                         {
-                                                            BravilixConstants.DALI.Constants2.cCommandElement7 cmp_cmd7 = (BravilixConstants.DALI.Constants2.cCommandElement7)cmd;
+                                                            ProbitConstants.DALI.Constants2.cCommandElement7 cmp_cmd7 = (ProbitConstants.DALI.Constants2.cCommandElement7)cmd;
                                                             if (cmp_cmd7.m_command == cmd7.m_command)
                                                             {
                                                                 if (cmp_cmd7.m_additional_data != null && cmp_cmd7.m_additional_data != cmd7.m_additional_data)
@@ -447,21 +447,21 @@ namespace InterfacesEd2
                                 {
                                     bool found = false;
                                     bool frame_check_bit_timing_ok = false;
-                                    if (DALIInterfaceType == BravilixConstants.DALI.Constants2.eDALIInterfaceType.DALI_BOX)
+                                    if (DALIInterfaceType == ProbitConstants.DALI.Constants2.eDALIInterfaceType.DALI_BOX)
                                     {
                                         if (timing_type == eTimingType.MULTI_MASTER_TRANSMITTER)
                                         {
-                                            BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                         }
                                         else if (timing_type == eTimingType.NORMAL_TRANSMITTER)
                                         {
-                                            if (cBasicTestsequenceParameters.m_used_edition == 2) BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
-                                            else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            if (cBasicTestsequenceParameters.m_used_edition == 2) ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                         }
                                         else if (timing_type == eTimingType.STRONGEST_RECEIVER)
                                         {
-                                            if (cBasicTestsequenceParameters.m_used_edition == 2) BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
-                                            else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            if (cBasicTestsequenceParameters.m_used_edition == 2) ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                         }
                                         else if (timing_type == eTimingType.WEAKEST_RECEIVER)
                                         {
@@ -471,10 +471,10 @@ namespace InterfacesEd2
                                         {
                                             if (cBasicTestsequenceParameters.m_used_edition == 2)
                                             {
-                                                if (cBasicTestsequenceParameters.m_multi_master_transmitter == true) BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
-                                                else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                if (cBasicTestsequenceParameters.m_multi_master_transmitter == true) ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                             }
-                                            else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                            else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                         }
                                     }
                                     else
@@ -692,17 +692,17 @@ namespace InterfacesEd2
                                             bool frame_check_bit_timing_ok = false;
                                             if (timing_type == eTimingType.MULTI_MASTER_TRANSMITTER)
                                             {
-                                                BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                             }
                                             else if (timing_type == eTimingType.NORMAL_TRANSMITTER)
                                             {
-                                                if (cBasicTestsequenceParameters.m_used_edition == 2) BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
-                                                else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                if (cBasicTestsequenceParameters.m_used_edition == 2) ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                             }
                                             else if (timing_type == eTimingType.STRONGEST_RECEIVER)
                                             {
-                                                if (cBasicTestsequenceParameters.m_used_edition == 2) BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
-                                                else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                if (cBasicTestsequenceParameters.m_used_edition == 2) ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameReceiverEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                             }
                                             else if (timing_type == eTimingType.WEAKEST_RECEIVER)
                                             {
@@ -712,10 +712,10 @@ namespace InterfacesEd2
                                             {
                                                 if (cBasicTestsequenceParameters.m_used_edition == 2)
                                                 {
-                                                    if (cBasicTestsequenceParameters.m_multi_master_transmitter == true) BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
-                                                    else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                    if (cBasicTestsequenceParameters.m_multi_master_transmitter == true) ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameMultiTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                    else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd2OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                                 }
-                                                else BravilixConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
+                                                else ProbitConstants.DALI.Constants.cDALIFrameInfo.GetFrameTransmitterEd1OK(be.m_entry_element, out frame_check_bit_timing_ok);
                                             }
                                             if (frame_check_bit_timing_ok == true)
                                             {

@@ -4,14 +4,14 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using BravilixConstants;
+using ProbitConstants;
 
-using BravilixConstants.DALI.Constants2;
-using BravilixConstants.DALI.Helper2;
-using BravilixConstants.DALI.Helper;
+using ProbitConstants.DALI.Constants2;
+using ProbitConstants.DALI.Helper2;
+using ProbitConstants.DALI.Helper;
 
-using BravilixConstants.Bravilix.Defines;
-using BravilixConstants.Bravilix.Helper;
+using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.Helper;
 
 using SupportLibrary.List;
 using SupportLibrary.Numbers;

@@ -2,19 +2,19 @@ using System;
 using GeneralInterfaces.INI;
 using AppRepoBravilixDaliGenericLib.GeneralInterfaces.UIElement;
 
-using BravilixConstants.DALI.Constants2;
-using BravilixConstants.DALI.Constants;
+using ProbitConstants.DALI.Constants2;
+using ProbitConstants.DALI.Constants;
 
 using Binaries.Bus;
 using Binaries.DALI.Command2;
 using Binaries.DALI.Command2.Types;
-using BravilixConstants;
-using BravilixConstants.DALI;
-using BravilixConstants.DALI.Helper;
-using BravilixConstants.DALI.Helper2;
-using BravilixConstants.DALI.Timings2;
-using BravilixConstants.DALI.Timings;
-using BravilixConstants.File;
+using ProbitConstants;
+using ProbitConstants.DALI;
+using ProbitConstants.DALI.Helper;
+using ProbitConstants.DALI.Helper2;
+using ProbitConstants.DALI.Timings2;
+using ProbitConstants.DALI.Timings;
+using ProbitConstants.File;
 using SupportLibrary.Numbers;
 using SupportLibrary.Time;
 using System.Runtime.CompilerServices;

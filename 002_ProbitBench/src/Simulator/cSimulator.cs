@@ -34,7 +34,7 @@ using SupportLibrary.Numbers;
 using SupportLibrary.Delegates;
 using CommunicationHandler.ApplicationSession.Classes;
 using TorveTra;
-using BravilixConstants.Bravilix.GearsDefines;
+using ProbitConstants.Probit.GearsDefines;
 using PelvoLia.MediaCheckButton;
 
 #endregion
@@ -109,7 +109,7 @@ namespace Simulator
 				while (get_value)
 				{
 					Type type = null;
-					get_value = config.ReadVariable(m_parameter_name[4] + "[" + t.ToString() + "]", ref type, "BravilixConstants");
+					get_value = config.ReadVariable(m_parameter_name[4] + "[" + t.ToString() + "]", ref type, "ProbitConstants");
 					t++;
 					if (get_value && type != null)
 					{

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BravilixConstants.DALI.Constants;
+using ProbitConstants.DALI.Constants;
 
 namespace Wrapper
 {

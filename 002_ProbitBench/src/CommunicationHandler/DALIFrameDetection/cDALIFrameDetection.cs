@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using CommunicationHandler.TimeStream;
-using BravilixConstants.DALI.Timings;
-using BravilixConstants.Tag.Defines;
-using BravilixConstants.TimeElement;
+using ProbitConstants.DALI.Timings;
+using ProbitConstants.Tag.Defines;
+using ProbitConstants.TimeElement;
 using SupportLibrary.List;
 
 namespace CommunicationHandler.DALIFrameDetection

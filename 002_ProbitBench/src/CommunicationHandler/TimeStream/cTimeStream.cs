@@ -1,6 +1,6 @@
 using CommunicationHandler.TimeStream.TimeStreamHandler;
-using BravilixConstants.Tag;
-using BravilixConstants.TimeElement;
+using ProbitConstants.Tag;
+using ProbitConstants.TimeElement;
 using System;
 using System.Collections.Generic;
 

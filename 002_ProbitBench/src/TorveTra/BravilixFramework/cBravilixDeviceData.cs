@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Bravilix = BravilixConstants.Bravilix;
+using Bravilix = ProbitConstants.Bravilix;
 
 namespace TorveTra.BravilixFramework
 {

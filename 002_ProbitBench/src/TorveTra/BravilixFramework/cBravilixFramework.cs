@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TimeElement = BravilixConstants.TimeElement;
+using TimeElement = ProbitConstants.TimeElement;
 
 namespace TorveTra.BravilixFramework
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
-using BravilixConstants.DALI.Constants2;
-using BravilixConstants.DALI.Helper2;
+using ProbitConstants.DALI.Constants2;
+using ProbitConstants.DALI.Helper2;
 using SupportLibrary.Delegates;
 
 namespace TorveTra.MediatorWrapper

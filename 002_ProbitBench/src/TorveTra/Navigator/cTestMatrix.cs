@@ -4,11 +4,11 @@ using System.Windows.Forms;
 using System.IO;
 
 using SupportLibrary;
-using BravilixConstants.TimeElement;
-using BravilixConstants.Tag;
+using ProbitConstants.TimeElement;
+using ProbitConstants.Tag;
 using TorveTra.CommunicationHandler.TimeStreamHandler;
 using TorveTra.Navigator;
-using eSequenceEventTag = BravilixConstants.Tag.Defines.eSequenceEventTag;
+using eSequenceEventTag = ProbitConstants.Tag.Defines.eSequenceEventTag;
 
 
 namespace TorveTra.Navigator

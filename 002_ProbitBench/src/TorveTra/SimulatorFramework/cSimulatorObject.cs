@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SupportLibrary.Enum;
-using BravilixConstants.Bravilix.Defines;
+using ProbitConstants.Probit.Defines;
 
 namespace TorveTra.SimulatorFramework
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
-using BravilixConstants;
-using BravilixConstants.DALI;
+using ProbitConstants;
+using ProbitConstants.DALI;
 using BravilixAPI2;
 using BravilixAPI2.Devices;
 using BravilixAPI2.Sequence;

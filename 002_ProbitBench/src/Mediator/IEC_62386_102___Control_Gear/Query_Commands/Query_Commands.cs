@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Xml.XPath;
-using BravilixConstants.DALI.Constants;
+using ProbitConstants.DALI.Constants;
 
 namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands
 {

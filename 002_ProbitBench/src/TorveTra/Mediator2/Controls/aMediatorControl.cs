@@ -1,5 +1,5 @@
-using BravilixConstants.DALI.Constants2;
-using BravilixConstants.MacroControl;
+using ProbitConstants.DALI.Constants2;
+using ProbitConstants.MacroControl;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -23,7 +23,7 @@ namespace TorveTra.Mediator2.Controls
         /// passed on as given. If MacroControl or its MacroInterface is null, the call does
         /// nothing.
         /// </summary>
-        protected void send_command_list(List<BravilixConstants.DALI.Constants2.cCommandElementBase> command_list)
+        protected void send_command_list(List<ProbitConstants.DALI.Constants2.cCommandElementBase> command_list)
         {
             if (MacroControl != null && MacroControl.MacroInterface != null)
                 MacroControl.MacroInterface.SendMacro(command_list);

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BravilixConstants.DALI.Constants2;
+using ProbitConstants.DALI.Constants2;
 using SkinDesign.PelvoLia.Button;
 
 namespace TorveTra.Mediator2.Controls

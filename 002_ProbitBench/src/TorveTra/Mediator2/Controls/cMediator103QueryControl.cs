@@ -3,8 +3,8 @@ using TorveTra.MediatorWrapper;
 using SkinDesign.PelvoLia.Button;
 using SkinDesign.PelvoLia.CheckBox;
 using PelvoLia.MediatorTextBox;
-using BravilixConstants.DALI.Constants;
-using BravilixConstants.DALI.Constants2;
+using ProbitConstants.DALI.Constants;
+using ProbitConstants.DALI.Constants2;
 
 namespace TorveTra.Mediator2.Controls
 {

@@ -1,6 +1,6 @@
-using BravilixConstants.DALI;
-using BravilixConstants.DALI.Constants;
-using BravilixConstants.DALI.Constants2;
+using ProbitConstants.DALI;
+using ProbitConstants.DALI.Constants;
+using ProbitConstants.DALI.Constants2;
 using SupportLibrary.LimitedText;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DALI = BravilixConstants.DALI;
-using Constants2 = BravilixConstants.DALI.Constants2;
+using DALI = ProbitConstants.DALI;
+using Constants2 = ProbitConstants.DALI.Constants2;
 
 namespace TorveTra.Mediator2.Controls
 {

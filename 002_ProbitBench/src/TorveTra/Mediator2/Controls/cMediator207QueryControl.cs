@@ -1,4 +1,4 @@
-using BravilixConstants.DALI;
+using ProbitConstants.DALI;
 using PelvoLia.MediatorTextBox;
 using System;
 using System.Collections.Generic;

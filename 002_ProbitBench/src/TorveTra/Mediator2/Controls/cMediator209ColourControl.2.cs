@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using TorveTra.Mediator2.Controls;
-using BravilixConstants.DALI;
+using ProbitConstants.DALI;
 using SupportLibrary.LimitedText;
 using PelvoLia.MediatorTextBox;
 using SkinDesign.PelvoLia.Button;
-using BravilixConstants.DALI.Constants2;
+using ProbitConstants.DALI.Constants2;
 
 namespace TorveTra.Mediator2.Controls
 {

@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
 using TorveTra.Mediator2.Controls;
-using BravilixConstants.DALI;
+using ProbitConstants.DALI;
 using SupportLibrary.LimitedText;
 using PelvoLia.MediatorTextBox;
 using SkinDesign.PelvoLia.Button;
-using BravilixConstants.DALI.Constants2;
+using ProbitConstants.DALI.Constants2;
 
 namespace TorveTra.Mediator2.Controls
 {
@@ -44,7 +44,7 @@ namespace TorveTra.Mediator2.Controls
             dd_209PrimaryN.SelectedIndex = 0;
         }
         //---
-        public void AnswerCallback(BravilixConstants.DALI.Constants.sDRSResult result, int? related_device_type, cCommandElement2 related_command)
+        public void AnswerCallback(ProbitConstants.DALI.Constants.sDRSResult result, int? related_device_type, cCommandElement2 related_command)
         {
         }
         /// <summary>

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using SkinDesign;
 using SkinDesign.PelvoLia.Button;
 using SupportLibrary.LimitedText;
-using BravilixConstants.DALI;
+using ProbitConstants.DALI;
 
 namespace TorveTra.Mediator2.Controls {
     /// <summary>

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using SkinDesign.PelvoLia.Button;
 using PelvoLia.MediatorComboboxInt;
-using BravilixConstants.DALI;
-using BravilixConstants.DALI.Constants2;
+using ProbitConstants.DALI;
+using ProbitConstants.DALI.Constants2;
 
 
 namespace TorveTra.Mediator2.Controls {

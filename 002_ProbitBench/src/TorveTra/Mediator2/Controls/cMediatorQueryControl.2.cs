@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using BravilixConstants.DALI.Constants2;
-using BravilixConstants.DALI.Helper2;
+using ProbitConstants.DALI.Constants2;
+using ProbitConstants.DALI.Helper2;
 
 namespace TorveTra.Mediator2.Controls
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BravilixConstants.DALI;
+using ProbitConstants.DALI;
 using BravilixAPI2;
 using BravilixAPI2.Backward_Frames;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using BravilixConstants.DALI;
+using ProbitConstants.DALI;
 using BravilixAPI2;
 using BravilixAPI2.Backward_Frames;
 

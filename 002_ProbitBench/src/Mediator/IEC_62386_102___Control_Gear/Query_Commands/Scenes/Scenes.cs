@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BravilixConstants.DALI;
-using BravilixConstants.DALI.Constants;
+using ProbitConstants.DALI;
+using ProbitConstants.DALI.Constants;
 using PelvoLia.Button;
 
 
