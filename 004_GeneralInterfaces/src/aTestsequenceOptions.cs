@@ -28,6 +28,16 @@ namespace GeneralInterfaces
                 REGISTRATION = 2,
 
                 ALL = PREAMBLE | REGISTRATION,
+
+                COMMON_GROUP_NAME = 4,
+                IN_LOGS_AND_REPORT = 8,
+                relevant_for_save_set = 16,
+                relevant_for_timing_value = 32,
+
+                // Other spellings the bench uses
+                none = NONE, NOT_RELEVANT = NONE,
+                preamble_relevant = PREAMBLE, COMMON_ED2_PREAMBLE = PREAMBLE,
+                registration_relevant = REGISTRATION,
             }
 
             private eRelevanceFlag m_relevance;
@@ -561,6 +571,31 @@ namespace GeneralInterfaces
                 DIGITAL_OUT_1_INVERT = 1L << (40 + 1),
                 DIGITAL_OUT_2_INVERT = 1L << (40 + 2),
                 DIGITAL_OUT_3_INVERT = 1L << (40 + 3),
+
+                // Other spellings the bench uses (numbering from 1, or by test system)
+                NO_CHANGE = NONE,
+                LAB_2_MAINS = MAINS_SWITCH,
+                MAINS_SWITCH_DC_SOURCE = MAINS_SWITCH_DC_MODE, LAB_2_MAINS_DC_MODE = MAINS_SWITCH_DC_MODE,
+                SWITCH1 = DIGITAL_SWITCH_0, SWITCH_1 = DIGITAL_SWITCH_0, LAB_1_SWITCH_1 = DIGITAL_SWITCH_0,
+                SWITCH2 = DIGITAL_SWITCH_1, LAB_1_SWITCH_2 = DIGITAL_SWITCH_1,
+                SWITCH3 = DIGITAL_SWITCH_2, LAB_1_SWITCH_3 = DIGITAL_SWITCH_2,
+                SWITCH4 = DIGITAL_SWITCH_3, LAB_1_SWITCH_4 = DIGITAL_SWITCH_3,
+                SWITCH5 = DIGITAL_SWITCH_4, LAB_1_SWITCH_5 = DIGITAL_SWITCH_4,
+                SWITCH6 = DIGITAL_SWITCH_5, LAB_1_SWITCH_6 = DIGITAL_SWITCH_5,
+                SWITCH1_INVERT = DIGITAL_SWITCH_0_INVERT, LAB_1_SWITCH_1_INVERT = DIGITAL_SWITCH_0_INVERT,
+                SWITCH2_INVERT = DIGITAL_SWITCH_1_INVERT, LAB_1_SWITCH_2_INVERT = DIGITAL_SWITCH_1_INVERT,
+                SWITCH3_INVERT = DIGITAL_SWITCH_2_INVERT, LAB_1_SWITCH_3_INVERT = DIGITAL_SWITCH_2_INVERT,
+                SWITCH4_INVERT = DIGITAL_SWITCH_3_INVERT, LAB_1_SWITCH_4_INVERT = DIGITAL_SWITCH_3_INVERT,
+                SWITCH5_INVERT = DIGITAL_SWITCH_4_INVERT, LAB_1_SWITCH_5_INVERT = DIGITAL_SWITCH_4_INVERT,
+                SWITCH6_INVERT = DIGITAL_SWITCH_5_INVERT, LAB_1_SWITCH_6_INVERT = DIGITAL_SWITCH_5_INVERT,
+                DIGITAL_OUT1 = DIGITAL_OUT_0, LAB_2_DIGITAL_OUT_1 = DIGITAL_OUT_0,
+                DIGITAL_OUT2 = DIGITAL_OUT_1, LAB_2_DIGITAL_OUT_2 = DIGITAL_OUT_1,
+                DIGITAL_OUT3 = DIGITAL_OUT_2, LAB_2_DIGITAL_OUT_3 = DIGITAL_OUT_2,
+                DIGITAL_OUT4 = DIGITAL_OUT_3, LAB_2_DIGITAL_OUT_4 = DIGITAL_OUT_3,
+                DIGITAL_OUT1_INVERT = DIGITAL_OUT_0_INVERT, LAB_2_DIGITAL_OUT_1_INVERT = DIGITAL_OUT_0_INVERT,
+                DIGITAL_OUT2_INVERT = DIGITAL_OUT_1_INVERT, LAB_2_DIGITAL_OUT_2_INVERT = DIGITAL_OUT_1_INVERT,
+                DIGITAL_OUT3_INVERT = DIGITAL_OUT_2_INVERT, LAB_2_DIGITAL_OUT_3_INVERT = DIGITAL_OUT_2_INVERT,
+                DIGITAL_OUT4_INVERT = DIGITAL_OUT_3_INVERT, LAB_2_DIGITAL_OUT_4_INVERT = DIGITAL_OUT_3_INVERT,
             }
 
             // all digital switches as sum

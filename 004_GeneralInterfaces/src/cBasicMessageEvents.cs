@@ -47,7 +47,13 @@ namespace GeneralInterfaces
     {
         FALSE = 0,
         TRUE = 1,
-        DEFAULT = 2
+        DEFAULT = 2,
+        NO_CHANGE = 3,
+
+        // Other spellings the bench uses for the same states.
+        False = FALSE,
+        True = TRUE, BOOL_TRUE = TRUE, BOOL_ON = TRUE, YES = TRUE,
+        AUTOMATIC = DEFAULT, BOOL_STANDART = DEFAULT
     }
 
     /// <summary>
@@ -65,7 +71,12 @@ namespace GeneralInterfaces
     {
         ERROR = 0,
         TEST_START = 1,
-        TEST_END = 2
+        TEST_END = 2,
+
+        // The bench's names: a failed step, a test's start and its result.
+        STEP = ERROR,
+        TEST = TEST_START,
+        RESULT = TEST_END
     }
 
     /// <summary>
@@ -77,7 +88,13 @@ namespace GeneralInterfaces
         FALSE = 0,
         TRUE = 1,
         DEFAULT = 2,
-        NO_CHANGE = 3
+        NO_CHANGE = 3,
+
+        // Other spellings the sequences and the bench use for the same four states.
+        Off = FALSE, OFF = FALSE, BOOL_OFF = FALSE,
+        On = TRUE, ON = TRUE, YES = TRUE,
+        Reset = DEFAULT, USE_DEFAULT = DEFAULT, QOOL_DEFAULT = DEFAULT, BOOL_DEFAULT = DEFAULT, QOOL_DC = DEFAULT, Dynamic = DEFAULT,
+        NoChange = NO_CHANGE, KEEP = NO_CHANGE, IGNORE = NO_CHANGE, QOOL_IGNORE = NO_CHANGE, NONE = NO_CHANGE, QOOL_EXCLUDE = NO_CHANGE, BOOL_UNCHANGED = NO_CHANGE
     }
 
     public interface iMessageControl

@@ -1,4 +1,3 @@
-using static ProbitConstants.Probit.DSSDefines.cDSSDefines;
 using static GeneralInterfaces.cBasicMessageEvents;
 using GeneralInterfaces;
 
@@ -9,7 +8,7 @@ namespace InterfacesDSS
     /// <summary>
     /// Reads the shared message control on each access, so it must be set before any check runs.
     /// </summary>
-    private static iMessageControl myMessageControl { get { return cBasicTestsequenceParameters.myMessageControl; } }
+    private static iMessageControl myMessageControl { get { return (iMessageControl)cBasicTestsequenceParameters.myMessageControl; } }
 
     /// <summary>
     /// Only the low byte of value is compared, so 0x1FF passes when 0xFF is expected.

@@ -33,7 +33,7 @@ namespace InterfacesEd1
 
     public iSequencesControlEd1 mySequenceControl
     {
-      get { return (iSequencesControlEd1)myInterfaceControl; }
+      get { return (iSequencesControlEd1)cBasicTestsequenceParameters.myInterfaceControl; }
     }
 
     protected aTestsequenceEd1() :base() { }

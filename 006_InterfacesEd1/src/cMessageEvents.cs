@@ -14,7 +14,7 @@ namespace InterfacesEd1
             // cBasicTestsequenceParameters holds at the time of the call is used.
             get
             {
-                return cBasicTestsequenceParameters.myMessageControl;
+                return (iMessageControl)cBasicTestsequenceParameters.myMessageControl;
             }
         } // end of myMessageControl
 

@@ -4,13 +4,10 @@ using SupportLibrary.List;
 using SupportLibrary.Numbers;
 using SupportLibrary.Time;
 using ProbitConstants.Probit.Defines;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Constants3;
-using ProbitConstants.DALI.Constants6;
 using ProbitConstants.DALI.Helper2;
 using GeneralInterfaces;
-using SupportLibrary.Helper;
 
 namespace InterfacesEd2
 {

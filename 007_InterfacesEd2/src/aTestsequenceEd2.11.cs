@@ -148,7 +148,8 @@ namespace InterfacesEd2
             FFSC_TO_BFSC,
             FFFE_TO_BFFE,
             BFSC_TO_BFFE,
-            BFSC_TO_BFSC
+            BFSC_TO_BFSC,
+            Off = NONE, NO_MEASUREMENT = NONE
         }
 
         protected List<eHardwareType> not_compatible_hardware_types = new List<eHardwareType>();

@@ -1,30 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Probit2;
-using Probit2.Errors;
 using ProbitConstants;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Timings2;
 using ProbitConstants.DALI.Helper2;
-using SupportLibrary.Conversion.Byte2;
-using SupportLibrary.Conversion.Addressbytes;
-using SupportLibrary.Encryption.Secure;
-using SupportLibrary.SupportLibraryException;
-using SupportLibrary.Debug.Log;
 using SupportLibrary.Version;
 using SupportLibrary.Numbers;
 using SupportLibrary.List;
-using SupportLibrary.Helper;
 using SupportLibrary.Time;
-using XMLConfigFormula;
-using BenchControl;
-using Sequence;
-using SequenceControl2;
-using SupportLibrary.StateMachine;
-using SupportLibrary.Debug;
-using Stop;
 using GeneralInterfaces;
 
 namespace InterfacesEd2

@@ -1,11 +1,8 @@
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
-using SupportLibrary.String_Handling;
 using SupportLibrary.List;
 using GeneralInterfaces;
 using System.Collections.Generic;
-using ProbitConstants.DALI.Interfaces;
-using ProbitConstants.Channel;
 using SupportLibrary.Time;
 
 namespace InterfacesEd2

@@ -1,20 +1,11 @@
-using InterfacesEd2.Settings;
 using SupportLibrary.Numbers;
 using System;
 using System.Collections.Generic;
-using SupportLibrary.SerialPort;
-using SupportLibrary.Ini;
-using SupportLibrary.Crypto;
-using SupportLibrary.Math;
 using SupportLibrary.List;
 using GeneralInterfaces;
-using GeneralInterfaces.DynamicallyLoadedProtocol;
-using ProbitConstants.DALI.Commands2.DSDAPC;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.DALI.Timings2;
-using SupportLibrary.Driver;
-using SupportLibrary.DeviceIO;
 
 namespace InterfacesEd2
 {

@@ -8,10 +8,8 @@ using ProbitConstants;
 
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
-using ProbitConstants.DALI.Helper;
 
 using ProbitConstants.Probit.Defines;
-using ProbitConstants.Probit.Helper;
 
 using SupportLibrary.List;
 using SupportLibrary.Numbers;
@@ -224,7 +222,7 @@ namespace InterfacesEd2
       }
       // Only this hardware type supports frame-detect answers. Any other type returns false after
       // passing the argument checks.
-      if (HardwareType == eHardwareType.BRAVILIX_LAB2)
+      if (HardwareType == eHardwareType.PROBIT_LAB2)
       {
         // The session runs once, with the transmit count taken from the answer frame and fixed
         // default idle times. Below, each idle time set in the frame's transmit info replaces its
@@ -277,7 +275,7 @@ namespace InterfacesEd2
       {
         return false;
       }
-      if (HardwareType == eHardwareType.BRAVILIX_LAB2)
+      if (HardwareType == eHardwareType.PROBIT_LAB2)
       {
         cSessionControl res_session_control = new cSessionControl(1, cDALIHelper.GetNumberOfTransmits(answer_frame), 2450, 2450, 0, 0);
         if (answer_frame.m_transmit_info != null)
@@ -316,7 +314,7 @@ namespace InterfacesEd2
       }
       // The && short-circuits, so on other hardware no stop action is sent and the result is
       // false.
-      return (HardwareType == eHardwareType.BRAVILIX_LAB2) && mySequenceControl2.DoAction(null, eDoActions.STOP_ALL_FRAME_DETECT_COMPARES, null);
+      return (HardwareType == eHardwareType.PROBIT_LAB2) && mySequenceControl2.DoAction(null, eDoActions.STOP_ALL_FRAME_DETECT_COMPARES, null);
     }
     public List<ushort> CreateLowPulse(double falling_slope_duration_in_us, double rising_slope_duration_in_us,
       double low_pulse_duration_in_us, double wait_time_after_pulse_in_us)

@@ -1,20 +1,13 @@
 using System;
-using GeneralInterfaces.INI;
-using AppRepoBravilixDaliGenericLib.GeneralInterfaces.UIElement;
 
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 
-using Binaries.Bus;
-using Binaries.DALI.Command2;
-using Binaries.DALI.Command2.Types;
 using ProbitConstants;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Helper;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.DALI.Timings2;
 using ProbitConstants.DALI.Timings;
-using ProbitConstants.File;
 using SupportLibrary.Numbers;
 using SupportLibrary.Time;
 using System.Runtime.CompilerServices;

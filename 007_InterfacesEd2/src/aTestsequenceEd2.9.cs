@@ -1,6 +1,6 @@
 using System;
 using GeneralInterfaces;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using SupportLibrary.Numbers;
 using SupportLibrary.Time;
 

@@ -38,7 +38,7 @@ namespace InterfacesEd2
             {
                 // Throws InvalidCastException if the attached interface control does not implement
                 // iSequencesControlEd2.
-                return ((iSequencesControlEd2)myInterfaceControl);
+                return ((iSequencesControlEd2)cBasicTestsequenceParameters.myInterfaceControl);
             }
         }
         public eHardwareType HardwareType

@@ -14,6 +14,8 @@ namespace InterfacesEd2
             UNKNOWN,
 
             FRAME_OR_VIOLATION,
+            FRAME = FRAME_OR_VIOLATION,
+            RECEIVED_FRAME_OR_VIOLATION = FRAME_OR_VIOLATION,
             IDLE_AFTER_ERROR,
             BUS_POWER_DOWN,
             BUS_SHORTAGE,

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using static ProbitConstants.ProbitConstants;
 using static InterfacesEd2.cGlobalEd2;
-using static ProbitConstants.eGlobalVar;
 
 
 namespace InterfacesEd2

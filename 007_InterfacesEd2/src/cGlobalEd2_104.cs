@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using InterfacesEd2;
-using ProbitConstants.LuDefinition;
 
 namespace InterfacesEd2
 {

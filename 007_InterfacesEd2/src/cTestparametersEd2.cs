@@ -1,10 +1,8 @@
 using GeneralInterfaces;
 using ProbitConstants;
-using ProbitConstants.DALI.Constants;
-using ProbitConstants.DALI.Helper;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.TimeElement;
-using SupportLibrary.Miscellaneous;
 using SupportLibrary.Safe;
 using System.Collections.Generic;
 

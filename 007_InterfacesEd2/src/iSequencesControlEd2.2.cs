@@ -21,7 +21,11 @@ namespace InterfacesEd2
 		PROBIT_SNIFFER,
 		PROBIT_LAB2,
 		PROBIT_SITE,
-		PROBIT_DONGLE
+		PROBIT_DONGLE,
+
+		// Spellings of the SolleVel sequences
+		ProbitLab = PROBIT_LAB, Probit = PROBIT_LAB, LAB = PROBIT_LAB, _Lab = PROBIT_LAB, eHWT_PROBITLAB_HOST_USART = PROBIT_LAB,
+		Developer
 	};
 
 	/// <summary>
@@ -51,7 +55,31 @@ namespace InterfacesEd2
 		HAS_IDENTIFICATION_METHOD,
 		HAS_NO_IDENTIFICATION_STATEMENT_IN_LITERATURE,
 		HAS_TCP_IP_INTERFACE,
-		USES_DALI_PORTS
+		USES_DALI_PORTS,
+
+		// Spellings of the bench's test parameter options
+		is_label_available_ed2 = IS_LABEL_AVAILABLE, is_literature_available_ed2 = IS_LITERATURE_AVAILABLE,
+		is_integrated_device_ed2 = IS_INTEGRATED_DEVICE, is_single_master_device_ed2 = IS_SINGLE_MASTER_DEVICE,
+		is_insulation_ok_ed2 = IS_INSULATION_OK, is_literature_shutdown = IS_LITERATURE_SHUTDOWN_DESCRIBED,
+		supports_overvoltage_protection_ed2 = IS_OVERVOLTAGE_PROTECTION_SUPPORTED, is_dc_supply_ed2 = IS_DC_SUPPLY,
+		is_multi_master_device_ed2 = IS_MULTI_MASTER_DEVICE, is_bus_powered_device_ed2 = IS_BUS_POWERED_DEVICE,
+		is_bus_power_supply_unit_integrated_ed2 = HAS_INTERNAL_BPS, is_integrated_bus_power_supply_unit_enabled_ed2 = IS_INTERNAL_BPS_ENABLED,
+		is_safe_lamp_connection_ed2 = IS_SAFE_LAMP_CONNECTION, is_dut_factory_new_ed2 = IS_FACTORY_NEW,
+		is_use_current_operation_mode_ed2 = USE_CURRENT_OPERATING_MODE, is_all_instructions_implemented_ed2 = ALL_INSTRUCTIONS_IMPLEMENTED,
+		is_run_for_all_logical_units_ed2 = RUN_FOR_ALL_LOGICAL_UNITS, is_run_for_all_instances_ed2 = RUN_FOR_ALL_INSTANCES,
+		is_has_identification_method_ed2 = HAS_IDENTIFICATION_METHOD,
+		is_has_no_identification_statement_in_literature_ed2 = HAS_NO_IDENTIFICATION_STATEMENT_IN_LITERATURE,
+		has_TCPIP_interface_ed2 = HAS_TCP_IP_INTERFACE, uses_DALI_ports_ed2 = USES_DALI_PORTS,
+
+		// Spellings of the SolleVel preambles (same questions)
+		BUS_POWERED_DEVICE = IS_BUS_POWERED_DEVICE, DUT_is_bus_powered = IS_BUS_POWERED_DEVICE, _IsDUTBusPowered_102_9 = IS_BUS_POWERED_DEVICE,
+		INTEGRATED_BPS_DEVICE = HAS_INTERNAL_BPS, Internal_BPS = HAS_INTERNAL_BPS, _IntegratedBPSAvailable_102_9 = HAS_INTERNAL_BPS,
+		LITERATURE_SHUTDOWN = IS_LITERATURE_SHUTDOWN_DESCRIBED, LiteratureShutdown = IS_LITERATURE_SHUTDOWN_DESCRIBED,
+		preamble_sequence_9_testsequence_v1_0_bps_shut_down_is_described_in_the_literature = IS_LITERATURE_SHUTDOWN_DESCRIBED,
+		SAFE_LAMP_CONNECTION = IS_SAFE_LAMP_CONNECTION, SafeLampConnectionDisconnection = IS_SAFE_LAMP_CONNECTION,
+		_SafeConnectionBetweenLampAndControlGear_102_9 = IS_SAFE_LAMP_CONNECTION,
+		DC_SUPPLIED = IS_DC_SUPPLY, DC_supported_and_used_as_ext_supply = IS_DC_SUPPLY, _DCSupport_102_9 = IS_DC_SUPPLY,
+		RUN_ALL_LOGICAL_UNITS = RUN_FOR_ALL_LOGICAL_UNITS, _TestAllLogicalUnits = RUN_FOR_ALL_LOGICAL_UNITS
 	};
 
 	/// <summary>
@@ -78,18 +106,48 @@ namespace InterfacesEd2
 		NVM_SAVE_TIME,
 		LEGACY_POWER_ON_TIME,
 		LEGACY_PREHEAT_TIME,
-		LEGACY_SWITCH_ON_TIME
+		LEGACY_SWITCH_ON_TIME,
+		MINIMUM_PHYSICAL_RESOURCE_TO_VOLTAGE_RATIO,
+
+		// Spellings of the bench's test parameter options
+		supply_discharge_time_ed2 = SUPPLY_DISCHARGE_TIME, bus_powered_device_unit_current_consumption_ed2 = BUS_POWERED_DEVICE_CURRENT_CONSUMPTION,
+		extended_receiver_startup_time_ed2 = EXTENDED_RECEIVER_STARTUP_TIME, bus_power_supply_unit_voltage_ed2 = INTERNAL_BPS_VOLTAGE,
+		bus_power_supply_unit_guaranteed_current_ed2 = INTERNAL_BPS_GUARANTEED_CURRENT, bus_power_supply_unit_max_current_ed2 = INTERNAL_BPS_MAX_CURRENT,
+		bus_power_supply_deplete_time_ed2 = INTERNAL_BPS_DEPLETE_TIME, default_phm_when_adjustable_ed2 = DEFAULT_PHM_WHEN_ADJUSTABLE,
+		lamp_startup_time_limit_ed2 = LAMP_STARTUP_TIME_LIMIT, number_of_lamps_ed2 = NUMBER_OF_LAMPS,
+		light_threshold_on_off = LIGHT_OFF_THRESHOLD, light_source_type_ed2 = LIGHT_SOURCE_TYPE,
+		implemented_device_types_ed2 = IMPLEMENTED_DEVICE_TYPES, output_capacitor_delay_ed2 = OUTPUT_CAPACITOR_DELAY,
+		run_for_selected_logical_units_ed2 = RUN_FOR_SELECTED_LOGICAL_UNITS, run_for_selected_instances_ed2 = RUN_FOR_SELECTED_INSTANCES,
+		nvm_save_time_ed2 = NVM_SAVE_TIME, power_on_time_ed2_legacy = LEGACY_POWER_ON_TIME,
+		preheat_time_ed2_legacy = LEGACY_PREHEAT_TIME, switch_on_time_ed2_legacy = LEGACY_SWITCH_ON_TIME,
+
+		// Spellings of the SolleVel preambles (same questions)
+		PhysicalSelectorMin = MINIMUM_PHYSICAL_RESOURCE_TO_VOLTAGE_RATIO, _PhysicalLowerVoltageToUse_102_16 = MINIMUM_PHYSICAL_RESOURCE_TO_VOLTAGE_RATIO,
+		MAX_CURRENT_CONSUMPTION_102 = BUS_POWERED_DEVICE_CURRENT_CONSUMPTION, AdditionalBusCurrent = BUS_POWERED_DEVICE_CURRENT_CONSUMPTION,
+		_Currentconsumption_102_9 = BUS_POWERED_DEVICE_CURRENT_CONSUMPTION,
+		BUS_VOLTAGE = INTERNAL_BPS_VOLTAGE, InternalVoltage = INTERNAL_BPS_VOLTAGE, _bpsOC_voltage_102_9 = INTERNAL_BPS_VOLTAGE,
+		RATED_SUPPLY_CURRENT = INTERNAL_BPS_MAX_CURRENT, InternalCurrent = INTERNAL_BPS_MAX_CURRENT, _bpsCsMaxCurrent_102_9 = INTERNAL_BPS_MAX_CURRENT,
+		DEPLETE_TIME = INTERNAL_BPS_DEPLETE_TIME, PowerSupplyDepleteTime = INTERNAL_BPS_DEPLETE_TIME, _bpsDepleteTime_102_9 = INTERNAL_BPS_DEPLETE_TIME,
+		NVM_SAVE_TIME_102 = NVM_SAVE_TIME, NVMSaveTime = NVM_SAVE_TIME, _NVMSaveTime_102_9 = NVM_SAVE_TIME,
+		STARTUP_TIME = LAMP_STARTUP_TIME_LIMIT, StartupTimeLimit = LAMP_STARTUP_TIME_LIMIT, _PowerOnLevelTimingParameter_102_9 = LAMP_STARTUP_TIME_LIMIT,
+		RUN_SELECTED_LOGICAL_UNITS = RUN_FOR_SELECTED_LOGICAL_UNITS, _AllLogicalDevicesToTest = RUN_FOR_SELECTED_LOGICAL_UNITS,
+		LAMP_TYPE = LIGHT_SOURCE_TYPE, AnyLightSource = LIGHT_SOURCE_TYPE, _LightSourceType_102_7 = LIGHT_SOURCE_TYPE,
+		CAP_DISCHARGE_TIME = OUTPUT_CAPACITOR_DELAY, LampOutputCapDelay = OUTPUT_CAPACITOR_DELAY, _DelayCapacitor_102_9 = OUTPUT_CAPACITOR_DELAY
 	};
 
 	public enum eOKTestparameterID
 	{
-		AUTOMATIC_SWITCH_ON_AND_CONNECT_DUT
+		AUTOMATIC_SWITCH_ON_AND_CONNECT_DUT,
+		automatic_switch_on_and_connection_of_device_ed2 = AUTOMATIC_SWITCH_ON_AND_CONNECT_DUT,
+		OK = AUTOMATIC_SWITCH_ON_AND_CONNECT_DUT, Check = AUTOMATIC_SWITCH_ON_AND_CONNECT_DUT,
+		preamble_sequence_1_9_testsequence_v1_0_bps_with_labeled_characteristics = AUTOMATIC_SWITCH_ON_AND_CONNECT_DUT
 	};
 
 	public enum eVoltageUnits
 	{
 		mV, //!< Voltage in millivolt
-		V   //!< Voltage in Volt
+		V,  //!< Voltage in Volt
+		Volt = V, VOLT = V
 	};
 
 	/**
@@ -113,7 +171,12 @@ namespace InterfacesEd2
 		MULTI_MASTER_TRANSMITTER,
 		NORMAL_TRANSMITTER,
 		STRONGEST_RECEIVER,
-		WEAKEST_RECEIVER
+		WEAKEST_RECEIVER,
+
+		// The bench's bus monitor channels judge by these limits in this order
+		BusMonitorChannel1 = MULTI_MASTER_TRANSMITTER, BusMonitorChannel2 = NORMAL_TRANSMITTER,
+		BusMonitorChannel3 = STRONGEST_RECEIVER, BusMonitorChannel4 = WEAKEST_RECEIVER,
+		EVERY
 	};
 	public enum eLightUnits
 	{
@@ -133,7 +196,8 @@ namespace InterfacesEd2
 		ms, //!< Time in milliseconds
 		s,  //!< Time in seconds
 		min, //!< Time in minutes
-		h //!< Time in hours
+		h, //!< Time in hours
+		Microseconds = us, Milliseconds = ms, seconds = s
 	};
 
 	/// <summary>

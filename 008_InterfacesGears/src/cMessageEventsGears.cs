@@ -1,5 +1,5 @@
 using GeneralInterfaces;
-using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 
 namespace InterfacesGears
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 
 namespace InterfacesGears
 {

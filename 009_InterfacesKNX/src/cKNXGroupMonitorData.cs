@@ -1,4 +1,3 @@
-using ProbitConstants.KNX.Defines;
 using System;
 using System.Collections.Generic;
 using SupportLibrary.Numbers;

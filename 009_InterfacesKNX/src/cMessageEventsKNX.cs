@@ -1,6 +1,5 @@
 using GeneralInterfaces;
 using System;
-using ProbitConstants.KNX.Defines;
 
 namespace InterfacesKNX
 {

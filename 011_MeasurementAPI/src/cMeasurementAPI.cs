@@ -15,7 +15,6 @@ using MeasurementAPI.GigahertzOptik;
 using static MeasurementAPI.GigahertzOptik.cGigahertzOptikFrame;
 using MeasurementAPI.TMCL;
 using static MeasurementAPI.TMCL.cTMCLFrame;
-using SupportLibrary.Misc;
 using SupportLibrary.Time;
 using System;
 using System.Collections.Generic;
@@ -26,7 +25,6 @@ using SupportLibrary.Enum;
 using SupportLibrary.Threading;
 using MeasurementAPI.COMPort;
 using System.IO;
-using MeasurementAPI.StreamTransceiver;
 
 namespace MeasurementAPI
 {

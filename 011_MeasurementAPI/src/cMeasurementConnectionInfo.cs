@@ -1,4 +1,4 @@
-using MeasurementAPI.Global;
+using Defines = MeasurementAPI.Global.Defines;
 using System.IO.Ports;
 
 namespace MeasurementAPI

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
@@ -6,8 +5,8 @@ using System.Threading;
 using ProbitAPI.COMPort;
 using ProbitAPI.Communication;
 using ProbitAPI.Global;
-using ProbitAPI.StreamTransceiver;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 using SupportLibrary.List;
 using SupportLibrary.Threading;
 using SupportLibrary.Time;
@@ -1559,19 +1558,19 @@ namespace ProbitAPI {
         }
 
         public Defines.eProbitResult ReadStorageBlockToBuffer(uint block_address) {
-            List<aProbitDataType> data = new List<ProbitConstants.Probit.Defines.aProbitDataType>();
+            List<aProbitDataType> data = new List<aProbitDataType>();
             data.Add(new cULong(block_address));
             return this.SendProbitFrame(cProbitFrame.eProbitCommand.READ_STORAGE_BLOCK_TO_BUFFER, data);
         }
 
         public Defines.eProbitResult WriteBufferToStorageBlock(uint block_address) {
-            List<aProbitDataType> data = new List<ProbitConstants.Probit.Defines.aProbitDataType>();
+            List<aProbitDataType> data = new List<aProbitDataType>();
             data.Add(new cULong(block_address));
             return this.SendProbitFrame(cProbitFrame.eProbitCommand.WRITE_BUFFER_TO_STORAGE_BLOCK, data);
         }
 
         public Defines.eProbitResult GetStorageBlockBuffer(uint in_block_address, uint number_of_bytes, bool aggregate_data = true) {
-            List<aProbitDataType> data = new List<ProbitConstants.Probit.Defines.aProbitDataType>();
+            List<aProbitDataType> data = new List<aProbitDataType>();
             data.Add(new cULong(in_block_address));
             data.Add(new cULong(number_of_bytes));
             // Aggregation mode is switched before the request goes out, so the answer is collected
@@ -1583,7 +1582,7 @@ namespace ProbitAPI {
         }
 
         public Defines.eProbitResult SetStorageBlockBuffer(uint in_block_address, params byte[] buffer_data_list) {
-            List<aProbitDataType> data = new List<ProbitConstants.Probit.Defines.aProbitDataType>();
+            List<aProbitDataType> data = new List<aProbitDataType>();
             data.Add(new cULong(in_block_address));
             bool error = false;
             if (buffer_data_list != null) {
@@ -1603,7 +1602,7 @@ namespace ProbitAPI {
         }
 
         public Defines.eProbitResult InitStorageBlockBuffer(uint in_block_address, uint number_of_bytes, byte init_buffer_data) {
-            List<aProbitDataType> data = new List<ProbitConstants.Probit.Defines.aProbitDataType>();
+            List<aProbitDataType> data = new List<aProbitDataType>();
             data.Add(new cULong(in_block_address));
             data.Add(new cULong(number_of_bytes));
             data.Add(new cUChar(init_buffer_data));
@@ -1611,7 +1610,7 @@ namespace ProbitAPI {
         }
 
         public Defines.eProbitResult StartStorageBlockDownload(uint start_block_address, ushort number_of_blocks, byte read_delay_every_N_blocks, byte read_delay_in_ms, bool aggregate_data = true) {
-            List<aProbitDataType> data = new List<ProbitConstants.Probit.Defines.aProbitDataType>();
+            List<aProbitDataType> data = new List<aProbitDataType>();
             data.Add(new cULong(start_block_address));
             data.Add(new cUShort(number_of_blocks));
             data.Add(new cUChar(read_delay_every_N_blocks));

@@ -1,5 +1,4 @@
 using ProbitAPI.Global;
-using SupportLibrary;
 using SupportLibrary.Enum;
 
 namespace ProbitAPI

@@ -45,13 +45,13 @@ namespace Bitscope
 
         private IContainer components;
         private cBitscopeControl BitscopeControl;
-        private PelvoLia.GroupBox.cGroupBox HighlightLayerBox;
-        private PelvoLia.CheckBox.cCheckBox LevelHighlightCheck;
-        private PelvoLia.CheckBox.cCheckBox FrameHighlightCheck;
-        private PelvoLia.GroupBox.cGroupBox VisibiltyBox;
-        private PelvoLia.CheckBox.cCheckBox LevelShowCheck;
-        private PelvoLia.CheckBox.cCheckBox FrameShowCheck;
-        private PelvoLia.Button.cButton RefreshBtn;
+        private SkinDesign.PelvoLia.GroupBox.cGroupBox HighlightLayerBox;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox LevelHighlightCheck;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox FrameHighlightCheck;
+        private SkinDesign.PelvoLia.GroupBox.cGroupBox VisibiltyBox;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox LevelShowCheck;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox FrameShowCheck;
+        private SkinDesign.PelvoLia.Button.cButton RefreshBtn;
 
         #endregion
 
@@ -417,16 +417,16 @@ namespace Bitscope
         {
             try
             {
-                if (this.Parent != null && this.Parent.GetType() == typeof(PelvoLia.Form.cForm))
+                if (this.Parent != null && this.Parent.GetType() == typeof(SkinDesign.PelvoLia.Form.cForm))
                 {
-                    int height = cBitscope.HEADER_SPACE + this.BitscopeControl.Height + this.Parent.Padding.Vertical + (this.Parent.Size.Height - ((PelvoLia.Form.cForm)(this.Parent)).ClientSize.Height);
+                    int height = cBitscope.HEADER_SPACE + this.BitscopeControl.Height + this.Parent.Padding.Vertical + (this.Parent.Size.Height - ((SkinDesign.PelvoLia.Form.cForm)(this.Parent)).ClientSize.Height);
                     this.Parent.MinimumSize = new Size(this.Parent.MinimumSize.Width, height);
                     this.Parent.MaximumSize = new Size(int.MaxValue, height);
                     this.Parent.Height = height;
 
                     this.AutoScroll = false;
 
-                    ((PelvoLia.Form.cForm)(this.Parent)).MaximizeBox = false;
+                    ((SkinDesign.PelvoLia.Form.cForm)(this.Parent)).MaximizeBox = false;
                     return;
                 }
             }
@@ -460,13 +460,13 @@ namespace Bitscope
 
         private void InitializeComponent()
         {
-            this.HighlightLayerBox = new PelvoLia.GroupBox.cGroupBox();
-            this.LevelHighlightCheck = new PelvoLia.CheckBox.cCheckBox();
-            this.FrameHighlightCheck = new PelvoLia.CheckBox.cCheckBox();
-            this.VisibiltyBox = new PelvoLia.GroupBox.cGroupBox();
-            this.LevelShowCheck = new PelvoLia.CheckBox.cCheckBox();
-            this.FrameShowCheck = new PelvoLia.CheckBox.cCheckBox();
-            this.RefreshBtn = new PelvoLia.Button.cButton();
+            this.HighlightLayerBox = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
+            this.LevelHighlightCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.FrameHighlightCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.VisibiltyBox = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
+            this.LevelShowCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.FrameShowCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.RefreshBtn = new SkinDesign.PelvoLia.Button.cButton();
             this.BitscopeControl = new cBitscopeControl();
             this.HighlightLayerBox.SuspendLayout();
             this.VisibiltyBox.SuspendLayout();

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Windows.Forms;
+using DRS = ProbitBench.CommunicationHandler.DRS;
 
 namespace CommonApplicationExchange
 {

@@ -1,17 +1,15 @@
-using CommunicationHandler;
-using TorveTra;
 using SupportLibrary.Numbers;
 using SupportLibrary.Time;
 using System;
 using System.Threading;
 
-namespace CommunicationHandler
+namespace ProbitBench.CommunicationHandler
 {
     /// <summary>
     /// Static loading state shared by the whole process, so only one loading sequence can be
     /// tracked at a time.
     /// </summary>
-    public static class cLoadingHandler
+    internal static class cLoadingHandler
     {
         private static bool m_open_calls;
 
@@ -144,6 +142,102 @@ namespace CommunicationHandler
             }
             return m_complete_message;
             
+        }
+
+        // Loadings of the program: each StartLoading returns a handle; only the latest loading
+        // is shown, and calls with an older handle are ignored.
+
+        /// <summary>
+        /// Returns a percentage (null = none) and sets is_complete once the loading has finished.
+        /// </summary>
+        public delegate double? dGetStatusForLoading(ref bool is_complete, ref string overwrite_loading_message);
+
+        private static int m_loading_handle = 0;
+        private static dGetStatusForLoading m_get_status = null;
+        private static string m_loading_message = "";
+
+        public static int StartLoading(string preload_message, string loading_message, string complete_message, dGetStatusForLoading get_status = null, AutoResetEvent reset_event = null)
+        {
+            lock (typeof(cLoadingHandler))
+            {
+                m_loading_handle++;
+                m_handler = null;
+                m_preload_message = preload_message;
+                m_loading_message = loading_message;
+                m_complete_message = complete_message;
+                m_get_status = get_status;
+                m_reset_event = reset_event;
+                m_trigger_wait = true;
+                m_loading_complete = false;
+            }
+
+            cLoadingWindow.StartThread(new cLoadingWindow.dGetString(GetStatusString));
+            return m_loading_handle;
+        }
+
+        public static void SetPreloadComplete(int handle)
+        {
+            if (handle == m_loading_handle)
+            {
+                m_trigger_wait = false;
+            }
+        }
+
+        /// <summary>
+        /// The complete message stays for complete_duration_in_ms, then the window closes.
+        /// </summary>
+        public static void SetLoadingComplete(int handle, uint complete_duration_in_ms = 0)
+        {
+            if (handle == m_loading_handle)
+            {
+                m_loading_complete = true;
+                if (complete_duration_in_ms > 0)
+                {
+                    Thread.Sleep((int)complete_duration_in_ms);
+                }
+                // A loading started meanwhile keeps the window.
+                if (handle == m_loading_handle)
+                {
+                    cLoadingWindow.StopThread();
+                }
+            }
+        }
+
+        private static string GetStatusString()
+        {
+            if (m_loading_complete)
+            {
+                return m_complete_message;
+            }
+
+            double? percentage = null;
+            if (m_get_status != null)
+            {
+                bool is_complete = false;
+                string overwrite_loading_message = null;
+                percentage = m_get_status(ref is_complete, ref overwrite_loading_message);
+
+                // The waiting caller is released once, when the status reports the end.
+                if (is_complete && m_reset_event != null)
+                {
+                    m_reset_event.Set();
+                    m_reset_event = null;
+                }
+                if (overwrite_loading_message != null)
+                {
+                    return overwrite_loading_message;
+                }
+            }
+
+            if (m_trigger_wait)
+            {
+                return m_preload_message;
+            }
+            if (percentage.HasValue)
+            {
+                return cNumbers.Round(percentage.Value, 0).ToString() + "%" + m_loading_message;
+            }
+            return m_loading_message;
         }
     }
 }

@@ -7,7 +7,7 @@ using CommunicationHandler.ApplicationSession.Classes;
 using CommunicationHandler.ApplicationSession.Defines;
 using ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Timings;
 using ProbitConstants.Probit.GearsDefines;
 using SupportLibrary.Numbers;

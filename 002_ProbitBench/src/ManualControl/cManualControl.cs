@@ -12,7 +12,7 @@ using CommunicationHandler.ApplicationSession.Defines;
 using CommunicationHandler.ApplicationHandler.Defines;
 using CommunicationHandler.ApplicationSession.Classes;
 using PelvoLia;
-using PelvoLia.MediaCheckButton;
+using SkinDesign.PelvoLia.MediaCheckButton;
 using ConfigHandler;
 using DRS;
 

@@ -24,46 +24,46 @@ namespace ManualControl
         /// through the read-only properties below, so they never replace a button, only read or
         /// change its state.
         /// </summary>
-        private PelvoLia.MediaCheckButton.cMediaCheckButton PowerOnDUTBtn;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton DALILineBtn;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton TestRunningBtn;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton Switch1Btn;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton Switch2Btn;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton Switch3Btn;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton Switch4Btn;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton Switch5Btn;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton Switch6Btn;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton BusSupplyBtn;
-        public PelvoLia.MediaCheckButton.cMediaCheckButton PowerOnDUTButton
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton PowerOnDUTBtn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton DALILineBtn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton TestRunningBtn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch1Btn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch2Btn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch3Btn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch4Btn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch5Btn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch6Btn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton BusSupplyBtn;
+        public SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton PowerOnDUTButton
         {
             get { return this.PowerOnDUTBtn; }
         }
-        public PelvoLia.MediaCheckButton.cMediaCheckButton Switch1Button
+        public SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch1Button
         {
             get { return this.Switch1Btn; }
         }
         
-        public PelvoLia.MediaCheckButton.cMediaCheckButton Switch2Button
+        public SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch2Button
         {
             get { return this.Switch2Btn; }
         }
-        public PelvoLia.MediaCheckButton.cMediaCheckButton Switch3Button
+        public SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch3Button
         {
             get { return this.Switch3Btn; }
         }
-        public PelvoLia.MediaCheckButton.cMediaCheckButton Switch4Button
+        public SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch4Button
         {
             get { return this.Switch4Btn; }
         }
-        public PelvoLia.MediaCheckButton.cMediaCheckButton Switch5Button
+        public SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch5Button
         {
             get { return this.Switch5Btn; }
         }
-        public PelvoLia.MediaCheckButton.cMediaCheckButton Switch6Button
+        public SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton Switch6Button
         {
             get { return this.Switch6Btn; }
         }
-        public PelvoLia.MediaCheckButton.cMediaCheckButton BusSupplyButton
+        public SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton BusSupplyButton
         {
             get { return this.BusSupplyBtn; }
         }
@@ -72,12 +72,12 @@ namespace ManualControl
         {
             get{return this.SignalFormCtrl;}
         }
-        public PelvoLia.MediaCheckButton.cMediaCheckButton DALILineButton
+        public SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton DALILineButton
         {
             get { return this.DALILineBtn; }
         }
 
-        public PelvoLia.MediaCheckButton.cMediaCheckButton TestRunningButton
+        public SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton TestRunningButton
         {
             get { return this.TestRunningBtn; }
         }
@@ -175,16 +175,16 @@ namespace ManualControl
 		private void InitializeComponent()
 		{
             this.SignalFormCtrl = new PelvoLia.cSignalFormControl();
-            this.BusSupplyBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.TestRunningBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.DALILineBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.Switch6Btn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.Switch4Btn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.Switch2Btn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.Switch5Btn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.Switch3Btn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.Switch1Btn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.PowerOnDUTBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.BusSupplyBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.TestRunningBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.DALILineBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.Switch6Btn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.Switch4Btn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.Switch2Btn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.Switch5Btn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.Switch3Btn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.Switch1Btn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.PowerOnDUTBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
             this.SuspendLayout();
             // 
             // SignalFormCtrl
@@ -213,7 +213,7 @@ namespace ManualControl
             this.BusSupplyBtn.Location = new System.Drawing.Point(364, 2);
             this.BusSupplyBtn.Margin = new System.Windows.Forms.Padding(2);
             this.BusSupplyBtn.MediaCheckButtonText = "Bus supply";
-            this.BusSupplyBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
+            this.BusSupplyBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
             this.BusSupplyBtn.MinimumSize = new System.Drawing.Size(0, 24);
             this.BusSupplyBtn.Name = "BusSupplyBtn";
             this.BusSupplyBtn.ProgressAnimationRate = 2;
@@ -238,7 +238,7 @@ namespace ManualControl
             this.TestRunningBtn.Location = new System.Drawing.Point(106, 2);
             this.TestRunningBtn.Margin = new System.Windows.Forms.Padding(2);
             this.TestRunningBtn.MediaCheckButtonText = "Test not running";
-            this.TestRunningBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
+            this.TestRunningBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
             this.TestRunningBtn.MinimumSize = new System.Drawing.Size(0, 24);
             this.TestRunningBtn.Name = "TestRunningBtn";
             this.TestRunningBtn.ProgressAnimationRate = 2;
@@ -265,7 +265,7 @@ namespace ManualControl
             this.DALILineBtn.Location = new System.Drawing.Point(2, 2);
             this.DALILineBtn.Margin = new System.Windows.Forms.Padding(2);
             this.DALILineBtn.MediaCheckButtonText = "DALI unknown";
-            this.DALILineBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
+            this.DALILineBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
             this.DALILineBtn.MinimumSize = new System.Drawing.Size(0, 24);
             this.DALILineBtn.Name = "DALILineBtn";
             this.DALILineBtn.ProgressAnimationRate = 2;
@@ -292,7 +292,7 @@ namespace ManualControl
             this.Switch6Btn.Location = new System.Drawing.Point(620, 28);
             this.Switch6Btn.Margin = new System.Windows.Forms.Padding(2);
             this.Switch6Btn.MediaCheckButtonText = "Switch 6";
-            this.Switch6Btn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
+            this.Switch6Btn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
             this.Switch6Btn.MinimumSize = new System.Drawing.Size(0, 22);
             this.Switch6Btn.Name = "Switch6Btn";
             this.Switch6Btn.ProgressAnimationRate = 2;
@@ -318,7 +318,7 @@ namespace ManualControl
             this.Switch4Btn.Location = new System.Drawing.Point(544, 28);
             this.Switch4Btn.Margin = new System.Windows.Forms.Padding(2);
             this.Switch4Btn.MediaCheckButtonText = "Switch 4";
-            this.Switch4Btn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
+            this.Switch4Btn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
             this.Switch4Btn.MinimumSize = new System.Drawing.Size(0, 22);
             this.Switch4Btn.Name = "Switch4Btn";
             this.Switch4Btn.ProgressAnimationRate = 2;
@@ -344,7 +344,7 @@ namespace ManualControl
             this.Switch2Btn.Location = new System.Drawing.Point(468, 28);
             this.Switch2Btn.Margin = new System.Windows.Forms.Padding(2);
             this.Switch2Btn.MediaCheckButtonText = "Switch 2";
-            this.Switch2Btn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
+            this.Switch2Btn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
             this.Switch2Btn.MinimumSize = new System.Drawing.Size(0, 22);
             this.Switch2Btn.Name = "Switch2Btn";
             this.Switch2Btn.ProgressAnimationRate = 2;
@@ -370,7 +370,7 @@ namespace ManualControl
             this.Switch5Btn.Location = new System.Drawing.Point(620, 2);
             this.Switch5Btn.Margin = new System.Windows.Forms.Padding(2);
             this.Switch5Btn.MediaCheckButtonText = "Switch 5";
-            this.Switch5Btn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
+            this.Switch5Btn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
             this.Switch5Btn.MinimumSize = new System.Drawing.Size(0, 22);
             this.Switch5Btn.Name = "Switch5Btn";
             this.Switch5Btn.ProgressAnimationRate = 2;
@@ -396,7 +396,7 @@ namespace ManualControl
             this.Switch3Btn.Location = new System.Drawing.Point(544, 2);
             this.Switch3Btn.Margin = new System.Windows.Forms.Padding(2);
             this.Switch3Btn.MediaCheckButtonText = "Switch 3";
-            this.Switch3Btn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
+            this.Switch3Btn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
             this.Switch3Btn.MinimumSize = new System.Drawing.Size(0, 22);
             this.Switch3Btn.Name = "Switch3Btn";
             this.Switch3Btn.ProgressAnimationRate = 2;
@@ -422,7 +422,7 @@ namespace ManualControl
             this.Switch1Btn.Location = new System.Drawing.Point(468, 2);
             this.Switch1Btn.Margin = new System.Windows.Forms.Padding(2);
             this.Switch1Btn.MediaCheckButtonText = "Switch 1";
-            this.Switch1Btn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
+            this.Switch1Btn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
             this.Switch1Btn.MinimumSize = new System.Drawing.Size(0, 22);
             this.Switch1Btn.Name = "Switch1Btn";
             this.Switch1Btn.ProgressAnimationRate = 2;
@@ -448,7 +448,7 @@ namespace ManualControl
             this.PowerOnDUTBtn.Location = new System.Drawing.Point(696, 2);
             this.PowerOnDUTBtn.Margin = new System.Windows.Forms.Padding(2);
             this.PowerOnDUTBtn.MediaCheckButtonText = "Power on DUT";
-            this.PowerOnDUTBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Power;
+            this.PowerOnDUTBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Power;
             this.PowerOnDUTBtn.MinimumSize = new System.Drawing.Size(0, 24);
             this.PowerOnDUTBtn.Name = "PowerOnDUTBtn";
             this.PowerOnDUTBtn.ProgressAnimationRate = 2;

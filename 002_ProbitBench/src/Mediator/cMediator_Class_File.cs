@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Skins;
 using System.Collections.Generic;
 
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 
 namespace Mediator
 {

@@ -19,14 +19,14 @@ namespace Navigator
 		{
 			this.splitContainer = new System.Windows.Forms.SplitContainer();
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-			this.DirectoryTreeView = new PelvoLia.DirectoryTreeView.cDirectoryTreeView();
-			this.PropertyGrid = new PelvoLia.PropertyGrid.cPropertyGrid();
+			this.DirectoryTreeView = new SkinDesign.PelvoLia.DirectoryTreeView.cDirectoryTreeView();
+			this.PropertyGrid = new SkinDesign.PelvoLia.PropertyGrid.cPropertyGrid();
 			this.GridView = new PelvoLia.StringTable.cStringTable();
-			this.RefreshFolderContentBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-			this.VerifyContentBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-			this.HighlightLayerBox = new PelvoLia.GroupBox.cGroupBox();
-			this.ShowAllCheck = new PelvoLia.CheckBox.cCheckBox();
-			this.ShowFailedOnlyCheck = new PelvoLia.CheckBox.cCheckBox();
+			this.RefreshFolderContentBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+			this.VerifyContentBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+			this.HighlightLayerBox = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
+			this.ShowAllCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+			this.ShowFailedOnlyCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
 			((System.ComponentModel.ISupportInitialize)(this.splitContainer)).BeginInit();
 			this.splitContainer.Panel1.SuspendLayout();
 			this.splitContainer.Panel2.SuspendLayout();
@@ -91,7 +91,7 @@ namespace Navigator
 			this.DirectoryTreeView.Name = "DirectoryTreeView";
 			this.DirectoryTreeView.Size = new System.Drawing.Size(250, 240);
 			this.DirectoryTreeView.TabIndex = 0;
-			this.DirectoryTreeView.DirectorySelect += new PelvoLia.DirectoryTreeView.dDirectorySelectEvent(this.DirectoryTreeView_DirectorySelect);
+			this.DirectoryTreeView.DirectorySelect += new SkinDesign.PelvoLia.DirectoryTreeView.dDirectorySelectEvent(this.DirectoryTreeView_DirectorySelect);
 			// 
 			// PropertyGrid
 			// 
@@ -139,7 +139,7 @@ namespace Navigator
 			this.RefreshFolderContentBtn.Location = new System.Drawing.Point(3, 430);
 			this.RefreshFolderContentBtn.Margin = new System.Windows.Forms.Padding(2);
 			this.RefreshFolderContentBtn.MediaCheckButtonText = "Refresh content";
-			this.RefreshFolderContentBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
+			this.RefreshFolderContentBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
 			this.RefreshFolderContentBtn.MinimumSize = new System.Drawing.Size(0, 24);
 			this.RefreshFolderContentBtn.Name = "RefreshFolderContentBtn";
 			this.RefreshFolderContentBtn.ProgressAnimationRate = 2;
@@ -167,7 +167,7 @@ namespace Navigator
 			this.VerifyContentBtn.Location = new System.Drawing.Point(67, 430);
 			this.VerifyContentBtn.Margin = new System.Windows.Forms.Padding(2);
 			this.VerifyContentBtn.MediaCheckButtonText = "Verify content";
-			this.VerifyContentBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
+			this.VerifyContentBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.None;
 			this.VerifyContentBtn.MinimumSize = new System.Drawing.Size(0, 24);
 			this.VerifyContentBtn.Name = "VerifyContentBtn";
 			this.VerifyContentBtn.ProgressAnimationRate = 2;
@@ -254,15 +254,15 @@ namespace Navigator
 
 		#endregion
 
-		private PelvoLia.MediaCheckButton.cMediaCheckButton RefreshFolderContentBtn;
+		private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton RefreshFolderContentBtn;
 		private PelvoLia.StringTable.cStringTable GridView;
 		private System.Windows.Forms.SplitContainer splitContainer;
-		private PelvoLia.GroupBox.cGroupBox HighlightLayerBox;
-		private PelvoLia.CheckBox.cCheckBox ShowFailedOnlyCheck;
-		private PelvoLia.CheckBox.cCheckBox ShowAllCheck;
-		private PelvoLia.DirectoryTreeView.cDirectoryTreeView DirectoryTreeView;
+		private SkinDesign.PelvoLia.GroupBox.cGroupBox HighlightLayerBox;
+		private SkinDesign.PelvoLia.CheckBox.cCheckBox ShowFailedOnlyCheck;
+		private SkinDesign.PelvoLia.CheckBox.cCheckBox ShowAllCheck;
+		private SkinDesign.PelvoLia.DirectoryTreeView.cDirectoryTreeView DirectoryTreeView;
 		private System.Windows.Forms.SplitContainer splitContainer1;
-		private PelvoLia.PropertyGrid.cPropertyGrid PropertyGrid;
-		private PelvoLia.MediaCheckButton.cMediaCheckButton VerifyContentBtn;
+		private SkinDesign.PelvoLia.PropertyGrid.cPropertyGrid PropertyGrid;
+		private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton VerifyContentBtn;
 	}
 }

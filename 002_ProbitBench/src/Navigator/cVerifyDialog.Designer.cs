@@ -17,19 +17,19 @@ namespace Navigator
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(cVerifyDialog));
-            this.OKBtn = new PelvoLia.Button.cButton();
-            this.cCheckBox1 = new PelvoLia.CheckBox.cCheckBox();
+            this.OKBtn = new SkinDesign.PelvoLia.Button.cButton();
+            this.cCheckBox1 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
             this.TestsequencesTree = new PelvoLia.TriStateTreeView.cTriStateTreeView();
             this.TestMatrixTree = new PelvoLia.TriStateTreeView.cTriStateTreeView();
             this.CompareMatrixTree = new PelvoLia.TriStateTreeView.cTriStateTreeView();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
-            this.PropertyGrid = new PelvoLia.PropertyGrid.cPropertyGrid();
+            this.PropertyGrid = new SkinDesign.PelvoLia.PropertyGrid.cPropertyGrid();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.cCheckBox2 = new PelvoLia.CheckBox.cCheckBox();
-            this.PrintSummaryReport = new PelvoLia.Button.cButton();
-            this.SaveReport = new PelvoLia.Button.cButton();
-            this.LayerBox = new PelvoLia.GroupBox.cGroupBox();
+            this.cCheckBox2 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.PrintSummaryReport = new SkinDesign.PelvoLia.Button.cButton();
+            this.SaveReport = new SkinDesign.PelvoLia.Button.cButton();
+            this.LayerBox = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer)).BeginInit();
             this.splitContainer.Panel1.SuspendLayout();
             this.splitContainer.Panel2.SuspendLayout();
@@ -308,18 +308,18 @@ namespace Navigator
 
         }
 
-        private PelvoLia.Button.cButton OKBtn;
-        private PelvoLia.CheckBox.cCheckBox cCheckBox1;
+        private SkinDesign.PelvoLia.Button.cButton OKBtn;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cCheckBox1;
         private PelvoLia.TriStateTreeView.cTriStateTreeView TestsequencesTree;
         private PelvoLia.TriStateTreeView.cTriStateTreeView TestMatrixTree;
         private PelvoLia.TriStateTreeView.cTriStateTreeView CompareMatrixTree;
         private System.Windows.Forms.SplitContainer splitContainer;
         private System.Windows.Forms.SplitContainer splitContainer2;
-        private PelvoLia.PropertyGrid.cPropertyGrid PropertyGrid;
+        private SkinDesign.PelvoLia.PropertyGrid.cPropertyGrid PropertyGrid;
         private System.Windows.Forms.SplitContainer splitContainer1;
-        private PelvoLia.CheckBox.cCheckBox cCheckBox2;
-        private PelvoLia.Button.cButton PrintSummaryReport;
-        private PelvoLia.Button.cButton SaveReport;
-        private PelvoLia.GroupBox.cGroupBox LayerBox;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cCheckBox2;
+        private SkinDesign.PelvoLia.Button.cButton PrintSummaryReport;
+        private SkinDesign.PelvoLia.Button.cButton SaveReport;
+        private SkinDesign.PelvoLia.GroupBox.cGroupBox LayerBox;
     }
 }

@@ -7,11 +7,11 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using PelvoLia;
-using PelvoLia.Button;
-using PelvoLia.CheckBox;
+using SkinDesign.PelvoLia.Button;
+using SkinDesign.PelvoLia.CheckBox;
 using PelvoLia.TriStateTreeView;
-using PelvoLia.PropertyGrid;
-using PelvoLia.Form;
+using SkinDesign.PelvoLia.PropertyGrid;
+using SkinDesign.PelvoLia.Form;
 using SupportLibrary.File;
 
 namespace Navigator

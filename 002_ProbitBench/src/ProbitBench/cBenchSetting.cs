@@ -16,7 +16,7 @@ namespace ProbitBench
 		// ==== Variable definitions
 		
 			// Window instances.
-			public PelvoLia.Form.cForm m_bench_window;
+			public SkinDesign.PelvoLia.Form.cForm m_bench_window;
 			
 		// Internal.
 			public PelvoLia.TabPanel.cTabPanel m_panel;
@@ -52,7 +52,7 @@ namespace ProbitBench
 		// ##########################################
 		// ==== Function definitions
 		
-			public cBenchSetting(PelvoLia.Form.cForm bench_window, PelvoLia.TabPanel.cTabPanel panel)
+			public cBenchSetting(SkinDesign.PelvoLia.Form.cForm bench_window, PelvoLia.TabPanel.cTabPanel panel)
 			{
 				m_bench_window = bench_window;
 				
@@ -313,7 +313,7 @@ namespace ProbitBench
 			/// </summary>
 			public class cApplicationWindow
 			{
-				public PelvoLia.Form.cForm m_window;
+				public SkinDesign.PelvoLia.Form.cForm m_window;
 				public System.Drawing.Icon m_icon;
 				
 				// Application focus - both depend on the ApplicationID enumeration.
@@ -572,7 +572,7 @@ namespace ProbitBench
 								bool new_window = false;
 								if(m_window == null)
 								{
-									m_window = new PelvoLia.Form.cForm();
+									m_window = new SkinDesign.PelvoLia.Form.cForm();
 									new_window = true;
 								}
 								else
@@ -581,7 +581,7 @@ namespace ProbitBench
 									// and set up again through the create delegate.
 									if(m_window.IsDisposed)
 									{
-										m_window = new PelvoLia.Form.cForm();
+										m_window = new SkinDesign.PelvoLia.Form.cForm();
 										new_window = true;
 									}
 								}

@@ -1,15 +1,12 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 using ProbitConstants.Probit.Defines;
 
-using PelvoLia;
 using PelvoLia.IntLimitTextBox;
 
-using SkinDesign.PelvoLia;
 using SkinDesign.PelvoLia.GroupBox;
 using SkinDesign.PelvoLia.Form;
 using SkinDesign.PelvoLia.Button;

@@ -4,30 +4,15 @@ using System.IO;
 using System.Net;
 using System.Windows.Forms;
 
-using ProbitAPI.Global.Defines;
+using static ProbitAPI.Global.Defines;
 
-using ProbitConstants.Diagnostic;
-using ProbitConstants.Header;
 
 using SkinDesign;
 
-using SupportLibrary.Compiler;
 using SupportLibrary.ConfigurationHandler;
-using SupportLibrary.ConsoleCommandManager;
-using SupportLibrary.CriticalSection;
-using SupportLibrary.Diagnostics;
-using SupportLibrary.DiagnosticsStandard;
-using SupportLibrary.DLLClasses;
-using SupportLibrary.Drivers;
-using SupportLibrary.Forms;
-using SupportLibrary.HumanInterfaceDevice;
-using SupportLibrary.IO;
-using SupportLibrary.Math;
 using SupportLibrary.MessageBox;
 using SupportLibrary.Version;
-using SupportLibrary.Xml;
 
-using SystemService;
 
 using ProbitBench.ProbitFramework;
 using ProbitBench.Sequences;

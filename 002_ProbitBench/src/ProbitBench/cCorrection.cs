@@ -1,6 +1,5 @@
 using System;
 
-using ProbitConstants.Header;
 
 using ProbitBench.ProbitFramework;
 

@@ -3,8 +3,8 @@ namespace ProbitBench
     partial class cEULA
     {
         private System.ComponentModel.IContainer components = null;
-        private PelvoLia.Button.cButton AcceptBtn;
-        private PelvoLia.Button.cButton DeclineBtn;
+        private SkinDesign.PelvoLia.Button.cButton AcceptBtn;
+        private SkinDesign.PelvoLia.Button.cButton DeclineBtn;
         private System.Windows.Forms.RichTextBox InfoBox;
 
         protected override void Dispose(bool disposing)
@@ -19,8 +19,8 @@ namespace ProbitBench
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(cEULA));
-            this.AcceptBtn = new PelvoLia.Button.cButton();
-            this.DeclineBtn = new PelvoLia.Button.cButton();
+            this.AcceptBtn = new SkinDesign.PelvoLia.Button.cButton();
+            this.DeclineBtn = new SkinDesign.PelvoLia.Button.cButton();
             this.InfoBox = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             // 

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using PelvoLia.Form;
+using SkinDesign.PelvoLia.Form;
 
 namespace ProbitBench
 {

@@ -1,7 +1,6 @@
 using ProbitBench.CommunicationHandler.DRS;
 using ProbitBench.CommunicationHandler.TimeStream;
-using ProbitConstants;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;
 using System;

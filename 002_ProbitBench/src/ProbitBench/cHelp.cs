@@ -1,5 +1,3 @@
-using ProbitBench;
-using ProbitBench.GUIComponents;
 using System.Windows.Forms;
 
 namespace ProbitBench {

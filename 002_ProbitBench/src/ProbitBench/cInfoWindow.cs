@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace ProbitBench
 {
-	public class cInfoWindow : PelvoLia.Form.cForm
+	public class cInfoWindow : SkinDesign.PelvoLia.Form.cForm
 	{
 		public cInfoWindow()
 		{
@@ -49,8 +49,8 @@ namespace ProbitBench
 		#region Windows Form Designer generated code
 
 		System.ComponentModel.IContainer components = null;
-		PelvoLia.Button.cButton OKBtn;
-		PelvoLia.Button.cButton CancelBtn;
+		SkinDesign.PelvoLia.Button.cButton OKBtn;
+		SkinDesign.PelvoLia.Button.cButton CancelBtn;
 		RichTextBox InfoBox;
 
 		protected override void Dispose( bool disposing )
@@ -63,8 +63,8 @@ namespace ProbitBench
 		void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( cInfoWindow ) );
-			OKBtn = new PelvoLia.Button.cButton();
-			CancelBtn = new PelvoLia.Button.cButton();
+			OKBtn = new SkinDesign.PelvoLia.Button.cButton();
+			CancelBtn = new SkinDesign.PelvoLia.Button.cButton();
 			InfoBox = new RichTextBox();
 			SuspendLayout();
 			// 

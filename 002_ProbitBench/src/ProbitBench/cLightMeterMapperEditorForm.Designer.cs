@@ -1,6 +1,5 @@
 namespace ProbitBench
 {
-    using System;
     using System.Windows.Forms;
 
     partial class cLightMeterMapperEditorForm

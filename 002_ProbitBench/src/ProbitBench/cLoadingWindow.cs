@@ -114,7 +114,7 @@ namespace ProbitBench
 		#region Windows Form Designer generated code
 
 		System.ComponentModel.IContainer components = null;
-		PelvoLia.cProgressBar LoadingBar;
+		SkinDesign.PelvoLia.ProgressBar.cProgressBar LoadingBar;
 
 		protected override void Dispose( bool disposing )
 		{
@@ -126,7 +126,7 @@ namespace ProbitBench
 		void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( cLoadingWindow ) );
-			LoadingBar = new PelvoLia.cProgressBar();
+			LoadingBar = new SkinDesign.PelvoLia.ProgressBar.cProgressBar();
 			SuspendLayout();
 			// 
 			// LoadingBar

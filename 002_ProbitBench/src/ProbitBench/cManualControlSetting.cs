@@ -1,6 +1,4 @@
 using SupportLibrary.ConfigurationHandler;
-using System.Windows.Forms;
-using GeneralInterfaces;
 
 namespace ProbitBench
 {

@@ -1,4 +1,3 @@
-using System;
 using SupportLibrary.ConfigurationHandler;
 using SupportLibrary.Enum;
 

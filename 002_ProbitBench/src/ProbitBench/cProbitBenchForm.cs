@@ -8,7 +8,7 @@ namespace ProbitBench
 {
 	// ###########################################################################
 	// cProbitBenchForm (Application main form)
-	public partial class cProbitBenchForm : PelvoLia.Form.cForm
+	public partial class cProbitBenchForm : SkinDesign.PelvoLia.Form.cForm
 	{ 
 	// ##########################################
 	// ==== Constant definitions
@@ -96,10 +96,10 @@ namespace ProbitBench
 			 System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 
 			// Set PelvoLia rendering settings
-			PelvoLia.Form.cForm.m_force_old_style = cSystemProperties.OLD_STYLE_FORM;
-			PelvoLia.Form.cForm.m_force_fast_glow_fade = cSystemProperties.FAST_GLOW_FADE;
-            PelvoLia.AbstractButton.aAbstractButton.m_force_enable_hover_animation = !cSystemProperties.FAST_HOVER_ANIMATION;
-            PelvoLia.AbstractButton.aAbstractButton.m_force_disable_hover_animation = cSystemProperties.FAST_HOVER_ANIMATION;
+			SkinDesign.PelvoLia.Form.cForm.m_force_old_style = cSystemProperties.OLD_STYLE_FORM;
+			SkinDesign.PelvoLia.Form.cForm.m_force_fast_glow_fade = cSystemProperties.FAST_GLOW_FADE;
+            SkinDesign.PelvoLia.AbstractButton.aAbstractButton.m_force_enable_hover_animation = !cSystemProperties.FAST_HOVER_ANIMATION;
+            SkinDesign.PelvoLia.AbstractButton.aAbstractButton.m_force_disable_hover_animation = cSystemProperties.FAST_HOVER_ANIMATION;
 
 
 			// Init system properties
@@ -945,7 +945,7 @@ namespace ProbitBench
 		// Window related.
 		private void ApplicationWindowClosing(object sender, FormClosingEventArgs e)
 		{
-			PelvoLia.Form.cForm closing_window = null;
+			SkinDesign.PelvoLia.Form.cForm closing_window = null;
 
 			// Windows that are not cForm are ignored. Only a window found in the app list is told
 			// to close; others are left alone.
@@ -954,7 +954,7 @@ namespace ProbitBench
 
 			try
 			{
-				closing_window = (PelvoLia.Form.cForm) sender;
+				closing_window = (SkinDesign.PelvoLia.Form.cForm) sender;
 			}
 			catch
 			{
@@ -977,14 +977,14 @@ namespace ProbitBench
 		}
 		private void ApplicationWindowSizeChanged(object sender, EventArgs e)
 		{
-			PelvoLia.Form.cForm size_changing_window = null;
+			SkinDesign.PelvoLia.Form.cForm size_changing_window = null;
 
 			if (sender == null)
 				return;
 
 			try
 			{
-				size_changing_window = (PelvoLia.Form.cForm) sender;
+				size_changing_window = (SkinDesign.PelvoLia.Form.cForm) sender;
 			}
 			catch
 			{

@@ -2,8 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using CommunicationHandler.TimeStream;
-using CommunicationHandler;
+using ProbitBench.CommunicationHandler.TimeStream;
+using ProbitBench.CommunicationHandler.TimeStreamHandler;
+using ProbitBench.CommunicationHandler;
 
 namespace ProbitBench
 {
@@ -11,13 +12,13 @@ namespace ProbitBench
 	/// Modal window that starts an asynchronous timestream read, polls it every 500 ms and closes
 	/// itself when the read has ended.
 	/// </summary>
-	public class cProgressWindow : Form
+	internal class cProgressWindow : Form
 	{
 		const string ABORT_TEXT = "Abort";
 		const string ABORTING_TEXT = "Aborting";
 
-		CommunicationHandler.TimeStream.TimeStreamHandler.dSetProgress m_set_progress_callback;
-		CommunicationHandler.TimeStream.TimeStreamHandler.dSetProgress m_set_progress_invoke;
+		dSetProgress m_set_progress_callback;
+		dSetProgress m_set_progress_invoke;
 		Timer m_timer = new Timer();
 		bool m_reading;
 		bool m_try_abort;
@@ -25,7 +26,7 @@ namespace ProbitBench
 		bool m_result;
 		cCommunicationHandler m_com_handler;
 		IAsyncResult m_ar;
-		CommunicationHandler.TimeStream.TimeStreamHandler.cTimeStreamHandler.dReadFilestream m_read_filestream_delegate;
+		cTimeStreamHandler.dReadFilestream m_read_filestream_delegate;
 		
 		#region Constructor
 
@@ -33,8 +34,8 @@ namespace ProbitBench
 		{
 			InitializeComponent();
 			
-			m_set_progress_callback = new CommunicationHandler.TimeStream.TimeStreamHandler.dSetProgress( SetProgressCallback );
-			m_set_progress_invoke = new CommunicationHandler.TimeStream.TimeStreamHandler.dSetProgress( SetProgressInvoke );
+			m_set_progress_callback = new dSetProgress( SetProgressCallback );
+			m_set_progress_invoke = new dSetProgress( SetProgressInvoke );
 
 			try
 			{
@@ -53,7 +54,7 @@ namespace ProbitBench
 		/// </summary>
 		/// <param name="com_handler">A reference to the <cCommunicationHandler> in order to start a timestream read.</param>
 		/// <param name="filename">The full path to the file.</param>
-		/// <param name="start_time">The start time of the file relative to the time zero.</param>
+		/// <param name="start_time">The position in the file where reading starts.</param>
 		/// <returns>true if the file is read successfully, false else.</returns>
 		public bool Read( cCommunicationHandler com_handler, string filename, ulong start_time )
 		{
@@ -65,10 +66,10 @@ namespace ProbitBench
 		/// </summary>
 		/// <param name="com_handler">A reference to the <cCommunicationHandler> in order to start a timestream read.</param>
 		/// <param name="filename">The full path to the file.</param>
-		/// <param name="start_time">The start time of the file relative to the time zero.</param>
+		/// <param name="start_time">The position in the file where reading starts.</param>
 		/// <param name="override_timestream">Set a custom <cTimeStream> to override the one which is specified by the default Timestream File (if not null). You can specify e.g. the time resultion here.</param>
 		/// <returns>true if the file is read successfully, false else.</returns>
-		public bool Read( cCommunicationHandler com_handler, string filename, ulong start_time, CommunicationHandler.TimeStream.cTimeStream override_timestream )
+		public bool Read( cCommunicationHandler com_handler, string filename, ulong start_time, cTimeStream override_timestream )
 		{
 			// Only one read at a time: a call while visible or while a read is pending returns
 			// false without touching state.
@@ -79,7 +80,7 @@ namespace ProbitBench
 				m_read_filestream_delegate = null;
 				// Fills m_read_filestream_delegate by ref; a null result means the read did not
 				// start, so Read returns the false set above.
-				m_ar = m_com_handler.m_timestream_handler.ReadFilestreamBegin( filename, start_time, m_set_progress_callback, ref m_read_filestream_delegate, override_timestream );
+				m_ar = m_com_handler.m_timestream_handler.ReadFilestreamBegin( filename, m_set_progress_callback, ref m_read_filestream_delegate, override_timestream, start_time, null );
 				if( m_ar != null )
 				{
 					m_reading = true;
@@ -182,8 +183,8 @@ namespace ProbitBench
 		#region Windows Form Designer generated code
 
 		System.ComponentModel.IContainer components = null;
-		PelvoLia.cProgressBar LoadingBar;
-		PelvoLia.Button.cButton AbortBtn;
+		SkinDesign.PelvoLia.ProgressBar.cProgressBar LoadingBar;
+		SkinDesign.PelvoLia.Button.cButton AbortBtn;
 
 		protected override void Dispose( bool disposing )
 		{
@@ -195,8 +196,8 @@ namespace ProbitBench
 		void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( cProgressWindow ) );
-			LoadingBar = new PelvoLia.cProgressBar();
-			AbortBtn = new PelvoLia.Button.cButton();
+			LoadingBar = new SkinDesign.PelvoLia.ProgressBar.cProgressBar();
+			AbortBtn = new SkinDesign.PelvoLia.Button.cButton();
 			SuspendLayout();
 			// 
 			// LoadingBar

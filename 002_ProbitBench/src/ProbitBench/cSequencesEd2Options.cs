@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
-using GeneralInterfaces.aTestsequenceOptions;    // cOptionMeta
+using static GeneralInterfaces.aTestsequenceOptions;    // cOptionMeta
 using SupportLibrary.ConfigurationHandler;       // cConfigurationHandler
 using SupportLibrary.Enum;                       // cEnum
 using SupportLibrary.List;                       // cList
 using SupportLibrary.Numbers;                    // cNumbers
 using SupportLibrary.Reflection;                 // cReflection
-using SequenceWrapper = ProbitBench.SequenceWrapper;
 
 
 namespace ProbitBench

@@ -1,7 +1,6 @@
-using GeneralInterfaces.aTestsequenceOptions;
+using static GeneralInterfaces.aTestsequenceOptions;
 using System;
 using System.Collections.Generic;
-using SupportLibrary.List;
 using SupportLibrary.ConfigurationHandler;
 
 namespace ProbitBench

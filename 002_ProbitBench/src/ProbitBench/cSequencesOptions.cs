@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using ProbitConstants.DALI;
 using System.ComponentModel;
 using SupportLibrary.Numbers;
 using SupportLibrary.Reflection;
-using GeneralInterfaces.aTestsequenceOptions;
-using GeneralInterfaces.DigitalIO.PCA9535Access;
+using static GeneralInterfaces.aTestsequenceOptions;
 using SupportLibrary.List;
 using ProbitBench.SequenceWrapper;
 using SupportLibrary.Enum;

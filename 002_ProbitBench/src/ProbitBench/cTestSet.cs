@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Xml.Serialization;
-using System.Windows.Forms;
 using System.ComponentModel;
-using System.Drawing.Design;
 using SupportLibrary.PropertyGrid;
 
 

@@ -12,7 +12,7 @@ namespace Sequences
 	/// Options dialog for sequences; the public m_ fields are the input and, after OK, the result.
 	/// On Cancel they keep their values from before the dialog.
 	/// </summary>
-	internal class cOptions : PelvoLia.Form.cForm
+	internal class cOptions : SkinDesign.PelvoLia.Form.cForm
 	{
 
         private const string INVALID_FILENAME = "The specified file name is invalid.\r\nThese characters are not allowed: /\\:*?\"<>|.";
@@ -132,25 +132,25 @@ namespace Sequences
         public string m_dut_comment;
 
         private System.ComponentModel.IContainer components;
-        private PelvoLia.Button.cButton OKBtn;
-        private PelvoLia.CheckBox.cCheckBox AskCheck;
+        private SkinDesign.PelvoLia.Button.cButton OKBtn;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox AskCheck;
         private System.Windows.Forms.TextBox PathText;
         private System.Windows.Forms.TextBox NameText;
         private System.Windows.Forms.Label label1;
-        private PelvoLia.Button.cButton SearchBtn;
+        private SkinDesign.PelvoLia.Button.cButton SearchBtn;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;
-        private PelvoLia.GroupBox.cGroupBox ProtocolOptionBox;
-        private PelvoLia.Button.cButton CancelBtn;
+        private SkinDesign.PelvoLia.GroupBox.cGroupBox ProtocolOptionBox;
+        private SkinDesign.PelvoLia.Button.cButton CancelBtn;
         private System.Windows.Forms.FolderBrowserDialog FolderBrowseDlg;
-        private PelvoLia.GroupBox.cGroupBox ParametersOptionBox;
+        private SkinDesign.PelvoLia.GroupBox.cGroupBox ParametersOptionBox;
         private System.Windows.Forms.Label label4;
-        private PelvoLia.CheckBox.cCheckBox DisconnectCheck;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox DisconnectCheck;
         private System.Windows.Forms.ComboBox RelayComboBox;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.TextBox PowerOnText;
         private System.Windows.Forms.Panel ProtocolPanel;
-        private PelvoLia.GroupBox.cGroupBox groupBox1;
+        private SkinDesign.PelvoLia.GroupBox.cGroupBox groupBox1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.TextBox DUTCommentText;
         private System.Windows.Forms.Label label13;
@@ -164,7 +164,7 @@ namespace Sequences
         private System.Windows.Forms.TextBox PreheatText;
         private System.Windows.Forms.ComboBox BatteryRelayComboBox;
         private System.Windows.Forms.Label label17;
-        private PelvoLia.CheckBox.cCheckBox DisconnectBatteryCheck;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox DisconnectBatteryCheck;
         private System.Windows.Forms.Label label20;
         private System.Windows.Forms.Label label19;
         private System.Windows.Forms.Label label18;
@@ -172,13 +172,13 @@ namespace Sequences
         private System.Windows.Forms.TextBox SwitchOverText;
         private System.Windows.Forms.TextBox SwitchOnText;
         private System.Windows.Forms.Label label21;
-        private PelvoLia.CheckBox.cCheckBox UseTimestampCheck;
-        private PelvoLia.CheckBox.cCheckBox CreateSubfolderCheck;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox UseTimestampCheck;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox CreateSubfolderCheck;
         private System.Windows.Forms.Label label22;
-        private PelvoLia.CheckBox.cCheckBox FilterTimingTagsCheck;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox FilterTimingTagsCheck;
         private System.Windows.Forms.Label label23;
         private System.Windows.Forms.Label label24;
-        private PelvoLia.CheckBox.cCheckBox ErrorBreakCheck;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox ErrorBreakCheck;
 
 		#endregion 
 				
@@ -531,25 +531,25 @@ namespace Sequences
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(cOptions));
-            this.OKBtn = new PelvoLia.Button.cButton();
-            this.AskCheck = new PelvoLia.CheckBox.cCheckBox();
+            this.OKBtn = new SkinDesign.PelvoLia.Button.cButton();
+            this.AskCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
             this.PathText = new System.Windows.Forms.TextBox();
             this.NameText = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.SearchBtn = new PelvoLia.Button.cButton();
+            this.SearchBtn = new SkinDesign.PelvoLia.Button.cButton();
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.ProtocolOptionBox = new PelvoLia.GroupBox.cGroupBox();
+            this.ProtocolOptionBox = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
             this.ProtocolPanel = new System.Windows.Forms.Panel();
             this.label21 = new System.Windows.Forms.Label();
-            this.UseTimestampCheck = new PelvoLia.CheckBox.cCheckBox();
-            this.FilterTimingTagsCheck = new PelvoLia.CheckBox.cCheckBox();
-            this.CreateSubfolderCheck = new PelvoLia.CheckBox.cCheckBox();
+            this.UseTimestampCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.FilterTimingTagsCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.CreateSubfolderCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
             this.label23 = new System.Windows.Forms.Label();
             this.label22 = new System.Windows.Forms.Label();
-            this.CancelBtn = new PelvoLia.Button.cButton();
+            this.CancelBtn = new SkinDesign.PelvoLia.Button.cButton();
             this.FolderBrowseDlg = new System.Windows.Forms.FolderBrowserDialog();
-            this.ParametersOptionBox = new PelvoLia.GroupBox.cGroupBox();
+            this.ParametersOptionBox = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
             this.label20 = new System.Windows.Forms.Label();
             this.label19 = new System.Windows.Forms.Label();
             this.label18 = new System.Windows.Forms.Label();
@@ -563,12 +563,12 @@ namespace Sequences
             this.BatteryRelayComboBox = new System.Windows.Forms.ComboBox();
             this.RelayComboBox = new System.Windows.Forms.ComboBox();
             this.label17 = new System.Windows.Forms.Label();
-            this.DisconnectBatteryCheck = new PelvoLia.CheckBox.cCheckBox();
+            this.DisconnectBatteryCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
             this.label24 = new System.Windows.Forms.Label();
-            this.ErrorBreakCheck = new PelvoLia.CheckBox.cCheckBox();
+            this.ErrorBreakCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
             this.label4 = new System.Windows.Forms.Label();
-            this.DisconnectCheck = new PelvoLia.CheckBox.cCheckBox();
-            this.groupBox1 = new PelvoLia.GroupBox.cGroupBox();
+            this.DisconnectCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.groupBox1 = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.DUTCommentText = new System.Windows.Forms.TextBox();
             this.label13 = new System.Windows.Forms.Label();

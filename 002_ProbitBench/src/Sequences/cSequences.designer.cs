@@ -23,13 +23,13 @@ namespace Sequences {
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.TestsequencesTree = new PelvoLia.TriStateTreeView.cTriStateTreeView();
-            this.PropertyGrid = new PelvoLia.PropertyGrid.cPropertyGrid();
+            this.PropertyGrid = new SkinDesign.PelvoLia.PropertyGrid.cPropertyGrid();
             this.GridView = new PelvoLia.StringTable.cStringTable();
-            this.StartBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.TestStatusBox = new PelvoLia.GroupBox.cGroupBox();
-            this.cProgressBar1 = new PelvoLia.cProgressBar();
-            this.ClearBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.OptionsBtn = new PelvoLia.Button.cButton();
+            this.StartBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.TestStatusBox = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
+            this.cProgressBar1 = new SkinDesign.PelvoLia.ProgressBar.cProgressBar();
+            this.ClearBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.OptionsBtn = new SkinDesign.PelvoLia.Button.cButton();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer)).BeginInit();
             this.splitContainer.Panel1.SuspendLayout();
             this.splitContainer.Panel2.SuspendLayout();
@@ -145,7 +145,7 @@ namespace Sequences {
             this.StartBtn.Location = new System.Drawing.Point(3, 429);
             this.StartBtn.Margin = new System.Windows.Forms.Padding(2);
             this.StartBtn.MediaCheckButtonText = "Start";
-            this.StartBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Play;
+            this.StartBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Play;
             this.StartBtn.MinimumSize = new System.Drawing.Size(0, 24);
             this.StartBtn.Name = "StartBtn";
             this.StartBtn.ProgressAnimationRate = 2;
@@ -206,7 +206,7 @@ namespace Sequences {
             this.ClearBtn.Location = new System.Drawing.Point(513, 429);
             this.ClearBtn.Margin = new System.Windows.Forms.Padding(2);
             this.ClearBtn.MediaCheckButtonText = "Clear";
-            this.ClearBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Delete;
+            this.ClearBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Delete;
             this.ClearBtn.MinimumSize = new System.Drawing.Size(0, 24);
             this.ClearBtn.Name = "ClearBtn";
             this.ClearBtn.ProgressAnimationRate = 4;
@@ -267,15 +267,15 @@ namespace Sequences {
 
         #endregion
 
-        private PelvoLia.MediaCheckButton.cMediaCheckButton StartBtn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton StartBtn;
         private PelvoLia.StringTable.cStringTable GridView;
-        private PelvoLia.Button.cButton OptionsBtn;
+        private SkinDesign.PelvoLia.Button.cButton OptionsBtn;
         private PelvoLia.TriStateTreeView.cTriStateTreeView TestsequencesTree;
         private SplitContainer splitContainer;
-        private PelvoLia.GroupBox.cGroupBox TestStatusBox;
-        private PelvoLia.cProgressBar cProgressBar1;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton ClearBtn;
+        private SkinDesign.PelvoLia.GroupBox.cGroupBox TestStatusBox;
+        private SkinDesign.PelvoLia.ProgressBar.cProgressBar cProgressBar1;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton ClearBtn;
         private SplitContainer splitContainer1;
-        private PelvoLia.PropertyGrid.cPropertyGrid PropertyGrid;
+        private SkinDesign.PelvoLia.PropertyGrid.cPropertyGrid PropertyGrid;
     }
 }

@@ -17,7 +17,7 @@ using System.Windows.Forms;
 #region Controls Framework
 
 using PelvoLia.DataGridView;
-using PelvoLia.Button;
+using SkinDesign.PelvoLia.Button;
 
 #endregion
 
@@ -35,7 +35,7 @@ using SupportLibrary.Delegates;
 using CommunicationHandler.ApplicationSession.Classes;
 using TorveTra;
 using ProbitConstants.Probit.GearsDefines;
-using PelvoLia.MediaCheckButton;
+using SkinDesign.PelvoLia.MediaCheckButton;
 
 #endregion
 
@@ -1268,7 +1268,7 @@ namespace Simulator
 			this.LoadBtn.Location = new System.Drawing.Point(67, 430);
 			this.LoadBtn.Margin = new System.Windows.Forms.Padding(2);
 			this.LoadBtn.MediaCheckButtonText = "Import";
-			this.LoadBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Load;
+			this.LoadBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Load;
 			this.LoadBtn.MinimumSize = new System.Drawing.Size(0, 24);
 			this.LoadBtn.Name = "LoadBtn";
 			this.LoadBtn.ProgressAnimationRate = 2;
@@ -1295,7 +1295,7 @@ namespace Simulator
 			this.SaveBtn.Location = new System.Drawing.Point(3, 430);
 			this.SaveBtn.Margin = new System.Windows.Forms.Padding(2);
 			this.SaveBtn.MediaCheckButtonText = "Export";
-			this.SaveBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Save;
+			this.SaveBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Save;
 			this.SaveBtn.MinimumSize = new System.Drawing.Size(0, 24);
 			this.SaveBtn.Name = "SaveBtn";
 			this.SaveBtn.ProgressAnimationRate = 2;

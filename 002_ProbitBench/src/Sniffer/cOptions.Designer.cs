@@ -30,14 +30,14 @@ namespace Sniffer
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(cOptions));
-            this.OKBtn = new PelvoLia.Button.cButton();
-            this.CancelBtn = new PelvoLia.Button.cButton();
+            this.OKBtn = new SkinDesign.PelvoLia.Button.cButton();
+            this.CancelBtn = new SkinDesign.PelvoLia.Button.cButton();
             this.FolderBrowseDlg = new System.Windows.Forms.FolderBrowserDialog();
-            this.RecordOptionBox = new PelvoLia.GroupBox.cGroupBox();
-            this.AskCheck = new PelvoLia.CheckBox.cCheckBox();
+            this.RecordOptionBox = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
+            this.AskCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
             this.label1 = new System.Windows.Forms.Label();
             this.RecordPanel = new System.Windows.Forms.Panel();
-            this.SearchBtn = new PelvoLia.Button.cButton();
+            this.SearchBtn = new SkinDesign.PelvoLia.Button.cButton();
             this.PathText = new System.Windows.Forms.TextBox();
             this.NameText = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
@@ -224,14 +224,14 @@ namespace Sniffer
 
         #endregion
 
-        private PelvoLia.Button.cButton OKBtn;
-        private PelvoLia.Button.cButton CancelBtn;
+        private SkinDesign.PelvoLia.Button.cButton OKBtn;
+        private SkinDesign.PelvoLia.Button.cButton CancelBtn;
         private System.Windows.Forms.FolderBrowserDialog FolderBrowseDlg;
-        private PelvoLia.GroupBox.cGroupBox RecordOptionBox;
-        private PelvoLia.CheckBox.cCheckBox AskCheck;
+        private SkinDesign.PelvoLia.GroupBox.cGroupBox RecordOptionBox;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox AskCheck;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Panel RecordPanel;
-        private PelvoLia.Button.cButton SearchBtn;
+        private SkinDesign.PelvoLia.Button.cButton SearchBtn;
         private System.Windows.Forms.TextBox PathText;
         private System.Windows.Forms.TextBox NameText;
         private System.Windows.Forms.Label label2;

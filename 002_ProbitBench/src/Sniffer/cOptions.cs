@@ -3,11 +3,11 @@ using System.IO;
 using System.Windows.Forms;
 using SupportLibrary.File;
 using PelvoLia.Subclass;
-using PelvoLia.CheckBox;
+using SkinDesign.PelvoLia.CheckBox;
 using PelvoLia.ComboBox;
-using PelvoLia.GroupBox;
-using PelvoLia.Button;
-using PelvoLia.Form;
+using SkinDesign.PelvoLia.GroupBox;
+using SkinDesign.PelvoLia.Button;
+using SkinDesign.PelvoLia.Form;
 using PelvoLia.NumericUpDown;
 using PelvoLia.PictureBox;
 

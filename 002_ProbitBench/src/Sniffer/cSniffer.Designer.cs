@@ -29,14 +29,14 @@ namespace Sniffer
         private void InitializeComponent()
         {
             this.SaveFileDlg = new System.Windows.Forms.SaveFileDialog();
-            this.HighlightLayerBox = new PelvoLia.GroupBox.cGroupBox();
-            this.TimeFormatDeltaCheck = new PelvoLia.CheckBox.cCheckBox();
-            this.TimeFormatAbsCheck = new PelvoLia.CheckBox.cCheckBox();
-            this.PauseBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.OptionsBtn = new PelvoLia.Button.cButton();
-            this.ClearBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.StopBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
-            this.RecordBtn = new PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.HighlightLayerBox = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
+            this.TimeFormatDeltaCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.TimeFormatAbsCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.PauseBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.OptionsBtn = new SkinDesign.PelvoLia.Button.cButton();
+            this.ClearBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.StopBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
+            this.RecordBtn = new SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton();
             this.GridView = new PelvoLia.StringTable2.cStringTable2();
             this.HighlightLayerBox.SuspendLayout();
             this.SuspendLayout();
@@ -110,7 +110,7 @@ namespace Sniffer
             this.PauseBtn.Location = new System.Drawing.Point(67, 430);
             this.PauseBtn.Margin = new System.Windows.Forms.Padding(2);
             this.PauseBtn.MediaCheckButtonText = "Pause";
-            this.PauseBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Pause;
+            this.PauseBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Pause;
             this.PauseBtn.MinimumSize = new System.Drawing.Size(0, 24);
             this.PauseBtn.Name = "PauseBtn";
             this.PauseBtn.ProgressAnimationRate = 4;
@@ -158,7 +158,7 @@ namespace Sniffer
             this.ClearBtn.Location = new System.Drawing.Point(513, 430);
             this.ClearBtn.Margin = new System.Windows.Forms.Padding(2);
             this.ClearBtn.MediaCheckButtonText = "Clear";
-            this.ClearBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Delete;
+            this.ClearBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Delete;
             this.ClearBtn.MinimumSize = new System.Drawing.Size(0, 24);
             this.ClearBtn.Name = "ClearBtn";
             this.ClearBtn.ProgressAnimationRate = 4;
@@ -186,7 +186,7 @@ namespace Sniffer
             this.StopBtn.Location = new System.Drawing.Point(131, 430);
             this.StopBtn.Margin = new System.Windows.Forms.Padding(2);
             this.StopBtn.MediaCheckButtonText = "Stop";
-            this.StopBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Stop;
+            this.StopBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Stop;
             this.StopBtn.MinimumSize = new System.Drawing.Size(0, 24);
             this.StopBtn.Name = "StopBtn";
             this.StopBtn.ProgressAnimationRate = 2;
@@ -213,7 +213,7 @@ namespace Sniffer
             this.RecordBtn.Location = new System.Drawing.Point(3, 430);
             this.RecordBtn.Margin = new System.Windows.Forms.Padding(2);
             this.RecordBtn.MediaCheckButtonText = "Record";
-            this.RecordBtn.MediaState = PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Record;
+            this.RecordBtn.MediaState = SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton.eMediaState.Record;
             this.RecordBtn.MinimumSize = new System.Drawing.Size(0, 24);
             this.RecordBtn.Name = "RecordBtn";
             this.RecordBtn.ProgressAnimationRate = 2;
@@ -266,16 +266,16 @@ namespace Sniffer
 
         #endregion
 
-        private PelvoLia.MediaCheckButton.cMediaCheckButton RecordBtn;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton ClearBtn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton RecordBtn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton ClearBtn;
         private PelvoLia.StringTable2.cStringTable2 GridView;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton StopBtn;
-        private PelvoLia.Button.cButton OptionsBtn;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton StopBtn;
+        private SkinDesign.PelvoLia.Button.cButton OptionsBtn;
         private System.Windows.Forms.SaveFileDialog SaveFileDlg;
-        private PelvoLia.MediaCheckButton.cMediaCheckButton PauseBtn;
-        private PelvoLia.GroupBox.cGroupBox HighlightLayerBox;
-        private PelvoLia.CheckBox.cCheckBox TimeFormatDeltaCheck;
-        private PelvoLia.CheckBox.cCheckBox TimeFormatAbsCheck;
+        private SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton PauseBtn;
+        private SkinDesign.PelvoLia.GroupBox.cGroupBox HighlightLayerBox;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox TimeFormatDeltaCheck;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox TimeFormatAbsCheck;
 
         //
         // External variables

@@ -294,10 +294,10 @@ namespace Splashscreen
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(cSplashscreen));
             this.ProbitListBox = new System.Windows.Forms.ComboBox();
             this.InfoBox = new System.Windows.Forms.RichTextBox();
-            this.QuitBtn = new PelvoLia.Button.cButton();
-            this.RescanBtn = new PelvoLia.Button.cButton();
-            this.ContinueBtn = new PelvoLia.Button.cButton();
-            this.ConnectBtn = new PelvoLia.Button.cButton();
+            this.QuitBtn = new SkinDesign.PelvoLia.Button.cButton();
+            this.RescanBtn = new SkinDesign.PelvoLia.Button.cButton();
+            this.ContinueBtn = new SkinDesign.PelvoLia.Button.cButton();
+            this.ConnectBtn = new SkinDesign.PelvoLia.Button.cButton();
             this.SuspendLayout();
             // 
             // ProbitListBox
@@ -432,11 +432,11 @@ namespace Splashscreen
         }
 
         private System.ComponentModel.IContainer components;
-        private PelvoLia.Button.cButton ConnectBtn;
+        private SkinDesign.PelvoLia.Button.cButton ConnectBtn;
         private System.Windows.Forms.ComboBox ProbitListBox;
-        private PelvoLia.Button.cButton RescanBtn;
-        private PelvoLia.Button.cButton QuitBtn;
+        private SkinDesign.PelvoLia.Button.cButton RescanBtn;
+        private SkinDesign.PelvoLia.Button.cButton QuitBtn;
         private System.Windows.Forms.RichTextBox InfoBox;
-        private PelvoLia.Button.cButton ContinueBtn;
+        private SkinDesign.PelvoLia.Button.cButton ContinueBtn;
     }
 }

@@ -1,11 +1,9 @@
-using GeneralInterfaces.aTestsequenceOptions;
+using static GeneralInterfaces.aTestsequenceOptions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing.Design;
-using System.Security.Cryptography;
 
-namespace TorveTra
+namespace ProbitBench
 {
     class cSequencesEd1Options
     {

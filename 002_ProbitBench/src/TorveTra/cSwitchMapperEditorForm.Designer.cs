@@ -1,5 +1,4 @@
-using SkinDesign.PelvoLia.MediaCheckButton;
-namespace TorveTra
+namespace ProbitBench
 {
   partial class cSwitchMapperEditorForm
   {

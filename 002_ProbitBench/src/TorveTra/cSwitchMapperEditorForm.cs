@@ -1,11 +1,9 @@
 using GeneralInterfaces;
-using TorveTra.SequenceWrapper;
-using SkinDesign.PelvoLia.Form;
+using ProbitBench.SequenceWrapper;
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace TorveTra
+namespace ProbitBench
 {
   /// <summary>
   /// Editor for switch mapper

@@ -1,7 +1,7 @@
 using System.Threading;
 using SequencesDLLInterface.Sequences;
 using CommunicationHandler.ApplicationSession.Classes;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 
 namespace Wrapper 
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.TimeElement;
 using SequencesDLLInterface.DLLDataExchange;
 using ProbitConstants.Tag;

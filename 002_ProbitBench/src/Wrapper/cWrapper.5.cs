@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 
 namespace Wrapper
 {

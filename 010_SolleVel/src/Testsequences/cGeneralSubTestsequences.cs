@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using InterfacesEd2;
 using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
-using SupportLibrary.Misc;
 using SupportLibrary.Numbers;
 
 namespace SolleVel.Testsequences

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using MeasurementAPI.StreamTransceiver;
 using SupportLibrary.List;
-using MeasurementAPI.Global;
 using MeasurementAPI.Global.Defines;
 
 namespace MeasurementAPI.BGLIB

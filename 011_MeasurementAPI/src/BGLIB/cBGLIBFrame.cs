@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO.Ports;
-
-using SupportLibrary;
-using SupportLibrary.Support;
-using MeasurementAPI.StreamTransceiver;
 
 
 
-using MeasurementAPI.Global;
+
 using MeasurementAPI.Global.Defines;
 
 
@@ -147,7 +142,7 @@ namespace MeasurementAPI.BGLIB
         /// true with a null result means the leading bytes are not a known frame and the caller
         /// must discard them. checksum_error is always left false.
         /// </summary>
-        public static cBGLIBFrame FromBytes(List<byte> list, bool remove_data, ref bool enough_data, ref bool checksum_error)
+        public static cBGLIBFrame FromBytes(List<byte> list, bool remove_data, out bool enough_data, out bool checksum_error)
         {
             enough_data = false;
             checksum_error = false;

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using System.IO;
 using System.IO.Ports;
 using System.Management;
 
 using MeasurementAPI.COMPort.Classes;
 using MeasurementAPI.Global.Defines;
-using MeasurementAPI.StreamTransceiver;
 
 namespace MeasurementAPI.COMPort
 {
@@ -826,11 +824,11 @@ namespace MeasurementAPI.COMPort
 
             // scan comport using generic serial driver
             // ----------------------------------------
-            ManagementObjectSearcher port_entity = new ManagementObjectSearcher("root\\WMI", "SELECT * FROM MSSerial_PortName");
             // This second pass finds ports the first pass missed; a failure here keeps whatever
             // the first pass found.
             try
             {
+                ManagementObjectSearcher port_entity = new ManagementObjectSearcher("root\\WMI", "SELECT * FROM MSSerial_PortName");
                 foreach (ManagementObject device_object in port_entity.Get())
                 {
                     cCOMPortDeviceInfo comport_device_info = new cCOMPortDeviceInfo();
@@ -863,6 +861,20 @@ namespace MeasurementAPI.COMPort
                         }
                     }
                     catch (Exception e) { }
+                }
+            }
+            catch (NotImplementedException)
+            {
+                // Without WMI (Mono) there are no names to filter on: every port the platform lists
+                // is probed, and only ports on which a device answers are taken.
+                foreach (String comport_name in SerialPort.GetPortNames())
+                {
+                    cCOMPortDeviceInfo comport_device_info = new cCOMPortDeviceInfo();
+                    if (CheckCOMPortForNoProbit(comport_device_info, comport_name, comport_name, short_scan, true) == true
+                        && comport_device_info.m_device_is_active == true)
+                    {
+                        comport_device_list.Add(comport_device_info);
+                    }
                 }
             }
             catch (Exception e) { }

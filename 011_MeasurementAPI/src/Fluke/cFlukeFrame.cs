@@ -1,4 +1,4 @@
-using MeasurementAPI.Global;
+using Defines = MeasurementAPI.Global.Defines;
 using SupportLibrary.Safe;
 using System;
 using System.Collections.Generic;
@@ -222,7 +222,7 @@ namespace MeasurementAPI.Fluke
         /// bytes that came before the reply. enough_data stays false if the end is not a known
         /// prompt; checksum_error is never set.
         /// </summary>
-        public static cFlukeFrame FromBytes(List<byte> list, bool remove_data, ref bool enough_data, ref bool checksum_error)
+        public static cFlukeFrame FromBytes(List<byte> list, bool remove_data, out bool enough_data, out bool checksum_error)
         {
             enough_data = false;
             checksum_error = false;

@@ -1,18 +1,12 @@
-using System.Collections;
 using System.Collections.Generic;
-using System.IO.Ports;
-using System.IO;
 using System.Threading;
 
-using SupportLibrary;
-using SupportLibrary.Support;
 using SupportLibrary.List;
 using SupportLibrary.Threading;
 using MeasurementAPI.StreamTransceiver;
 
 
 
-using MeasurementAPI.Global;
 using MeasurementAPI.Global.Defines;
 
 

@@ -1,8 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Text;
 using SupportLibrary.List;
-using MeasurementAPI.Global;
 
 namespace MeasurementAPI.Korad
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using MeasurementAPI.Global;
+using Defines = MeasurementAPI.Global.Defines;
 using MeasurementAPI.StreamTransceiver;
 using SupportLibrary.List;
 

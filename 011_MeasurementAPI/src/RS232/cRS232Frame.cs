@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using SupportLibrary.List;
-using MeasurementAPI.Global;
 
 namespace MeasurementAPI.RS232
 {

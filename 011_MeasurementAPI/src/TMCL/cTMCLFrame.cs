@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using MeasurementAPI.Global;
-using SupportLibrary.List;
 
 namespace MeasurementAPI.TMCL
 {

@@ -247,11 +247,11 @@ namespace MeasurementAPI.Tektronix
                             {
                                 eAcquisitionMode acq_mode = (eAcquisitionMode)this.m_parameters[0];
 
-                                // Any mode other than SAMPLE or STOP gives continuous acquisition,
+                                // Any mode other than SINGLE_SEQUENCE or STOP gives continuous acquisition,
                                 // that is RUNSTOP with RUN.
                                 string mode = "RUNSTOP";
                                 string state = "RUN";
-                                if (acq_mode == eAcquisitionMode.SAMPLE)
+                                if (acq_mode == eAcquisitionMode.SINGLE_SEQUENCE)
                                 {
                                     mode = "SEQUENCE";
                                     state = "RUN";

@@ -15,6 +15,7 @@ namespace SkinDesign.PelvoLia.AbstractButton
         protected enum eButtonState
         {
             None = 0,
+            Normal = None,
             Pressed = 1,
             Hover = 2
         }

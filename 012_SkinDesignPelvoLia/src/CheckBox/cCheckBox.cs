@@ -6,6 +6,13 @@ namespace SkinDesign.PelvoLia.CheckBox
     [System.ComponentModel.DefaultEvent("ValueChanged")]
     public class cCheckBox : SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton
     {
+        [System.ComponentModel.Category("CheckBox"), System.ComponentModel.Browsable(true), System.ComponentModel.Description("The text that is displayed on the checkbox.")]
+        public string CheckBoxText
+        {
+            get { return Text; }
+            set { Text = value; Invalidate(); }
+        }
+
         private void InitializeComponent()
         {
             SuspendLayout();

@@ -169,6 +169,14 @@ namespace SkinDesign.PelvoLia.Form
 			}
 		}
 
+		/// <summary>
+		/// The Win32 libraries the frame calls exist only on these systems.
+		/// </summary>
+		static bool IsWindows
+		{
+			get { return NativeMethods.IsWinXP || NativeMethods.IsWinVista_Win7_Win8 || NativeMethods.IsWin10; }
+		}
+
 		protected override void OnHandleCreated(EventArgs e)
 		{
 			if (NativeMethods.IsWinXP || NativeMethods.IsWinVista_Win7_Win8)
@@ -187,7 +195,10 @@ namespace SkinDesign.PelvoLia.Form
 
 			// This is process-wide: no window of the process is replaced by a ghost window when it
 			// stops responding.
-			NativeMethods.DisableProcessWindowsGhosting();
+			if (IsWindows)
+			{
+				NativeMethods.DisableProcessWindowsGhosting();
+			}
 
 			base.OnHandleCreated(e);
 		}
@@ -272,10 +283,13 @@ namespace SkinDesign.PelvoLia.Form
 		{
 			// Passing 0 returns the window's own editable copy of the system menu; the separator
 			// goes before the custom items.
-			IntPtr sysMenu = NativeMethods.GetSystemMenu(Handle, 0);
-			if (sysMenu != IntPtr.Zero)
+			if (IsWindows)
 			{
-				NativeMethods.AppendMenu(sysMenu, NativeMethods.MF_SEPARATOR, 0, null);
+				IntPtr sysMenu = NativeMethods.GetSystemMenu(Handle, 0);
+				if (sysMenu != IntPtr.Zero)
+				{
+					NativeMethods.AppendMenu(sysMenu, NativeMethods.MF_SEPARATOR, 0, null);
+				}
 			}
 			// The form starts not topmost so that the initial "Always on top" text is right.
 			base.TopMost = false;
@@ -304,6 +318,19 @@ namespace SkinDesign.PelvoLia.Form
 		/// Ids must be unique. A duplicate, or an append that can't get the system menu, returns
 		/// false and stores nothing.
 		/// </summary>
+		/// <summary>
+		/// The same with an id chosen here: the one given, or the next one above it that no item
+		/// uses. The chosen id is written back.
+		/// </summary>
+		public bool AddNewSystemMenuItem(ref int id, string text, EventHandler del)
+		{
+			while (FindSystemContextItem(id) != null)
+			{
+				id++;
+			}
+			return AddNewSystemMenuItem(id, text, del);
+		}
+
 		public bool AddNewSystemMenuItem(int id, string text, EventHandler del)
 		{
 			if(FindSystemContextItem(id) != null)
@@ -1053,7 +1080,8 @@ namespace SkinDesign.PelvoLia.Form
         {
             get
             {
-                return this.m_NCAreaPaintEnable;
+                // The frame is painted through Win32, so the skin is on only on Windows.
+                return this.m_NCAreaPaintEnable && IsWindows;
             }
             set
             {
@@ -1139,7 +1167,7 @@ namespace SkinDesign.PelvoLia.Form
 
 			public bool AddToMenu(IntPtr form_handle)
 			{
-				if (!m_added)
+				if (!m_added && IsWindows)
 				{
 					IntPtr sysMenu_handle = NativeMethods.GetSystemMenu(form_handle, 0);
 					if (sysMenu_handle != IntPtr.Zero)
@@ -1576,6 +1604,10 @@ namespace SkinDesign.PelvoLia.Form
 		private void HideMaximizedBorderWorkaround()
 		{
 			// Normal and Minimized both reset the region to the whole window.
+			if (!IsWindows)
+			{
+				return;
+			}
 			if (this.WindowState == FormWindowState.Normal)
 			{
 				IntPtr rgn = NativeMethods.CreateRectRgn(0, 0, Width, Height);

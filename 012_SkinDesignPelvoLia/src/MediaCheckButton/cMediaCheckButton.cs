@@ -80,6 +80,35 @@ namespace SkinDesign.PelvoLia.MediaCheckButton
             StatusActive,
             StatusIdle,
             StatusError,
+
+            // Other names the callers use for these symbols.
+            normal_state = None,
+            Deactivated = None,
+            Middle = Play,
+            STOP = Stop,
+            eMEDIA_STILL = Stop,
+            eMEDIA_OFF = Record,
+            BACKWARD = Record,
+            eMEDIA_ERASE = Delete,
+            FASTBACK = Delete,
+            Preceding = Search,
+            PowerSupply = Power,
+            Plug = Switch,
+            NotPlugged = SwitchInverse,
+            REFRESH = Refresh,
+            SAVE = Save,
+            OPEN_FILE = Load,
+            eMEDIA_CP = Copy,
+            Cross = Remove,
+            Send = Transmit,
+            SMALL = StatusUnknown,
+            SMALL_ACTIVE = StatusActive,
+            SMALL_GREEN_ACTIVE = StatusActive,
+            ALERT_GREEN = StatusActive,
+            OK = StatusActive,
+            SMALL_INACTIVE = StatusIdle,
+            PLAYBACK_IDLE = StatusIdle,
+            ALERT_BLINK = StatusError,
         };
 
         /// <summary>
@@ -298,7 +327,26 @@ namespace SkinDesign.PelvoLia.MediaCheckButton
             OK,
             NOT_OK,
             ACTIVITY,
-            NEUTRAL
+            NEUTRAL,
+
+            // Other names the callers use for these modes.
+            MediaStateDependent = DEFAULT,
+            Inclined = DEFAULT,
+            GREEN = OK,
+            OKIfChecked = OK,
+            OKNotOK = OK,
+            EXTRA_OK = OK,
+            RED = NOT_OK,
+            eCOLOR_NOT_OK = NOT_OK,
+            YELLOW = ACTIVITY,
+            Activity = ACTIVITY,
+            ActivityMode = ACTIVITY,
+            activity_homogeneous = ACTIVITY,
+            eCOLOR_ACTIVITY = ACTIVITY,
+            Neutral = NEUTRAL,
+            NeutralIfChecked = NEUTRAL,
+            NeutralRunning = NEUTRAL,
+            GroupTab = NEUTRAL
         }
 
         #endregion

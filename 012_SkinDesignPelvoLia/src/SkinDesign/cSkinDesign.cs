@@ -11,7 +11,7 @@ namespace SkinDesign
     /// detail level) plus shared drawing helpers. Everything is static, so all controls share one
     /// selected skin.
     /// </summary>
-    public static class cSkinDesign
+    public static partial class cSkinDesign
     {
         /// <summary>
         /// These values are the Windows GetDeviceCaps index constants and are passed to the API

@@ -389,7 +389,7 @@ namespace ProbitAPI.COMPort
         private bool CheckCOMPortForProbit2(cCOMPortDeviceInfo comport_device_info, string device_name, string comport_name, bool filter)
         {
             if (comport_device_info != null && device_name != null && comport_name != null
-                && comport_name.Contains("COM"))
+                && (comport_name.Contains("COM") || comport_name.StartsWith("/dev/")))
             {
                 // prüft, ob ProBIT über den gegebenen device_name COMPort vorhanden ist und
                 // ließt die Geräte-ID aus.
@@ -716,13 +716,13 @@ namespace ProbitAPI.COMPort
             {
             }
 
-            // FTDI drivers may hide protocol ports in DeviceManager, add their existence
-            ManagementObjectSearcher searcher2 = new ManagementObjectSearcher(
-            @"root\WMI",
-            "SELECT * FROM MSSerial_PortName");
-
             try
             {
+                // FTDI drivers may hide protocol ports in DeviceManager, add their existence
+                ManagementObjectSearcher searcher2 = new ManagementObjectSearcher(
+                @"root\WMI",
+                "SELECT * FROM MSSerial_PortName");
+
                 ManagementObjectCollection collection2 = searcher2.Get();
                 foreach (ManagementObject obj2 in collection2)
                 {
@@ -759,6 +759,20 @@ namespace ProbitAPI.COMPort
                     {
                     }
 
+                }
+            }
+            catch (NotImplementedException)
+            {
+                // Without WMI (Mono) the platform's port names are probed as the current product,
+                // and only ports on which the device is found streaming are taken.
+                foreach (string port_name in SerialPort.GetPortNames())
+                {
+                    cCOMPortDeviceInfo comport_device_info = new cCOMPortDeviceInfo();
+                    if (CheckCOMPortForProbit2(comport_device_info, cProbitConnectionInfo.basic_pbl2_id + Path.GetFileName(port_name) + "_0", port_name, filter)
+                        && comport_device_info.m_device_is_active)
+                    {
+                        comport_index_list.Add(comport_device_info);
+                    }
                 }
             }
             catch (Exception)

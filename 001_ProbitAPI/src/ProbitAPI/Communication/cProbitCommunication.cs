@@ -1,5 +1,5 @@
 using ProbitAPI.StreamTransceiver;
-using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 using SupportLibrary.List;
 using System;
 using System.Collections.Generic;

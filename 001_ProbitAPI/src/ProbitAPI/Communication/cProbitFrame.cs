@@ -1,12 +1,11 @@
-using ProbitAPI.Global;
-using ProbitAPI.Global.Defines;
+using static ProbitAPI.Global.Defines;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 using SupportLibrary.Enum;
 using SupportLibrary.List;
 using SupportLibrary.Numbers;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace ProbitAPI.Communication
 {
@@ -283,6 +282,17 @@ namespace ProbitAPI.Communication
             STORAGE_BLOCK_BUFFER_DATA = 0x83FA,
             STORAGE_BLOCK_DOWNLOAD_DATA = 0x84FA,
             STORAGE_INFORMATION = 0x00FA,
+
+            // NAMES THE BENCH GIVES TO THE ABOVE
+
+            GET_DEVICE_INFORMATION = DEVICE_INFORMATION,
+            GET_DEVICE_DATA_VALUE = DEVICE_DATA_VALUE,
+            GET_GEAR_DATA_VALUE = GEAR_DATA_VALUE,
+            GET_STORAGE_INFORMATION = STORAGE_INFORMATION,
+            PUSH_PULL_DALI_FRAME = GEAR_DATA_VALUE_CHANGE,
+            FRAME_RECEIVED_STATUS = TIMING_DATA,
+            STORAGE_BLOCK_BUFFER = STORAGE_BLOCK_BUFFER_DATA,
+            STORAGE_BLOCK_DOWNLOAD = STORAGE_BLOCK_DOWNLOAD_DATA,
         };
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace Mediator.PWM
    using System.ComponentModel;
    using System.Drawing;
    using System.Windows.Forms;
-   using PelvoLia.Button;
+   using SkinDesign.PelvoLia.Button;
    using ProbitConstants.DALI;
    using SupportLibrary.Numbers;
 
@@ -494,12 +494,12 @@ namespace Mediator.PWM
          this.label8 = new System.Windows.Forms.Label();
          this.TextBoxValue = new System.Windows.Forms.TextBox();
          this.TextBoxFreq = new System.Windows.Forms.TextBox();
-         this.cButton3 = new PelvoLia.Button.cButton();
-         this.cButton2 = new PelvoLia.Button.cButton();
-         this.Button_SetupDisable = new PelvoLia.Button.cButton();
-         this.Button_SetupEnable = new PelvoLia.Button.cButton();
+         this.cButton3 = new SkinDesign.PelvoLia.Button.cButton();
+         this.cButton2 = new SkinDesign.PelvoLia.Button.cButton();
+         this.Button_SetupDisable = new SkinDesign.PelvoLia.Button.cButton();
+         this.Button_SetupEnable = new SkinDesign.PelvoLia.Button.cButton();
          this.TextBoxIncDec = new System.Windows.Forms.TextBox();
-         this.Button_PWMValueIncDec = new PelvoLia.Button.cButton();
+         this.Button_PWMValueIncDec = new SkinDesign.PelvoLia.Button.cButton();
          this.SuspendLayout();
          // 
          // TextBoxDTR1
@@ -794,13 +794,13 @@ namespace Mediator.PWM
       private System.Windows.Forms.Label label7;
       private System.Windows.Forms.Label label8;
       private System.Windows.Forms.TextBox TextBoxValue;
-      private PelvoLia.Button.cButton Button_SetupEnable;
-      private PelvoLia.Button.cButton cButton2;
+      private SkinDesign.PelvoLia.Button.cButton Button_SetupEnable;
+      private SkinDesign.PelvoLia.Button.cButton cButton2;
       private System.Windows.Forms.TextBox TextBoxFreq;
-      private PelvoLia.Button.cButton cButton3;
-      private PelvoLia.Button.cButton Button_SetupDisable;
+      private SkinDesign.PelvoLia.Button.cButton cButton3;
+      private SkinDesign.PelvoLia.Button.cButton Button_SetupDisable;
       private System.Windows.Forms.TextBox TextBoxIncDec;
-      private PelvoLia.Button.cButton Button_PWMValueIncDec;
+      private SkinDesign.PelvoLia.Button.cButton Button_PWMValueIncDec;
       #endregion
 
    }

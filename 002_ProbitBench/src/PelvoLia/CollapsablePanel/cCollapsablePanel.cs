@@ -591,7 +591,7 @@ namespace PelvoLia.CollapsablePanel
         // 
         // Required designer variable.
         // 
-		private PelvoLia.Panel.cPanel		m_frame_panel;
+		private SkinDesign.PelvoLia.Panel.cPanel		m_frame_panel;
 
 		private PelvoLia.TitleBar.cTitleBar	m_title_bar;
         // 
@@ -601,7 +601,7 @@ namespace PelvoLia.CollapsablePanel
         private void InitializeComponent()
 		{
 			this.m_title_bar = new PelvoLia.TitleBar.cTitleBar();
-			this.m_frame_panel = new PelvoLia.Panel.cPanel();
+			this.m_frame_panel = new SkinDesign.PelvoLia.Panel.cPanel();
 			this.SuspendLayout();
 			// 
 			// m_title_bar

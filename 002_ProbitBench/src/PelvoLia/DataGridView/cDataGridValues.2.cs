@@ -5,7 +5,6 @@ using System.Reflection;
 using SupportLibrary.Numbers;
 using SupportLibrary.List;
 using SupportLibrary.Reflection;
-using SupportLibrary.PropertyGrid;
 
 namespace PelvoLia.DataGridView
 {

@@ -20,7 +20,23 @@ namespace PelvoLia.DataGridView
         protected object m_data;
         protected cDataGridValueDescription m_value_desc;
 
+        /// <summary>
+        /// Alignment of the grid cell; null keeps the alignment of the cell type.
+        /// </summary>
+        public DataGridViewContentAlignment? m_content_alignment;
+        public bool m_use_content_as_tooltip;
+
         public abstract DataGridViewCell GetCellElement();
+
+        /// <summary>
+        /// The shown text as tool tip if the cell is set to show it, else none.
+        /// </summary>
+        public string GetCellToolTip()
+        {
+            if (!m_use_content_as_tooltip) return null;
+            object value = GetCellValue();
+            return value != null ? value.ToString() : null;
+        }
 
         public abstract void UpdateCellElement(DataGridViewCell cell);
 
@@ -142,6 +158,108 @@ namespace PelvoLia.DataGridView
 
                 case eConvertToValue.CONVERT_BYTE_TO_FADE_TIME: return ConvertByteToFadeTime(value);
                 case eConvertToValue.CONVERT_BYTE_TO_FADE_RATE: return ConvertByteToFadeRate(value);
+
+                case eConvertToValue.CONVERT_BYTE_254_TO_PERCENTAGE_2_ROWS_LOGARITHMIC: return ConvertByte254ToPercentage2RowsLogarithmic(value);
+                case eConvertToValue.CONVERT_BYTE_TO_ONE_HOURS: return ConvertByteToOneHours(value);
+                case eConvertToValue.CONVERT_BYTE_TO_FOUR_HOURS: return ConvertByteToFourHours(value);
+                case eConvertToValue.CONVERT_USHORT_TO_QUARTER_HOURS: return ConvertUShortToQuarterHours(value);
+                case eConvertToValue.CONVERT_TO_COLOUR_TEMPERATURE: return ConvertToColourTemperature(value);
+            }
+        }
+
+        private static object ConvertByte254ToPercentage2RowsLogarithmic(object value)
+        {
+            byte? val;
+
+            try { val = (byte)value; }
+            catch { val = null; }
+
+            if (val != null)
+            {
+                // The standard dimming curve of IEC 62386-102: level n gives
+                // 10^((n - 1) / (253 / 3) - 1) %, so 1 is 0.1 % and 254 is 100 %; 0 is off.
+                if (val == 255) return "unknown\r\n" + val.Value;
+                if (val == 0) return "0 %\r\n" + val.Value;
+
+                return cNumbers.Round(Math.Pow(10, (val.Value - 1) / (253.0 / 3.0) - 1), 3).ToString() + " %\r\n" + val.Value;
+            }
+            else
+            {
+                return "n.a.";
+            }
+        }
+
+        private static object ConvertByteToOneHours(object value)
+        {
+            byte? val;
+
+            try { val = (byte)value; }
+            catch { val = null; }
+
+            if (val != null)
+            {
+                return val.Value + " h";
+            }
+            else
+            {
+                return "n.a.";
+            }
+        }
+
+        private static object ConvertByteToFourHours(object value)
+        {
+            byte? val;
+
+            try { val = (byte)value; }
+            catch { val = null; }
+
+            if (val != null)
+            {
+                // Each step is four hours; for example 3 gives "3 (12 h)".
+                return val.Value + " (" + (val.Value * 4).ToString() + " h)";
+            }
+            else
+            {
+                return "n.a.";
+            }
+        }
+
+        private static object ConvertUShortToQuarterHours(object value)
+        {
+            ushort? val;
+
+            try { val = (ushort)Convert.ChangeType(value, typeof(ushort)); }
+            catch { val = null; }
+
+            if (val != null)
+            {
+                // Each step is a quarter of an hour; for example 6 gives "6 (1.5 h)".
+                return val.Value + " (" + (val.Value * 0.25).ToString() + " h)";
+            }
+            else
+            {
+                return "n.a.";
+            }
+        }
+
+        private static object ConvertToColourTemperature(object value)
+        {
+            ushort? val;
+
+            try { val = (ushort)Convert.ChangeType(value, typeof(ushort)); }
+            catch { val = null; }
+
+            if (val != null)
+            {
+                // The colour temperature is kept in mirek (10^6 / K); 0 and the mask 65535 carry
+                // no temperature.
+                if (val == 0 || val == 65535) return "unknown (" + val.Value + ")";
+
+                return cNumbers.Round(1000000.0 / val.Value, 0).ToString() + " K (" + val.Value + " mirek)";
+            }
+            else
+            {
+                return "n.a.";
             }
         }
 
@@ -512,7 +630,7 @@ namespace PelvoLia.DataGridView
             // The Tag links the grid cell back to this model object.
             cell.Tag = this;
             cell.Value = Value;
-            cell.Style.Alignment = DataGridViewContentAlignment.TopCenter;
+            cell.Style.Alignment = m_content_alignment ?? DataGridViewContentAlignment.TopCenter;
 
             return cell;
         }
@@ -540,7 +658,7 @@ namespace PelvoLia.DataGridView
             DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
             cell.Tag = this;
             cell.Value = Value; 
-            cell.Style.Alignment = DataGridViewContentAlignment.TopCenter;
+            cell.Style.Alignment = m_content_alignment ?? DataGridViewContentAlignment.TopCenter;
             // Differs from the text box only in being read-only.
             cell.ReadOnly = true;
 
@@ -585,7 +703,7 @@ namespace PelvoLia.DataGridView
                     if (item.Equals(value)) cell.Value = value;
                 }
             }
-            cell.Style.Alignment = DataGridViewContentAlignment.TopLeft;
+            cell.Style.Alignment = m_content_alignment ?? DataGridViewContentAlignment.TopLeft;
 
             return cell;
         }
@@ -615,7 +733,7 @@ namespace PelvoLia.DataGridView
             DataGridViewButtonCell cell = new DataGridViewButtonCell();
             cell.Tag = this;
             cell.Value = Value;
-            cell.Style.Alignment = DataGridViewContentAlignment.TopCenter;
+            cell.Style.Alignment = m_content_alignment ?? DataGridViewContentAlignment.TopCenter;
 
             return cell;
         }
@@ -657,7 +775,7 @@ namespace PelvoLia.DataGridView
             DataGridViewCheckBoxCell cell = new DataGridViewCheckBoxCell();
             cell.Tag = this;
             cell.Value = Value;
-            cell.Style.Alignment = DataGridViewContentAlignment.TopCenter;
+            cell.Style.Alignment = m_content_alignment ?? DataGridViewContentAlignment.TopCenter;
 
             return cell;
         }

@@ -7,13 +7,9 @@ using SupportLibrary.Numbers;
 using SupportLibrary;
 
 using SupportLibrary.Delegates;
-using SupportLibrary.GridValue;
-using SupportLibrary.Tooltip;
 using SupportLibrary.UpdateLimiter;
 
-using FalconAccess;
 using SupportLibrary.Ringbuffer;
-using SupportLibrary.Sorter;
 
 namespace PelvoLia.StringTable
 {
@@ -281,6 +277,7 @@ namespace PelvoLia.StringTable
             // The capacity bounds the history. Once it is full, each new line in column 0 pushes
             // out the oldest one.
             m_string_table = new cRingbuffer<cStringLine>(num_target_elements);
+            m_max_lines = num_target_elements;
         }
 
         public bool AddColumn(String header_text)
@@ -495,6 +492,8 @@ namespace PelvoLia.StringTable
 
             m_selected_index = -1;
             m_selected_column = -1;
+            m_selected_lines.Clear();
+            m_line_markers.Clear();
             Invalidate();
         }
 
@@ -707,7 +706,14 @@ namespace PelvoLia.StringTable
             {
                 GetCellWindow(ref m_current_cell, i, DEFAULT_HEADER_HEIGHT, 0, -m_current_window.X, 0);
                 m_current_cell.Offset(WINDOW_OFFSET_X, WINDOW_OFFSET_Y);
-                g.FillRectangle(header_fill, m_current_cell);
+                if (i == m_selected_column)
+                {
+                    g.FillRectangle(new SolidBrush(m_column_highlight_color), m_current_cell);
+                }
+                else
+                {
+                    g.FillRectangle(header_fill, m_current_cell);
+                }
                 ControlPaint.DrawBorder3D(g, m_current_cell, Border3DStyle.Raised);
                 DrawText(g, m_current_cell, header_text, m_columns[i].m_header, header_font, WINDOW_OFFSET_X, WINDOW_OFFSET_Y, false, ContentAlignment.TopLeft);
             }
@@ -730,6 +736,11 @@ namespace PelvoLia.StringTable
                 // A cell is fully selected when the selected pixel row falls inside its span in
                 // the selected column. Full selection passes down to all of its sub-rows.
                 if (m_selected_index >= line.m_start_pos && m_selected_index < line.m_start_pos + line.m_height && m_selected_column == column)
+                {
+                    full_selected = true;
+                }
+                // Lines selected as a whole are selected from the first column on.
+                if (column == 0 && m_selected_lines.Contains(line))
                 {
                     full_selected = true;
                 }
@@ -945,14 +956,20 @@ namespace PelvoLia.StringTable
                         // empty space.
                         if (m_mouse_down_y <= m_fullheight)
                         {
-                            m_selected_index = m_mouse_down_y;
-                            m_selected_column = column_grid;
+                            if (!SelectLines(FindIndexOfHeight(m_mouse_down_y)))
+                            {
+                                m_selected_index = m_mouse_down_y;
+                                m_selected_column = column_grid;
+                            }
+                            RaiseSelectionChanged();
                             Invalidate();
                         }
                         else
                         {
                             m_selected_index = -1;
                             m_selected_column = -1;
+                            m_selected_lines.Clear();
+                            RaiseSelectionChanged();
                             Invalidate();
                         }
                     }
@@ -960,6 +977,8 @@ namespace PelvoLia.StringTable
                     {
                         m_selected_index = -1;
                         m_selected_column = -1;
+                        m_selected_lines.Clear();
+                        RaiseSelectionChanged();
                         Invalidate();
                     }
                 }
@@ -1118,11 +1137,14 @@ namespace PelvoLia.StringTable
 
                 if (column_line >= 0)
                 {
-
+                    if (OnColumnLineClick != null)
+                    {
+                        OnColumnLineClick(this, column_line);
+                    }
                 }
                 else
                 {
-                    // Clicks in the header strip, on a column border, or below the last line do
+                    // Clicks in the header strip or below the last line do
                     // not report anything.
                     if (column_grid >= 0 && e.Y - DEFAULT_HEADER_HEIGHT - WINDOW_OFFSET_Y >= 0 && y <= m_fullheight)
                     {

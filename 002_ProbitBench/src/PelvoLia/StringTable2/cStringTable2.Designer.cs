@@ -30,8 +30,8 @@ namespace PelvoLia.StringTable2
 			this.components = new System.ComponentModel.Container();
 			this.VScroll = new System.Windows.Forms.VScrollBar();
 			this.SnapToolTip = new System.Windows.Forms.ToolTip(this.components);
-            this.SnapCheck = new PelvoLia.CheckBox.cCheckBox();
-            this.HScroll = new PelvoLia.ScrollBar.cScrollBar();
+            this.SnapCheck = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.HScroll = new SkinDesign.PelvoLia.ScrollBar.cScrollBar();
 			this.SuspendLayout();
 			// 
 			// VScroll
@@ -125,8 +125,8 @@ namespace PelvoLia.StringTable2
 		#endregion
 
 		private System.Windows.Forms.VScrollBar VScroll;
-		private PelvoLia.ScrollBar.cScrollBar HScroll;
-        private PelvoLia.CheckBox.cCheckBox SnapCheck;
+		private SkinDesign.PelvoLia.ScrollBar.cScrollBar HScroll;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox SnapCheck;
 		private System.Windows.Forms.ToolTip SnapToolTip;
 
 	}

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using PelvoLia.TabBar;
 using SkinDesign;
-using PelvoLia.Panel;
+using SkinDesign.PelvoLia.Panel;
 
 
 namespace PelvoLia.TabPanel
@@ -45,7 +45,7 @@ namespace PelvoLia.TabPanel
         private bool tab_move = false;
         private int tab_move_index = 0;
         private System.ComponentModel.IContainer components = null;
-        private PelvoLia.Panel.cPanel m_frame_panel;
+        private SkinDesign.PelvoLia.Panel.cPanel m_frame_panel;
         private int m_panel_height = 100;
         private int m_panel_offset = 0;
         /// <summary>
@@ -987,7 +987,7 @@ namespace PelvoLia.TabPanel
 
         private void InitializeComponent()
         {
-            this.m_frame_panel = new PelvoLia.Panel.cPanel();
+            this.m_frame_panel = new SkinDesign.PelvoLia.Panel.cPanel();
             this.SuspendLayout();
             // 
             // m_frame_panel

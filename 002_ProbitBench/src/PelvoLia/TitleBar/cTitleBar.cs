@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using SkinDesign;
-using PelvoLia.AbstractButton;
+using SkinDesign.PelvoLia.AbstractButton;
 
 
 namespace PelvoLia.TitleBar

@@ -115,7 +115,7 @@ namespace PelvoLia.TriStateTreeView
         /// <summary>
         /// Specifies identifiers to indicate the tri state checkbox behavior of this Treeview control
         /// </summary>
-        public enum eCheckState { Unknown = 0, Unchecked = 1, GreyChecked = 2, Checked = 3 };
+        public enum eCheckState { Unknown = 0, Unchecked = 1, GreyChecked = 2, Checked = 3, Custom = Unknown };
 
         ///<Summary>
         ///Defines the Native Windows Messages used for this Treeview control

@@ -1,6 +1,5 @@
 using System;
 
-using SupportLibrary;
 
 namespace ProbitBench.Bitscope
 {

@@ -1,5 +1,6 @@
 using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.TimeStream;
+using ProbitBench.CommunicationHandler.TimeStreamHandler;
 using SkinDesign.PelvoLia.Form;
 using SkinDesign.PelvoLia.MediaCheckButton;
 using SupportLibrary.Safe;
@@ -210,7 +211,7 @@ namespace ProbitBench.Bitscope {
          this.BitscopeControl.SetViews(true, false, true, cCommandLine.m_bitscope_show_time_events);
          // This sets a static field, so the time format also changes for every other
          // cBitscopeView.
-         cBitscopeView.SHOW_TIME_FORMAT = (cBitscopeView.eShowTimeFormat)m_settings.m_show_time_format;
+         cBitscopeView.SHOW_TIME_FORMAT = m_settings.m_show_time_format;
       }
 
       /// <summary>Erfassung der Einstellungen der Benutzeranzeige</summary>

@@ -5,10 +5,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ProbitBench.CommunicationHandler;
-using ProbitBench.Bitscope;
 using ProbitConstants.TimeElement;
-using ProbitConstants.Version;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using SupportLibrary.Numbers;
 #endregion
 
@@ -1095,7 +1093,7 @@ namespace ProbitBench.Bitscope
             if(target_view != null)
             {
                 cTimeElement element = new cTimeElement();
-                ProbitConstants.TimeElement.eLayer layer = eLayer.NONE;
+                eLayer layer = eLayer.NONE;
 
                 if(target_view.view_control.GetElementAt(x, y, ref element, ref layer))
                 {

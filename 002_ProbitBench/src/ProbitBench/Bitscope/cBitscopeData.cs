@@ -1,4 +1,4 @@
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Timings2;
 using ProbitConstants.Probit.Defines;
 using ProbitConstants.Tag.Defines;
@@ -7,8 +7,6 @@ using SupportLibrary.Numbers;
 using ProbitBench.CommunicationHandler.TimeStream;
 using ProbitBench.CommunicationHandler;
 using System;
-using ProbitConstants;
-using SupportLibrary;
 
 namespace ProbitBench.Bitscope
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading;
-using System.Runtime.CompilerServices;
 
 using SupportLibrary.Time;
 using SupportLibrary.Enum;
@@ -18,7 +16,7 @@ using ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;
 
 using ProbitAPI.Global;
-using ProbitAPI.Global.Defines;
+using static ProbitAPI.Global.Defines;
 using ProbitAPI.Communication;
 
 using ProbitBench.CommunicationHandler.ApplicationHandler;
@@ -33,7 +31,6 @@ using ProbitBench.SimulatorFramework;
 using ProbitBench.WrapperFramework;
 using ProbitBench.FalconFramework;
 
-using MeasurementAPI.Global;
 using MeasurementAPI.Global.Defines;
 using MeasurementAPI.GigahertzOptik;
 using MeasurementAPI.Extech;

@@ -4,15 +4,15 @@ namespace ProbitBench.Dialogs
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ComboBox InterfaceSelectBox;
-        private PelvoLia.GroupBox.cGroupBox CommunicationSelectGroup;
+        private SkinDesign.PelvoLia.GroupBox.cGroupBox CommunicationSelectGroup;
         private System.Windows.Forms.Button TestResultButton;
-        private PelvoLia.GroupBox.cGroupBox PhysicalAddressGroup;
+        private SkinDesign.PelvoLia.GroupBox.cGroupBox PhysicalAddressGroup;
         private System.Windows.Forms.TextBox PhysicalAddressText;
-        private PelvoLia.Button.cButton CancelBtn;
-        private PelvoLia.Button.cButton OKBtn;
-        private PelvoLia.Button.cButton InterfaceConfigButton;
-        private PelvoLia.Button.cButton PhysicalAddressScan;
-        private PelvoLia.Button.cButton InterfaceTestButton;
+        private SkinDesign.PelvoLia.Button.cButton CancelBtn;
+        private SkinDesign.PelvoLia.Button.cButton OKBtn;
+        private SkinDesign.PelvoLia.Button.cButton InterfaceConfigButton;
+        private SkinDesign.PelvoLia.Button.cButton PhysicalAddressScan;
+        private SkinDesign.PelvoLia.Button.cButton InterfaceTestButton;
 
         protected override void Dispose(bool disposing)
         {
@@ -26,15 +26,15 @@ namespace ProbitBench.Dialogs
         private void InitializeComponent()
         {
             this.InterfaceSelectBox = new System.Windows.Forms.ComboBox();
-            this.CommunicationSelectGroup = new PelvoLia.GroupBox.cGroupBox();
-            this.InterfaceTestButton = new PelvoLia.Button.cButton();
-            this.InterfaceConfigButton = new PelvoLia.Button.cButton();
+            this.CommunicationSelectGroup = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
+            this.InterfaceTestButton = new SkinDesign.PelvoLia.Button.cButton();
+            this.InterfaceConfigButton = new SkinDesign.PelvoLia.Button.cButton();
             this.TestResultButton = new System.Windows.Forms.Button();
-            this.PhysicalAddressGroup = new PelvoLia.GroupBox.cGroupBox();
-            this.PhysicalAddressScan = new PelvoLia.Button.cButton();
+            this.PhysicalAddressGroup = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
+            this.PhysicalAddressScan = new SkinDesign.PelvoLia.Button.cButton();
             this.PhysicalAddressText = new System.Windows.Forms.TextBox();
-            this.CancelBtn = new PelvoLia.Button.cButton();
-            this.OKBtn = new PelvoLia.Button.cButton();
+            this.CancelBtn = new SkinDesign.PelvoLia.Button.cButton();
+            this.OKBtn = new SkinDesign.PelvoLia.Button.cButton();
             this.CommunicationSelectGroup.SuspendLayout();
             this.PhysicalAddressGroup.SuspendLayout();
             this.SuspendLayout();

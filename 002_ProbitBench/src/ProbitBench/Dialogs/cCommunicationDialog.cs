@@ -1,8 +1,8 @@
-using PelvoLia.Form;
+using SkinDesign.PelvoLia.Form;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using cProbitBenchCF = ProbitAPI.API.cProbitBenchCF;
+using ProbitBench.FalconFramework;
 
 namespace ProbitBench.Dialogs
 {
@@ -29,7 +29,7 @@ namespace ProbitBench.Dialogs
         public new DialogResult ShowDialog()
         {
             // Fill combo-box
-            cProbitBenchCF.cFalconConnectionSetting connection_setting = cProbitBenchCF.Falcon_GetCurrentConnectionSetting();
+            cFalconFramework.cFalconConnectionSetting connection_setting = cFalconFramework.Falcon_GetCurrentConnectionSetting();
             // Preselects the stored interface and shows its stored physical address.
             UpdateConnectionList(connection_setting, connection_setting.m_physical_address);
 
@@ -43,7 +43,7 @@ namespace ProbitBench.Dialogs
                 connection_setting = null;
                 if (InterfaceSelectBox.SelectedIndex > -1)
                 {
-                    connection_setting = (cProbitBenchCF.cFalconConnectionSetting)InterfaceSelectBox.Items[InterfaceSelectBox.SelectedIndex];
+                    connection_setting = (cFalconFramework.cFalconConnectionSetting)InterfaceSelectBox.Items[InterfaceSelectBox.SelectedIndex];
                 }
                 if (connection_setting != null)
                 {
@@ -52,12 +52,12 @@ namespace ProbitBench.Dialogs
                     connection_setting.m_physical_address = PhysicalAddressText.Text;
                 }
                 // A failed set only warns; the settings are still stored below.
-                if (!cProbitBenchCF.Falcon_SetCurrentConnectionSetting(connection_setting))
+                if (!cFalconFramework.Falcon_SetCurrentConnectionSetting(connection_setting))
                 {
                     MessageBox.Show("Storing connection setting failed.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 // store settings
-                cProbitBenchCF.Falcon_StoreSettings();
+                cFalconFramework.Falcon_StoreSettings();
             }
             return result;
         }
@@ -65,14 +65,14 @@ namespace ProbitBench.Dialogs
         private void InterfaceConfigButton_Click(object sender, EventArgs e)
         {
             // Get selection in combobox
-            cProbitBenchCF.cFalconConnectionSetting connection_setting = null;
+            cFalconFramework.cFalconConnectionSetting connection_setting = null;
             if (InterfaceSelectBox.SelectedIndex > -1)
             {
-                connection_setting = (cProbitBenchCF.cFalconConnectionSetting)InterfaceSelectBox.Items[InterfaceSelectBox.SelectedIndex];
+                connection_setting = (cFalconFramework.cFalconConnectionSetting)InterfaceSelectBox.Items[InterfaceSelectBox.SelectedIndex];
             }
             // A null result is treated as "nothing chosen", so the previous selection is restored.
             // The list is rebuilt either way, and the typed address is kept.
-            cProbitBenchCF.cFalconConnectionSetting return_value = cProbitBenchCF.Falcon_SelectKNXInterface();
+            cFalconFramework.cFalconConnectionSetting return_value = cFalconFramework.Falcon_SelectKNXInterface();
             if (return_value != null)
             {
                 UpdateConnectionList(return_value, PhysicalAddressText.Text);
@@ -98,13 +98,13 @@ namespace ProbitBench.Dialogs
             this.Refresh();
 
             // Get selection in combobox
-            cProbitBenchCF.cFalconConnectionSetting connection_setting = null;
+            cFalconFramework.cFalconConnectionSetting connection_setting = null;
             if (InterfaceSelectBox.SelectedIndex > -1)
             {
-                connection_setting = (cProbitBenchCF.cFalconConnectionSetting)InterfaceSelectBox.Items[InterfaceSelectBox.SelectedIndex];
+                connection_setting = (cFalconFramework.cFalconConnectionSetting)InterfaceSelectBox.Items[InterfaceSelectBox.SelectedIndex];
             }
             // Test the selcted interface
-            if (cProbitBenchCF.Falcon_TestKNXInterface(connection_setting))
+            if (cFalconFramework.Falcon_TestKNXInterface(connection_setting))
             {
                 TestResultButton.BackColor = Color.LimeGreen;
                 TestResultButton.Text = "OK";
@@ -124,13 +124,13 @@ namespace ProbitBench.Dialogs
         /// <summary>
         /// Updates the connection list box.
         /// </summary>
-        private void UpdateConnectionList(cProbitBenchCF.cFalconConnectionSetting selected_setting, string physical_address)
+        private void UpdateConnectionList(cFalconFramework.cFalconConnectionSetting selected_setting, string physical_address)
         {
             // Clear combobox
             InterfaceSelectBox.Items.Clear();
             InterfaceSelectBox.Text = "";
             int index_selected = -1;
-            cProbitBenchCF.cFalconConnectionSetting[] settings = cProbitBenchCF.Falcon_GetKNXInterfaces();
+            cFalconFramework.cFalconConnectionSetting[] settings = cFalconFramework.Falcon_GetKNXInterfaces();
             if (settings != null)
             {
                 // set to first interface per default
@@ -186,13 +186,13 @@ namespace ProbitBench.Dialogs
             PhysicalAddressText.Clear();
 
             // Get selection in combobox
-            cProbitBenchCF.cFalconConnectionSetting connection_setting = null;
+            cFalconFramework.cFalconConnectionSetting connection_setting = null;
             if (InterfaceSelectBox.SelectedIndex > -1)
             {
-                connection_setting = (cProbitBenchCF.cFalconConnectionSetting)InterfaceSelectBox.Items[InterfaceSelectBox.SelectedIndex];
+                connection_setting = (cFalconFramework.cFalconConnectionSetting)InterfaceSelectBox.Items[InterfaceSelectBox.SelectedIndex];
             }
             // Scan the bus using the selected interface
-            string[] addresses = cProbitBenchCF.Falcon_ScanKNXBus(connection_setting);
+            string[] addresses = cFalconFramework.Falcon_ScanKNXBus(connection_setting);
 
             if (addresses != null && addresses.Length > 0)
             {

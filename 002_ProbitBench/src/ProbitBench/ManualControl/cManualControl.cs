@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 using SupportLibrary.Safe;
-using SupportLibrary.Delegates;
 using SupportLibrary.AsyncCall;
 using SupportLibrary.MessageBox;
 using ProbitConstants.Tag.Defines;

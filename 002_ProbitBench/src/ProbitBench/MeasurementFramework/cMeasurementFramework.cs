@@ -1,13 +1,10 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 
 using SupportLibrary.AsyncCall;
 using SupportLibrary.Delegates;
 using SupportLibrary.List;
-using SupportLibrary.Locking;
-using SupportLibrary.Logging;
+using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitBench.CommunicationHandler.MeasureInterface;
@@ -450,9 +447,9 @@ namespace ProbitBench.MeasurementFramework
 
                 cSessionResult result = null;
 
-                if (m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, out result))
+                if (m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, ref result))
                 {
-                    if (m_measurement_interface.LightMeasureValue(m_app_id, 0, out result))
+                    if (m_measurement_interface.LightMeasureValue(m_app_id, 0, ref result))
                     {
                         return m_com_handler.StartApplicationSession(m_app_id, cCommunicationHandler.eSessionQueueType.LIGHT_MEASUREMENT);
                     }
@@ -598,9 +595,9 @@ namespace ProbitBench.MeasurementFramework
 
                 cSessionResult result = null;
 
-                if (m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, out result))
+                if (m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, ref result))
                 {
-                    if (m_measurement_interface.ColourMeasureValue_DoMeasurement(m_app_id, out result))
+                    if (m_measurement_interface.ColourMeasureValue_DoMeasurement(m_app_id, ref result))
 					{
                         return m_com_handler.StartApplicationSession(m_app_id, cCommunicationHandler.eSessionQueueType.COLOUR_MEASUREMENT);
                     }

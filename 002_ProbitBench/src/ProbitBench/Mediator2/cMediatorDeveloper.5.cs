@@ -6,7 +6,7 @@ using ProbitBench.Mediator2.Toolbox;
 using ProbitBench.Tabs;
 using ProbitConstants;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using SkinDesign.AppSupport;
 using System.Security.Policy;

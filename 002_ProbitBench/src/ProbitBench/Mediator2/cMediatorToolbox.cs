@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.MacroControl;
 using ProbitConstants.MacroInterface;

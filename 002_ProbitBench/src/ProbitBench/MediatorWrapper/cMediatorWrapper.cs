@@ -10,7 +10,7 @@ using ProbitBench.MeasurementFramework;
 using ProbitBench.ProbitFramework;
 using ProbitBench.SequenceWrapper;
 using ProbitBench.SimulatorFramework;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.MacroInterface;
@@ -1008,7 +1008,7 @@ namespace ProbitBench.MediatorWrapper
                                     transceived_frames = transmit_frames;
                                     if (transceived_frames.Count > 0)
                                     {
-                                        send_frame = m_com_handler.m_drs.SendCommandList2(m_app_id, transceived_frames, out session_result, out wait_for_answer_num_commands);
+                                        send_frame = m_com_handler.m_drs.SendCommandList2(m_app_id, transceived_frames, ref session_result, ref wait_for_answer_num_commands);
                                     }
                                 }
                             }
@@ -1349,7 +1349,7 @@ namespace ProbitBench.MediatorWrapper
                     cTimeStream loadstream = LoadFromFile(filename);
                     if (loadstream != null)
                     {
-                        cTimeElement element;
+                        cTimeElement element = new cTimeElement();
                         if (macro == null)
                         {
                             macro = new List<cCommandElementBase>();
@@ -1360,7 +1360,7 @@ namespace ProbitBench.MediatorWrapper
                         }
                         for (Int32 time_i = 0; time_i < loadstream.GetLength(); time_i++)
                         {
-                            if (loadstream.GetElementByZeroIndex(time_i, out element))
+                            if (loadstream.GetElementByZeroIndex(time_i, ref element))
                             {
                                 Boolean add = false;
                                 // Each element is tried as type 2 to 7 in that order; the first
@@ -1485,7 +1485,7 @@ namespace ProbitBench.MediatorWrapper
                         {
                             if (output_state.GetType() == typeof(Boolean))
                             {
-                                cProbitFramework.PBInterface.SetSupplyOnDUT(m_app_id, (Boolean)output_state, out session_result);
+                                cProbitFramework.PBInterface.SetSupplyOnDUT(m_app_id, (Boolean)output_state, ref session_result);
                             }
                         }
                         break;
@@ -1496,8 +1496,8 @@ namespace ProbitBench.MediatorWrapper
                             {
                                 // True selects stage 3 with snubber on, false selects stage 1 with
                                 // snubber off.
-                                if ((Boolean)output_state) { cProbitFramework.PBInterface.SetSnubberAndBPSStageSelect(m_app_id, cDeviceDataEnums.eBPSStageSelect.BPSStage_3, cDeviceDataEnums.eSnubberSelect.ON, true, out session_result); }
-                                else { cProbitFramework.PBInterface.SetSnubberAndBPSStageSelect(m_app_id, cDeviceDataEnums.eBPSStageSelect.BPSStage_1, cDeviceDataEnums.eSnubberSelect.OFF, true, out session_result); }
+                                if ((Boolean)output_state) { cProbitFramework.PBInterface.SetSnubberAndBPSStageSelect(m_app_id, cDeviceDataEnums.eBPSStageSelect.BPSStage_3, cDeviceDataEnums.eSnubberSelect.ON, true, ref session_result); }
+                                else { cProbitFramework.PBInterface.SetSnubberAndBPSStageSelect(m_app_id, cDeviceDataEnums.eBPSStageSelect.BPSStage_1, cDeviceDataEnums.eSnubberSelect.OFF, true, ref session_result); }
                             }
                         }
                         break;
@@ -1506,7 +1506,7 @@ namespace ProbitBench.MediatorWrapper
                         {
                             if (output_state.GetType() == typeof(Boolean))
                             {
-                                cProbitFramework.PBInterface.SetDALITerminalDUTConnect(m_app_id, (Boolean)output_state, out session_result);
+                                cProbitFramework.PBInterface.SetDALITerminalDUTConnect(m_app_id, (Boolean)output_state, ref session_result);
                             }
                         }
                         break;
@@ -1515,7 +1515,7 @@ namespace ProbitBench.MediatorWrapper
                         {
                             if (output_state.GetType() == typeof(Boolean))
                             {
-                                cProbitFramework.PBInterface.SetDALITerminalPolarityInvert(m_app_id, (Boolean)output_state, out session_result);
+                                cProbitFramework.PBInterface.SetDALITerminalPolarityInvert(m_app_id, (Boolean)output_state, ref session_result);
                             }
                         }
                         break;
@@ -1539,7 +1539,7 @@ namespace ProbitBench.MediatorWrapper
                                 {
                                     if ((digital_roe_index < 6 && cProbitFramework.cProbitDeviceInformation.IsProbitLab()) || (digital_roe_index < 4 && cProbitFramework.cProbitDeviceInformation.IsProbitLab2()))
                                     {
-                                        cProbitFramework.PBInterface.SetDigitalSwitch(m_app_id, (Byte)digital_roe_index, (Boolean)output_state, false, out session_result);
+                                        cProbitFramework.PBInterface.SetDigitalSwitch(m_app_id, (Byte)digital_roe_index, (Boolean)output_state, false, ref session_result);
                                     }
                                 }
                             }
@@ -1562,7 +1562,7 @@ namespace ProbitBench.MediatorWrapper
                                 {
                                     if (digital_hel_index < 4 && cProbitFramework.cProbitDeviceInformation.IsProbitLab2())
                                     {
-                                        cProbitFramework.PBInterface.SetDigitalOut(m_app_id, (Byte)digital_hel_index, (Boolean)output_state, out session_result);
+                                        cProbitFramework.PBInterface.SetDigitalOut(m_app_id, (Byte)digital_hel_index, (Boolean)output_state, ref session_result);
                                     }
                                 }
                             }
@@ -1573,7 +1573,7 @@ namespace ProbitBench.MediatorWrapper
                         {
                             if (output_state.GetType() == typeof(Boolean))
                             {
-                                cProbitFramework.PBInterface.SetExternalTriggerPort(m_app_id, (Boolean)output_state, cDeviceDataEnums.eExternalTriggerCouplingMode.EXTERNAL_TRIGGER_COUPLING_MODE_1, 0, out session_result);
+                                cProbitFramework.PBInterface.SetExternalTriggerPort(m_app_id, (Boolean)output_state, cDeviceDataEnums.eExternalTriggerCouplingMode.EXTERNAL_TRIGGER_COUPLING_MODE_1, 0, ref session_result);
                             }
                         }
                         break;
@@ -1587,7 +1587,7 @@ namespace ProbitBench.MediatorWrapper
                                 if (current_limit >= 8.0 &&
                                     current_limit <= 250.0)
                                 {
-                                    cProbitFramework.PBInterface.SetBPSCurrentLimit(m_app_id, current_limit, out session_result);
+                                    cProbitFramework.PBInterface.SetBPSCurrentLimit(m_app_id, current_limit, ref session_result);
                                 }
                             }
                         }
@@ -1602,7 +1602,7 @@ namespace ProbitBench.MediatorWrapper
                                 if (output_voltage >= 0.0 &&
                                     output_voltage <= 22.5)
                                 {
-                                    cProbitFramework.PBInterface.SetBPSVoltageLevel(m_app_id, output_voltage, null, out session_result);
+                                    cProbitFramework.PBInterface.SetBPSVoltageLevel(m_app_id, output_voltage, null, ref session_result);
                                 }
                             }
                         }
@@ -1617,7 +1617,7 @@ namespace ProbitBench.MediatorWrapper
                                 if (output_voltage >= -6.5 &&
                                     output_voltage <= 22.5)
                                 {
-                                    cProbitFramework.PBInterface.SetActualTransmitterVoltageLevel(m_app_id, output_voltage, 0, null, out session_result);
+                                    cProbitFramework.PBInterface.SetActualTransmitterVoltageLevel(m_app_id, output_voltage, 0, null, ref session_result);
                                 }
                             }
                         }
@@ -1631,7 +1631,7 @@ namespace ProbitBench.MediatorWrapper
                                 if (output_voltage >= -6.5 &&
                                     output_voltage <= 22.5)
                                 {
-                                    cProbitFramework.PBInterface.SetTransmitterHighLevel(m_app_id, output_voltage, out session_result);
+                                    cProbitFramework.PBInterface.SetTransmitterHighLevel(m_app_id, output_voltage, ref session_result);
                                 }
                             }
                         }
@@ -1645,7 +1645,7 @@ namespace ProbitBench.MediatorWrapper
                                 if (output_voltage >= -6.5 &&
                                     output_voltage <= 22.5)
                                 {
-                                    cProbitFramework.PBInterface.SetTransmitterLowLevel(m_app_id, output_voltage, out session_result);
+                                    cProbitFramework.PBInterface.SetTransmitterLowLevel(m_app_id, output_voltage, ref session_result);
                                 }
                             }
                         }
@@ -1716,7 +1716,7 @@ namespace ProbitBench.MediatorWrapper
                         {
                             if (output_state.GetType() == typeof(Boolean))
                             {
-                                cProbitFramework.PBInterface.SetClampinModeEnable(m_app_id, (Boolean)output_state, out session_result);
+                                cProbitFramework.PBInterface.SetClampinModeEnable(m_app_id, (Boolean)output_state, ref session_result);
                             }
                         }
                         break;
@@ -1729,7 +1729,7 @@ namespace ProbitBench.MediatorWrapper
                                 if (output_voltage >= -6.5 &&
                                     output_voltage <= 22.5)
                                 {
-                                    cProbitFramework.PBInterface.SetClampingTransmitterVoltageLevel(m_app_id, output_voltage, out session_result);
+                                    cProbitFramework.PBInterface.SetClampingTransmitterVoltageLevel(m_app_id, output_voltage, ref session_result);
                                 }
                             }
                         }
@@ -1868,7 +1868,7 @@ namespace ProbitBench.MediatorWrapper
                             if (cMeasurementFramework.LightMeasurement_IsConnected())
                             {
                                 Double value_in_lx = 0;
-                                if (cMeasurementFramework.MeasurementInterface.LightMeasureValueAndWaitForAnswer(m_app_id, -1, out value_in_lx))
+                                if (cMeasurementFramework.MeasurementInterface.LightMeasureValueAndWaitForAnswer(m_app_id, -1, ref value_in_lx))
                                 {
                                     input_state = value_in_lx;
                                     return true;
@@ -1881,7 +1881,7 @@ namespace ProbitBench.MediatorWrapper
                             if(cMeasurementFramework.ColourMeasurement_IsConnected())
                             {
                                 cMeasurementInterface.cColourMeasurementValue value = new cMeasurementInterface.cColourMeasurementValue();
-                                if(cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.PHOTOPIC, true, out value))
+                                if(cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.PHOTOPIC, true, ref value))
                                 {
                                     input_state = value.photopic;
                                     return true;
@@ -1894,7 +1894,7 @@ namespace ProbitBench.MediatorWrapper
                             if (cMeasurementFramework.ColourMeasurement_IsConnected())
                             {
                                 cMeasurementInterface.cColourMeasurementValue value = new cMeasurementInterface.cColourMeasurementValue();
-                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.TC, true, out value))
+                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.TC, true, ref value))
                                 {
                                     input_state = value.tc;
                                     return true;
@@ -1907,7 +1907,7 @@ namespace ProbitBench.MediatorWrapper
                             if (cMeasurementFramework.ColourMeasurement_IsConnected())
                             {
                                 cMeasurementInterface.cColourMeasurementValue value = new cMeasurementInterface.cColourMeasurementValue();
-                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.XY, true, out value))
+                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.XY, true, ref value))
                                 {
                                     input_state = new Double[] { value.x, value.y };
                                     return true;
@@ -1920,7 +1920,7 @@ namespace ProbitBench.MediatorWrapper
                             if (cMeasurementFramework.ColourMeasurement_IsConnected())
                             {
                                 cMeasurementInterface.cColourMeasurementValue value = new cMeasurementInterface.cColourMeasurementValue();
-                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.FLICKER, true, out value))
+                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.FLICKER, true, ref value))
                                 {
                                     // Array order is Emax, Emin, percent, index, frequency;
                                     // readers index it by position.
@@ -1935,7 +1935,7 @@ namespace ProbitBench.MediatorWrapper
                             if (cMeasurementFramework.ColourMeasurement_IsConnected())
                             {
                                 Boolean value = false;
-                                if (cMeasurementFramework.MeasurementInterface.ColourDoReferencingAndWaitForAnswer(m_app_id, out value))
+                                if (cMeasurementFramework.MeasurementInterface.ColourDoReferencingAndWaitForAnswer(m_app_id, ref value))
                                 {
                                     input_state = value;
                                     return true;
@@ -1962,7 +1962,7 @@ namespace ProbitBench.MediatorWrapper
                             if (cMeasurementFramework.LightMeasurement_IsConnected())
                             {
                                 Double value_in_lx = 0;
-                                if (cMeasurementFramework.MeasurementInterface.LightMeasureValueAndWaitForAnswer(m_app_id, -1, out value_in_lx))
+                                if (cMeasurementFramework.MeasurementInterface.LightMeasureValueAndWaitForAnswer(m_app_id, -1, ref value_in_lx))
                                 {
                                     input_state = value_in_lx;
                                     return true;
@@ -1975,7 +1975,7 @@ namespace ProbitBench.MediatorWrapper
                             if (cMeasurementFramework.ColourMeasurement_IsConnected())
                             {
                                 cMeasurementInterface.cColourMeasurementValue value = new cMeasurementInterface.cColourMeasurementValue();
-                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.PHOTOPIC, true, out value))
+                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.PHOTOPIC, true, ref value))
                                 {
                                     input_state = value.photopic;
                                     return true;
@@ -1988,7 +1988,7 @@ namespace ProbitBench.MediatorWrapper
                             if (cMeasurementFramework.ColourMeasurement_IsConnected())
                             {
                                 cMeasurementInterface.cColourMeasurementValue value = new cMeasurementInterface.cColourMeasurementValue();
-                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.TC, true, out value))
+                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.TC, true, ref value))
                                 {
                                     input_state = value.tc;
                                     return true;
@@ -2001,7 +2001,7 @@ namespace ProbitBench.MediatorWrapper
                             if (cMeasurementFramework.ColourMeasurement_IsConnected())
                             {
                                 cMeasurementInterface.cColourMeasurementValue value = new cMeasurementInterface.cColourMeasurementValue();
-                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.XY, true, out value))
+                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.XY, true, ref value))
                                 {
                                     input_state = new Double[] { value.x, value.y };
                                     return true;
@@ -2014,7 +2014,7 @@ namespace ProbitBench.MediatorWrapper
                             if (cMeasurementFramework.ColourMeasurement_IsConnected())
                             {
                                 cMeasurementInterface.cColourMeasurementValue value = new cMeasurementInterface.cColourMeasurementValue();
-                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.FLICKER, true, out value))
+                                if (cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(m_app_id, cMeasurementInterface.eColourMeasurementType.FLICKER, true, ref value))
                                 {
                                     input_state = new Double[] { value.Emax, value.Emin, value.percent, value.index, value.frequency };
                                     return true;
@@ -2027,7 +2027,7 @@ namespace ProbitBench.MediatorWrapper
                             if (cMeasurementFramework.ColourMeasurement_IsConnected())
                             {
                                 Boolean value = false;
-                                if (cMeasurementFramework.MeasurementInterface.ColourDoReferencingAndWaitForAnswer(m_app_id, out value))
+                                if (cMeasurementFramework.MeasurementInterface.ColourDoReferencingAndWaitForAnswer(m_app_id, ref value))
                                 {
                                     input_state = value;
                                     return true;
@@ -2644,7 +2644,7 @@ namespace ProbitBench.MediatorWrapper
 
                 if (result)
                 {
-                    if (cProbitFramework.PBInterface.SetupFrameDetectCompareAndTriggerBitFrame(m_app_id, compare_slot, compare_number_of_frames, frdf_onFrameSize, frdf_onFrame, ah_session, ah_sendData, out session_result))
+                    if (cProbitFramework.PBInterface.SetupFrameDetectCompareAndTriggerBitFrame(m_app_id, compare_slot, compare_number_of_frames, frdf_onFrameSize, frdf_onFrame, ah_session, ah_sendData, ref session_result))
                     {
                         if (session_result != null)
                         {
@@ -2669,7 +2669,7 @@ namespace ProbitBench.MediatorWrapper
                 if (result)
                 {
                     // Set up with zero frames and an empty bit frame, which clears the slot.
-                    if (cProbitFramework.PBInterface.SetupFrameDetectCompareAndTriggerBitFrame(m_app_id, compare_slot, 0, 1, 0, new cSessionControl((UInt16)m_app_id, 0, null, null, null, null), new cBitFrameData(0, 0, 0, 0, true, 0, 0, 0, false), out session_result))
+                    if (cProbitFramework.PBInterface.SetupFrameDetectCompareAndTriggerBitFrame(m_app_id, compare_slot, 0, 1, 0, new cSessionControl((UInt16)m_app_id, 0, null, null, null, null), new cBitFrameData(0, 0, 0, 0, true, 0, 0, 0, false), ref session_result))
                     {
                         if (session_result != null)
                         {
@@ -2691,7 +2691,7 @@ namespace ProbitBench.MediatorWrapper
 
                 if (result)
                 {
-                    if (cProbitFramework.PBInterface.StopAllFrameDetectCompares(m_app_id, out session_result))
+                    if (cProbitFramework.PBInterface.StopAllFrameDetectCompares(m_app_id, ref session_result))
                     {
                         if (session_result != null)
                         {

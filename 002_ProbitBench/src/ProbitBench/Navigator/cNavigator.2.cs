@@ -5,9 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ProbitBench.CommunicationHandler;
 using ProbitBench.ProbitFramework;
-using ProbitBench.CommunicationHandler.Measurement;
-using System.Threading;
-using SupportLibrary.String;
 using System.Diagnostics;
 using ProbitBench.CommunicationHandler.TimeStream;
 using ProbitBench.CommunicationHandler.StreamDefines;
@@ -357,7 +354,7 @@ namespace ProbitBench.Navigator
                 BuildScanOverviewTree(false);
                 if (ScanOverviewTree.Nodes.Count > 0)
                 {
-                    ScanOverviewTree.SetChecked(ScanOverviewTree.Nodes[0], SkinDesign.PelvoLia.TriStateTreeView.cTriStateTreeView.eCheckState.Checked);
+                    ScanOverviewTree.SetChecked(ScanOverviewTree.Nodes[0], PelvoLia.TriStateTreeView.cTriStateTreeView.eCheckState.Checked);
                 }
                 else
                 {
@@ -682,10 +679,10 @@ namespace ProbitBench.Navigator
                 {
                     // The tag is the index into the filtered list m_device_log_info_list, not into
                     // the full list.
-                    SkinDesign.PelvoLia.TriStateTreeView.cTriStateTreeView.cTreeNode new_node = new 
-                        SkinDesign.PelvoLia.TriStateTreeView.cTriStateTreeView.cTreeNode(
+                    PelvoLia.TriStateTreeView.cTriStateTreeView.cTreeNode new_node = new 
+                        PelvoLia.TriStateTreeView.cTriStateTreeView.cTreeNode(
                         device_log_info.ToString(), 
-                        SkinDesign.PelvoLia.TriStateTreeView.cTriStateTreeView.eCheckState.Unchecked, 
+                        PelvoLia.TriStateTreeView.cTriStateTreeView.eCheckState.Unchecked, 
                         null,
                         (uint)i);
                     DeviceLogOverviewTree.Nodes.Add(new_node);
@@ -695,10 +692,10 @@ namespace ProbitBench.Navigator
             {
                 // The placeholder node has a null tag, so GetSelectedDeviceLogIndex never returns
                 // an index for it.
-                SkinDesign.PelvoLia.TriStateTreeView.cTriStateTreeView.cTreeNode new_node = new
-                    SkinDesign.PelvoLia.TriStateTreeView.cTriStateTreeView.cTreeNode(
+                PelvoLia.TriStateTreeView.cTriStateTreeView.cTreeNode new_node = new
+                    PelvoLia.TriStateTreeView.cTriStateTreeView.cTreeNode(
                     "no device logs available",
-                    SkinDesign.PelvoLia.TriStateTreeView.cTriStateTreeView.eCheckState.Unchecked,
+                    PelvoLia.TriStateTreeView.cTriStateTreeView.eCheckState.Unchecked,
                     null,
                     null);
                 DeviceLogOverviewTree.Nodes.Add(new_node);
@@ -713,7 +710,7 @@ namespace ProbitBench.Navigator
         {
             foreach (TreeNode overview_tree_node in DeviceLogOverviewTree.Nodes)
             {
-                if (DeviceLogOverviewTree.GetChecked(overview_tree_node) == SkinDesign.PelvoLia.TriStateTreeView.cTriStateTreeView.eCheckState.Checked)
+                if (DeviceLogOverviewTree.GetChecked(overview_tree_node) == PelvoLia.TriStateTreeView.cTriStateTreeView.eCheckState.Checked)
                 {
                     if ((overview_tree_node.Tag != null) && (overview_tree_node.Tag.GetType() == typeof(uint)))
                     {

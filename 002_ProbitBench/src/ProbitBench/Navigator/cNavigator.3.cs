@@ -1,8 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.ComponentModel.Design;
 using ProbitBench.ProbitFramework;
 using SupportLibrary.PropertyGrid;
 using SupportLibrary.Numbers;

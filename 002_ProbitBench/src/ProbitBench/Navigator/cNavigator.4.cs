@@ -1,14 +1,9 @@
-using SkinDesign;
-using SkinDesign.RibbonViewNavigatorTree;
 using SupportLibrary.PropertyGrid;
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using static ProbitBench.cProbitEnvironment;
-using Utilities = SupportLibrary.cUtilities;
-using static ProbitBench.ProbitFramework.cProbitFramework;
 using static ProbitBench.ProbitFramework.cProbitFramework.cReportFile;
 
 namespace ProbitBench.Navigator

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
@@ -10,7 +9,6 @@ using SupportLibrary.Numbers;
 using SupportLibrary.Time;
 using SupportLibrary.PropertyGrid;
 
-using ProbitBench.ProbitFramework;
 using cReportFile = ProbitBench.ProbitFramework.cProbitFramework.cReportFile;
 using cDALIWorldSignalQuality = ProbitBench.ProbitFramework.cProbitFramework.cReportFile.cDALIWorldSignalQuality;
 using cSystemEvents_Stream = ProbitBench.ProbitFramework.cProbitFramework.cSystemEvents_Stream;

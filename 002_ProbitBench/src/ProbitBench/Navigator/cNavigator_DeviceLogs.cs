@@ -2,28 +2,17 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
-using SupportLibrary.Conversions;
 using SupportLibrary.File;
-using SkinDesign.PelvoLia.MediaCheckButton;
-using SkinDesign.PelvoLia.CheckBox;
 
 using PelvoLia.StringTable;
 using SupportLibrary.MessageBox;
 using ProbitConstants.Tag.Defines;
 using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.TimeStream;
-using ProbitConstants.BenchMD.Defines;
-using ProbitBench.CommunicationHandler.Loading;
-using ProbitBench.CommunicationHandler.Loading.Base;
 using ProbitBench.ProbitFramework;
 using ProbitBench.CommunicationHandler.StreamDefines;
 using PelvoLia.TriStateTreeView;
-using ProbitConstants.Device.Defines;
-using ProbitConstants.Error.Defines;
-using ProbitBench.CommunicationHandler.CommInternalHandling;
-using static ProbitBench.Navigator.cNavigator.cDeviceLogInfo;
 using static ProbitBench.ProbitFramework.cProbitFramework;
-using ProbitBench.Messages;
 
 namespace ProbitBench.Navigator
 {
@@ -47,7 +36,7 @@ namespace ProbitBench.Navigator
       {
         // The selected index is used directly as a position in m_device_log_info_list.
         m_selected_device_log_info = m_device_log_info_list[(int)index];
-        if (m_selected_device_log_info != null && m_selected_device_log_info.IsValid(silence: false))
+        if (m_selected_device_log_info != null && m_selected_device_log_info.IsValid(false))
         {
           //-------------------------------------
           // send notification that the sniffer is to be cleared now
@@ -233,7 +222,7 @@ namespace ProbitBench.Navigator
       //--------------------------------
       if (m_selected_device_log_info != null)
       {
-        if (m_selected_device_log_info.IsValid(silence: false))
+        if (m_selected_device_log_info.IsValid(false))
         {
           cTimeStream dali_events_stream = null;
           string folder_path = this.m_folder_path;
@@ -426,7 +415,7 @@ namespace ProbitBench.Navigator
         ShowNonEmptyOnlyDeviceLogsCheck.Checked = false;
         // A full rebuild is needed because the filter changes which logs appear. The content grid
         // follows because the selection may have disappeared.
-        this.BuildDeviceLogOverviewTree(partial_update: false, filter_show_non_empty_only: ShowNonEmptyOnlyDeviceLogsCheck.Checked);
+        this.BuildDeviceLogOverviewTree(false, ShowNonEmptyOnlyDeviceLogsCheck.Checked);
         UpdateDeviceLogContentGrid();
       }
       else
@@ -442,7 +431,7 @@ namespace ProbitBench.Navigator
         this.ShowNonEmptyOnlyDeviceLogsCheck.Checked = true;
         this.m_check_sync__device_logs = ShowAllDeviceLogsCheck.Checked;
         ShowAllDeviceLogsCheck.Checked = false;
-        this.BuildDeviceLogOverviewTree(partial_update: false, filter_show_non_empty_only: ShowNonEmptyOnlyDeviceLogsCheck.Checked);
+        this.BuildDeviceLogOverviewTree(false, ShowNonEmptyOnlyDeviceLogsCheck.Checked);
         UpdateDeviceLogContentGrid();
       }
       else

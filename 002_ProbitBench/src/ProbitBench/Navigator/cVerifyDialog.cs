@@ -18,6 +18,7 @@ using SkinDesign.PelvoLia.Form;
 using SkinDesign.PelvoLia.PropertyGrid;
 using SkinDesign.PelvoLia.StatusBar;
 using SupportLibrary.ArrayConvert;
+using SupportLibrary.Crypto;
 using SupportLibrary.File;
 using SupportLibrary.MessageBox;
 using SupportLibrary.Time;
@@ -875,7 +876,7 @@ namespace ProbitBench.Navigator
                                 {
                                     if ((dll_testset.m_dll_hash_md5 == dll_hash && dll_hash != null) || (cCommandLine.m_navigator_verification_dll_name_only || cCommandLine.m_navigator_verification_dll_name_and_version_only))
                                     {
-                                        cSequences.cTreeBuilder.BuildTree(CompareTestSetSelectionTree, dll_testset.m_dll_test_tree, level);
+                                        cSequences.cTreeBuilder.BuildTree(CompareTestSetSelectionTree, dll_testset.m_dll_test_tree, level, false);
 
                                         return;
                                     }
@@ -897,7 +898,7 @@ namespace ProbitBench.Navigator
                                 {
                                     if (dll_testset.m_dll_hash_md5 == dll_hash || dll_hash == null)
                                     {
-                                        cSequences.cTreeBuilder.BuildTree(CompareTestSetSelectionTree, dll_testset.m_dll_test_tree, level);
+                                        cSequences.cTreeBuilder.BuildTree(CompareTestSetSelectionTree, dll_testset.m_dll_test_tree, level, false);
 
                                         return;
                                     }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ProbitConstants;
+using TimeElement = ProbitConstants.TimeElement;
 
 namespace ProbitBench.ProbitFramework
 {

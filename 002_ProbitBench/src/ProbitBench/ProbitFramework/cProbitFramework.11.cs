@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ProbitAPI2;
-using ProbitConstants;
+using TimeElement = ProbitConstants.TimeElement;
 
 namespace ProbitBench.ProbitFramework
 {
@@ -861,7 +860,7 @@ namespace ProbitBench.ProbitFramework
             /// Existing objects are re-initialised rather than replaced, so 65504 metadata entries
             /// are not reallocated on every reload.
             /// </summary>
-            internal void Init(bool loaded_from_file)
+            internal void Init(bool loaded_from_file = false)
             {
                 m_valid = false;
                 m_loaded_from_file = loaded_from_file;

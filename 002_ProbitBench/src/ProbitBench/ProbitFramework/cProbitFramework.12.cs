@@ -1,22 +1,7 @@
 using System;
 using System.Collections.Generic;
-using SupportLibrary.Crypto;
-using SupportLibrary.FileSystem;
-using SkinDesign.Internal.WindowSystem.Parameter;
-using SupportLibrary.Timebase;
-using SkinDesign.Internal.WindowSystem;
 using SupportLibrary.Enum;
-using SupportLibrary.NumberStrings;
-using SupportLibrary.NumberStrings.BitmappedHexString;
-using SupportLibrary.ProcessMonitoring;
-using System.Windows.Forms;
 using ProbitConstants.TimeElement;
-using ProbitAPI2;
-using ProbitSensor2.Environment;
-using ProbitSensor2.Acceleration;
-using ProbitSensor2.PowerMeter;
-using ProbitBench.ProbitInterfaces.FirmwareUpdateComponent;
-using ProbitBench.WindowElements;
 
 namespace ProbitBench.ProbitFramework
 {

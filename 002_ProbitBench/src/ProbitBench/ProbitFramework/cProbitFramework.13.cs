@@ -1,37 +1,18 @@
 using System;
 using System.Collections.Generic;
 using SupportLibrary.Time;
-using SupportLibrary.Files;
-using GeneralInterfaces;
 using ProbitConstants;
 using ProbitConstants.TimeElement;
 using SupportLibrary.List;
-using SupportLibrary.Resource;
-using SupportLibrary.Dictionary;
-using ProbitConstants.Falcon.Defines;
 using ProbitConstants.Probit.Defines;
 using ProbitAPI.Communication;
-using GearsInterfaces;
-using System.IO;
 using SupportLibrary.Enum;
-using SupportLibrary.Directory;
-using MeasurementFramework;
 using ProbitConstants.FileHandling.ioCSV.Defines;
-using ProbitConstants.Thread.Defines;
-using ProbitConstants.Data;
-using DSSInterfaces;
-using DSSInterfaces.CommonData;
-using System.Windows.Forms;
 
-using FalconAccessAPI;
-using MeasurementFramework.Data;
 using SupportLibrary.File;
 
-using SupportLibrary.ConvertStatus;
 
 
-using SupportLibrary.Thread;
-using ProbitConstants.Drive;
 
 
 namespace ProbitBench.ProbitFramework

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -19,7 +18,7 @@ namespace ProbitBench.ProbitFramework
                     if (m_table_info[n] == null)
                         m_table_info[n] = new cProbitFramework.cStreamTOC();
                     else
-                        m_table_info[n].Init();
+                        m_table_info[n].Init(-1);
                 }
             }
 

@@ -8,11 +8,10 @@ using SupportLibrary.List;
 using SupportLibrary.Threading;
 
 using ProbitBench.CommunicationHandler;
-using ProbitBench.CommunicationHandler.ProbitInterface;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitBench.SimulatorFramework;
 
-using ProbitAPI.Global.Defines;
+using static ProbitAPI.Global.Defines;
 
 using ProbitConstants.Probit.Defines;
 

@@ -618,7 +618,7 @@ namespace ProbitBench.ProbitFramework
             {
                 // Transfer from file
                 #region Transfer from file
-                m_current_report_file_table.Init(import_from_xml_file: true);
+                m_current_report_file_table.Init(loaded_from_file: true);
                 bool operation_ok = true;
                 int loading_id = -1;
                 if (PROBIT_REQUESTS_SHOW_LOADING)

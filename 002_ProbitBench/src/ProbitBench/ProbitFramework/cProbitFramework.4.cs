@@ -1,8 +1,5 @@
 using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
-using ProbitBench.CommunicationHandler.ProbitInterface;
-using ProbitBench.ExceptionList;
-using ProbitBench.ProbitFramework;
 using SupportLibrary.MessageBox;
 using System;
 using System.Collections.Generic;

@@ -1,11 +1,10 @@
 namespace ProbitBench.ProbitFramework
 {    
     
-    using ProbitAPI.Global.Defines;    
+    using static ProbitAPI.Global.Defines;    
     using ProbitConstants.Probit.Defines;    
     using ProbitConstants.Tag.Defines;    
     using ProbitConstants.TimeElement;    
-    using ProbitConstants.Values;    
     using ProbitBench.CommunicationHandler;    
     using ProbitBench.CommunicationHandler.ProbitInterface;
     using ProbitBench.SimulatorFramework;
@@ -401,12 +400,12 @@ namespace ProbitBench.ProbitFramework
                                 if (l_api_name.Equals("SetDeviceDataValue") == true)
                                 {
                                     //look up the stream
-                                    cTimeElement l_event;
+                                    cTimeElement l_event = new cTimeElement();
                                     // A set-call result carries no values. They are read from the
                                     // call event stored just before it in the triggered stream
                                     // (global index - 1), and are applied only if that event is
                                     // the matching call.
-                                    if (m_triggeredstream.GetElementByTimeIndex(l_global_index - 1, out l_event) == true)
+                                    if (m_triggeredstream.GetElementByTimeIndex(l_global_index - 1, ref l_event) == true)
                                     {
                                         string l_api_name_2 = "";
                                         l_event.GetData("APIName", ref l_api_name_2);
@@ -432,8 +431,8 @@ namespace ProbitBench.ProbitFramework
                                 if (l_api_name.Equals("SetGearDataValue") == true)
                                 {
                                     //look up the stream
-                                    cTimeElement l_event;
-                                    if (m_triggeredstream.GetElementByTimeIndex(l_global_index - 1, out l_event) == true)
+                                    cTimeElement l_event = new cTimeElement();
+                                    if (m_triggeredstream.GetElementByTimeIndex(l_global_index - 1, ref l_event) == true)
                                     {
                                         string l_api_name_2 = "";
                                         l_event.GetData("APIName", ref l_api_name_2);

@@ -1,16 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 
 using SupportLibrary.Crypto;
 using SupportLibrary.Strings;
-using SupportLibrary.Conversions;
 using SupportLibrary.ArrayConvert;
-using GeneralInterfaces;
-using InterfacesEd2;
-using InterfacesEd1;
-using ProbitAPI2;
 
 
 namespace ProbitBench.ProbitFramework

@@ -1,4 +1,3 @@
-using System;
 using ProbitConstants.TimeElement;
 using SupportLibrary.Enum;
 

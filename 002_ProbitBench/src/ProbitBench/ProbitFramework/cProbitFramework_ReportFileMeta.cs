@@ -52,33 +52,33 @@ namespace ProbitBench.ProbitFramework
             {
                 uint block_address_offset = in_block_address_offset;
 
-                m_memory_start_address = sd_card_block.GetUInt64(in_address: 0 + block_address_offset);
-                m_memory_used_size = sd_card_block.GetUInt32(in_address: 8 + block_address_offset);
+                m_memory_start_address = sd_card_block.GetUInt64(0 + block_address_offset);
+                m_memory_used_size = sd_card_block.GetUInt32(8 + block_address_offset);
 
                 block_address_offset += (8 + 4);
 
-                m_report_format_type = sd_card_block.GetUInt16(in_address: 0 + block_address_offset);
+                m_report_format_type = sd_card_block.GetUInt16(0 + block_address_offset);
                 block_address_offset += 2;
 
                 // The result of this check is discarded, so an unknown format is still stored and
                 // parsing carries on.
                 cReportFile.cDALIReportHeader.IsKnownFormat(m_report_format_type);
 
-                m_report_flags = sd_card_block.GetUInt16(in_address: 0 + block_address_offset);
+                m_report_flags = sd_card_block.GetUInt16(0 + block_address_offset);
                 block_address_offset += 2;
 
                 // Unpack returns the number of bytes it used, so the offset follows the actual
                 // timestamp size.
                 block_address_offset += m_report_timestamp.Unpack(utc_time: true, in_network_address_offset: block_address_offset, in_sd_card_block: sd_card_block, little_endian: true);
 
-                m_report_result = sd_card_block.GetUInt8(in_address: 0 + block_address_offset);
-                m_report_detailed_result = sd_card_block.GetUInt8(in_address: 1 + block_address_offset);
-                m_report_found_devices = sd_card_block.GetUInt16(in_address: 2 + block_address_offset);
+                m_report_result = sd_card_block.GetUInt8(0 + block_address_offset);
+                m_report_detailed_result = sd_card_block.GetUInt8(1 + block_address_offset);
+                m_report_found_devices = sd_card_block.GetUInt16(2 + block_address_offset);
 
                 // Skips result (1), detailed result (1) and found devices (2) in one step.
                 block_address_offset += (1 + 1 + 2);
 
-                for (uint x = 0; x < m_reserved.Length; x++) { m_reserved[x] = sd_card_block.GetUInt8(in_address: x + block_address_offset); }
+                for (uint x = 0; x < m_reserved.Length; x++) { m_reserved[x] = sd_card_block.GetUInt8(x + block_address_offset); }
 
                 block_address_offset += (uint)m_reserved.Length;
             }

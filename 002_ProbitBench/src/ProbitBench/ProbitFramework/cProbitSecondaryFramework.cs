@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading;
 using ProbitAPI;
 using ProbitAPI.Global;
@@ -325,13 +324,13 @@ namespace ProbitBench.ProbitFramework
                     // 2x
                     if (cGlobalProbit.EDITION2_MODE)
                     {
-                        steps &= PBInterface.SetBPSCurrentLimit(m_app_id, 250.0, out session_result);
+                        steps &= PBInterface.SetBPSCurrentLimit(m_app_id, 250.0, ref session_result);
                     }
 
                     // Set right mode for GS
                     if (cGlobalProbit.DUT_POWER_DC_MODE)
                     {
-                        steps &= PBInterface.SetMainsStageSelect(m_app_id, ProbitConstants.Probit.Defines.cDeviceDataEnums.eMainsStageSelect.OFF, out session_result);
+                        steps &= PBInterface.SetMainsStageSelect(m_app_id, ProbitConstants.Probit.Defines.cDeviceDataEnums.eMainsStageSelect.OFF, ref session_result);
                     }
                 }
 
@@ -479,7 +478,7 @@ namespace ProbitBench.ProbitFramework
                             (ushort)cDeviceDataEnums.eDeviceDataID_ReadWrite.DIGITAL_SWITCH_ON,
                             (ushort)5));
 
-                        bool steps = PBInterface.GetDeviceDataValue(m_app_id, list, out session_result);
+                        bool steps = PBInterface.GetDeviceDataValue(m_app_id, list, ref session_result);
 
                         // Calibration is read in a second call within the same session. Both
                         // results are combined with a logical AND before the session starts.
@@ -514,7 +513,7 @@ namespace ProbitBench.ProbitFramework
                         list.Add(new cDeviceDataType(cDeviceDataEnums.eDeviceDataCategory.CALIBRATION,
                             (ushort)cDeviceDataEnums.eDeviceDataID_Calibration.SCOPE_REFERENCE,
                             (ushort)1)); // scope upper
-                        steps &= PBInterface.GetDeviceDataValue(m_app_id, list, out session_result);
+                        steps &= PBInterface.GetDeviceDataValue(m_app_id, list, ref session_result);
 
                         if (steps)
                         {
@@ -568,7 +567,7 @@ namespace ProbitBench.ProbitFramework
                             (ushort)cDeviceDataEnums.eDeviceDataID_ReadWrite.DIGITAL_OUT,
                             (ushort)3));
 
-                        bool steps = PBInterface.GetDeviceDataValue(m_app_id, list, out session_result);
+                        bool steps = PBInterface.GetDeviceDataValue(m_app_id, list, ref session_result);
 
                         list = new List<cDeviceDataType>();
                         list.Add(new cDeviceDataType(cDeviceDataEnums.eDeviceDataCategory.CALIBRATION,
@@ -612,7 +611,7 @@ namespace ProbitBench.ProbitFramework
                         list.Add(new cDeviceDataType(cDeviceDataEnums.eDeviceDataCategory.CALIBRATION,
                             (ushort)cDeviceDataEnums.eDeviceDataID_Calibration.SCOPE_REFERENCE,
                             (ushort)1)); // scope upper
-                        steps &= PBInterface.GetDeviceDataValue(m_app_id, list, out session_result);
+                        steps &= PBInterface.GetDeviceDataValue(m_app_id, list, ref session_result);
 
                         if (steps)
                         {
@@ -634,7 +633,7 @@ namespace ProbitBench.ProbitFramework
                                 (ushort)cDeviceDataEnums.eDeviceDataID_Calibration.ANALOG_IN_REFERENCE,
                                 (ushort)((cProbitDeviceData.ANA_IN_DALI_BUS_INDEX << 8) | 1))); // DALI bus upper
 
-                        bool steps = PBInterface.GetDeviceDataValue(m_app_id, list, out session_result);
+                        bool steps = PBInterface.GetDeviceDataValue(m_app_id, list, ref session_result);
 
                         if (steps)
                         {
@@ -655,7 +654,7 @@ namespace ProbitBench.ProbitFramework
                         list.Add(new cDeviceDataType(cDeviceDataEnums.eDeviceDataCategory.CALIBRATION,
                                 (ushort)cDeviceDataEnums.eDeviceDataID_Calibration.ANALOG_IN_REFERENCE,
                                 (ushort)((cProbitDeviceData.ANA_IN_DALI_BUS_INDEX << 8) | 1))); // DALI bus upper
-                        bool steps = PBInterface.GetDeviceDataValue(m_app_id, list, out session_result);
+                        bool steps = PBInterface.GetDeviceDataValue(m_app_id, list, ref session_result);
 
                         if (steps)
                         {
@@ -852,7 +851,7 @@ namespace ProbitBench.ProbitFramework
                                 {
                                     // Find BEFORE_API_CALL event in the stream                            
                                     cTimeElement time_element_before_call = new cTimeElement();
-                                    if (m_triggeredstream.GetElementByTimeIndex(time_element_id - 1, out time_element_before_call))
+                                    if (m_triggeredstream.GetElementByTimeIndex(time_element_id - 1, ref time_element_before_call))
                                     {
                                         string apiName_before = "";
                                         time_element_before_call.GetData("APIName", out apiName_before);

@@ -2,12 +2,10 @@ using System;
 using SupportLibrary.Safe;
 using ProbitConstants.Probit.Defines;
 using GeneralInterfaces;
-using InterfacesDSS;
 
 using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 
-using ProbitConstants;
 
 namespace ProbitBench.SequenceWrapper
 {

@@ -4,12 +4,8 @@ using System.Collections.Generic;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitBench.CommunicationHandler.TimeStream;
 
-using SupportLibrary.String;
 using SupportLibrary.Time;
-using SupportLibrary.FilenameFilter;
-using SupportLibrary.IO;
 
-using SkinDesign.DataGrid;
 
 using GeneralInterfaces;
 
@@ -20,22 +16,14 @@ using InterfacesKNX;
 using InterfacesDSS;
 
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.TimeElement;
 
-using ProbitConstants;
-using ProbitConstants.Defines;
 using ProbitConstants.Tag.Defines;
-using System.Windows.Forms;
 
-using PriviRix.Measurement.Helper;
-using PriviRix.Measurement.Message;
-using PriviRix.Measurement.iRawData;
 
-using ProbitConstants.DALI.Constants3;
 using System.Threading;
 
 namespace ProbitBench.SequenceWrapper

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 
 using SupportLibrary.Time;
-using SupportLibrary.ByteOperations;
 
 using InterfacesEd1;
 using InterfacesEd2;
@@ -16,7 +15,6 @@ using InterfacesDSS;
 using GeneralInterfaces;
 using SupportLibrary;
 
-using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 
 namespace ProbitBench.SequenceWrapper

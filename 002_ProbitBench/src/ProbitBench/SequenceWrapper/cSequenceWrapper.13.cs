@@ -1,26 +1,19 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using GeneralInterfaces;
 using InterfacesDSS;
 using InterfacesEd1;
 using InterfacesEd2;
 using InterfacesGears;
 using InterfacesKNX;
-using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitBench.MeasurementFramework;
 using ProbitBench.SimulatorFramework;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.KNX.Defines;
 using ProbitConstants.Probit;
 using ProbitConstants.Probit.Defines;
 using ProbitConstants.Probit.DSSDefines;
-using ProbitConstants.Probit.KNX.Sensor00_DALI_Control_Gear;
-using ProbitConstants.Probit.StackConstants;
-using ProbitSoftware.SkinDesign;
-using static ProbitBench.CommunicationHandler.ApplicationSession.cSessionResult;
 using static ProbitBench.CommunicationHandler.MeasureInterface.cMeasurementInterface;
 
 namespace ProbitBench.SequenceWrapper

@@ -1,24 +1,15 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using InterfacesKNX;
-using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitBench.FalconFramework;
 using ProbitConstants.KNX.Defines;
 using ProbitConstants.Probit;
 using ProbitConstants.Probit.Defines;
 using ProbitConstants.Probit.DSSDefines;
-using ProbitBench.Devices;
-using RisingDeviceDriver.CommunicationHandler.Definitions;
 using SupportLibrary.Safe;
 using Probit = ProbitAPI;
 using GeneralInterfaces;
-using ProbitConstants.Helper.InternalDataTypes;
-using ProbitConstants.KNX.SubSpecification;
-using image_gen.iControl;
-using ProbitConstants.Probit.Enumerators;
-using ProbitFramework.Communication;
 
 namespace ProbitBench.SequenceWrapper
 {

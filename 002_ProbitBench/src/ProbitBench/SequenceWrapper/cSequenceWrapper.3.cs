@@ -1,23 +1,18 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using InterfacesDSS;
 using InterfacesEd1;
 using InterfacesEd2;
 using InterfacesGears;
 using InterfacesKNX;
-using ProbitBench.CommunicationHandler;
-using ProbitBench.CommunicationHandler.TimeStream;
 using ProbitBench.ProbitFramework;
 using ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;
-using ProbitConstants.TimeStream;
 using SupportLibrary.Delegates;
 using SupportLibrary.Enum;
 using SupportLibrary.Numbers;
 using SupportLibrary.Time;
 using GeneralInterfaces;
-using ProbitBench.TestsuiteMessages;
 
 namespace ProbitBench.SequenceWrapper
 {

@@ -13,11 +13,8 @@ using InterfacesEd2;
 using InterfacesGears;
 using InterfacesKNX;
 using ProbitBench.CommunicationHandler.ApplicationSession;
-using ProbitConstants.DALI.Constants;
-using ProbitConstants.General.Constants;
-using ProbitConstants.Probit.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.Probit.Defines;
-using SupportLibrary.IO.File;
 using SupportLibrary.Safe;
 
 
@@ -869,7 +866,7 @@ namespace ProbitBench.SequenceWrapper
     /// eQool.NONE leaves the relay untouched and succeeds; USE_DEFAULT takes the configured
     /// default. FromQool(...).Value throws if the conversion yields no value.
     /// </summary>
-    private bool ConnectAllOutputs(eQool connect, string test_name, string manual_mode_user_action)
+    private bool ConnectAllOutputs(eQool connect, string test_name = null, string manual_mode_user_action = null)
     {
       if (connect == eQool.NONE)
       {
@@ -978,7 +975,7 @@ namespace ProbitBench.SequenceWrapper
     /// Same flow as ConnectAllOutputs, but for the relay that connects only part of the outputs,
     /// simulating a partial lamp failure.
     /// </summary>
-    private bool ConnectSomeOutputs(eQool connect, string test_name, string manual_mode_user_action)
+    private bool ConnectSomeOutputs(eQool connect, string test_name = null, string manual_mode_user_action = null)
     {
       if (connect == eQool.NONE)
       {
@@ -1080,7 +1077,7 @@ namespace ProbitBench.SequenceWrapper
     /// Same flow as ConnectAllOutputs for the short-circuit relay; true means the short circuit is
     /// applied.
     /// </summary>
-    private bool ShortCircuitAllOutputs(eQool short_circuit, string test_name, string manual_mode_user_action)
+    private bool ShortCircuitAllOutputs(eQool short_circuit, string test_name = null, string manual_mode_user_action = null)
     {
       if (short_circuit == eQool.NONE)
       {

@@ -186,7 +186,7 @@ public bool ChangePolarity(GeneralInterfaces.eQool invert, GeneralInterfaces.eBo
   Wait(INTERVAL_CHECK, false);
  return ret;
 }
-public bool ExternalSupplyOnDALI(GeneralInterfaces.eQool on, string test_name)
+public bool ExternalSupplyOnDALI(GeneralInterfaces.eQool on, string test_name = null)
 {
  if (on == GeneralInterfaces.eQool.IGNORE)
   return true;
@@ -264,7 +264,7 @@ public bool ExternalSupplyOnDALI(GeneralInterfaces.eQool on, string test_name)
  // The manual path always reports success, because the operator's confirmation cannot be checked.
  return true;
 }
-public bool ExternalSupplyOnDUT(GeneralInterfaces.eQool on, string test_name)
+public bool ExternalSupplyOnDUT(GeneralInterfaces.eQool on, string test_name = null)
 {
  return ExternalSupplyOnDUT(on, test_name, null, false);
 }
@@ -450,7 +450,7 @@ private bool ExternalSupplyOnDUTSourceSelect(bool dc_mode, bool use_ssr)
  }
  return true;
 }
-public bool ConnectSupplyDUT(GeneralInterfaces.eQool on, string test_name)
+public bool ConnectSupplyDUT(GeneralInterfaces.eQool on, string test_name = null)
 {
  if (on == GeneralInterfaces.eQool.IGNORE)
   return true;

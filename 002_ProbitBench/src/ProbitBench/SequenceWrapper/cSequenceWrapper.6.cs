@@ -3,32 +3,8 @@ using SupportLibrary;
 using SupportLibrary.Reflection;
 using SupportLibrary.Safe;
 using SupportLibrary.Strings;
-using ProbitConstants;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Constants;
-using ProbitConstants.DALI._0;
-using ProbitConstants.DALI._100;
-using ProbitConstants.DALI._101;
-using ProbitConstants.DALI._102;
-using ProbitConstants.DALI._17;
-using ProbitConstants.DALI._172;
-using ProbitConstants.DALI._204;
-using ProbitConstants.DALI._206;
-using ProbitConstants.DALI._208;
-using ProbitConstants.DALI._25;
-using ProbitConstants.DALI._277;
-using ProbitConstants.DALI._3;
-using ProbitConstants.DALI._300;
-using ProbitConstants.DALI._301;
-using ProbitConstants.DALI._32;
-using ProbitConstants.DALI._331;
-using ProbitConstants.DALI._332;
-using ProbitConstants.DALI._343;
-using ProbitConstants.DALI._349;
-using ProbitConstants.DALI._6;
-using ProbitConstants.DALI._64;
-using ProbitConstants.DALI._7;
-using ProbitConstants.DALI._99;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.Probit;
 using ProbitConstants.Probit.Defines;
 using GeneralInterfaces;
@@ -41,6 +17,7 @@ using SupportLibrary.MessageBox;
 using SupportLibrary.Numbers;
 using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.DRS;
+using ApplicationSession = ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitBench.ProbitFramework;
 using ProbitBench.MeasurementFramework;
 
@@ -583,7 +560,7 @@ namespace ProbitBench.SequenceWrapper
             if (cMeasurementFramework.LightMeasurement_IsConnected())
             {
                 double determined_light_value = 0.0;
-                if (GetLightMeasurementValue(-1, out determined_light_value))
+                if (GetLightMeasurementValue(-1, ref determined_light_value))
                 {
                     return determined_light_value;
                 }
@@ -600,7 +577,7 @@ namespace ProbitBench.SequenceWrapper
             return MeasureInputValue(" [in ms]", step_name, test_name);
         }
 
-        public bool SendCommand(eDaliCommand command, byte? data, eDaliDeviceType? enable_device_type, bool send_twice, out cDaliResultTestsequences result)
+        public bool SendCommand(eDaliCommand command, byte? data, eDaliDeviceType? enable_device_type, bool send_twice, ref cDaliResultTestsequences result)
         {
             // The enum is passed as its raw byte, and null stays null, so the raw sender receives
             // plain values.
@@ -611,10 +588,10 @@ namespace ProbitBench.SequenceWrapper
             }
             // The first argument selects which overload's argument layout SendCommandRaw expects.
             // The order of the object array must match that index.
-            return SendCommandRaw(0, new object[] { command, data, enable_device_type_byte, send_twice }, out result);
+            return SendCommandRaw(0, new object[] { command, data, enable_device_type_byte, send_twice }, ref result);
         }
 
-        public bool SendCommand(eDaliCommand command, byte? data, eDaliDeviceType? enable_device_type, bool send_twice, out cDaliResultTestsequences result, string msg)
+        public bool SendCommand(eDaliCommand command, byte? data, eDaliDeviceType? enable_device_type, bool send_twice, ref cDaliResultTestsequences result, string msg)
         {
             byte? enable_device_type_byte = null;
             if (enable_device_type.HasValue)
@@ -622,10 +599,10 @@ namespace ProbitBench.SequenceWrapper
                 enable_device_type_byte = (byte)enable_device_type.Value;
             }
             // Index 1 is the same as index 0 with a trailing message string.
-            return SendCommandRaw(1, new object[] { command, data, enable_device_type_byte, send_twice, msg }, out result);
+            return SendCommandRaw(1, new object[] { command, data, enable_device_type_byte, send_twice, msg }, ref result);
         }
 
-        public bool SendCommand(eDaliCommand command, byte? data, eDaliDeviceType? enable_device_type, eDaliDeviceType? device_type, bool send_twice, out cDaliResultTestsequences result)
+        public bool SendCommand(eDaliCommand command, byte? data, eDaliDeviceType? enable_device_type, eDaliDeviceType? device_type, bool send_twice, ref cDaliResultTestsequences result)
         {
             byte? enable_device_type_byte = null;
             if (enable_device_type.HasValue)
@@ -639,10 +616,10 @@ namespace ProbitBench.SequenceWrapper
             }
             // Index 2 carries the device type byte between the enable type and the send-twice
             // flag.
-            return SendCommandRaw(2, new object[] { command, data, enable_device_type_byte, device_type_byte, send_twice }, out result);
+            return SendCommandRaw(2, new object[] { command, data, enable_device_type_byte, device_type_byte, send_twice }, ref result);
         }
 
-        public bool SendCommand(ushort command_number, byte? data, eDaliDeviceType? enable_device_type, bool send_twice, out cDaliResultTestsequences result)
+        public bool SendCommand(ushort command_number, byte? data, eDaliDeviceType? enable_device_type, bool send_twice, ref cDaliResultTestsequences result)
         {
             byte? enable_device_type_byte = null;
             if (enable_device_type.HasValue)
@@ -650,10 +627,10 @@ namespace ProbitBench.SequenceWrapper
                 enable_device_type_byte = (byte)enable_device_type.Value;
             }
             // Index 3 takes a numeric command number in place of an eDaliCommand.
-            return SendCommandRaw(3, new object[] { command_number, data, enable_device_type_byte, send_twice }, out result);
+            return SendCommandRaw(3, new object[] { command_number, data, enable_device_type_byte, send_twice }, ref result);
         }
 
-        public bool SendCommand(eAddressType address_type, byte? address_info, eDaliCommand command, byte? data, eDaliDeviceType? enable_device_type, bool send_twice, out cDaliResultTestsequences result)
+        public bool SendCommand(eAddressType address_type, byte? address_info, eDaliCommand command, byte? data, eDaliDeviceType? enable_device_type, bool send_twice, ref cDaliResultTestsequences result)
         {
             byte? enable_device_type_byte = null;
             if (enable_device_type.HasValue)
@@ -662,10 +639,10 @@ namespace ProbitBench.SequenceWrapper
             }
             // Index 4 puts command and data before the address type and info, which differs from
             // the parameter order of this method.
-            return SendCommandRaw(4, new object[] { command, data, address_type, address_info, enable_device_type_byte, send_twice }, out result);
+            return SendCommandRaw(4, new object[] { command, data, address_type, address_info, enable_device_type_byte, send_twice }, ref result);
         }
 
-        public bool SendCommandBytes(byte address_byte, byte data_byte, eDaliDeviceType? enable_device_type, bool send_twice, out cDaliResultTestsequences result)
+        public bool SendCommandBytes(byte address_byte, byte data_byte, eDaliDeviceType? enable_device_type, bool send_twice, ref cDaliResultTestsequences result)
         {
             byte? enable_device_type_byte = null;
             if (enable_device_type.HasValue)
@@ -673,10 +650,10 @@ namespace ProbitBench.SequenceWrapper
                 enable_device_type_byte = (byte)enable_device_type.Value;
             }
             // Index 5 sends the address and data bytes exactly as given.
-            return SendCommandRaw(5, new object[] { address_byte, data_byte, enable_device_type_byte, send_twice }, out result);
+            return SendCommandRaw(5, new object[] { address_byte, data_byte, enable_device_type_byte, send_twice }, ref result);
         }
 
-        public bool SendCommandInBetween(eDaliCommand command_twice, byte? data_twice, eAddressType address_type_between, byte? address_info_between, eDaliCommand command_between, byte? data_between, out cDaliResultTestsequences result)
+        public bool SendCommandInBetween(eDaliCommand command_twice, byte? data_twice, eAddressType address_type_between, byte? address_info_between, eDaliCommand command_between, byte? data_between, ref cDaliResultTestsequences result)
         {
             // The first command is sent, then the in-between command, then the first command
             // again, as one list under index 6.
@@ -685,10 +662,10 @@ namespace ProbitBench.SequenceWrapper
             command_elements.Add(new cCommandElement(command_between, data_between, address_type_between, address_info_between));
             command_elements.Add(new cCommandElement(command_twice, data_twice));
 
-            return SendCommandRaw(6, new object[] { command_elements }, out result);
+            return SendCommandRaw(6, new object[] { command_elements }, ref result);
         }
 
-        public bool SendCommandInBetween(eDaliCommand command_twice, byte? data_twice, eDaliCommand command_between, byte? data_between, out cDaliResultTestsequences result)
+        public bool SendCommandInBetween(eDaliCommand command_twice, byte? data_twice, eDaliCommand command_between, byte? data_between, ref cDaliResultTestsequences result)
         {
             List<cCommandElement> command_elements = new List<cCommandElement>();
             command_elements.Add(new cCommandElement(command_twice, data_twice));
@@ -697,7 +674,7 @@ namespace ProbitBench.SequenceWrapper
             command_elements.Add(new cCommandElement(command_between, data_between));
             command_elements.Add(new cCommandElement(command_twice, data_twice));
 
-            return SendCommandRaw(6, new object[] { command_elements }, out result);
+            return SendCommandRaw(6, new object[] { command_elements }, ref result);
         }
     }
 }

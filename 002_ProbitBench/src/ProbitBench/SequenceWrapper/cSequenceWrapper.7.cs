@@ -4,12 +4,9 @@ using InterfacesKNX;
 using InterfacesEd1;
 using InterfacesEd2;
 using InterfacesDSS;
-using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.TimeStream;
-using ProbitBenchSpecific;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.BusMonitor;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.TimeElement;
@@ -18,7 +15,7 @@ using ProbitConstants.Tag.Defines;
 using static ProbitBench.ProbitFramework.cProbitFramework;
 using SupportLibrary.Enum;
 using System.Collections.Generic;
-using ProbitConstants.KNX2;
+using DALIEvents = ProbitConstants.KNX2.DALIEvents;
 
 namespace ProbitBench.SequenceWrapper
 {

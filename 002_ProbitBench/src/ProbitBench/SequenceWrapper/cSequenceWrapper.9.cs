@@ -1,15 +1,11 @@
 using GeneralInterfaces;
-using GeneralInterfaces.Sequences;
 using InterfacesDSS;
 using InterfacesEd1;
 using InterfacesEd2;
 using InterfacesGears;
 using InterfacesKNX;
-using ProbitBench.CommunicationHandler.ProbitDefinitions;
-using ProbitBench.CommunicationHandler.ProbitInterface;
 using ProbitBench.MeasurementFramework;
 using ProbitBench.ProbitFramework;
-using ProbitBench.ProbitFramework.ProbitDefinitions;
 
 namespace ProbitBench.SequenceWrapper {
 	internal partial class cSequenceWrapper : iMessageControl, iSequencesControl_General, iSequencesControl_General2, iSequencesControlEd1, iSequencesControlEd2, iSequencesControlGears, iSequencesControlKNX, iSequencesControlDSS {
@@ -72,11 +68,11 @@ namespace ProbitBench.SequenceWrapper {
 				// analog input, each with its own channel selector and conversion.
 				if ( cProbitFramework.cProbitDeviceInformation.IsProbitLab() ) {
 					byte? data = null;
-					if ( Primary_PBInterface.GetScopeData(m_app_id, 0xffff, ref data) )
+					if ( Primary_PBInterface.GetScopeData(m_app_id, 0xffff, out data) )
 						measurement = cProbitFramework.cProbitDeviceData.GetScopeDataValueInVoltage(0xffff, data);
 				} else {
 					ushort? data = null;
-					if ( Primary_PBInterface.GetAnalogIn(m_app_id, 0xff, ref data, true) )
+					if ( Primary_PBInterface.GetAnalogIn(m_app_id, 0xff, out data, true) )
 						measurement = cProbitFramework.cProbitDeviceData.GetAnalogInValueInVoltage(0xff, data);
 				}
 			}
@@ -91,13 +87,13 @@ namespace ProbitBench.SequenceWrapper {
 			}
 		}
 		public bool IsAutomatedColourMeasurement() {
-			if ( m_current_test_system_parameters.m_colour_measurement_select == eAutomatedColourMeasurementSelect.NotUsed )
+			if ( m_current_test_system_parameters.m_colour_measurement_select == eColourMeasure.MANUAL )
 				return false;
 
 			return cMeasurementFramework.ColourMeasurement_IsConnected();
 		}
 		public bool GetAutomatedColourMeasurementInfo(ref string name, ref int? serial) {
-			if ( m_current_test_system_parameters.m_colour_measurement_select == eAutomatedColourMeasurementSelect.NotUsed )
+			if ( m_current_test_system_parameters.m_colour_measurement_select == eColourMeasure.MANUAL )
 				return false;
 
 			if ( !cMeasurementFramework.ColourMeasurement_IsConnected() )
@@ -110,7 +106,7 @@ namespace ProbitBench.SequenceWrapper {
 		/// by the operator when the instrument is not used, not connected or the reading fails.
 		/// </summary>
 		public bool AutoMeasureColourPhotopic(string step_name, ref double photopic_value, bool trigger_measurement) {
-			if ( m_current_test_system_parameters.m_colour_measurement_select == eAutomatedColourMeasurementSelect.NotUsed ) {
+			if ( m_current_test_system_parameters.m_colour_measurement_select == eColourMeasure.MANUAL ) {
 				// With colour measurement not used, the prompt gets no suffix, unlike the fallback
 				// prompts below.
 				photopic_value = UserInput_Value<double>("", step_name);
@@ -129,7 +125,7 @@ namespace ProbitBench.SequenceWrapper {
 			return true;
 		}
 		public bool AutoMeasureColourTc(string step_name, ref double tc_value, bool trigger_measurement) {
-			if ( m_current_test_system_parameters.m_colour_measurement_select == eAutomatedColourMeasurementSelect.NotUsed ) {
+			if ( m_current_test_system_parameters.m_colour_measurement_select == eColourMeasure.MANUAL ) {
 				tc_value = UserInput_Value<double>("", step_name);
 			} else {
 				if ( cMeasurementFramework.ColourMeasurement_IsConnected() ) {
@@ -146,7 +142,7 @@ namespace ProbitBench.SequenceWrapper {
 			return true;
 		}
 		public bool AutoMeasureColourXY(string step_name, ref double x, ref double y, bool trigger_measurement) {
-			if ( m_current_test_system_parameters.m_colour_measurement_select == eAutomatedColourMeasurementSelect.NotUsed ) {
+			if ( m_current_test_system_parameters.m_colour_measurement_select == eColourMeasure.MANUAL ) {
 				// Manual x and y are asked again until each lies in [0, 1), the range of
 				// chromaticity coordinates. Instrument values are taken without this check.
 				do {
@@ -184,7 +180,7 @@ namespace ProbitBench.SequenceWrapper {
 			return true;
 		}
 		public bool AutoMeasureColourFlicker(string step_name, ref double Emax, ref double Emin, ref double percent, ref double index, ref double frequency, bool trigger_measurement) {
-			if ( m_current_test_system_parameters.m_colour_measurement_select == eAutomatedColourMeasurementSelect.NotUsed ) {
+			if ( m_current_test_system_parameters.m_colour_measurement_select == eColourMeasure.MANUAL ) {
 				Emax = UserInput_Value<double>(" (Emax value)", step_name);
 				Emin = UserInput_Value<double>(" (Emin value)", step_name);
 				percent = UserInput_Value<double>(" (percent value)", step_name);
@@ -221,7 +217,7 @@ namespace ProbitBench.SequenceWrapper {
 		/// made.
 		/// </summary>
 		public bool IsAutomatedScopeMeasurement() {
-			if ( m_current_test_system_parameters.m_scope_measurement_select == eAutomatedScopeMeasurementSelect.NotUsed )
+			if ( m_current_test_system_parameters.m_scope_measurement_select == eScopeMeasure.MANUAL )
 				return false;
 
 			return true;

@@ -1,15 +1,12 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading;
 using SupportLibrary.Delegates;
 using SupportLibrary.Threading;
-using SupportLibrary.Values;
 using ProbitBench.ProbitFramework;
 using ProbitBench.CommunicationHandler;
-using ProbitBench.CommunicationHandler.ApplicationHandler;
 using ProbitBench.CommunicationHandler.ProbitInterface;
 using ProbitBench.CommunicationHandler.TimeStream;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using GeneralInterfaces;
 using InterfacesEd1;

@@ -1,14 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Threading;
-using ProbitBench;
 using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
-using ProbitBench.CommunicationHandler.ProbitInterface;
-using ProbitBench.MeasurementHandler.MeasurementControl;
 using ProbitBench.ProbitFramework;
-using ProbitBench.SequenceWrapper;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.Probit.Defines;
 using SupportLibrary.List;

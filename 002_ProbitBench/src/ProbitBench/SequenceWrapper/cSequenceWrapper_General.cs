@@ -3,32 +3,15 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using SupportLibrary.MessageBox;
-using SupportLibrary.Cryptography;
-using SupportLibrary.Debugging;
-using SupportLibrary.CommunicationDrivers; 
 
 using GeneralInterfaces;
 
-using ProbitConstants;
 using ProbitConstants.Probit.Defines;
 
-using FalconAccess.CommunicationDrivers;
 
-using MeasurementAPI.InstrumentIO;
-using MeasurementAPI.SignalSpecification;
-using MeasurementAPI.SignalSpecification.POSIX;
-using MeasurementAPI.SignalOptions;
-using MeasurementAPI.Capture;
 
-using ProbitBench.Connectivity;
 using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
-using ProbitBench.CommunicationHandler.ProbitInterface;
-using InterfacesEd1;
-using InterfacesDSS;
-using InterfacesEd2;
-using InterfacesGears;
-using InterfacesKNX;
 
 
 namespace ProbitBench.SequenceWrapper
@@ -37,7 +20,7 @@ namespace ProbitBench.SequenceWrapper
     {
         //---------------------------------------------------------------------
 
-        private bool ShortCircuitSomeOutputs(eQool short_circuit, string test_name, string manual_mode_user_action)
+        private bool ShortCircuitSomeOutputs(eQool short_circuit, string test_name = null, string manual_mode_user_action = null)
         {
             // QOOL_IGNORE leaves the relay untouched. It logs nothing, does not update the
             // remembered state and reports success.
@@ -145,7 +128,7 @@ namespace ProbitBench.SequenceWrapper
                 if (mapping_list.Count > 0)
                 {
                     cSessionResult session_result = null;
-                    result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, out session_result);
+                    result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, ref session_result);
 
                     if (result)
                     {
@@ -182,7 +165,7 @@ namespace ProbitBench.SequenceWrapper
 
         //---------------------------------------------------------------------
 
-        public bool ConnectBattery(eQool connect, string test_name)
+        public bool ConnectBattery(eQool connect, string test_name = null)
         {
             // The public overload passes no custom operator text, so the standard wording is used
             // in manual mode.
@@ -285,7 +268,7 @@ namespace ProbitBench.SequenceWrapper
                 if (mapping_list.Count > 0)
                 {
                     cSessionResult session_result = null;
-                    result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, out session_result);
+                    result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, ref session_result);
 
                     if (result)
                     {
@@ -317,7 +300,7 @@ namespace ProbitBench.SequenceWrapper
 
         //-----------------------------------------------------------------
 
-        public bool ShortCircuitDALIBus(eQool short_circuit, string test_name)
+        public bool ShortCircuitDALIBus(eQool short_circuit, string test_name = null)
         {
             // The public overload never uses macro mode, so a manual relay still gets an operator
             // prompt instead of returning false.
@@ -431,7 +414,7 @@ namespace ProbitBench.SequenceWrapper
                     cBasicTestsequenceParameters.m_current_dali_bus_short_circuit = short_circuit_bool;
 
                     double duration_setup = 0.0;
-                    List<cDeviceData> mapping_list = this.CreateMappingListWithSetupDuration(m_current_test_system_parameters.DALIBusShortCircuitRelay, cBasicTestsequenceParameters.m_current_dali_bus_short_circuit, false, out duration_setup);
+                    List<cDeviceData> mapping_list = this.CreateMappingListWithSetupDuration(m_current_test_system_parameters.DALIBusShortCircuitRelay, cBasicTestsequenceParameters.m_current_dali_bus_short_circuit, false, ref duration_setup);
 
                     // Rounds the setup duration away from zero, so 1.5 becomes 2 and 0.4 becomes
                     // 0. A negative value is clamped to 0 below because the later cast to uint
@@ -448,7 +431,7 @@ namespace ProbitBench.SequenceWrapper
                         // In macro mode the session is opened first, then filled entry by entry
                         // and only then started. Starting it before the entries are added would
                         // run an empty or partial macro.
-                        result = m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, out session_result);
+                        result = m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, ref session_result);
 
                         if (result)
                         {
@@ -456,7 +439,7 @@ namespace ProbitBench.SequenceWrapper
                             // later entry is added with a delay of 0.
                             foreach (cDeviceData dd in mapping_list)
                             {
-                                result = this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, out session_result);
+                                result = this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, ref session_result);
 
                                 delay_to_next_command = 0;
                             }
@@ -529,7 +512,7 @@ namespace ProbitBench.SequenceWrapper
                     if (mapping_list.Count > 0)
                     {
                         cSessionResult session_result = null;
-                        result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, out session_result);
+                        result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, ref session_result);
 
                         if (result)
                         {
@@ -562,7 +545,7 @@ namespace ProbitBench.SequenceWrapper
 
         //-----------------------------------------------------------------
 
-        public bool LoadDALIBus(eQool apply_load, string test_name)
+        public bool LoadDALIBus(eQool apply_load, string test_name = null)
         {
             // The public overload never uses macro mode, so a manual load relay leads to an
             // operator prompt.
@@ -672,7 +655,7 @@ namespace ProbitBench.SequenceWrapper
                     cBasicTestsequenceParameters.m_current_dali_bus_load = apply_load_bool;
 
                     double duration_setup = 0.0;
-                    List<cDeviceData> mapping_list = this.CreateMappingListWithSetupDuration(m_current_test_system_parameters.DALIBusLoadRelay, cBasicTestsequenceParameters.m_current_dali_bus_load, false, out duration_setup);
+                    List<cDeviceData> mapping_list = this.CreateMappingListWithSetupDuration(m_current_test_system_parameters.DALIBusLoadRelay, cBasicTestsequenceParameters.m_current_dali_bus_load, false, ref duration_setup);
 
                     // Same rounding and clamping as in the bus short-circuit macro: 2.5 becomes 3,
                     // and anything below 0 becomes 0 before the uint cast.
@@ -687,7 +670,7 @@ namespace ProbitBench.SequenceWrapper
                         cSessionResult session_result = null;
                         // Open, fill and start must happen in this order. The session runs only
                         // after StartApplicationSession.
-                        result = m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, out session_result);
+                        result = m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, ref session_result);
 
                         if (result)
                         {
@@ -695,7 +678,7 @@ namespace ProbitBench.SequenceWrapper
                             // with a delay of 0.
                             foreach (cDeviceData dd in mapping_list)
                             {
-                                result = this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, out session_result);
+                                result = this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, ref session_result);
 
                                 delay_to_next_command = 0;
                             }
@@ -761,7 +744,7 @@ namespace ProbitBench.SequenceWrapper
                     if (mapping_list.Count > 0)
                     {
                         cSessionResult session_result = null;
-                        result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, out session_result);
+                        result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, ref session_result);
 
                         if (result)
                         {
@@ -794,7 +777,7 @@ namespace ProbitBench.SequenceWrapper
 
         //-----------------------------------------------------------------
 
-        private bool ConnectTransmitterCurrentOvershootCircuit(eQool connect_circuit, string test_name, string manual_mode_user_action, bool as_macro)
+        private bool ConnectTransmitterCurrentOvershootCircuit(eQool connect_circuit, string test_name = null, string manual_mode_user_action = null, bool as_macro = false)
         {
             // QOOL_IGNORE leaves the overshoot circuit untouched and reports success.
             if (connect_circuit == eQool.QOOL_IGNORE)
@@ -893,7 +876,7 @@ namespace ProbitBench.SequenceWrapper
                     cBasicTestsequenceParameters.m_current_transmitter_current_overshoot_circuit_connected = connect_circuit_bool;
 
                     double duration_setup = 0.0;
-                    List<cDeviceData> mapping_list = this.CreateMappingListWithSetupDuration(m_current_test_system_parameters.TransmitterCurrentOvershootCircuitRelay, cBasicTestsequenceParameters.m_current_transmitter_current_overshoot_circuit_connected, false, out duration_setup);
+                    List<cDeviceData> mapping_list = this.CreateMappingListWithSetupDuration(m_current_test_system_parameters.TransmitterCurrentOvershootCircuitRelay, cBasicTestsequenceParameters.m_current_transmitter_current_overshoot_circuit_connected, false, ref duration_setup);
 
                     // Same rounding and clamping: 0.5 becomes 1, and a negative duration ends up
                     // as 0 so the uint cast stays in range.
@@ -908,7 +891,7 @@ namespace ProbitBench.SequenceWrapper
                         cSessionResult session_result = null;
                         // Open, fill and start must happen in this order. The session runs only
                         // after StartApplicationSession.
-                        result = m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, out session_result);
+                        result = m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, ref session_result);
 
                         if (result)
                         {
@@ -916,7 +899,7 @@ namespace ProbitBench.SequenceWrapper
                             // with 0.
                             foreach (cDeviceData dd in mapping_list)
                             {
-                                result = this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, out session_result);
+                                result = this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, ref session_result);
 
                                 delay_to_next_command = 0;
                             }
@@ -982,7 +965,7 @@ namespace ProbitBench.SequenceWrapper
                     if (mapping_list.Count > 0)
                     {
                         cSessionResult session_result = null;
-                        result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, out session_result);
+                        result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, ref session_result);
 
                         if (result)
                         {
@@ -1120,7 +1103,7 @@ namespace ProbitBench.SequenceWrapper
                     double duration_setup = 0.0;
                     // ignore_digital_switch_delays_except_last is passed through here, while the
                     // dedicated relays always pass false.
-                    List<cDeviceData> mapping_list = this.CreateMappingListWithSetupDuration(mapper, switch_state_bool, ignore_digital_switch_delays_except_last, out duration_setup);
+                    List<cDeviceData> mapping_list = this.CreateMappingListWithSetupDuration(mapper, switch_state_bool, ignore_digital_switch_delays_except_last, ref duration_setup);
 
                     // The setup duration is rounded to a whole number with halves going away from
                     // zero, so 2.5 becomes 3 and 2.4 becomes 2. A negative result such as -0.6,
@@ -1137,7 +1120,7 @@ namespace ProbitBench.SequenceWrapper
                         cSessionResult session_result = null;
                         // Open, fill and start must happen in this order. The session runs only
                         // after StartApplicationSession.
-                        result = m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, out session_result);
+                        result = m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, ref session_result);
 
                         if (result)
                         {
@@ -1146,7 +1129,7 @@ namespace ProbitBench.SequenceWrapper
                             // the commands get 3, 0 and 0.
                             foreach (cDeviceData dd in mapping_list)
                             {
-                                result = this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, out session_result);
+                                result = this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, ref session_result);
 
                                 delay_to_next_command = 0;
                             }
@@ -1210,7 +1193,7 @@ namespace ProbitBench.SequenceWrapper
                     if (mapping_list.Count > 0)
                     {
                         cSessionResult session_result = null;
-                        result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, out session_result);
+                        result = this.Primary_PBInterface.SetDeviceDataValue(m_app_id, mapping_list, ref session_result);
 
                         if (result)
                         {
@@ -1248,7 +1231,7 @@ namespace ProbitBench.SequenceWrapper
             // The setup duration is computed but dropped. Direct sends do not use it.
             double duration_setup_not_used = 0.0;
 
-            return this.CreateMappingListWithSetupDuration(mapper, mapping_value, ignore_digital_switch_delays_except_last, out duration_setup_not_used);
+            return this.CreateMappingListWithSetupDuration(mapper, mapping_value, ignore_digital_switch_delays_except_last, ref duration_setup_not_used);
         }
 
         //---------------------------------------------------------------------

@@ -1,10 +1,7 @@
 using GeneralInterfaces;
-using ProbitBench.ProbitFramework.Parameters;
 using ProbitConstants.Probit.Defines;
-using SupportLibrary.Computing;
 
 using System;
-using SupportLibrary.Environment;
 using SupportLibrary.Strings;
 using SupportLibrary.List;
 using SupportLibrary.Enum;
@@ -95,7 +92,7 @@ namespace ProbitBench.SequenceWrapper
                 // The session has to be open before commands are added to it, and no retry is made
                 // if opening fails. Each later call overwrites session_result, so only the result
                 // of the last queued command is waited on.
-                success = m_com_handler.OpenNewApplicationSession(m_app_id, ProbitBench.CommunicationHandler.ApplicationSession.eSessionRetries.NO_RETRY, out session_result);
+                success = m_com_handler.OpenNewApplicationSession(m_app_id, ProbitBench.CommunicationHandler.ApplicationSession.eSessionRetries.NO_RETRY, ref session_result);
                 if (success)
                 {
                     // As a macro, each setting is added as device data with its own setup duration
@@ -108,12 +105,12 @@ namespace ProbitBench.SequenceWrapper
                             // The value comes from the cache just updated, which equals
                             // bps_voltage here.
                             var device_data = cDeviceData.CreateFromList(cDeviceDataEnums.eDeviceDataCategory.DC_NORMAL, cDeviceDataEnums.eDNI.DUT_BPS_VHIGH, null, cList<object>.CreateList((object)cBasicTestsequenceParameters.m_current_bps_voltage));
-                            success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), out session_result);
+                            success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), ref session_result);
                         }
                         if (bps_current_limit.HasValue)
                         {
                             var device_data = cDeviceData.CreateFromList(cDeviceDataEnums.eDeviceDataCategory.DC_NORMAL, cDeviceDataEnums.eDNI.DUT_BPS_ILIM, null, cList<object>.CreateList((object)cBasicTestsequenceParameters.m_current_bps_current_limit));
-                            success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), out session_result);
+                            success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), ref session_result);
                         }
                         {
                             // Snubber and stage are queued on every call, even when only voltage
@@ -125,7 +122,7 @@ namespace ProbitBench.SequenceWrapper
                                 snubber_select = cDeviceDataEnums.eSnubberSelect.ADVANCED;
                             }
                             var device_data = cDeviceData.CreateFromList(cDeviceDataEnums.eDeviceDataCategory.DC_NORMAL, cDeviceDataEnums.eDNI.DUT_BPS_SNUBBER_SELECT, null, cList<object>.CreateList((object)snubber_select));
-                            success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), out session_result);
+                            success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), ref session_result);
                         }
                         {
                             // The stage is worked out from cached values, not from the arguments.
@@ -151,19 +148,19 @@ namespace ProbitBench.SequenceWrapper
                                 }
                             }
                             var device_data = cDeviceData.CreateFromList(cDeviceDataEnums.eDeviceDataCategory.DC_NORMAL, cDeviceDataEnums.eDNI.DUT_BPS_STAGE_SELECT, null, cList<object>.CreateList((object)stage_select));
-                            success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), out session_result);
+                            success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), ref session_result);
                         }
                     }
                     else
                     {
                         if (bps_voltage.HasValue)
                         {
-                            success &= Primary_PBInterface.SetBPSVoltageLevel(m_app_id, cBasicTestsequenceParameters.m_current_bps_voltage, null, out session_result);
+                            success &= Primary_PBInterface.SetBPSVoltageLevel(m_app_id, cBasicTestsequenceParameters.m_current_bps_voltage, null, ref session_result);
                         }
 
                         if (bps_current_limit.HasValue)
                         {
-                            success &= Primary_PBInterface.SetBPSCurrentLimit(m_app_id, cBasicTestsequenceParameters.m_current_bps_current_limit, out session_result);
+                            success &= Primary_PBInterface.SetBPSCurrentLimit(m_app_id, cBasicTestsequenceParameters.m_current_bps_current_limit, ref session_result);
                         }
 
                         {
@@ -172,7 +169,7 @@ namespace ProbitBench.SequenceWrapper
                             {
                                 snubber_select = cDeviceDataEnums.eSnubberSelect.ADVANCED;
                             }
-                            success &= Primary_PBInterface.SetSnubberSelect(m_app_id, snubber_select, out session_result);
+                            success &= Primary_PBInterface.SetSnubberSelect(m_app_id, snubber_select, ref session_result);
                         }
                         {
                             var stage_select = cDeviceDataEnums.eBPSStageSelect.SHORT_CIRCUIT_CURRENT_LIMITATION;
@@ -192,7 +189,7 @@ namespace ProbitBench.SequenceWrapper
                             }
                             // The false argument is passed unchanged to the interface call. Its
                             // meaning is set there.
-                            success &= Primary_PBInterface.SetBPSStageSelect(m_app_id, stage_select, false, out session_result);
+                            success &= Primary_PBInterface.SetBPSStageSelect(m_app_id, stage_select, false, ref session_result);
                         }
                     }
                 }
@@ -322,17 +319,17 @@ namespace ProbitBench.SequenceWrapper
                 // the last transmitter high level from the parameters.
                 var v = (double)high_voltage.Value;
                 ProbitBench.CommunicationHandler.ApplicationSession.cSessionResult session_result = null;
-                success = m_com_handler.OpenNewApplicationSession(m_app_id, ProbitBench.CommunicationHandler.ApplicationSession.eSessionRetries.NO_RETRY, out session_result);
+                success = m_com_handler.OpenNewApplicationSession(m_app_id, ProbitBench.CommunicationHandler.ApplicationSession.eSessionRetries.NO_RETRY, ref session_result);
                 if (success)
                 {
                     if (as_macro)
                     {
                         var device_data = cDeviceData.CreateFromList(cDeviceDataEnums.eDeviceDataCategory.DC_NORMAL, cDeviceDataEnums.eDNI.DUT_TRANSMITTER_HIGH_LEVEL, null, cList<object>.CreateList((object)v));
-                        success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), out session_result);
+                        success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), ref session_result);
                     }
                     else
                     {
-                        success &= Primary_PBInterface.SetTransmitterHighLevel(m_app_id, v, out session_result);
+                        success &= Primary_PBInterface.SetTransmitterHighLevel(m_app_id, v, ref session_result);
                     }
                 }
                 if (success)
@@ -382,17 +379,17 @@ namespace ProbitBench.SequenceWrapper
                 // level keeps its old value and the call fails.
                 cBasicTestsequenceParameters.m_current_low_voltage = (double)low_voltage.Value;
                 ProbitBench.CommunicationHandler.ApplicationSession.cSessionResult session_result = null;
-                success = m_com_handler.OpenNewApplicationSession(m_app_id, ProbitBench.CommunicationHandler.ApplicationSession.eSessionRetries.NO_RETRY, out session_result);
+                success = m_com_handler.OpenNewApplicationSession(m_app_id, ProbitBench.CommunicationHandler.ApplicationSession.eSessionRetries.NO_RETRY, ref session_result);
                 if (success)
                 {
                     if (as_macro)
                     {
                         var device_data = cDeviceData.CreateFromList(cDeviceDataEnums.eDeviceDataCategory.DC_NORMAL, cDeviceDataEnums.eDNI.DUT_TRANSMITTER_LOW_LEVEL, null, cList<object>.CreateList((object)cBasicTestsequenceParameters.m_current_low_voltage));
-                        success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), out session_result);
+                        success &= Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), ref session_result);
                     }
                     else
                     {
-                        success &= Primary_PBInterface.SetTransmitterLowLevel(m_app_id, cBasicTestsequenceParameters.m_current_low_voltage, out session_result);
+                        success &= Primary_PBInterface.SetTransmitterLowLevel(m_app_id, cBasicTestsequenceParameters.m_current_low_voltage, ref session_result);
                     }
                 }
                 if (success)
@@ -431,10 +428,10 @@ namespace ProbitBench.SequenceWrapper
                     && Primary_PBInterface != null)
             {
                 ProbitBench.CommunicationHandler.ApplicationSession.cSessionResult session_result = null;
-                success = m_com_handler.OpenNewApplicationSession(m_app_id, ProbitBench.CommunicationHandler.ApplicationSession.eSessionRetries.NO_RETRY, out session_result);
+                success = m_com_handler.OpenNewApplicationSession(m_app_id, ProbitBench.CommunicationHandler.ApplicationSession.eSessionRetries.NO_RETRY, ref session_result);
                 if (success)
                 {
-                    success &= Primary_PBInterface.SetSoftTriggerCondition(m_app_id, soft_trigger_id, out session_result);
+                    success &= Primary_PBInterface.SetSoftTriggerCondition(m_app_id, soft_trigger_id, ref session_result);
                 }
                 if (success)
                 {
@@ -474,7 +471,7 @@ namespace ProbitBench.SequenceWrapper
             {
                 ProbitBench.CommunicationHandler.ApplicationSession.cSessionResult session_result = null;
 
-                success = Primary_PBInterface.SetupEdgeCountCompareAndTriggerPulse(m_app_id, compare_number_of_edges, pulse_delay_duration_in_us, pulse_duration_in_us, pulse_voltage_level, out session_result);
+                success = Primary_PBInterface.SetupEdgeCountCompareAndTriggerPulse(m_app_id, compare_number_of_edges, pulse_delay_duration_in_us, pulse_duration_in_us, pulse_voltage_level, ref session_result);
 
                 if (success)
                 {
@@ -557,7 +554,7 @@ namespace ProbitBench.SequenceWrapper
 
                 // The step name only describes the setup. pipe_start and session_control go to the
                 // device unchanged, and they decide what is really triggered.
-                success = Primary_PBInterface.SetupFrameDetectCompareAndTriggerTransmit(m_app_id, compare_number_of_frames, compare_number_of_bits, compare_bit_frame, pipe_start, session_control, out session_result);
+                success = Primary_PBInterface.SetupFrameDetectCompareAndTriggerTransmit(m_app_id, compare_number_of_frames, compare_number_of_bits, compare_bit_frame, pipe_start, session_control, ref session_result);
 
                 if (success)
                 {
@@ -632,7 +629,7 @@ namespace ProbitBench.SequenceWrapper
             {
                 ProbitBench.CommunicationHandler.ApplicationSession.cSessionResult session_result = null;
 
-                success = Primary_PBInterface.SetupFrameDetectCompareAndTriggerBitFrame(m_app_id, compare_slot, compare_number_of_frames, compare_number_of_bits, compare_bit_frame, session_control, bit_frame, out session_result);
+                success = Primary_PBInterface.SetupFrameDetectCompareAndTriggerBitFrame(m_app_id, compare_slot, compare_number_of_frames, compare_number_of_bits, compare_bit_frame, session_control, bit_frame, ref session_result);
 
                 if (success)
                 {
@@ -665,7 +662,7 @@ namespace ProbitBench.SequenceWrapper
                 ProbitBench.CommunicationHandler.ApplicationSession.cSessionResult session_result = null;
 
                 // Every compare is stopped in one device call, for every slot.
-                success = Primary_PBInterface.StopAllFrameDetectCompares(m_app_id, out session_result);
+                success = Primary_PBInterface.StopAllFrameDetectCompares(m_app_id, ref session_result);
 
                 if (success)
                 {
@@ -743,11 +740,11 @@ namespace ProbitBench.SequenceWrapper
                     // the same three cached values.
                     var device_data = cDeviceData.CreateFromList(cDeviceDataEnums.eDeviceDataCategory.DC_NORMAL, cDeviceDataEnums.eDNI.DUT_EXTERNAL_TRIGGER_PORT_SETTINGS, null, 
                          cList<object>.CreateList((object)cBasicTestsequenceParameters.m_current_trigger_output_state, (object)cEnum.GetEnum<cDeviceDataEnums.eExternalTriggerCouplingMode>((int)cBasicTestsequenceParameters.m_current_trigger_coupling_mode, cDeviceDataEnums.eExternalTriggerCouplingMode.NO_COUPLING), (object)cBasicTestsequenceParameters.m_current_trigger_coupling_mode_parameter));
-                    success = Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), out session_result);
+                    success = Primary_PBInterface.AddDeviceDataToMacro(m_app_id, device_data, ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(device_data), ref session_result);
                 }
                 else
                 {
-                    success = Primary_PBInterface.SetExternalTriggerPort(m_app_id, cBasicTestsequenceParameters.m_current_trigger_output_state, cEnum.GetEnum<cDeviceDataEnums.eExternalTriggerCouplingMode>((int)cBasicTestsequenceParameters.m_current_trigger_coupling_mode, cDeviceDataEnums.eExternalTriggerCouplingMode.NO_COUPLING), cBasicTestsequenceParameters.m_current_trigger_coupling_mode_parameter, out session_result);
+                    success = Primary_PBInterface.SetExternalTriggerPort(m_app_id, cBasicTestsequenceParameters.m_current_trigger_output_state, cEnum.GetEnum<cDeviceDataEnums.eExternalTriggerCouplingMode>((int)cBasicTestsequenceParameters.m_current_trigger_coupling_mode, cDeviceDataEnums.eExternalTriggerCouplingMode.NO_COUPLING), cBasicTestsequenceParameters.m_current_trigger_coupling_mode_parameter, ref session_result);
                 }
 
                 if (success)

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
-using System.ComponentModel.Design;
 using GeneralInterfaces;
 
 namespace ProbitBench.SequenceWrapper

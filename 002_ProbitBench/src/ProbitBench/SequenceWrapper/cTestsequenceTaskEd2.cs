@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Constants = ProbitConstants.DALI.Constants;
 using Constants2 = ProbitConstants.DALI.Constants2;

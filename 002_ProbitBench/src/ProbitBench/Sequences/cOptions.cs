@@ -1,30 +1,20 @@
 #region Using Directives
 
-using ProbitBench.CustomReferences;
-using ProbitBench.Settings.Configuration;
 using ProbitBench.SequenceWrapper;
 
 using PelvoLia.DataGridView;
-using PelvoLia.TabControl;
 
 using GeneralInterfaces;
 
 using SkinDesign;
-using SkinDesign.PelvoLia.CheckBox;
-using SkinDesign.PelvoLia.GroupBox;
-using SkinDesign.PelvoLia.Button;
 using SkinDesign.PelvoLia.Form;
-using SkinDesign.PelvoLia.Panel;
-using SkinDesign.PelvoLia.MediaCheckButton;
 
-using SupportLibrary.Logging;
 using SupportLibrary.MessageBox;
 using SupportLibrary.Numbers;
 using SupportLibrary.Safe;
 
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;

@@ -1,26 +1,10 @@
 using System.Windows.Forms;
 using ProbitBench.CommunicationHandler;
-using ProbitBench.CommunicationHandler.DataStream;
-using ProbitBench.CommunicationHandler.TimeStream;
-using ProbitConstants.DataElement.Meta;
 using ProbitConstants.TimeElement;
-using PelvoLia.NumericInput;
 using PelvoLia.StringTable;
-using PelvoLia.StringTable.EventArgs;
 using ProbitBench.SequenceWrapper;
-using SkinDesign;
-using ProbitBench.SequenceWrapper.Test;
-using ProbitBench.SequenceWrapper.TestUnit;
-using ProbitBench.Mediator.TestUnitInformation;
-using ProbitConstants.TestOptions;
-using ProbitConstants.Tag;
-using ProbitConstants.Tag.Direction;
-using SupportLibrary.Delegates;
 using SupportLibrary.Enum;
 using System;
-using ProbitConstants.DataContainer.Channel;
-using ProbitConstants.Status;
-using ProbitBench.WrapperFramework;
 using eSequenceEventTag = ProbitConstants.Tag.Defines.eSequenceEventTag;
 
 namespace ProbitBench.Sequences
@@ -355,7 +339,7 @@ namespace ProbitBench.Sequences
                         string[] split_texts = GetTestUnitText(cg_id, cd_id, inst_id, skipped).Split(split_strings, StringSplitOptions.None);
                         if (split_texts.Length > 1)
                         {
-                            line.SetMinHeight(GetMinimumLineHeight((uint)(split_texts.Length - 1)));
+                            line.SetMinHeight(GetMinimumLineHeight(split_texts.Length - 1));
                         }
                         GridView.AddLine(0, ref line, trim_list);
                         GridView.SetLineMarker(2);
@@ -417,7 +401,7 @@ namespace ProbitBench.Sequences
                             string[] split_texts = name.Split(split_strings, StringSplitOptions.None);
                             if (split_texts.Length > 1)
                             {
-                                line.SetMinHeight(GetMinimumLineHeight((uint)(split_texts.Length - 1)));
+                                line.SetMinHeight(GetMinimumLineHeight(split_texts.Length - 1));
                             }
                         }
                         GridView.AddLine(0, ref line, trim_list);

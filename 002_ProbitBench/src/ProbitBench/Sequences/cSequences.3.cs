@@ -1,23 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Threading;
 using System.Windows.Forms;
 
-using ProbitBench.CommunicationHandler.TimeStream;
 using ProbitBench.ProbitFramework;
 using ProbitBench.MeasurementFramework;
 using ProbitBench.SequenceWrapper;
 using ProbitBench.WrapperFramework;
 
-using ProbitConstants.Tag;
 using ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;
 
-using PelvoLia.Settings;
 using PelvoLia.StringTable;
-using PelvoLia.TriStateTreeView;
 
 using SkinDesign.PelvoLia.MediaCheckButton;
 
@@ -519,7 +514,7 @@ namespace ProbitBench.Sequences
 
             // States are kept when the command line asks for it, or when the user chose "Yes, but
             // keep states" in the abort dialog.
-            cWrapperFramework.m_sequence_wrapper.StopTests(Sequences.cCommandLine.m_sequence_keep_states_after_test || m_abort_keep_states);
+            cWrapperFramework.m_sequence_wrapper.StopTests(cCommandLine.m_sequence_keep_states_after_test || m_abort_keep_states);
 
             try
             {

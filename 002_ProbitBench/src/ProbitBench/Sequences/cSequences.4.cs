@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using PelvoLia.StringTable;
-using PelvoLia.TriStateTreeView;
 using SkinDesign;
 using SupportLibrary.MessageBox;
 

@@ -1,17 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 
 using GeneralInterfaces;
-using ProbitConstants;
 using PelvoLia.TriStateTreeView;
-using SupportLibrary;
-using SupportLibrary.Log;
+using SupportLibrary.Crypto;
 
 namespace ProbitBench.Sequences
 {
@@ -762,6 +759,17 @@ namespace ProbitBench.Sequences
             public string m_extension;
 
             public bool m_finalize;
+
+            public cTest(aTestsequence test)
+            {
+                this.test = test;
+                this.m_extension = cSystemProperties.DEFAULT_RECORD_RAW_EXTENSION;
+
+                if (this.test != null)
+                {
+                    this.start_delegate = new dStartTest(this.test.StartTest);
+                }
+            }
 
             public void InitTest()
             {

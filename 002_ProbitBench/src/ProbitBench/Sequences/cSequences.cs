@@ -5,24 +5,17 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 
-using ProbitBench;
-using ProbitBench.CommandLine;
 using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.TimeStream;
-using ProbitBench.GlobalProperties;
 using ProbitBench.WrapperFramework;
 using SkinDesign;
 using PelvoLia.TriStateTreeView;
 using PelvoLia.StringTable;
-using PelvoLia.TextBoxExtension;
-using SupportLibrary.Color;
 using SupportLibrary.Delegates;
 using SupportLibrary.File;
 using SupportLibrary.MessageBox;
-using SupportLibrary.Text;
 using SupportLibrary.Threading;
 using ProbitConstants.TimeElement;
-using ProbitConstants.Filter;
 using GeneralInterfaces;
 using InterfacesEd2;
 
@@ -231,7 +224,7 @@ namespace ProbitBench.Sequences
             }            
 
             // Grid capacity is the base element count multiplied by the memory scale.
-            GridView.InitGrid(cGlobalProperties.NUM_SEQUENCES_GUI_ELEMENTS * cGlobalProperties.GetMemoryScale());
+            GridView.InitGrid(cGlobalProperties.NUM_SEQUENCES_GUI_ELEMENTS * cGlobalProperties.GetMemoryScale(1, 64, 1d));
             m_get_content = this.GridGetContent;
             SetOnline(eSystemState.OFFLINE, true); //just to show the correct status
 

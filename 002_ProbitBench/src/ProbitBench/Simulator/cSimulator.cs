@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitBench.ConfigurationInformationFramework;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.Probit.Defines;

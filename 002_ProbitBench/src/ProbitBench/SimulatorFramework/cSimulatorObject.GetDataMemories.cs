@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 using ProbitConstants.Probit.Defines;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 
 namespace ProbitBench.SimulatorFramework
 {

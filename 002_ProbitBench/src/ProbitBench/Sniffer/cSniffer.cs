@@ -2,25 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Drawing.Drawing2D;
 using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationHandler;
 using ProbitBench.CommunicationHandler.TimeStream;
 using SupportLibrary.AsyncCall;
 using SupportLibrary.File;
-using SupportLibrary.Delegates;
-using SupportLibrary.Drawing;
 using SupportLibrary.Numbers;
-using SupportLibrary.Operation;
 using SupportLibrary.Time;
 using SupportLibrary.Threading;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;
 using ProbitBench.ProbitFramework;
 using PelvoLia.StringTable2;
 using SkinDesign;
-using SkinDesign.PelvoLia;
 using SkinDesign.PelvoLia.MediaCheckButton;
 using SkinDesign.PelvoLia.Button;
 using SupportLibrary.MessageBox;
@@ -679,11 +674,11 @@ namespace ProbitBench.Sniffer
                 column_id < this.m_settings.m_column_width.Length;
                 column_id++)
             {
-                string backup;
+                string backup = null;
 
-                int grid_column_width;
+                int grid_column_width = 0;
 
-                if (this.GridView.GetColumn(column_id, out backup, out grid_column_width))
+                if (this.GridView.GetColumn(column_id, ref backup, ref grid_column_width))
                 {
                     this.m_settings.m_column_width[column_id] = grid_column_width;
                 }
@@ -705,7 +700,7 @@ namespace ProbitBench.Sniffer
             int grid_table_index_id = 0;
 
             // Get stream element by absolute index (without offset lines).
-            if (this.m_framestream.GetElementByZeroIndex(index, out grid_table_index_id, ref element))
+            if (this.m_framestream.GetElementByZeroIndex(index, ref grid_table_index_id, ref element))
             {
                 //--------------------------------------------------------------------
                 // ADD ELEMENT TO GUI
@@ -952,12 +947,12 @@ namespace ProbitBench.Sniffer
                             {
                                 ProbitConstants.DALI.Constants.cDALIConstants.PrintForwardFrame(frame_value, device_type_index, out address, out data);
 
-                                bool previous_frame_type_is_bb;
-                                uint previous_frame_value;
+                                bool previous_frame_type_is_bb = false;
+                                uint previous_frame_value = 0;
                                 // The previous frame, searched with the same arguments as in the
                                 // backward branch, supplies the frame-dependent minimum idle time
                                 // for Edition 1.
-                                cGlobalProbit.GetPreviousFrame(this.m_framestream, line_id, true, 10, false, out previous_frame_type_is_bb, out previous_frame_value);
+                                cGlobalProbit.GetPreviousFrame(this.m_framestream, line_id, true, 10, false, ref previous_frame_type_is_bb, ref previous_frame_value);
 
                                 if (ProbitConstants.DALI.Timings2.cDALITimings2.CheckDurationLess(delta_time,
                                     ProbitConstants.DALI.Timings2.cDALITimings2.Ed1Min_MinForwardFrameIdleTime(previous_frame_type_is_bb, previous_frame_value)) && idle_time_ok)
@@ -980,13 +975,13 @@ namespace ProbitBench.Sniffer
                             element.GetData<bool>("Multi Master Transmitter Ed2 bit timings ok", out multi_transmitter_ed2_ok);
 
                             // Get previous event
-                            bool previous_frame_type_is_bb;
-                            uint previous_frame_value;
-                            int previous_frame_index_before_change;
+                            bool previous_frame_type_is_bb = false;
+                            uint previous_frame_value = 0;
+                            int previous_frame_index_before_change = 0;
                             // previous_frame_index_before_change holds the bit length of the
                             // preceding frame (16, 24 or 32). It chooses the decoder for address
                             // and data and decides whether an evaluation is printed.
-                            int previous_frame_index = cGlobalProbit.GetPreviousFrame(this.m_framestream, line_id, true, 10, false, out previous_frame_index_before_change, out previous_frame_type_is_bb, out previous_frame_value);
+                            int previous_frame_index = cGlobalProbit.GetPreviousFrame(this.m_framestream, line_id, true, 10, false, ref previous_frame_index_before_change, ref previous_frame_type_is_bb, ref previous_frame_value);
 
                             bool previous_frame_is_8_bit_unknown_frame = false;
 
@@ -1325,11 +1320,11 @@ namespace ProbitBench.Sniffer
                             {
                                 ProbitConstants.DALI.Constants.cDALIConstants.PrintForwardFrame(frame_value, device_type_index, out address, out data);
 
-                                bool previous_frame_type_is_bb;
-                                uint previous_frame_value;
+                                bool previous_frame_type_is_bb = false;
+                                uint previous_frame_value = 0;
                                 // The line id is already an int, so the cast does not change its
                                 // value.
-                                cGlobalProbit.GetPreviousFrame(this.m_framestream, (int)line_id, true, 10, false, out previous_frame_type_is_bb, out previous_frame_value);
+                                cGlobalProbit.GetPreviousFrame(this.m_framestream, (int)line_id, true, 10, false, ref previous_frame_type_is_bb, ref previous_frame_value);
 
                                 if (ProbitConstants.DALI.Timings2.cDALITimings2.CheckDurationLess(delta_time,
                                     ProbitConstants.DALI.Timings2.cDALITimings2.Ed1Min_MinForwardFrameIdleTime(previous_frame_type_is_bb, previous_frame_value)) && idle_time_ok)
@@ -1358,10 +1353,10 @@ namespace ProbitBench.Sniffer
                             cDALIFrameInfo.GetIsOwnFrame(element, out own_frame);
 
                             // Get previous event
-                            bool previous_frame_type_is_bb;
-                            uint previous_frame_value;
-                            int previous_frame_index_before_change;
-                            int previous_frame_index = cGlobalProbit.GetPreviousFrame(this.m_framestream, (int)line_id, true, 10, false, out previous_frame_index_before_change, out previous_frame_type_is_bb, out previous_frame_value);
+                            bool previous_frame_type_is_bb = false;
+                            uint previous_frame_value = 0;
+                            int previous_frame_index_before_change = 0;
+                            int previous_frame_index = cGlobalProbit.GetPreviousFrame(this.m_framestream, (int)line_id, true, 10, false, ref previous_frame_index_before_change, ref previous_frame_type_is_bb, ref previous_frame_value);
 
                             bool previous_frame_is_8_bit_unknown_frame = false;
 
@@ -1744,7 +1739,7 @@ namespace ProbitBench.Sniffer
                             bool limited = false;
                             // A "+" is appended when the value was capped at the configured limit,
                             // for example "∆ 100 ms+".
-                            delta_time_string = "∆ " + this.m_com_handler.PrintTimeWithLimit(delta_time, this.m_settings.m_show_delta_time_limit_value, out limited);
+                            delta_time_string = "∆ " + this.m_com_handler.PrintTimeWithLimit(delta_time, this.m_settings.m_show_delta_time_limit_value, ref limited);
                             if (limited) delta_time_string = delta_time_string + "+";
                         }
                         else
@@ -1963,7 +1958,7 @@ namespace ProbitBench.Sniffer
                 {
                     // Without the dialog, the file name comes from the configured path and name
                     // with ".xml".
-                    valid_state = cFile.GetValidFilename(out filename, this.m_settings.m_log_path, this.m_settings.m_log_filename, ".xml", true);
+                    valid_state = cFile.GetValidFilename(ref filename, this.m_settings.m_log_path, this.m_settings.m_log_filename, ".xml", true);
                 }
 
                 if (valid_state)

@@ -1,10 +1,5 @@
-using System.Windows.Forms;
 
 using SupportLibrary.AsyncCall;
-using SupportLibrary.Logging;
-using ProbitBench.Constants;
-using ProbitBench.SequenceInterpreter;
-using ProbitBench.CommunicationHandler.ApplicationHandler;
 
 namespace ProbitBench.WrapperFramework
 {

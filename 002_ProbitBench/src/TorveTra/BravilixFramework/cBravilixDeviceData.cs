@@ -1,11 +1,11 @@
 using System.Collections.Generic;
-using Bravilix = ProbitConstants.Bravilix;
+using Probit = ProbitConstants.Probit;
 
-namespace TorveTra.BravilixFramework
+namespace ProbitBench.ProbitFramework
 {
-  internal static partial class cBravilixFramework
+  internal static partial class cProbitFramework
   {
-    internal static partial class cBravilixDeviceData
+    internal static partial class cProbitDeviceData
     {
       internal static object m_device_data_change_lock = new object();
 
@@ -31,48 +31,48 @@ namespace TorveTra.BravilixFramework
       /// Applies a batch of device data updates to the static fields and returns true once at least
       /// one valid entry of a known category was applied, even when its ID matched no case here.
       /// </summary>
-      internal static bool UpdateDeviceValues(List<Bravilix.Defines.cDeviceData> device_data_values)
+      internal static bool UpdateDeviceValues(List<Probit.Defines.cDeviceData> device_data_values)
       {
         bool updated = false;
 
         // A null list is taken as no update and returns false; an empty list also returns false.
         if (device_data_values != null)
         {
-          foreach (Bravilix.Defines.cDeviceData data in device_data_values)
+          foreach (Probit.Defines.cDeviceData data in device_data_values)
           {
             // Entries that fail IsValid are skipped without touching any field and do not count as
             // an update.
-            if (Bravilix.Defines.cDeviceDataEnums.IsValid(data) == true)
+            if (Probit.Defines.cDeviceDataEnums.IsValid(data) == true)
             {
               switch (data.m_data_type.m_category)
               {
-                case Bravilix.Defines.cDeviceDataEnums.eDeviceDataCategory.ReadWrite:
+                case Probit.Defines.cDeviceDataEnums.eDeviceDataCategory.ReadWrite:
                   {
                     // IDs the enum does not define map to CURRENT_VALUE_INDEX, which no case
                     // handles, so such entries change nothing but still set updated.
-                    Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite id = SupportLibrary.Enum.cEnum.GetEnum<Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite>
+                    Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite id = SupportLibrary.Enum.cEnum.GetEnum<Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite>
                     (
                       (int)data.m_data_type.m_id,
-                      Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.CURRENT_VALUE_INDEX
+                      Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.CURRENT_VALUE_INDEX
                     );
 
                     switch (id)
                     {
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.TEST_RUNNING_LED:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.TEST_RUNNING_LED:
                         // Each case reads m_values by position and casts to a fixed type, so the
                         // value order and types must match the ID or the cast throws.
-                        test_running_led_active = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                        test_running_led_active = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.EXTERNAL_TRIGGER_PORT:
-                        external_trigger_port_on = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.EXTERNAL_TRIGGER_PORT:
+                        external_trigger_port_on = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                         // This ID carries three values: on flag, coupling mode and coupling
                         // parameter, in that order.
-                        external_trigger_coupling_mode = ((Bravilix.Defines.cUChar)data.m_values[1]).m_value;
-                        external_trigger_coupling_mode_parameter = ((Bravilix.Defines.cUShort)data.m_values[2]).m_value;
+                        external_trigger_coupling_mode = ((Probit.Defines.cUChar)data.m_values[1]).m_value;
+                        external_trigger_coupling_mode_parameter = ((Probit.Defines.cUShort)data.m_values[2]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.DIGITAL_OUT:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.DIGITAL_OUT:
                         {
                           // For digital outputs m_parameters is the output index; values of 4 and
                           // above are ignored rather than growing the array.
@@ -80,12 +80,12 @@ namespace TorveTra.BravilixFramework
 
                           if (digital_out_nr < 4)
                           {
-                            digital_out_on[digital_out_nr] = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                            digital_out_on[digital_out_nr] = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                           }
                           break;
                         }
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.DIGITAL_SWITCH:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.DIGITAL_SWITCH:
                         {
                           // Switch indices of 6 and above are ignored, which keeps them inside
                           // digital_switch_on.
@@ -93,91 +93,91 @@ namespace TorveTra.BravilixFramework
 
                           if (digital_switch_nr < 6)
                           {
-                            digital_switch_on[digital_switch_nr] = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                            digital_switch_on[digital_switch_nr] = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                           }
                           break;
                         }
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.MAINS_STAGE:
-                        mains_stage_selected = ((Bravilix.Defines.cUChar)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.MAINS_STAGE:
+                        mains_stage_selected = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.SUPPLY_ON_DUT:
-                        supply_on_dut_on = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.SUPPLY_ON_DUT:
+                        supply_on_dut_on = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.SUPPLY_ON_DALI:
-                        supply_on_dali_on = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.SUPPLY_ON_DALI:
+                        supply_on_dali_on = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.DALI_TERMINAL_DUT_CONNECTED:
-                        dali_terminal_dut_connected = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.DALI_TERMINAL_DUT_CONNECTED:
+                        dali_terminal_dut_connected = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.DALI_TERMINAL_POLARITY_INVERTED:
-                        dali_terminal_polarity_inverted = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.DALI_TERMINAL_POLARITY_INVERTED:
+                        dali_terminal_polarity_inverted = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.SNUBBER:
-                        snubber_selected = ((Bravilix.Defines.cUChar)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.SNUBBER:
+                        snubber_selected = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.BPS_STAGE:
-                        bps_stage_selected = ((Bravilix.Defines.cUChar)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.BPS_STAGE:
+                        bps_stage_selected = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.BPS:
-                        bps_voltage_level = ((Bravilix.Defines.cVoltage)data.m_values[0]).Voltage;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.BPS:
+                        bps_voltage_level = ((Probit.Defines.cVoltage)data.m_values[0]).Voltage;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.BPS_LIMIT:
-                        bps_current_limit = ((Bravilix.Defines.cCurrent)data.m_values[0]).Current;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.BPS_LIMIT:
+                        bps_current_limit = ((Probit.Defines.cCurrent)data.m_values[0]).Current;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.TRANSMITTER_STAGE:
-                        transmitter_stage_selected = ((Bravilix.Defines.cUChar)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.TRANSMITTER_STAGE:
+                        transmitter_stage_selected = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.TRANSMITTER_HIGH_LEVEL:
-                        transmitter_high_level = ((Bravilix.Defines.cVoltage)data.m_values[0]).Voltage;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.TRANSMITTER_HIGH_LEVEL:
+                        transmitter_high_level = ((Probit.Defines.cVoltage)data.m_values[0]).Voltage;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.TRANSMITTER_LOW_LEVEL:
-                        transmitter_low_level = ((Bravilix.Defines.cVoltage)data.m_values[0]).Voltage;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.TRANSMITTER_LOW_LEVEL:
+                        transmitter_low_level = ((Probit.Defines.cVoltage)data.m_values[0]).Voltage;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.FALL_TIME:
-                        basic_fall_time = ((Bravilix.Defines.cUChar)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.FALL_TIME:
+                        basic_fall_time = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.RISE_TIME:
-                        basic_rise_time = ((Bravilix.Defines.cUChar)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.RISE_TIME:
+                        basic_rise_time = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.RECEIVER_THRESHOLD:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.RECEIVER_THRESHOLD:
                         // This one reads a cTVoltage, not a cVoltage like the other voltage
                         // levels.
-                        receiver_threshold_level = ((Bravilix.Defines.cTVoltage)data.m_values[0]).Voltage;
+                        receiver_threshold_level = ((Probit.Defines.cTVoltage)data.m_values[0]).Voltage;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.REFERENCE_SINK:
-                        reference_sink_stage_selected = ((Bravilix.Defines.cUChar)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.REFERENCE_SINK:
+                        reference_sink_stage_selected = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.CURRENT_MEASURE_TERMINAL_FORCE_BRIDGE:
-                        current_measure_terminal_force_bridge = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.CURRENT_MEASURE_TERMINAL_FORCE_BRIDGE:
+                        current_measure_terminal_force_bridge = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.ACTUAL_TRANSMITTER_VOLTAGE:
-                        actual_transmitter_voltage_level = ((Bravilix.Defines.cVoltage)data.m_values[0]).Voltage;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.ACTUAL_TRANSMITTER_VOLTAGE:
+                        actual_transmitter_voltage_level = ((Probit.Defines.cVoltage)data.m_values[0]).Voltage;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.CLAMPING_MODE_ENABLE:
-                        clamping_mode_enable = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.CLAMPING_MODE_ENABLE:
+                        clamping_mode_enable = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.CLAMPING_TRANSMITTER_VOLTAGE:
-                        clamping_transmitter_voltage_level = ((Bravilix.Defines.cVoltage)data.m_values[0]).Voltage;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.CLAMPING_TRANSMITTER_VOLTAGE:
+                        clamping_transmitter_voltage_level = ((Probit.Defines.cVoltage)data.m_values[0]).Voltage;
                         break;
                     }
 
@@ -185,17 +185,17 @@ namespace TorveTra.BravilixFramework
                     break;
                   }
 
-                case Bravilix.Defines.cDeviceDataEnums.eDeviceDataCategory.ReadOnly:
+                case Probit.Defines.cDeviceDataEnums.eDeviceDataCategory.ReadOnly:
                   {
-                    Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly id = SupportLibrary.Enum.cEnum.GetEnum<Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly>
+                    Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly id = SupportLibrary.Enum.cEnum.GetEnum<Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly>
                     (
                       (int)data.m_data_type.m_id,
-                      Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_VALUE_INDEX
+                      Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_VALUE_INDEX
                     );
 
                     switch (id)
                     {
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.DIGITAL_IN:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.DIGITAL_IN:
                         {
                           // Only the bits of ANA_IN_DALI_BUS_INDEX are kept from m_parameters, and
                           // the result is then range checked against the eight inputs.
@@ -203,39 +203,39 @@ namespace TorveTra.BravilixFramework
 
                           // m_values[0] is the is-new flag and m_values[1] the reading, for both
                           // digital and analog inputs.
-                          bool is_new = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                          bool is_new = ((Probit.Defines.cBool)data.m_values[0]).m_value;
 
                           if (digital_in_nr < 8)
                           {
                             digital_in_value_is_new[digital_in_nr] = is_new;
-                            digital_in_value[digital_in_nr] = ((Bravilix.Defines.cBool)data.m_values[1]).m_value;
+                            digital_in_value[digital_in_nr] = ((Probit.Defines.cBool)data.m_values[1]).m_value;
                           }
                           break;
                         }
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.ANALOG_IN:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.ANALOG_IN:
                         {
                           // Index values below 4 address the analog inputs; the value equal to
                           // ANA_IN_DALI_BUS_INDEX addresses the bus reading instead, and any other
                           // value is dropped.
                           byte analog_in_nr = (byte)(data.m_data_type.m_parameters & ANA_IN_DALI_BUS_INDEX);
 
-                          bool is_new = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                          bool is_new = ((Probit.Defines.cBool)data.m_values[0]).m_value;
 
                           if (analog_in_nr < 4)
                           {
                             analog_in_value_is_new[analog_in_nr] = is_new;
-                            analog_in_value[analog_in_nr] = ((Bravilix.Defines.cUShort)data.m_values[1]).m_value;
+                            analog_in_value[analog_in_nr] = ((Probit.Defines.cUShort)data.m_values[1]).m_value;
                           }
                           else if (analog_in_nr == ANA_IN_DALI_BUS_INDEX)
                           {
                             analog_in_value_dali_bus_is_new = is_new;
-                            analog_in_value_dali_bus = ((Bravilix.Defines.cUShort)data.m_values[1]).m_value;
+                            analog_in_value_dali_bus = ((Probit.Defines.cUShort)data.m_values[1]).m_value;
                           }
                           break;
                         }
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.SCOPE:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.SCOPE:
                         {
                           ushort scope_nr = data.m_data_type.m_parameters;
 
@@ -243,32 +243,32 @@ namespace TorveTra.BravilixFramework
                           // entry can fill both scope_value and scope_current_value.
                           if (scope_nr < NUM_SCOPE_DATA)
                           {
-                            scope_value[scope_nr] = ((Bravilix.Defines.cUChar)data.m_values[0]).m_value;
+                            scope_value[scope_nr] = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
                           }
 
                           if (scope_nr == SCOPE_CURRENT_VALUE_INDEX)
                           {
-                            scope_current_value = ((Bravilix.Defines.cUChar)data.m_values[0]).m_value;
+                            scope_current_value = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
                           }
 
                           break;
                         }
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_RECEIVER_LEVEL:
-                        current_receiver_level = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_RECEIVER_LEVEL:
+                        current_receiver_level = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_MEASURE_TERMINAL_USED:
-                        current_measure_terminal_used = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_MEASURE_TERMINAL_USED:
+                        current_measure_terminal_used = ((Probit.Defines.cBool)data.m_values[0]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_MAINS_IN:
-                        current_mains_in = ((Bravilix.Defines.cBool)data.m_values[0]).m_value;
-                        current_dut_mains_in = ((Bravilix.Defines.cBool)data.m_values[1]).m_value;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_MAINS_IN:
+                        current_mains_in = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                        current_dut_mains_in = ((Probit.Defines.cBool)data.m_values[1]).m_value;
                         break;
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_TEMPERATURE:
-                        current_temperature = ((Bravilix.Defines.cTemperature)data.m_values[0]).Temperature;
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_TEMPERATURE:
+                        current_temperature = ((Probit.Defines.cTemperature)data.m_values[0]).Temperature;
                         break;
                     }
 
@@ -276,17 +276,17 @@ namespace TorveTra.BravilixFramework
                     break;
                   }
 
-                case Bravilix.Defines.cDeviceDataEnums.eDeviceDataCategory.Calibration:
+                case Probit.Defines.cDeviceDataEnums.eDeviceDataCategory.Calibration:
                   {
-                    Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_Calibration id = SupportLibrary.Enum.cEnum.GetEnum<Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_Calibration>
+                    Probit.Defines.cDeviceDataEnums.eDeviceDataID_Calibration id = SupportLibrary.Enum.cEnum.GetEnum<Probit.Defines.cDeviceDataEnums.eDeviceDataID_Calibration>
                     (
                       (int)data.m_data_type.m_id,
-                      Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.CURRENT_VALUE_INDEX
+                      Probit.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.CURRENT_VALUE_INDEX
                     );
 
                     switch (id)
                     {
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.ANALOG_IN:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.ANALOG_IN:
                         {
                           // The high byte of m_parameters selects the stage and the low byte the
                           // single value, each masked with ANA_IN_DALI_BUS_INDEX.
@@ -299,33 +299,33 @@ namespace TorveTra.BravilixFramework
                           if ((analog_reference_single_value_nr < 2) &&
                               (analog_reference_stage_nr < 4))
                           {
-                            analog_in_reference[analog_reference_stage_nr, analog_reference_single_value_nr] = ((Bravilix.Defines.cUShort)data.m_values[0]).m_value;
+                            analog_in_reference[analog_reference_stage_nr, analog_reference_single_value_nr] = ((Probit.Defines.cUShort)data.m_values[0]).m_value;
                           }
                           else if ((analog_reference_single_value_nr < 7) &&
                                    (analog_reference_stage_nr == ANA_IN_DALI_BUS_INDEX))
                           {
-                            analog_in_reference_dali_bus[analog_reference_single_value_nr] = ((Bravilix.Defines.cUShort)data.m_values[0]).m_value;
+                            analog_in_reference_dali_bus[analog_reference_single_value_nr] = ((Probit.Defines.cUShort)data.m_values[0]).m_value;
                           }
                           break;
                         }
 
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.SCOPE:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.SCOPE:
                         {
                           byte scope_reference_nr = (byte)(data.m_data_type.m_parameters & ANA_IN_DALI_BUS_INDEX);
 
                           if (scope_reference_nr < 2)
                           {
-                            scope_reference[scope_reference_nr] = ((Bravilix.Defines.cUChar)data.m_values[0]).m_value;
+                            scope_reference[scope_reference_nr] = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
                           }
                           break;
                         }
 
                       // These calibration IDs are accepted but not stored; they still count as an
                       // update.
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.DIGITAL_VALUE:
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.TEMPERATURE:
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.SUPPLY:
-                      case Bravilix.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.DALI_INPUT:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.DIGITAL_VALUE:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.TEMPERATURE:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.SUPPLY:
+                      case Probit.Defines.cDeviceDataEnums.eDeviceDataID_Calibration.DALI_INPUT:
                         break;
                     }
                     updated = true;

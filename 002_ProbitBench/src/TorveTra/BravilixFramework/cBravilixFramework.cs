@@ -2,18 +2,18 @@ using System;
 using System.Collections.Generic;
 using TimeElement = ProbitConstants.TimeElement;
 
-namespace TorveTra.BravilixFramework
+namespace ProbitBench.ProbitFramework
 {
   /// <summary>
-  /// This namespace defines all used classes and enums for the framework of the Bravilix Test Device ICB.
-  /// The Bravilix needs for access a dynamic library MeasurementAPI.dll.
+  /// This namespace defines all used classes and enums for the framework of the Probit Test Device ICB.
+  /// The Probit needs for access a dynamic library MeasurementAPI.dll.
   /// 
   /// The framework defines:
-  /// - communication with the Bravilix device.
+  /// - communication with the Probit device.
   /// - helper to manipulate device data and store data in propper formats.
   /// - helper to log action and error messages
   /// </summary>
-  internal static partial class cBravilixFramework
+  internal static partial class cProbitFramework
   {
     /// <summary>
     /// Fixed-size byte buffer read as little-endian values; reads past the end return zero or null
@@ -22,6 +22,7 @@ namespace TorveTra.BravilixFramework
     public class cMemoryBlock
     {
       public const uint SD_CARD_BLOCK_SIZE = 512;
+      public const uint MEMORY_BLOCK_LENGTH = SD_CARD_BLOCK_SIZE;
       public const uint REPORT_BLOCK_SIZE = 65536;
 
       public uint m_used_block_size;
@@ -533,7 +534,7 @@ namespace TorveTra.BravilixFramework
       /// m_timestamp is taken as Unix milliseconds in UTC; local time adds the stored offset and
       /// one hour when daylight saving applies.
       /// </summary>
-      public DateTime GetDateTime(bool utc_time)
+      public DateTime GetDateTime(bool utc_time = false)
       {
         //https://learn.microsoft.com/en-us/dotnet/api/system.datetimeoffset?view=net-8.0
         long utc_epoch_ms = (long)m_timestamp;
@@ -570,7 +571,7 @@ namespace TorveTra.BravilixFramework
       {
         return (m_time_zone_offset_in_quarter_of_an_hour != null) && (m_apply_daylight_saving_time != null);
       }
-      public void SetTimeZoneInfo(sbyte? time_zone_offset_in_quarter_of_an_hour, bool? apply_daylight_saving_time)
+      public void SetTimeZoneInfo(sbyte? time_zone_offset_in_quarter_of_an_hour = 0, bool? apply_daylight_saving_time = false)
       {
         m_time_zone_offset_in_quarter_of_an_hour = time_zone_offset_in_quarter_of_an_hour;
         m_apply_daylight_saving_time = apply_daylight_saving_time;

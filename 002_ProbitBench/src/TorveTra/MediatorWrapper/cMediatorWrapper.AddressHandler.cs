@@ -4,7 +4,7 @@ using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using SupportLibrary.Delegates;
 
-namespace TorveTra.MediatorWrapper
+namespace ProbitBench.MediatorWrapper
 {
     /// <summary>
     /// Drives up to four drop-downs (first and second layer, each a type box and a value box) for

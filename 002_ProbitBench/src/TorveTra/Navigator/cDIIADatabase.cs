@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using System.Reflection;
 using System.IO;
 using System.Net;
+
+using ProbitBench.CommunicationHandler;
 
 using SupportLibrary.File;
 using SupportLibrary.ArrayConvert;
@@ -13,7 +14,7 @@ using SupportLibrary.Time;
 
 
 
-namespace TorveTra.Navigator
+namespace ProbitBench.Navigator
 {
   static class cDIIADatabase
   {

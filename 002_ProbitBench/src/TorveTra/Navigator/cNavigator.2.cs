@@ -8,16 +8,13 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
 
-using TorveTra.SequenceWrapper;
-using TorveTra.BravilixFramework;
+using ProbitBench.SequenceWrapper;
 
-using SupportLibrary.CustomGraphicsStuff;
 using SupportLibrary.PropertyGrid;
-using SupportLibrary.GeneralHelper;
-using static TorveTra.BravilixFramework.cBravilixFramework;
-using static TorveTra.BravilixFramework.cBravilixFramework.cReportFile.cDALIWorldSignalQuality;
+using static ProbitBench.ProbitFramework.cProbitFramework;
+using static ProbitBench.ProbitFramework.cProbitFramework.cReportFile.cDALIWorldSignalQuality;
 
-namespace TorveTra.Navigator
+namespace ProbitBench.Navigator
 {
     internal partial class cNavigator : UserControl
     {

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using PelvoLia.StringTable;
-using TorveTra.BravilixFramework;
-using TorveTra.SequenceWrapper;
-using TorveTra.CommunicationHandler;
-using TorveTra.Navigator.FileInfoConverter;
-using TamiSection = SupportLibrary.Xml.Tami.cSection;
+using ProbitBench.ProbitFramework;
+using ProbitBench.SequenceWrapper;
+using ProbitBench.CommunicationHandler;
 
-namespace TorveTra.Navigator
+namespace ProbitBench.Navigator
 {
    internal partial class cNavigator : UserControl
    {
@@ -35,7 +33,7 @@ namespace TorveTra.Navigator
       public       const  string DESC_STRING                              = "▼";
 
       //values specific for device log
-      public const        string LOAD_SNIFFER_FROM_PBSITE                  = "loaded sniffer from BravilixSite";
+      public const        string LOAD_SNIFFER_FROM_PBSITE                  = "loaded sniffer from ProbitSite";
       public const        string CLEAR_SNIFFER                             = "clear sniffer";
 
       
@@ -43,7 +41,7 @@ namespace TorveTra.Navigator
       #region VAR
 
       //communication
-      private TorveTra.CommunicationHandler.cCommunicationHandler m_com_handler    = null;
+      private ProbitBench.CommunicationHandler.cCommunicationHandler m_com_handler    = null;
       private byte                             m_app_id = 0;
 
       //benches common
@@ -76,7 +74,7 @@ namespace TorveTra.Navigator
       private cScanContent                     m_scan_content = null;
 
       //dali events list of essential load from sniffer stream including cached dali_devices
-      private cBravilixFramework.cDALIEvents_Stream m_dali_events_loaded_from_scan = new cBravilixFramework.cDALIEvents_Stream();
+      private cProbitFramework.cDALIEvents_Stream m_dali_events_loaded_from_scan = new cProbitFramework.cDALIEvents_Stream();
       private bool                             m_dali_events_loaded_from_scan_once = false;
 
       //devie log viewer
@@ -84,7 +82,7 @@ namespace TorveTra.Navigator
       private List<cNavigator.cDeviceLogInfo>  m_device_log_info_list                  = new List<cDeviceLogInfo>(); //filtered list
 
       private cDeviceLogInfo                   m_selected_device_log_info = null;
-      private cBravilixFramework.cDALIEvents_Stream m_dali_events_loaded_from_device_log = new cBravilixFramework.cDALIEvents_Stream();
+      private cProbitFramework.cDALIEvents_Stream m_dali_events_loaded_from_device_log = new cProbitFramework.cDALIEvents_Stream();
       private bool                             m_dali_events_loaded_from_device_log_once = false;
 
       //use to syncronize between ShowAllCheck & ShowFailedOnlyCheckBox
@@ -340,7 +338,7 @@ namespace TorveTra.Navigator
             //turn on/off indiviaul update depend on the state
             if ((state == eSystemState.ONLINE_ACTIVE ||
                  state == eSystemState.ONLINE_INACTIVE) &&
-                 cBravilixFramework.cBravilixDeviceInformation.IsBravilixSite())
+                 cProbitFramework.cProbitDeviceInformation.IsProbitSite())
             {
                UpdateScanViewer(true, true);
                UpdateDeviceLogViewer(true, true);

@@ -1,17 +1,12 @@
-using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using System.IO;
 
-using SupportLibrary;
 using ProbitConstants.TimeElement;
-using ProbitConstants.Tag;
-using TorveTra.CommunicationHandler.TimeStreamHandler;
-using TorveTra.Navigator;
+using ProbitBench.CommunicationHandler.TimeStreamHandler;
 using eSequenceEventTag = ProbitConstants.Tag.Defines.eSequenceEventTag;
 
 
-namespace TorveTra.Navigator
+namespace ProbitBench.Navigator
 {
     /// <summary>
     /// Collects test sets read from log files; a test already known adds its results to the

@@ -4,29 +4,16 @@ using InterfacesEd1;
 using InterfacesEd2;
 using InterfacesGears;
 using InterfacesKNX;
-using TorveTra;
-using TorveTra.CommunicationHandler;
-using TorveTra.Generics;
-using TorveTra.SequenceWrapper;
-using TorveTra.TestFunctionsEd2;
 using ProbitConstants.Probit.Defines;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using SupportLibrary;
 using SupportLibrary.Safe;
 using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-using TorveTra.Interfaces;
 using ProbitConstants.MacroInterface;
-using TorveTra.CommunicationHandler.DRS;
-using GeneralInterfaces.Messages;
-using TorveTra.SequenceWrapper.TestsequenceStepInfo;
-using TorveTra.SequenceWrapper.General;
-using GeneralInterfaces.Opto;
-using TorveTra.SequenceWrapper.BallastController;
+using ProbitBench.CommunicationHandler.DRS;
 
-namespace TorveTra.SequenceWrapper
+namespace ProbitBench.SequenceWrapper
 {
     internal partial class cSequenceWrapper : iMessageControl, iSequencesControl_General, iSequencesControl_General2, iSequencesControlEd1, iSequencesControlEd2, iSequencesControlGears, iSequencesControlKNX, iSequencesControlDSS
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace TorveTra.Sequences
+namespace ProbitBench.Sequences
 {
     internal partial class cSequences : UserControl
     {
@@ -563,7 +563,7 @@ namespace TorveTra.Sequences
         /// Applies the command-line test selection and, if requested, starts the selected tests;
         /// starting needs an online state unless offline sequences are enabled.
         /// </summary>
-        private void TorveTraReadyCallback()
+        private void ProbitBenchReadyCallback()
         {
             if (m_usability)
             {

@@ -3,10 +3,8 @@ using SolleVel.Testsequences;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using InterfacesEd2;
-using SupportLibrary.Measurements;
 using SupportLibrary.Numbers;
 using System;
-using ProbitConstants.DALI.Communication2;
 
 namespace SolleVel.Testsequences.BitLayer
 {

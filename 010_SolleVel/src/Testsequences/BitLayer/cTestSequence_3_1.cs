@@ -3,9 +3,7 @@ using SolleVel.Testsequences;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using InterfacesEd2;
-using SupportLibrary.Measurements;
 using SupportLibrary.Numbers;
-using ProbitConstants.DALI.Communication2;
 
 namespace SolleVel.Testsequences.BitLayer
 {

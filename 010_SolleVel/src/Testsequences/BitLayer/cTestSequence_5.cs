@@ -1,13 +1,8 @@
 using SolleVel.General;
-using SolleVel.TestConfigurations;
 using SolleVel.Testsequences.BitLayer;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using InterfacesEd2;
-using ProbitConstants.Interface_DLL_Connect.Constants;
-using ProbitConstants.Interface_DLL_Connect.Structures;
-using SupportLibrary.Interfaces;
-using SupportLibrary.Measurements;
 using SupportLibrary.Numbers;
 
 namespace SolleVel.Testsequences.BitLayer

@@ -4,14 +4,10 @@ using GeneralInterfaces;
 using InterfacesEd2;
 using ProbitConstants;
 using ProbitConstants.Probit.Defines;
-using ProbitConstants.GenericSetup;
-using ProbitConstants.BasicSetup;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Defines;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
-using Utilities;
 using ProbitConstants.TimeElement;
 
 

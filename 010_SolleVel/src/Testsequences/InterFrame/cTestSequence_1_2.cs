@@ -3,7 +3,7 @@ using SolleVel.General;
 using GeneralInterfaces;
 using InterfacesEd2;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.TimeElement;

@@ -3,8 +3,7 @@ using ProbitConstants;
 using InterfacesEd2;
 using ProbitConstants.Probit.Defines;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Defines;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 
 namespace SolleVel.Testsequences.LVDebugging

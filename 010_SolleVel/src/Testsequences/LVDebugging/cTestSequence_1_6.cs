@@ -1,10 +1,7 @@
 using System;
 using InterfacesEd2;
 using GeneralInterfaces;
-using ProbitSupportLibrary.SupportClasses;
 using ProbitConstants.Probit;
-using ProbitConstants.Probit.Conversion;
-using ProbitConstants.Probit.Diagnostic;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.Probit.Defines;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using InterfacesEd2;
 using ProbitConstants.DALI.Constants2;
 using SupportLibrary.Safe;
-using InstallationFolders;
 using GeneralInterfaces;
 using SolleVel.General;
 using SolleVel.Testsequences.Prerequisites;

@@ -4,7 +4,6 @@ using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using GeneralInterfaces;
 using InterfacesEd2;
-using SupportLibrary.Files;
 using SupportLibrary.Numbers;
 using SupportLibrary.Time;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using InterfacesEd2;
 using ProbitConstants.DALI.Constants2;
-using InstallationFolders;
 using GeneralInterfaces;
 using SolleVel.General;
 using SolleVel.Support;
@@ -43,7 +42,7 @@ namespace SolleVel.Testsequences.LVDebugging
 
 		protected override void TestThread()
 		{
-            cGeneralSubTestsequences.current_test_sequence = this;
+            Prerequisites.cGeneralSubTestsequences.current_test_sequence = this;
 			// Cleared first, so the flag is set again only when this run reaches its end.
 			m_testparameters.m_preamble_has_run_once_102= false;
 
@@ -203,7 +202,7 @@ namespace SolleVel.Testsequences.LVDebugging
 			numberOfLogicalUnits = 1;
 			if (cBasicTestsequenceParameters.m_used_edition >= 2.0d)
 			{
-				numberOfLogicalUnits = cGeneralSubTestsequences.GetNumberOfLogicalUnits();
+				numberOfLogicalUnits = Prerequisites.cGeneralSubTestsequences.GetNumberOfLogicalUnits();
 			}
 			// Short address 63 is kept for addressing during allocation, so a bus unit with 64
 			// logical units cannot be handled.
@@ -253,17 +252,17 @@ namespace SolleVel.Testsequences.LVDebugging
 						m_global_102.logicalUnit.Add(new cGlobalEd2_102.cLogicalUnit(i));
 						if (cBasicTestsequenceParameters.m_used_edition >= 2.0d)
 						{
-							m_global_102.logicalUnit[i].deviceType.AddRange(cGeneralSubTestsequences.GetSupportedDeviceTypes(i));
-							m_global_102.logicalUnit[i].extendedVersionNumber.AddRange(cGeneralSubTestsequences.GetExtendedVersionNumber(i, m_global_102.logicalUnit[i].deviceType.ToArray()));
-							m_global_102.logicalUnit[i].lightSource.AddRange(cGeneralSubTestsequences.GetSupportedLightSources(i));
+							m_global_102.logicalUnit[i].deviceType.AddRange(Prerequisites.cGeneralSubTestsequences.GetSupportedDeviceTypes(i));
+							m_global_102.logicalUnit[i].extendedVersionNumber.AddRange(Prerequisites.cGeneralSubTestsequences.GetExtendedVersionNumber(i, m_global_102.logicalUnit[i].deviceType.ToArray()));
+							m_global_102.logicalUnit[i].lightSource.AddRange(Prerequisites.cGeneralSubTestsequences.GetSupportedLightSources(i));
 
 
 
 						}
 						else
 						{
-							m_global_102.logicalUnit[i].deviceType.AddRange(cGeneralSubTestsequences.GetSupportedDeviceTypes_Ed1(i));
-							m_global_102.logicalUnit[i].extendedVersionNumber.AddRange(cGeneralSubTestsequences.GetExtendedVersionNumber(i, m_global_102.logicalUnit[i].deviceType.ToArray()));
+							m_global_102.logicalUnit[i].deviceType.AddRange(Prerequisites.cGeneralSubTestsequences.GetSupportedDeviceTypes_Ed1(i));
+							m_global_102.logicalUnit[i].extendedVersionNumber.AddRange(Prerequisites.cGeneralSubTestsequences.GetExtendedVersionNumber(i, m_global_102.logicalUnit[i].deviceType.ToArray()));
 							// Edition 1 gives no light source data, so three -1 entries are
 							// stored.
 							m_global_102.logicalUnit[i].lightSource.AddRange(new int[] { -1, -1, -1 });
@@ -389,7 +388,7 @@ namespace SolleVel.Testsequences.LVDebugging
 			{
 				//Set the search address to three bytes of all 1s which is the
 				//highest value to search below
-				cGeneralSubTestsequences.SetSearchAddress(0xFFFFFF);
+				Prerequisites.cGeneralSubTestsequences.SetSearchAddress(0xFFFFFF);
 				// A COMPARE at the highest search address gets a NO only when no units are left in
 				// the search.
 				SendCommand(eDALICommand2.DT6__Command_169_COMPARE);
@@ -413,7 +412,7 @@ namespace SolleVel.Testsequences.LVDebugging
 						int k = 1 << i;
 						val = val & ~k;
 
-						cGeneralSubTestsequences.SetSearchAddress(val);
+						Prerequisites.cGeneralSubTestsequences.SetSearchAddress(val);
 						SendCommand(eDALICommand2.DT6__Command_169_COMPARE);
 						if (EqualsNo(answer))
 						{
@@ -423,7 +422,7 @@ namespace SolleVel.Testsequences.LVDebugging
 
 					}
 
-					cGeneralSubTestsequences.SetSearchAddress(val);
+					Prerequisites.cGeneralSubTestsequences.SetSearchAddress(val);
 					SendCommand(eDALICommand2.DT6__Command_169_COMPARE);
 					if (EqualsYes(answer))
 					{
@@ -431,7 +430,7 @@ namespace SolleVel.Testsequences.LVDebugging
 						//Select short address 63 for addressing
 						SendCommand(eDALICommand2.DT6__Command_183_PROGRAM_SHORT_ADDRESS, 127);
 						//Get logical unit to allocate
-						int index = cGeneralSubTestsequences.GetIndexOfLogicalUnit(63);
+						int index = Prerequisites.cGeneralSubTestsequences.GetIndexOfLogicalUnit(63);
 						if (index < 63)
 						{
 							if (assignedAddresses[index])

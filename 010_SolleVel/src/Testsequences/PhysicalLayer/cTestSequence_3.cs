@@ -3,7 +3,6 @@ using InterfacesEd2;
 using SolleVel.General;
 using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
-using SupportLibrary.Misc;
 using SupportLibrary.Numbers;
 
 namespace SolleVel.Testsequences.PhysicalLayer

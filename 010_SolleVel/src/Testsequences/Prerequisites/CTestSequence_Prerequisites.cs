@@ -1,7 +1,6 @@
 using GeneralInterfaces;
 using InterfacesEd2;
 using SolleVel.General;
-using SolleVel.Testsequences.Automated;
 
 namespace SolleVel.Testsequences.Prerequisites
 {

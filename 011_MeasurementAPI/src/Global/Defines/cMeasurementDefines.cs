@@ -24,7 +24,12 @@ namespace MeasurementAPI.Global.Defines
         TMCL,
 
         GIGAHERTZ_OPTIK_MSC15,
-        GIGAHERTZ_OPTIK_BTS256
+        GIGAHERTZ_OPTIK_BTS256,
+
+        // names the bench gives to its light meter and colour meters
+        LE21 = EXTECH_SDL400,
+        TOPAZ = GIGAHERTZ_OPTIK_BTS256,
+        OPT_COLOR_PORTABLE = GIGAHERTZ_OPTIK_MSC15
     }
 
     // ===
@@ -57,7 +62,13 @@ namespace MeasurementAPI.Global.Defines
         CONNECTION_LOST = -3,
 
         OK = 0,
-        EXECUTION_ERROR = 1
+        EXECUTION_ERROR = 1,
+
+        // names the bench gives to the results above, and one this API does not report
+        ANSWERMSG_OK = OK,
+        STATUS_EXECUTION_DENIED = EXECUTION_ERROR,
+        FAILURE = TIMEOUT,
+        EXECUTION_DENIED_RECEIVED = 2
     }
 
     // ===
@@ -67,7 +78,8 @@ namespace MeasurementAPI.Global.Defines
         UNKNOWN = -1,
 
         OK = 0,
-        EXECUTION_ERROR = 1
+        EXECUTION_ERROR = 1,
+        ERROR = EXECUTION_ERROR
     }
 
     // ===

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using MeasurementAPI.Global.Defines;
 using MeasurementAPI.StreamTransceiver;
 
 namespace MeasurementAPI.Global.Defines

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-namespace GalvoDex.Global.Defines
+namespace ProbitAPI.Global
 {
+    public static partial class Defines
+    {
     /// <summary>
     /// Bravilix Direct receive delegate 
     /// </summary>
-    public delegate void dBravilixDirectReceive(Byte new_byte, List<Byte> frame_data);
+    public delegate void dProbitDirectReceive(Byte new_byte, List<Byte> frame_data);
+}
 }

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-namespace GalvoDex.Global.Defines
+namespace ProbitAPI.Global
 {
+    public static partial class Defines
+    {
     /// <summary>
     /// Received callback delegate
     /// </summary>
-    public delegate void dBravilixReceive(eBravilixAnswerResult result, List<Object> parameters);
+    public delegate void dProbitReceive(eProbitAnswerResult result, List<Object> parameters);
+}
 }

@@ -1,9 +1,11 @@
-namespace GalvoDex.Global.Defines
+namespace ProbitAPI.Global
 {
+    public static partial class Defines
+    {
     /// <summary>
     /// Result received by the Answer callback
     /// </summary>
-    public enum eBravilixAnswerResult
+    public enum eProbitAnswerResult
     {
         /// <summary>
         /// Неизвестный результат
@@ -45,6 +47,21 @@ namespace GalvoDex.Global.Defines
         /// Обновление методом Stream: Текущий процент выполнения [%]
         /// </summary>
         UPDATE = 2,        
+        /// <summary>
+        /// Names the bench gives to the results above
+        /// </summary>
+        ANSWERMSG_OK = OK,
+        BROADCASTMSG_OK = UPDATE,
+        EXECUTION_DENIED_RECEIVED = EXECUTION_ERROR,
+        STOP_REQUEST_RECEIVED = DEBUG_DATA,
+        BLOCK_RECEIVE_CALLED = PACKET_LOST,
+        /// <summary>
+        /// Frame results the bench handles that this device does not report
+        /// </summary>
+        FAILURE = 3,
+        FRAME_EXECUTION_DENIED_RECEIVED = 4,
+        FRAME_TIMEOUT_RECEIVED = 5,
     }
 
+}
 }

@@ -1,9 +1,11 @@
-namespace GalvoDex.Global.Defines
+namespace ProbitAPI.Global
 {
+    public static partial class Defines
+    {
     /// <summary>
     /// Result of the procedure execution
     /// </summary>
-    public enum eBravilixResult
+    public enum eProbitResult
     {
         /// <summary>
         /// Неизвестный результат
@@ -19,4 +21,5 @@ namespace GalvoDex.Global.Defines
         EXECUTION_ERROR = 1
     }
 
+}
 }

@@ -1,5 +1,7 @@
-namespace GalvoDex.Global.Defines
+namespace ProbitAPI.Global
 {
+    public static partial class Defines
+    {
     /// <summary>
     /// Продукты и программы производства Bravilix
     /// </summary>
@@ -8,34 +10,50 @@ namespace GalvoDex.Global.Defines
         /// <summary>
         /// Неизвестный продукт
         /// </summary>
-        BRAVILIX_UNKNOWN = 0,
+        PROBIT_UNKNOWN = 0,
         /// <summary>
         /// Продукт: Bravilix Lab
         /// </summary>
-        BRAVILIX_LAB = 1,
+        PROBIT_LAB = 1,
         /// <summary>
         /// Продукт:BraviLix Gears
         /// </summary>
-        BRAVILIX_GEARS = 2,
+        PROBIT_GEARS = 2,
         /// <summary>
         /// Продукт: BraviLix Diagnostic 
         /// </summary>
-        BRAVILIX_DIAGNOSTIC = 3,
+        PROBIT_DIAGNOSTIC = 3,
         /// <summary>
         /// Программа анализа CAN: BraviLix Sniffer 
         /// </summary>
-        BRAVILIX_SNIFFER = 4,
+        PROBIT_SNIFFER = 4,
         /// <summary>
         /// Продукт: Bravilix Lab 2.0
         /// </summary>
-        BRAVILIX_LAB2 = 5,
+        PROBIT_LAB2 = 5,
         /// <summary>
         /// System:  Bravilix Site 
         /// </summary>
-        BRAVILIX_SITE = 6,
+        PROBIT_SITE = 6,
         /// <summary>
         /// eBravilixPad: BravilixDongle
         /// </summary>
-        BRAVILIX_DONGLE = 7
+        PROBIT_DONGLE = 7,
+        /// <summary>
+        /// Names the bench gives to the products above
+        /// </summary>
+        UNKNOWN = PROBIT_UNKNOWN, NONE = PROBIT_UNKNOWN, Undefined = PROBIT_UNKNOWN,
+        LAB = PROBIT_LAB, ANALYZER = PROBIT_LAB, LAB_USB = PROBIT_LAB, Lamp = PROBIT_LAB,
+        GEARS = PROBIT_GEARS, SIMULATOR = PROBIT_GEARS, Generator = PROBIT_GEARS,
+        DIAGNOSTIC = PROBIT_DIAGNOSTIC, USB = PROBIT_DIAGNOSTIC, DC = PROBIT_DIAGNOSTIC,
+        SNIFFER = PROBIT_SNIFFER, Socket = PROBIT_SNIFFER,
+        LAB2 = PROBIT_LAB2, ANALYZER2 = PROBIT_LAB2, LAB_PLAYBACK = PROBIT_LAB2, Lamp2 = PROBIT_LAB2,
+        SITE = PROBIT_SITE, Site = PROBIT_SITE, PROBIT = PROBIT_SITE, ProbitHalfSizeLogger = PROBIT_SITE,
+        DONGLE = PROBIT_DONGLE, PLAYBACK = PROBIT_DONGLE, Dongle = PROBIT_DONGLE,
+        /// <summary>
+        /// Hardware type read from a device that names none of the products above
+        /// </summary>
+        INVALID_FEATURE = -1
     }
+}
 }

@@ -1,5 +1,7 @@
-namespace GalvoDex.Global.Defines
+namespace ProbitAPI.Global
 {
+    public static partial class Defines
+    {
     /// <summary>
     /// Тип физического уровня для связи
     /// </summary>
@@ -17,5 +19,10 @@ namespace GalvoDex.Global.Defines
         /// Bluetooth
         /// </summary>
         BLUETOOTH = 1,
+        /// <summary>
+        /// Ethernet
+        /// </summary>
+        ETHERNET = 2,
     }
+}
 }

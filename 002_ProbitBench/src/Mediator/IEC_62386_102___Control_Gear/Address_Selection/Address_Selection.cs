@@ -5,8 +5,8 @@ namespace Mediator.IEC_62386_102___Control_Gear.Address_Selection
     using System.Drawing;
     using System.Windows.Forms;
     using ProbitConstants.DALI;
-    using PelvoLia.CheckBox;
-    using PelvoLia.GroupBox;
+    using SkinDesign.PelvoLia.CheckBox;
+    using SkinDesign.PelvoLia.GroupBox;
 
     /// <summary>
     /// Operator panel for choosing the target address: one of 64 short addresses, one of 16 groups,

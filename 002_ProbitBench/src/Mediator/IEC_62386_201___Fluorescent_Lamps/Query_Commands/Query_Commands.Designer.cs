@@ -29,7 +29,7 @@ namespace Mediator.IEC_62386_201___Fluorescent_Lamps.Query_Commands
         private void InitializeComponent()
         {
             this.textBox9 = new System.Windows.Forms.TextBox();
-            this.cButton8 = new PelvoLia.Button.cButton();
+            this.cButton8 = new SkinDesign.PelvoLia.Button.cButton();
             this.SuspendLayout();
             // 
             // textBox9
@@ -68,6 +68,6 @@ namespace Mediator.IEC_62386_201___Fluorescent_Lamps.Query_Commands
         #endregion
 
         private System.Windows.Forms.TextBox textBox9;
-        private PelvoLia.Button.cButton cButton8;
+        private SkinDesign.PelvoLia.Button.cButton cButton8;
     }
 }

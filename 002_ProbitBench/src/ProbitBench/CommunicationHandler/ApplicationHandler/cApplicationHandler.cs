@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using SupportLibrary;
+using Delegates = SupportLibrary.Delegates;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 
 namespace ProbitBench.CommunicationHandler.ApplicationHandler
@@ -22,6 +22,14 @@ namespace ProbitBench.CommunicationHandler.ApplicationHandler
             MEASURE_SPECIAL,
             MEASURE_LIGHT,
             MEASURE_COLOR,
+        }
+
+        /// <summary>
+        /// Application id of the DRS (the same id cDRS registers).
+        /// </summary>
+        public enum eAppType
+        {
+            SINGLE_APPLICATION = 128
         }
 
         public struct sAppCallback

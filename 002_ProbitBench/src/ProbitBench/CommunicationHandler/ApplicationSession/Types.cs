@@ -1,5 +1,3 @@
-using System;
-using ProbitConstants;
 
 namespace ProbitBench.CommunicationHandler.ApplicationSession
 {

@@ -4,7 +4,7 @@ using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitBench.CommunicationHandler.TimeStream;
 using ProbitBench.ProbitFramework;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.DALI.Timings;
@@ -2930,7 +2930,7 @@ namespace ProbitBench.CommunicationHandler.DRS2
                         {
                             cSessionControl session_control_send_twice = new cSessionControl(0, 0, 0, 0, 0, 0);
                             ok &= cProbitFramework.PBInterface.BuildBitFrame2(app_id, frames[i], frame_sizes[i], cDRS2.m_te_high, cDRS2.m_te_low, cDRS2.m_rise_time, cDRS2.m_fall_time,
-                                session_control_send_twice, clear_buffer, ref result);
+                                clear_buffer, session_control_send_twice, ref result);
 
                             clear_buffer = false;
 

@@ -1,6 +1,6 @@
-using System;
 using System.Collections.Generic;
-using ProbitConstants;
+using TimeElement = ProbitConstants.TimeElement;
+using Tag = ProbitConstants.Tag;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 
 namespace ProbitBench.CommunicationHandler.MeasureInterface

@@ -1,11 +1,8 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 
-using ProbitConstants;
-using ProbitConstants.Tag;
+using Defines = ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;
-using GeneralInterfaces;
 using SupportLibrary.ArrayConvert;
 
 using ProbitBench.CommunicationHandler.TimeStreamHandler;

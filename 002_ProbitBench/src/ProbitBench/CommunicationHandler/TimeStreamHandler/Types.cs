@@ -1,4 +1,3 @@
-using ProbitConstants;
 
 namespace ProbitBench.CommunicationHandler.TimeStreamHandler
 {

@@ -1,8 +1,6 @@
 using ProbitConstants.Tag;
 using System;
 using System.IO;
-using System.Text;
-using System.Windows.Forms;
 
 namespace ProbitBench.CommunicationHandler.TimeStreamHandler
 {

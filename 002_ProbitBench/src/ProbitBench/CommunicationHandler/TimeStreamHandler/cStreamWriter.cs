@@ -1,5 +1,4 @@
 using ProbitBench.ProbitFramework;
-using System;
 using System.Text;
 
 namespace ProbitBench.CommunicationHandler.TimeStreamHandler

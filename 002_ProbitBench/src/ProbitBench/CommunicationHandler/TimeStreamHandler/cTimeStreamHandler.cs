@@ -1,6 +1,5 @@
 using ProbitBench.CommunicationHandler.StreamDefines;
 using ProbitBench.CommunicationHandler.TimeStream;
-using ProbitBench.ProbitFramework;
 using ProbitConstants.Tag;
 using ProbitConstants.TimeElement;
 using System;

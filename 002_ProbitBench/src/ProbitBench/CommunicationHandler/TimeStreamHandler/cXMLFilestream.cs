@@ -1,11 +1,9 @@
 using System;
 using System.IO;
-using System.Text;
 using SupportLibrary.ArrayConvert;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 
-using ProbitBench.CommunicationHandler.TimeStreamHandler;
 
 namespace ProbitBench.CommunicationHandler.TimeStreamHandler
 {

@@ -6,7 +6,7 @@ using SupportLibrary.LimitedText;
 using PelvoLia.StringTable2;
 using ProbitBench.MediatorWrapper;
 
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 

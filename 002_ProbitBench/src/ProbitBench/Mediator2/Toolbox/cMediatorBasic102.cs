@@ -7,7 +7,7 @@ using SkinDesign;
 using SkinDesign.PelvoLia.GroupBox;
 using ProbitConstants.ProbitLibrary.LogFile;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.MacroControl;
 using ProbitConstants.Enums.TreeProject.Query;

@@ -7,7 +7,7 @@ using ProbitBench.MessageBox;
 using ProbitBench.Tabs;
 using ProbitConstants;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.Enums;
 using ProbitConstants.MacroControl;

@@ -3,7 +3,7 @@ using TorveTra.MediatorWrapper;
 using SkinDesign.PelvoLia.Button;
 using SkinDesign.PelvoLia.CheckBox;
 using PelvoLia.MediatorTextBox;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 
 namespace TorveTra.Mediator2.Controls

@@ -4,7 +4,7 @@ namespace TorveTra.Mediator2.Controls
     using System.Collections.Generic;
     using System.Windows.Forms;
 
-    using ProbitConstants.DALI.Constants ;
+    using static ProbitConstants.DALI.Constants ;
     using ProbitConstants.DALI.Constants2 ;
     using TorveTra.MediatorWrapper;
 

@@ -1,6 +1,6 @@
 using ProbitConstants;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.Memory;
 using PelvoLia;

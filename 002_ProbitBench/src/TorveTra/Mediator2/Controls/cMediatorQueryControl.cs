@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 using TorveTra.MediatorWrapper;
 
 namespace TorveTra.Mediator2.Controls

@@ -28,9 +28,9 @@ namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands.Direct_Arc_Po
         /// </summary>
         private void InitializeComponent()
         {
-            this.SliderArcPowerLevel = new PelvoLia.Slider.cSlider();
-            this.b_Level0 = new PelvoLia.Button.cButton();
-            this.b_MASK = new PelvoLia.Button.cButton();
+            this.SliderArcPowerLevel = new SkinDesign.PelvoLia.Slider.cSlider();
+            this.b_Level0 = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_MASK = new SkinDesign.PelvoLia.Button.cButton();
             this.TextBoxArcPowerLevel = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
@@ -109,9 +109,9 @@ namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands.Direct_Arc_Po
 
         #endregion
 
-        private PelvoLia.Slider.cSlider SliderArcPowerLevel;
-        public PelvoLia.Button.cButton b_Level0;
-        public PelvoLia.Button.cButton b_MASK;
+        private SkinDesign.PelvoLia.Slider.cSlider SliderArcPowerLevel;
+        public SkinDesign.PelvoLia.Button.cButton b_Level0;
+        public SkinDesign.PelvoLia.Button.cButton b_MASK;
         private System.Windows.Forms.TextBox TextBoxArcPowerLevel;
     }
 }

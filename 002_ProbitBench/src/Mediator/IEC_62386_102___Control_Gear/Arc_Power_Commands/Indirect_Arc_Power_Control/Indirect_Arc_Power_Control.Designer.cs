@@ -28,16 +28,16 @@ namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands.Indirect_Arc_
         /// </summary>
         private void InitializeComponent()
         {
-            this.b_Up = new PelvoLia.Button.cButton();
-            this.b_Down = new PelvoLia.Button.cButton();
-            this.b_Step_Down = new PelvoLia.Button.cButton();
-            this.b_Step_Up = new PelvoLia.Button.cButton();
-            this.b_Recall_Min_Level = new PelvoLia.Button.cButton();
-            this.b_Recall_Max_Level = new PelvoLia.Button.cButton();
-            this.b_On_and_Step_Up = new PelvoLia.Button.cButton();
-            this.b_Step_Down_and_Off = new PelvoLia.Button.cButton();
-            this.b_Enable_DAPC_Sequence = new PelvoLia.Button.cButton();
-            this.b_Off = new PelvoLia.Button.cButton();
+            this.b_Up = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Down = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Step_Down = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Step_Up = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Recall_Min_Level = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Recall_Max_Level = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_On_and_Step_Up = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Step_Down_and_Off = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Enable_DAPC_Sequence = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Off = new SkinDesign.PelvoLia.Button.cButton();
             this.SuspendLayout();
             // 
             // b_Up
@@ -213,15 +213,15 @@ namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands.Indirect_Arc_
 
         #endregion
 
-        private PelvoLia.Button.cButton b_Up;
-        private PelvoLia.Button.cButton b_Down;
-        private PelvoLia.Button.cButton b_Step_Down;
-        private PelvoLia.Button.cButton b_Step_Up;
-        private PelvoLia.Button.cButton b_Recall_Min_Level;
-        private PelvoLia.Button.cButton b_Recall_Max_Level;
-        private PelvoLia.Button.cButton b_On_and_Step_Up;
-        private PelvoLia.Button.cButton b_Step_Down_and_Off;
-        private PelvoLia.Button.cButton b_Enable_DAPC_Sequence;
-        private PelvoLia.Button.cButton b_Off;
+        private SkinDesign.PelvoLia.Button.cButton b_Up;
+        private SkinDesign.PelvoLia.Button.cButton b_Down;
+        private SkinDesign.PelvoLia.Button.cButton b_Step_Down;
+        private SkinDesign.PelvoLia.Button.cButton b_Step_Up;
+        private SkinDesign.PelvoLia.Button.cButton b_Recall_Min_Level;
+        private SkinDesign.PelvoLia.Button.cButton b_Recall_Max_Level;
+        private SkinDesign.PelvoLia.Button.cButton b_On_and_Step_Up;
+        private SkinDesign.PelvoLia.Button.cButton b_Step_Down_and_Off;
+        private SkinDesign.PelvoLia.Button.cButton b_Enable_DAPC_Sequence;
+        private SkinDesign.PelvoLia.Button.cButton b_Off;
     }
 }

@@ -28,22 +28,22 @@ namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands.Scenes
         /// </summary>
         private void InitializeComponent()
         {
-            b_Goto_Scene_0 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_1 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_2 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_3 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_4 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_5 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_6 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_7 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_15 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_14 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_13 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_12 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_11 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_10 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_9 = new PelvoLia.Button.cButton();
-            b_Goto_Scene_8 = new PelvoLia.Button.cButton();
+            b_Goto_Scene_0 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_1 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_2 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_3 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_4 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_5 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_6 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_7 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_15 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_14 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_13 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_12 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_11 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_10 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_9 = new SkinDesign.PelvoLia.Button.cButton();
+            b_Goto_Scene_8 = new SkinDesign.PelvoLia.Button.cButton();
             SuspendLayout();
             // 
             // b_Goto_Scene_0
@@ -314,21 +314,21 @@ namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands.Scenes
 
         #endregion
 
-        private PelvoLia.Button.cButton b_Goto_Scene_0;
-        private PelvoLia.Button.cButton b_Goto_Scene_1;
-        private PelvoLia.Button.cButton b_Goto_Scene_2;
-        private PelvoLia.Button.cButton b_Goto_Scene_3;
-        private PelvoLia.Button.cButton b_Goto_Scene_4;
-        private PelvoLia.Button.cButton b_Goto_Scene_5;
-        private PelvoLia.Button.cButton b_Goto_Scene_6;
-        private PelvoLia.Button.cButton b_Goto_Scene_7;
-        private PelvoLia.Button.cButton b_Goto_Scene_15;
-        private PelvoLia.Button.cButton b_Goto_Scene_14;
-        private PelvoLia.Button.cButton b_Goto_Scene_13;
-        private PelvoLia.Button.cButton b_Goto_Scene_12;
-        private PelvoLia.Button.cButton b_Goto_Scene_11;
-        private PelvoLia.Button.cButton b_Goto_Scene_10;
-        private PelvoLia.Button.cButton b_Goto_Scene_9;
-        private PelvoLia.Button.cButton b_Goto_Scene_8;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_0;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_1;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_2;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_3;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_4;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_5;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_6;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_7;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_15;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_14;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_13;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_12;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_11;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_10;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_9;
+        private SkinDesign.PelvoLia.Button.cButton b_Goto_Scene_8;
     }
 }

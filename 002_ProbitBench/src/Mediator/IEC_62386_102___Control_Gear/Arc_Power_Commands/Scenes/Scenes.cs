@@ -27,7 +27,7 @@ namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands.Scenes
             const ushort m_opcode_base = 16;
             try
             {
-                PelvoLia.Button.cButton button = (PelvoLia.Button.cButton)sender;
+                SkinDesign.PelvoLia.Button.cButton button = (SkinDesign.PelvoLia.Button.cButton)sender;
                 UInt16 opcode = m_opcode_base;
                 // The button caption is the scene number, so renaming a caption changes the
                 // command sent.

@@ -11,29 +11,29 @@ namespace Mediator.IEC_62386_102___Control_Gear.Configuration_Commands.General {
 
         #region Component Designer generated code
         private void InitializeComponent() {
-            this.b_ActLevl_in_DTR = new PelvoLia.Button.cButton();
-            this.b_Reset = new PelvoLia.Button.cButton();
+            this.b_ActLevl_in_DTR = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Reset = new SkinDesign.PelvoLia.Button.cButton();
             this.tf_DTR_Short_Address = new System.Windows.Forms.TextBox();
-            this.b_Short_Address = new PelvoLia.Button.cButton();
+            this.b_Short_Address = new SkinDesign.PelvoLia.Button.cButton();
             this.dd_DTR_Fade_Rate = new System.Windows.Forms.ComboBox();
             this.dd_DTR_Fade_Time = new System.Windows.Forms.ComboBox();
             this.tf_DTR_Power_On_Level = new System.Windows.Forms.TextBox();
             this.tf_DTR_System_Failure_Level = new System.Windows.Forms.TextBox();
             this.tf_DTR_Min_Level = new System.Windows.Forms.TextBox();
-            this.b_Fade_Rate = new PelvoLia.Button.cButton();
-            this.b_Fade_Time = new PelvoLia.Button.cButton();
-            this.b_System_Failure_Level = new PelvoLia.Button.cButton();
-            this.b_Power_On_Level = new PelvoLia.Button.cButton();
-            this.b_Min_Level = new PelvoLia.Button.cButton();
-            this.b_Max_Level = new PelvoLia.Button.cButton();
+            this.b_Fade_Rate = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Fade_Time = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_System_Failure_Level = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Power_On_Level = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Min_Level = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Max_Level = new SkinDesign.PelvoLia.Button.cButton();
             this.tf_DTR_Max_Level = new System.Windows.Forms.TextBox();
-            this.cb_DTR_Short_Address = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_DTR_Power_On_Level = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_DTR_System_Failure_Level = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_DTR_Min_Level = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_DTR_Max_Level = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_DTR_Fade_Rate = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_DTR_Fade_Time = new PelvoLia.CheckBox.cCheckBox();
+            this.cb_DTR_Short_Address = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_DTR_Power_On_Level = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_DTR_System_Failure_Level = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_DTR_Min_Level = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_DTR_Max_Level = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_DTR_Fade_Rate = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_DTR_Fade_Time = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
             this.SuspendLayout();
             // 
             // b_ActLevl_in_DTR
@@ -418,28 +418,28 @@ namespace Mediator.IEC_62386_102___Control_Gear.Configuration_Commands.General {
         }
         #endregion
 
-        private PelvoLia.Button.cButton b_ActLevl_in_DTR;
-        private PelvoLia.Button.cButton b_Reset;
+        private SkinDesign.PelvoLia.Button.cButton b_ActLevl_in_DTR;
+        private SkinDesign.PelvoLia.Button.cButton b_Reset;
         private System.Windows.Forms.TextBox tf_DTR_Short_Address;
-        private PelvoLia.Button.cButton b_Short_Address;
+        private SkinDesign.PelvoLia.Button.cButton b_Short_Address;
         private System.Windows.Forms.ComboBox dd_DTR_Fade_Rate;
         private System.Windows.Forms.ComboBox dd_DTR_Fade_Time;
         private System.Windows.Forms.TextBox tf_DTR_Power_On_Level;
         private System.Windows.Forms.TextBox tf_DTR_System_Failure_Level;
         private System.Windows.Forms.TextBox tf_DTR_Min_Level;
-        private PelvoLia.Button.cButton b_Fade_Rate;
-        private PelvoLia.Button.cButton b_Fade_Time;
-        private PelvoLia.Button.cButton b_System_Failure_Level;
-        private PelvoLia.Button.cButton b_Power_On_Level;
-        private PelvoLia.Button.cButton b_Min_Level;
-        private PelvoLia.Button.cButton b_Max_Level;
+        private SkinDesign.PelvoLia.Button.cButton b_Fade_Rate;
+        private SkinDesign.PelvoLia.Button.cButton b_Fade_Time;
+        private SkinDesign.PelvoLia.Button.cButton b_System_Failure_Level;
+        private SkinDesign.PelvoLia.Button.cButton b_Power_On_Level;
+        private SkinDesign.PelvoLia.Button.cButton b_Min_Level;
+        private SkinDesign.PelvoLia.Button.cButton b_Max_Level;
         private System.Windows.Forms.TextBox tf_DTR_Max_Level;
-        private PelvoLia.CheckBox.cCheckBox cb_DTR_Short_Address;
-        private PelvoLia.CheckBox.cCheckBox cb_DTR_Power_On_Level;
-        private PelvoLia.CheckBox.cCheckBox cb_DTR_System_Failure_Level;
-        private PelvoLia.CheckBox.cCheckBox cb_DTR_Min_Level;
-        private PelvoLia.CheckBox.cCheckBox cb_DTR_Max_Level;
-        private PelvoLia.CheckBox.cCheckBox cb_DTR_Fade_Rate;
-        private PelvoLia.CheckBox.cCheckBox cb_DTR_Fade_Time;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_DTR_Short_Address;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_DTR_Power_On_Level;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_DTR_System_Failure_Level;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_DTR_Min_Level;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_DTR_Max_Level;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_DTR_Fade_Rate;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_DTR_Fade_Time;
     }
 }

@@ -7,7 +7,7 @@ using MediatorInterface;
 
 using ProbitConstants.DALI;
 using ProbitAPI2;
-using PelvoLia.CheckBox;
+using SkinDesign.PelvoLia.CheckBox;
 
 using eDaliCommand = ProbitConstants.DALI.Constants.eDaliCommand;
 

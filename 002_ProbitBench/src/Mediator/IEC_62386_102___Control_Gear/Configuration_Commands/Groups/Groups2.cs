@@ -1,7 +1,7 @@
 using System;
-using PelvoLia.Button;
-using PelvoLia.Panel;
-using PelvoLia.GroupBox;
+using SkinDesign.PelvoLia.Button;
+using SkinDesign.PelvoLia.Panel;
+using SkinDesign.PelvoLia.GroupBox;
 using PelvoLia.TextBox;
 using cAddress = LibraryResources.BravilixAddress;
 using System.Windows.Forms;

@@ -66,7 +66,7 @@ namespace Mediator.IEC_62386_102___Control_Gear.Configuration_Commands.Scenes
         {
             try
             {
-                PelvoLia.Button.cButton o_button = (PelvoLia.Button.cButton)sender;
+                SkinDesign.PelvoLia.Button.cButton o_button = (SkinDesign.PelvoLia.Button.cButton)sender;
 
                 /// select the sgement and send the command 
                 ushort command_number = (ushort)ProbitConstants.DALI.Constants.eDaliCommand.STORE_DTR_AS_SCENE_0;
@@ -92,7 +92,7 @@ namespace Mediator.IEC_62386_102___Control_Gear.Configuration_Commands.Scenes
         {
             try
             {
-                PelvoLia.Button.cButton o_button = (PelvoLia.Button.cButton)sender;
+                SkinDesign.PelvoLia.Button.cButton o_button = (SkinDesign.PelvoLia.Button.cButton)sender;
 
                 /// select the sgement and send the command 
                 ushort command_number = (ushort)ProbitConstants.DALI.Constants.eDaliCommand.REMOVE_FROM_SCENE_0;

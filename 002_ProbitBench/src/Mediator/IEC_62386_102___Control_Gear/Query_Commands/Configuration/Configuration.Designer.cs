@@ -44,21 +44,21 @@ namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands.Configuration
             this.TextBoxAnswerExtendedVersionNumber = new System.Windows.Forms.TextBox();
             this.TextBoxEnableDeviceTypeExtendedVersionNumber = new System.Windows.Forms.TextBox();
             this.TextBoxAnswerFadeRate = new System.Windows.Forms.TextBox();
-            this.CheckBoxEnableDeviceTypeExtendedVersionNUmber = new PelvoLia.CheckBox.cCheckBox();
-            this.ButtonExtendedVersionNumber = new PelvoLia.Button.cButton();
-            this.ButtonRandomAddress = new PelvoLia.Button.cButton();
-            this.ButtonRandomAddressL = new PelvoLia.Button.cButton();
-            this.ButtonRandomAddressM = new PelvoLia.Button.cButton();
-            this.ButtonRandomAddressH = new PelvoLia.Button.cButton();
-            this.ButtonFadeTimeFadeRate = new PelvoLia.Button.cButton();
-            this.ButtonSystemFailureLevel = new PelvoLia.Button.cButton();
-            this.ButtonPowerOnLevel = new PelvoLia.Button.cButton();
-            this.ButonMinLevel = new PelvoLia.Button.cButton();
-            this.ButtonMaxLevel = new PelvoLia.Button.cButton();
-            this.ButtonPhysicalMinimumLevel = new PelvoLia.Button.cButton();
-            this.ButtonDeviceType = new PelvoLia.Button.cButton();
-            this.ButtonVersionNumber = new PelvoLia.Button.cButton();
-            this.ButtonMissingShortAddress = new PelvoLia.Button.cButton();
+            this.CheckBoxEnableDeviceTypeExtendedVersionNUmber = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.ButtonExtendedVersionNumber = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonRandomAddress = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonRandomAddressL = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonRandomAddressM = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonRandomAddressH = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonFadeTimeFadeRate = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonSystemFailureLevel = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonPowerOnLevel = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButonMinLevel = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonMaxLevel = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonPhysicalMinimumLevel = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonDeviceType = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonVersionNumber = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonMissingShortAddress = new SkinDesign.PelvoLia.Button.cButton();
             this.SuspendLayout();
             // 
             // TextBoxAnswerVersionNumber
@@ -476,19 +476,19 @@ namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands.Configuration
 
         #endregion
 
-        private PelvoLia.Button.cButton ButtonMissingShortAddress;
-        private PelvoLia.Button.cButton ButtonVersionNumber;
-        private PelvoLia.Button.cButton ButtonDeviceType;
-        private PelvoLia.Button.cButton ButtonPhysicalMinimumLevel;
-        private PelvoLia.Button.cButton ButtonMaxLevel;
-        private PelvoLia.Button.cButton ButonMinLevel;
-        private PelvoLia.Button.cButton ButtonPowerOnLevel;
-        private PelvoLia.Button.cButton ButtonSystemFailureLevel;
-        private PelvoLia.Button.cButton ButtonFadeTimeFadeRate;
-        private PelvoLia.Button.cButton ButtonRandomAddressH;
-        private PelvoLia.Button.cButton ButtonRandomAddressM;
-        private PelvoLia.Button.cButton ButtonRandomAddressL;
-        private PelvoLia.Button.cButton ButtonRandomAddress;
+        private SkinDesign.PelvoLia.Button.cButton ButtonMissingShortAddress;
+        private SkinDesign.PelvoLia.Button.cButton ButtonVersionNumber;
+        private SkinDesign.PelvoLia.Button.cButton ButtonDeviceType;
+        private SkinDesign.PelvoLia.Button.cButton ButtonPhysicalMinimumLevel;
+        private SkinDesign.PelvoLia.Button.cButton ButtonMaxLevel;
+        private SkinDesign.PelvoLia.Button.cButton ButonMinLevel;
+        private SkinDesign.PelvoLia.Button.cButton ButtonPowerOnLevel;
+        private SkinDesign.PelvoLia.Button.cButton ButtonSystemFailureLevel;
+        private SkinDesign.PelvoLia.Button.cButton ButtonFadeTimeFadeRate;
+        private SkinDesign.PelvoLia.Button.cButton ButtonRandomAddressH;
+        private SkinDesign.PelvoLia.Button.cButton ButtonRandomAddressM;
+        private SkinDesign.PelvoLia.Button.cButton ButtonRandomAddressL;
+        private SkinDesign.PelvoLia.Button.cButton ButtonRandomAddress;
         private System.Windows.Forms.TextBox TextBoxAnswerVersionNumber;
         private System.Windows.Forms.TextBox TextBoxAnswerDeviceType;
         private System.Windows.Forms.TextBox TextBoxAnswerMinLevel;
@@ -503,9 +503,9 @@ namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands.Configuration
         private System.Windows.Forms.TextBox TextBoxAnswerRandomAddressH;
         private System.Windows.Forms.TextBox TextBoxAnswerRandomAddress;
         private System.Windows.Forms.TextBox TextBoxAnswerExtendedVersionNumber;
-        private PelvoLia.Button.cButton ButtonExtendedVersionNumber;
+        private SkinDesign.PelvoLia.Button.cButton ButtonExtendedVersionNumber;
         private System.Windows.Forms.TextBox TextBoxEnableDeviceTypeExtendedVersionNumber;
         private System.Windows.Forms.TextBox TextBoxAnswerFadeRate;
-        private PelvoLia.CheckBox.cCheckBox CheckBoxEnableDeviceTypeExtendedVersionNUmber;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox CheckBoxEnableDeviceTypeExtendedVersionNUmber;
     }
 }

@@ -17,24 +17,24 @@ namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands.Groups
 
         private void InitializeComponent()
         {
-            this.ButtonGroupsL = new PelvoLia.Button.cButton();
-            this.ButtonGroupsH = new PelvoLia.Button.cButton();
-            this.cb_Group_0 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_1 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_3 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_2 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_7 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_6 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_5 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_4 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_15 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_14 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_13 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_12 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_11 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_10 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_9 = new PelvoLia.CheckBox.cCheckBox();
-            this.cb_Group_8 = new PelvoLia.CheckBox.cCheckBox();
+            this.ButtonGroupsL = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonGroupsH = new SkinDesign.PelvoLia.Button.cButton();
+            this.cb_Group_0 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_1 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_3 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_2 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_7 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_6 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_5 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_4 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_15 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_14 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_13 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_12 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_11 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_10 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_9 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+            this.cb_Group_8 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
             this.SuspendLayout();
             // 
             // ButtonGroupsL
@@ -305,23 +305,23 @@ namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands.Groups
 
         #endregion
 
-        private PelvoLia.Button.cButton ButtonGroupsL;
-        private PelvoLia.Button.cButton ButtonGroupsH;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_0;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_1;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_3;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_2;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_7;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_6;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_5;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_4;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_15;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_14;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_13;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_12;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_11;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_10;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_9;
-        private PelvoLia.CheckBox.cCheckBox cb_Group_8;
+        private SkinDesign.PelvoLia.Button.cButton ButtonGroupsL;
+        private SkinDesign.PelvoLia.Button.cButton ButtonGroupsH;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_0;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_1;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_3;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_2;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_7;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_6;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_5;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_4;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_15;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_14;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_13;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_12;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_11;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_10;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_9;
+        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_8;
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 
 namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands.Groups
 {

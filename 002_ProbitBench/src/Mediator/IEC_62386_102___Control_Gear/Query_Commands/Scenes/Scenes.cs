@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Constants;
-using PelvoLia.Button;
+using static ProbitConstants.DALI.Constants;
+using SkinDesign.PelvoLia.Button;
 
 
 

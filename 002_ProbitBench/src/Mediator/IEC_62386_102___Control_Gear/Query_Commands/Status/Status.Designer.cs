@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 
 using ProbitConstants;
-using PelvoLia.Button;
+using SkinDesign.PelvoLia.Button;
 
 namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands.Status
 {

@@ -31,25 +31,25 @@ namespace Mediator.IEC_62386_102___Control_Gear.Special_Commands.Addressing_Comm
         private void InitializeComponent()
         {
             this.TextBoxAnswerCompare = new System.Windows.Forms.TextBox();
-            this.b_Withdraw = new PelvoLia.Button.cButton();
+            this.b_Withdraw = new SkinDesign.PelvoLia.Button.cButton();
             this.TextBoxAnswerQueryShortAddress = new System.Windows.Forms.TextBox();
             this.tf_Verify_Short = new System.Windows.Forms.TextBox();
-            this.b_Verify_Short_Address = new PelvoLia.Button.cButton();
+            this.b_Verify_Short_Address = new SkinDesign.PelvoLia.Button.cButton();
             this.tf_Program_Short = new System.Windows.Forms.TextBox();
-            this.b_Program_Short_Address = new PelvoLia.Button.cButton();
-            this.b_Query_Short_Address = new PelvoLia.Button.cButton();
+            this.b_Program_Short_Address = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Query_Short_Address = new SkinDesign.PelvoLia.Button.cButton();
             this.tf_Search_Addr_L = new System.Windows.Forms.TextBox();
             this.tf_Search_Addr_M = new System.Windows.Forms.TextBox();
             this.tf_Search_Addr_H = new System.Windows.Forms.TextBox();
             this.tf_Initialise = new System.Windows.Forms.TextBox();
-            this.b_Search_Address_L = new PelvoLia.Button.cButton();
-            this.b_Search_Address_M = new PelvoLia.Button.cButton();
-            this.b_Search_Address_H = new PelvoLia.Button.cButton();
-            this.b_Compare = new PelvoLia.Button.cButton();
-            this.b_Randomise = new PelvoLia.Button.cButton();
-            this.b_Initialise = new PelvoLia.Button.cButton();
-            this.b_Terminate = new PelvoLia.Button.cButton();
-            this.b_Physical_Selection = new PelvoLia.Button.cButton();
+            this.b_Search_Address_L = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Search_Address_M = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Search_Address_H = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Compare = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Randomise = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Initialise = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Terminate = new SkinDesign.PelvoLia.Button.cButton();
+            this.b_Physical_Selection = new SkinDesign.PelvoLia.Button.cButton();
             this.TextBoxAnswerVerifyShortAddress = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
@@ -368,25 +368,25 @@ namespace Mediator.IEC_62386_102___Control_Gear.Special_Commands.Addressing_Comm
         #endregion
 
         private System.Windows.Forms.TextBox TextBoxAnswerCompare;
-        private PelvoLia.Button.cButton b_Withdraw;
+        private SkinDesign.PelvoLia.Button.cButton b_Withdraw;
         private System.Windows.Forms.TextBox TextBoxAnswerQueryShortAddress;
         private System.Windows.Forms.TextBox tf_Verify_Short;
-        private PelvoLia.Button.cButton b_Verify_Short_Address;
+        private SkinDesign.PelvoLia.Button.cButton b_Verify_Short_Address;
         private System.Windows.Forms.TextBox tf_Program_Short;
-        private PelvoLia.Button.cButton b_Program_Short_Address;
-        private PelvoLia.Button.cButton b_Query_Short_Address;
+        private SkinDesign.PelvoLia.Button.cButton b_Program_Short_Address;
+        private SkinDesign.PelvoLia.Button.cButton b_Query_Short_Address;
         private System.Windows.Forms.TextBox tf_Search_Addr_L;
         private System.Windows.Forms.TextBox tf_Search_Addr_M;
         private System.Windows.Forms.TextBox tf_Search_Addr_H;
         private System.Windows.Forms.TextBox tf_Initialise;
-        private PelvoLia.Button.cButton b_Search_Address_L;
-        private PelvoLia.Button.cButton b_Search_Address_M;
-        private PelvoLia.Button.cButton b_Search_Address_H;
-        private PelvoLia.Button.cButton b_Compare;
-        private PelvoLia.Button.cButton b_Randomise;
-        private PelvoLia.Button.cButton b_Initialise;
-        private PelvoLia.Button.cButton b_Terminate;
-        private PelvoLia.Button.cButton b_Physical_Selection;
+        private SkinDesign.PelvoLia.Button.cButton b_Search_Address_L;
+        private SkinDesign.PelvoLia.Button.cButton b_Search_Address_M;
+        private SkinDesign.PelvoLia.Button.cButton b_Search_Address_H;
+        private SkinDesign.PelvoLia.Button.cButton b_Compare;
+        private SkinDesign.PelvoLia.Button.cButton b_Randomise;
+        private SkinDesign.PelvoLia.Button.cButton b_Initialise;
+        private SkinDesign.PelvoLia.Button.cButton b_Terminate;
+        private SkinDesign.PelvoLia.Button.cButton b_Physical_Selection;
         private System.Windows.Forms.TextBox TextBoxAnswerVerifyShortAddress;
     }
 }

@@ -29,13 +29,13 @@ namespace Mediator.IEC_62386_102___Control_Gear.Special_Commands.DTR
         private void InitializeComponent()
         {
             this.tf_DTR_Value = new System.Windows.Forms.TextBox();
-            this.b_DTR = new PelvoLia.Button.cButton();
+            this.b_DTR = new SkinDesign.PelvoLia.Button.cButton();
             this.tf_DTR1_Value = new System.Windows.Forms.TextBox();
-            this.b_DTR1 = new PelvoLia.Button.cButton();
+            this.b_DTR1 = new SkinDesign.PelvoLia.Button.cButton();
             this.tf_Enable_Device_Type = new System.Windows.Forms.TextBox();
-            this.b_Enable_Device_Type = new PelvoLia.Button.cButton();
+            this.b_Enable_Device_Type = new SkinDesign.PelvoLia.Button.cButton();
             this.tf_DTR2_Value = new System.Windows.Forms.TextBox();
-            this.b_DTR2 = new PelvoLia.Button.cButton();
+            this.b_DTR2 = new SkinDesign.PelvoLia.Button.cButton();
             this.SuspendLayout();
             // 
             // tf_DTR_Value
@@ -169,12 +169,12 @@ namespace Mediator.IEC_62386_102___Control_Gear.Special_Commands.DTR
         #endregion
 
         private System.Windows.Forms.TextBox tf_DTR_Value;
-        private PelvoLia.Button.cButton b_DTR;
+        private SkinDesign.PelvoLia.Button.cButton b_DTR;
         private System.Windows.Forms.TextBox tf_DTR1_Value;
-        private PelvoLia.Button.cButton b_DTR1;
+        private SkinDesign.PelvoLia.Button.cButton b_DTR1;
         private System.Windows.Forms.TextBox tf_Enable_Device_Type;
-        private PelvoLia.Button.cButton b_Enable_Device_Type;
+        private SkinDesign.PelvoLia.Button.cButton b_Enable_Device_Type;
         private System.Windows.Forms.TextBox tf_DTR2_Value;
-        private PelvoLia.Button.cButton b_DTR2;
+        private SkinDesign.PelvoLia.Button.cButton b_DTR2;
     }
 }

@@ -1,12 +1,12 @@
 using System;
 using System.Windows.Forms;
 using SupportLibrary.Numbers;
-using PelvoLia.Button;
-using PelvoLia.CheckBox;
+using SkinDesign.PelvoLia.Button;
+using SkinDesign.PelvoLia.CheckBox;
 using System.Drawing;
 
 using System.Collections.Generic;
-using ProbitConstants.DALI.Constants;
+using static ProbitConstants.DALI.Constants;
 
 namespace Mediator.IEC_62386_209___Colour_Control.XY.Output_Attributes     // Template: IEC 62386-209: Colour Control - XY - Output Attributes-XY_Read_Write
 {
@@ -1160,8 +1160,8 @@ namespace Mediator.IEC_62386_209___Colour_Control.XY.Output_Attributes     // Te
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(XY_Read_Write));
-            this.cButton1 = new PelvoLia.Button.cButton();
-            this.cButton2 = new PelvoLia.Button.cButton();
+            this.cButton1 = new SkinDesign.PelvoLia.Button.cButton();
+            this.cButton2 = new SkinDesign.PelvoLia.Button.cButton();
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
@@ -1188,20 +1188,20 @@ namespace Mediator.IEC_62386_209___Colour_Control.XY.Output_Attributes     // Te
             this.textBoxTY6 = new System.Windows.Forms.TextBox();
             this.textBoxY6 = new System.Windows.Forms.TextBox();
             this.textBoxX6 = new System.Windows.Forms.TextBox();
-            this.cButton3 = new PelvoLia.Button.cButton();
-            this.cButton4 = new PelvoLia.Button.cButton();
+            this.cButton3 = new SkinDesign.PelvoLia.Button.cButton();
+            this.cButton4 = new SkinDesign.PelvoLia.Button.cButton();
             this.listBox1 = new System.Windows.Forms.ListBox();
-            this.cButton5 = new PelvoLia.Button.cButton();
+            this.cButton5 = new SkinDesign.PelvoLia.Button.cButton();
             this.textBox3 = new System.Windows.Forms.TextBox();
             this.textBox4 = new System.Windows.Forms.TextBox();
-            this.cButton6 = new PelvoLia.Button.cButton();
-            this.cButton7 = new PelvoLia.Button.cButton();
-            this.cCheckBox1 = new PelvoLia.CheckBox.cCheckBox();
+            this.cButton6 = new SkinDesign.PelvoLia.Button.cButton();
+            this.cButton7 = new SkinDesign.PelvoLia.Button.cButton();
+            this.cCheckBox1 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
             this.textBox5 = new System.Windows.Forms.TextBox();
             this.label6 = new System.Windows.Forms.Label();
             this.textBox6 = new System.Windows.Forms.TextBox();
             this.label7 = new System.Windows.Forms.Label();
-            this.cButton8 = new PelvoLia.Button.cButton();
+            this.cButton8 = new SkinDesign.PelvoLia.Button.cButton();
             this.SuspendLayout();
             // 
             // cButton1

@@ -1,11 +1,14 @@
 using ProbitAPI.Communication;
 
-using ProbitBench.ProbitFramework;
 
 
-
-namespace ProbitBench.CommunicationHandler.Global.APIDefines
+namespace ProbitBench.CommunicationHandler.ProbitInterface
 {
+    internal partial class cProbitInterface
+    {
+    /// <summary>
+    /// Names stored in cAPIFunction.m_name to identify what a queued function does.
+    /// </summary>
     internal static class cAPIDefines
     {
         /// <summary>
@@ -17,6 +20,7 @@ namespace ProbitBench.CommunicationHandler.Global.APIDefines
         public const string SetDeviceDataValue = "SetDeviceDataValue";
 
         public const string SetCalibrationOutputMode = "SetCalibrationOutputMode";
+        public const string SetConnectionMode = "SetConnectionMode";
         public const string SetSoftTriggerCondition = "SetSoftTriggerCondition";
         public const string SetupEdgeCountCompareAndTriggerPulse = "SetupEdgeCountCompareAndTriggerPulse";
 
@@ -122,5 +126,6 @@ namespace ProbitBench.CommunicationHandler.Global.APIDefines
         public const string ReadKNXMemory = "ReadKNXMemory";
         public const string WriteKNXProperty = "WriteKNXProperty";
         public const string ReadKNXProperty = "ReadKNXProperty";
+    }
     }
 }

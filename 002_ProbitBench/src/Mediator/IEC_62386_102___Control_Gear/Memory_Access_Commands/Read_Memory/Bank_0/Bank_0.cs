@@ -52,9 +52,9 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
 			? m_answer_expected = null;
 
 		private System.ComponentModel.IContainer components = null;
-		private PelvoLia.Button.cButton ButtonGTIN;
-		private PelvoLia.Button.cButton ButtonFirmware;
-		private PelvoLia.Button.cButton ButtonSerialNumber;
+		private SkinDesign.PelvoLia.Button.cButton ButtonGTIN;
+		private SkinDesign.PelvoLia.Button.cButton ButtonFirmware;
+		private SkinDesign.PelvoLia.Button.cButton ButtonSerialNumber;
 		private System.Windows.Forms.TextBox TextBoxAnswerGTIN1;
 		private System.Windows.Forms.TextBox TextBoxAnswerFirmwareH;
 		private System.Windows.Forms.TextBox TextBoxAnswerSerial1;
@@ -71,10 +71,10 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
 		private System.Windows.Forms.TextBox TextBoxAnswerSerial;
 		private System.Windows.Forms.TextBox TextBoxAnswerLastBank;
 		private System.Windows.Forms.TextBox TextBoxAnswerChecksum;
-		private PelvoLia.Button.cButton ButtonChecksum;
-		private PelvoLia.Button.cButton ButtonLastAddress;
+		private SkinDesign.PelvoLia.Button.cButton ButtonChecksum;
+		private SkinDesign.PelvoLia.Button.cButton ButtonLastAddress;
 		private System.Windows.Forms.TextBox TextBoxAnswerLastAddress;
-		private PelvoLia.Button.cButton ButtonLastBank;
+		private SkinDesign.PelvoLia.Button.cButton ButtonLastBank;
 
 		public Bank_0()
 		{
@@ -370,9 +370,9 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
 
 		private void InitializeComponent()
 		{
-			this.ButtonGTIN = new PelvoLia.Button.cButton();
-			this.ButtonFirmware = new PelvoLia.Button.cButton();
-			this.ButtonSerialNumber = new PelvoLia.Button.cButton();
+			this.ButtonGTIN = new SkinDesign.PelvoLia.Button.cButton();
+			this.ButtonFirmware = new SkinDesign.PelvoLia.Button.cButton();
+			this.ButtonSerialNumber = new SkinDesign.PelvoLia.Button.cButton();
 			this.TextBoxAnswerGTIN1 = new System.Windows.Forms.TextBox();
 			this.TextBoxAnswerFirmwareH = new System.Windows.Forms.TextBox();
 			this.TextBoxAnswerSerial1 = new System.Windows.Forms.TextBox();
@@ -389,10 +389,10 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
 			this.TextBoxAnswerSerial = new System.Windows.Forms.TextBox();
 			this.TextBoxAnswerLastBank = new System.Windows.Forms.TextBox();
 			this.TextBoxAnswerChecksum = new System.Windows.Forms.TextBox();
-			this.ButtonChecksum = new PelvoLia.Button.cButton();
-			this.ButtonLastAddress = new PelvoLia.Button.cButton();
+			this.ButtonChecksum = new SkinDesign.PelvoLia.Button.cButton();
+			this.ButtonLastAddress = new SkinDesign.PelvoLia.Button.cButton();
 			this.TextBoxAnswerLastAddress = new System.Windows.Forms.TextBox();
-			this.ButtonLastBank = new PelvoLia.Button.cButton();
+			this.ButtonLastBank = new SkinDesign.PelvoLia.Button.cButton();
 			this.SuspendLayout();
 			// 
 			// ButtonGTIN

@@ -30,7 +30,7 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
         /// </summary>
         private void InitializeComponent()
         {
-            this.ButtonGTIN = new PelvoLia.Button.cButton();
+            this.ButtonGTIN = new SkinDesign.PelvoLia.Button.cButton();
             this.listBox1 = new System.Windows.Forms.ListBox();
             this.SuspendLayout();
             // 
@@ -78,7 +78,7 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
 
         #endregion
 
-        private PelvoLia.Button.cButton ButtonGTIN;
+        private SkinDesign.PelvoLia.Button.cButton ButtonGTIN;
         private System.Windows.Forms.ListBox listBox1;
     }
 }

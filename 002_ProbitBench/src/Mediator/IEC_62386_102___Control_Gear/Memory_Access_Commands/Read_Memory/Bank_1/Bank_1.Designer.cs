@@ -18,11 +18,11 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
         private void InitializeComponent()
         {
             this.TextBoxAnswerLastAddress = new System.Windows.Forms.TextBox();
-            this.ButtonLockByte = new PelvoLia.Button.cButton();
+            this.ButtonLockByte = new SkinDesign.PelvoLia.Button.cButton();
             this.TextBoxAnswerLockByte = new System.Windows.Forms.TextBox();
             this.TextBoxAnswerChecksum = new System.Windows.Forms.TextBox();
-            this.ButtonChecksum = new PelvoLia.Button.cButton();
-            this.ButtonLastAddress = new PelvoLia.Button.cButton();
+            this.ButtonChecksum = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonLastAddress = new SkinDesign.PelvoLia.Button.cButton();
             this.TextBoxAnswerOEMSerial = new System.Windows.Forms.TextBox();
             this.TextBoxAnswerOEMGTIN = new System.Windows.Forms.TextBox();
             this.TextBoxAnswerOEMGTIN6 = new System.Windows.Forms.TextBox();
@@ -37,11 +37,11 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
             this.TextBoxAnswerOEMSerial1 = new System.Windows.Forms.TextBox();
             this.TextBoxAnswerSubsystem = new System.Windows.Forms.TextBox();
             this.TextBoxAnswerOEMGTIN1 = new System.Windows.Forms.TextBox();
-            this.ButtonOEMSerial = new PelvoLia.Button.cButton();
-            this.ButtonSubsystem = new PelvoLia.Button.cButton();
-            this.ButtonOEMGTIN = new PelvoLia.Button.cButton();
+            this.ButtonOEMSerial = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonSubsystem = new SkinDesign.PelvoLia.Button.cButton();
+            this.ButtonOEMGTIN = new SkinDesign.PelvoLia.Button.cButton();
             this.TextBoxAnswerLampType1 = new System.Windows.Forms.TextBox();
-            this.ButtonLampType = new PelvoLia.Button.cButton();
+            this.ButtonLampType = new SkinDesign.PelvoLia.Button.cButton();
             this.TextBoxAnswerLampType2 = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
@@ -361,11 +361,11 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
         #endregion
 
         private System.Windows.Forms.TextBox TextBoxAnswerLastAddress;
-        private PelvoLia.Button.cButton ButtonLockByte;
+        private SkinDesign.PelvoLia.Button.cButton ButtonLockByte;
         private System.Windows.Forms.TextBox TextBoxAnswerLockByte;
         private System.Windows.Forms.TextBox TextBoxAnswerChecksum;
-        private PelvoLia.Button.cButton ButtonChecksum;
-        private PelvoLia.Button.cButton ButtonLastAddress;
+        private SkinDesign.PelvoLia.Button.cButton ButtonChecksum;
+        private SkinDesign.PelvoLia.Button.cButton ButtonLastAddress;
         private System.Windows.Forms.TextBox TextBoxAnswerOEMSerial;
         private System.Windows.Forms.TextBox TextBoxAnswerOEMGTIN;
         private System.Windows.Forms.TextBox TextBoxAnswerOEMGTIN6;
@@ -380,11 +380,11 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
         private System.Windows.Forms.TextBox TextBoxAnswerOEMSerial1;
         private System.Windows.Forms.TextBox TextBoxAnswerSubsystem;
         private System.Windows.Forms.TextBox TextBoxAnswerOEMGTIN1;
-        private PelvoLia.Button.cButton ButtonOEMSerial;
-        private PelvoLia.Button.cButton ButtonSubsystem;
-        private PelvoLia.Button.cButton ButtonOEMGTIN;
+        private SkinDesign.PelvoLia.Button.cButton ButtonOEMSerial;
+        private SkinDesign.PelvoLia.Button.cButton ButtonSubsystem;
+        private SkinDesign.PelvoLia.Button.cButton ButtonOEMGTIN;
         private System.Windows.Forms.TextBox TextBoxAnswerLampType1;
-        private PelvoLia.Button.cButton ButtonLampType;
+        private SkinDesign.PelvoLia.Button.cButton ButtonLampType;
         private System.Windows.Forms.TextBox TextBoxAnswerLampType2;
     }
 }

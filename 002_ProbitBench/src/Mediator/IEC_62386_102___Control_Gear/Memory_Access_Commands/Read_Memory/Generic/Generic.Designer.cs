@@ -29,32 +29,32 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
     private void InitializeComponent()
     {
       this.TextBoxDTR1 = new System.Windows.Forms.TextBox();
-      this.ButtonByteAddress = new PelvoLia.Button.cButton();
-      this.ButtonBankNumber = new PelvoLia.Button.cButton();
+      this.ButtonByteAddress = new SkinDesign.PelvoLia.Button.cButton();
+      this.ButtonBankNumber = new SkinDesign.PelvoLia.Button.cButton();
       this.TextBoxDTR = new System.Windows.Forms.TextBox();
       this.TextBoxAnswerReadMemoryLocation = new System.Windows.Forms.TextBox();
-      this.ButtonReadMemoryLocation = new PelvoLia.Button.cButton();
+      this.ButtonReadMemoryLocation = new SkinDesign.PelvoLia.Button.cButton();
       this.TextBoxAnswerChecksum = new System.Windows.Forms.TextBox();
       this.TextBoxAnswerLastByteAddress = new System.Windows.Forms.TextBox();
-      this.ButtonChecksum = new PelvoLia.Button.cButton();
-      this.ButtonLastByteAddress = new PelvoLia.Button.cButton();
+      this.ButtonChecksum = new SkinDesign.PelvoLia.Button.cButton();
+      this.ButtonLastByteAddress = new SkinDesign.PelvoLia.Button.cButton();
       this.TextBoxAnswerLastBankNumber = new System.Windows.Forms.TextBox();
-      this.ButtonLastBankNumber = new PelvoLia.Button.cButton();
-      this.ButtonLockByte = new PelvoLia.Button.cButton();
+      this.ButtonLastBankNumber = new SkinDesign.PelvoLia.Button.cButton();
+      this.ButtonLockByte = new SkinDesign.PelvoLia.Button.cButton();
       this.TextBoxAnswerLockByte = new System.Windows.Forms.TextBox();
-      this.CheckBoxDTR1 = new PelvoLia.CheckBox.cCheckBox();
-      this.CheckBoxDTR = new PelvoLia.CheckBox.cCheckBox();
+      this.CheckBoxDTR1 = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+      this.CheckBoxDTR = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
       this.TextBoxUnlock = new System.Windows.Forms.TextBox();
       this.TextBoxWriteMemoryLocation = new System.Windows.Forms.TextBox();
-      this.ButtonEnableWriteMemory = new PelvoLia.Button.cButton();
+      this.ButtonEnableWriteMemory = new SkinDesign.PelvoLia.Button.cButton();
       this.TextBoxAnswerWriteMemoryLocation = new System.Windows.Forms.TextBox();
-      this.ButtonWriteMemoryLocation = new PelvoLia.Button.cButton();
+      this.ButtonWriteMemoryLocation = new SkinDesign.PelvoLia.Button.cButton();
       this.TextBoxAnswerUnlock = new System.Windows.Forms.TextBox();
-      this.ButtonUnlock = new PelvoLia.Button.cButton();
-      this.ConnectLine1 = new PelvoLia.GroupBox.cGroupBox();
-      this.ConnectLine2 = new PelvoLia.GroupBox.cGroupBox();
-      this.CheckBoxEnableWriteMemory = new PelvoLia.CheckBox.cCheckBox();
-      this.ConnectLine3 = new PelvoLia.GroupBox.cGroupBox();
+      this.ButtonUnlock = new SkinDesign.PelvoLia.Button.cButton();
+      this.ConnectLine1 = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
+      this.ConnectLine2 = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
+      this.CheckBoxEnableWriteMemory = new SkinDesign.PelvoLia.CheckBox.cCheckBox();
+      this.ConnectLine3 = new SkinDesign.PelvoLia.GroupBox.cGroupBox();
       this.SuspendLayout();
       // 
       // TextBoxDTR1
@@ -421,32 +421,32 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memo
     #endregion
 
     private System.Windows.Forms.TextBox TextBoxDTR1;
-    private PelvoLia.Button.cButton ButtonByteAddress;
-    private PelvoLia.Button.cButton ButtonBankNumber;
+    private SkinDesign.PelvoLia.Button.cButton ButtonByteAddress;
+    private SkinDesign.PelvoLia.Button.cButton ButtonBankNumber;
     private System.Windows.Forms.TextBox TextBoxDTR;
     private System.Windows.Forms.TextBox TextBoxAnswerReadMemoryLocation;
-    private PelvoLia.Button.cButton ButtonReadMemoryLocation;
+    private SkinDesign.PelvoLia.Button.cButton ButtonReadMemoryLocation;
     private System.Windows.Forms.TextBox TextBoxAnswerChecksum;
     private System.Windows.Forms.TextBox TextBoxAnswerLastByteAddress;
-    private PelvoLia.Button.cButton ButtonChecksum;
-    private PelvoLia.Button.cButton ButtonLastByteAddress;
+    private SkinDesign.PelvoLia.Button.cButton ButtonChecksum;
+    private SkinDesign.PelvoLia.Button.cButton ButtonLastByteAddress;
     private System.Windows.Forms.TextBox TextBoxAnswerLastBankNumber;
-    private PelvoLia.Button.cButton ButtonLastBankNumber;
-    private PelvoLia.Button.cButton ButtonLockByte;
+    private SkinDesign.PelvoLia.Button.cButton ButtonLastBankNumber;
+    private SkinDesign.PelvoLia.Button.cButton ButtonLockByte;
     private System.Windows.Forms.TextBox TextBoxAnswerLockByte;
-    private PelvoLia.CheckBox.cCheckBox CheckBoxDTR1;
-    private PelvoLia.CheckBox.cCheckBox CheckBoxDTR;
+    private SkinDesign.PelvoLia.CheckBox.cCheckBox CheckBoxDTR1;
+    private SkinDesign.PelvoLia.CheckBox.cCheckBox CheckBoxDTR;
     private System.Windows.Forms.TextBox TextBoxUnlock;
     private System.Windows.Forms.TextBox TextBoxWriteMemoryLocation;
-    private PelvoLia.Button.cButton ButtonEnableWriteMemory;
+    private SkinDesign.PelvoLia.Button.cButton ButtonEnableWriteMemory;
     private System.Windows.Forms.TextBox TextBoxAnswerWriteMemoryLocation;
-    private PelvoLia.Button.cButton ButtonWriteMemoryLocation;
+    private SkinDesign.PelvoLia.Button.cButton ButtonWriteMemoryLocation;
     private System.Windows.Forms.TextBox TextBoxAnswerUnlock;
-    private PelvoLia.Button.cButton ButtonUnlock;
-    private PelvoLia.GroupBox.cGroupBox ConnectLine1;
-    private PelvoLia.GroupBox.cGroupBox ConnectLine2;
-    private PelvoLia.CheckBox.cCheckBox CheckBoxEnableWriteMemory;
-    private PelvoLia.GroupBox.cGroupBox ConnectLine3;
+    private SkinDesign.PelvoLia.Button.cButton ButtonUnlock;
+    private SkinDesign.PelvoLia.GroupBox.cGroupBox ConnectLine1;
+    private SkinDesign.PelvoLia.GroupBox.cGroupBox ConnectLine2;
+    private SkinDesign.PelvoLia.CheckBox.cCheckBox CheckBoxEnableWriteMemory;
+    private SkinDesign.PelvoLia.GroupBox.cGroupBox ConnectLine3;
 
   }
 }

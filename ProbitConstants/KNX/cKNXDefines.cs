@@ -1,0 +1,120 @@
+namespace ProbitConstants.KNX.Defines
+{
+    public class cKNXDefines
+    {
+        /// <summary>
+        /// Kinds of KNX group data the sequences send and read.
+        /// </summary>
+        public enum eKnxDataType
+        {
+            NONE = 0,
+            BOOLEAN = 1,
+            BIT_1_FALSE_REQUEST = 2,
+            BIT_1_FALSE_RESPONSE = 3,
+            BIT_1_FALSE_UDPATE = 4,
+            BIT_1_TRUE_REQUEST = 5,
+            BIT_1_TRUE_RESPONSE = 6,
+            BIT_1_TRUE_UPDATE = 7,
+            BIT_1_TOGGLE = 8,
+            BIT_2 = 9,
+            BIT_8_INT8 = 10,
+            BIT_16 = 11,
+            BIT_32_TIME = 12,
+            BYTE_1 = 13,
+            BYTE_2 = 14,
+            BYTE_3 = 15,
+            BYTE_4 = 16,
+            BYTE_8 = 17,
+            CHAR_ASCII = 18,
+            DATA_TYPE_16BIT = 19,
+            DATA_TYPE_1BIT = 20,
+            DATA_TYPE_24BIT = 21,
+            DATA_TYPE_32BIT = 22,
+            DATA_TYPE_3BIT = 23,
+            DATA_TYPE_4BIT = 24,
+            DATA_TYPE_4BITc = 25,
+            DATA_TYPE_64BIT = 26,
+            DATA_TYPE_6BIT = 27,
+            DATA_TYPE_8BIT = 28,
+            DATA_TYPE_8BITs = 29,
+            DATA_TYPE_ENUM = 30,
+            ENUM8_BYTE = 31,
+            INTEGER_8B = 32,
+            INTEGER_U_4B = 33,
+            INTEGER_U_8B = 34,
+            INTEGER_U_8B_2 = 35,
+            PERCENT_BYTE = 36,
+            SCALAR_BYTE = 37,
+            TIME = 38,
+            TIMESTAMP = 39,
+            TWO_OCTED_UNSIGNED_VALUE = 40,
+            TYPE_1 = 41,
+            TYPE_10 = 42,
+            TYPE_2 = 43,
+            TYPE_3 = 44,
+            TYPE_4 = 45,
+            TYPE_5 = 46,
+            TYPE_6 = 47,
+            TYPE_7 = 48,
+            TYPE_8 = 49,
+            TYPE_9 = 50,
+            VALUE_0 = 51,
+            VALUE_1 = 52,
+            VALUE_2 = 53,
+            VALUE_3 = 54,
+            VALUE_4 = 55,
+            VALUE_5 = 56,
+            VALUE_6 = 57,
+        }
+
+        /// <summary>
+        /// Property data types (PDT) of the KNX specification (Resources, property datatype
+        /// identifiers). DPT_ names are the same types under the names of an older interface.
+        /// PDT_SHORT, PDT_UNSIGNED_SHORT, DPT_DLSDU, DPT_FUNCTION_PROP and DPT_FUNCTION_PROP_RET have
+        /// no identifier in the specification; they are numbered from 0x40 on.
+        /// </summary>
+        public enum eKnxPropertyDataTypes
+        {
+            PDT_CONTROL = 0x00,
+            PDT_CHAR = 0x01,
+            PDT_UNSIGNED_CHAR = 0x02,
+            PDT_INT = 0x03,
+            PDT_UNSIGNED_INT = 0x04,
+            PDT_KNX_FLOAT = 0x05,
+            PDT_DATE = 0x06,
+            PDT_TIME = 0x07,
+            PDT_LONG = 0x08,
+            PDT_UNSIGNED_LONG = 0x09,
+            PDT_FLOAT = 0x0A,
+            PDT_DOUBLE = 0x0B,
+            PDT_CHAR_BLOCK = 0x0C,
+            PDT_POLL_GROUP_SETTING = 0x0D,
+            PDT_BITSET8 = 0x33,
+            PDT_SHORT = 0x40,
+            PDT_UNSIGNED_SHORT = 0x41,
+
+            DPT_CONTROL = PDT_CONTROL,
+            DPT_CHAR = PDT_CHAR,
+            DPT_KNX_FLOAT = PDT_KNX_FLOAT,
+            DPT_GENERIC_01 = 0x11,
+            DPT_GENERIC_02 = 0x12,
+            DPT_GENERIC_03 = 0x13,
+            DPT_GENERIC_04 = 0x14,
+            DPT_GENERIC_05 = 0x15,
+            DPT_GENERIC_06 = 0x16,
+            DPT_GENERIC_07 = 0x17,
+            DPT_GENERIC_08 = 0x18,
+            DPT_GENERIC_09 = 0x19,
+            DPT_GENERIC_10 = 0x1A,
+            DPT_GENERIC_11 = 0x1B,
+            DPT_GENERIC_12 = 0x1C,
+            DPT_GENERIC_13 = 0x1D,
+            DPT_GENERIC_14 = 0x1E,
+            DPT_BOOL = 0x32,
+            DPT_FUNCTION = 0x3E,
+            DPT_DLSDU = 0x42,
+            DPT_FUNCTION_PROP = 0x43,
+            DPT_FUNCTION_PROP_RET = 0x44,
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace SupportLibrary.Delegates
+{
+    public delegate void dVoidMethod();
+
+    public delegate void dVoidMethodObjectArray(object[] parameters);
+}

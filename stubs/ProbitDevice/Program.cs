@@ -1,0 +1,411 @@
+// Stand-in for the Probit bus interface device (the USB-serial DALI interface these machines lack);
+// it is not part of the program. It owns a pseudo-terminal, links it under a name the platform lists
+// as a serial port (default /dev/ttyUSB9) and answers there as the device does: the 8-byte frame
+// envelope with its checksum (001's cProbitFrame), one answer per command carrying the command's frame
+// id, a rising packet index, frames of at most 129 bytes, payloads from the real ProbitConstants
+// classes. It reports a Probit Lab2 with firmware 4.15 and the development flag off, keeps the device
+// and gear data the bench sets and returns them when asked, streams the bus timing (idle high) so
+// that bench time runs and the bench sees the bus idle, and puts every DALI forward frame the bench
+// sends onto that stream as bus levels. The bus is empty: no gear answers. The device challenge is
+// acknowledged and never signed.
+// Start (root, for the link in /dev):  mono stubs/ProbitDevice/bin/ProbitDevice.exe [/dev/ttyUSB9]
+// The bench opens the pty only with LD_PRELOAD=stubs/ptyfix/libptyfix.so (see stubs/ptyfix).
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Threading;
+using ProbitAPI.Communication;
+using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
+using static ProbitConstants.Probit.Defines.cInformationDataEnums;
+
+namespace ProbitDevice
+{
+    internal static class Program
+    {
+        [DllImport("libc")] private static extern int posix_openpt(int flags);
+        [DllImport("libc")] private static extern int grantpt(int fd);
+        [DllImport("libc")] private static extern int unlockpt(int fd);
+        [DllImport("libc")] private static extern IntPtr ptsname(int fd);
+        [DllImport("libc")] private static extern int open(string path, int flags);
+        [DllImport("libc")] private static extern IntPtr read(int fd, byte[] buffer, IntPtr count);
+        [DllImport("libc")] private static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
+        [DllImport("libc")] private static extern int tcgetattr(int fd, byte[] termios);
+        [DllImport("libc")] private static extern int tcsetattr(int fd, int actions, byte[] termios);
+        [DllImport("libc")] private static extern void cfmakeraw(byte[] termios);
+        [DllImport("libc")] private static extern int symlink(string target, string link);
+        [DllImport("libc")] private static extern int unlink(string path);
+
+        private const int O_RDWR = 2, O_NOCTTY = 0x100;
+        private const int MAXIMUM_FRAME_SIZE = cProbitFrame.PROBIT_MAXIMUM_FRAME_SIZE + 1;
+        private const ushort CHALLENGE = 0xDBCA;
+        private const int TIMING_PERIOD_MS = 100;
+        private const int DALI_TE = 417;                // half bit in µs (IEC 62386-101)
+        private const byte STATUS_MARK = 0x04;          // ready for the next session
+
+        // what the stand-in reports: Probit Lab2 (hw type 5), firmware 0x3F = 4.15
+        private const byte HW_TYPE = 5;
+        private const byte FW_VERSION = 0x3F;
+
+        private static int m_master;
+        private static readonly object m_write_lock = new object();
+        private static byte m_packet_index = 0;
+        private static readonly Dictionary<string, cDeviceData> m_device_data = new Dictionary<string, cDeviceData>();
+        private static readonly Dictionary<string, cGearData> m_gear_data = new Dictionary<string, cGearData>();
+        private static readonly Queue<KeyValuePair<ushort, List<cTimingData>>> m_bus_frames = new Queue<KeyValuePair<ushort, List<cTimingData>>>();
+
+        private static int Main(string[] args)
+        {
+            string link = args.Length > 0 ? args[0] : "/dev/ttyUSB9";
+            m_master = posix_openpt(O_RDWR | O_NOCTTY);
+            if (m_master < 0 || grantpt(m_master) != 0 || unlockpt(m_master) != 0)
+            {
+                Console.Error.WriteLine("no pseudo-terminal");
+                return 1;
+            }
+            string slave_name = Marshal.PtrToStringAnsi(ptsname(m_master));
+            // the own slave handle keeps the pty up while the bench has the port closed, and makes it raw
+            int slave = open(slave_name, O_RDWR | O_NOCTTY);
+            byte[] termios = new byte[256];
+            tcgetattr(slave, termios);
+            cfmakeraw(termios);
+            tcsetattr(slave, 0, termios);
+            unlink(link);
+            if (symlink(slave_name, link) != 0)
+            {
+                Console.Error.WriteLine("cannot link " + link + " to " + slave_name);
+                return 1;
+            }
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => unlink(link);
+            Console.CancelKeyPress += (sender, e) => unlink(link);
+            Console.WriteLine("Probit stand-in (Lab2, firmware 4.15) on " + link + " -> " + slave_name);
+
+            new Thread(StreamTiming) { IsBackground = true }.Start();
+            Receive();
+            return 0;
+        }
+
+        // ---- host -> device ----
+
+        private static void Receive()
+        {
+            List<byte> buffer = new List<byte>();
+            byte[] data = new byte[4096];
+            while (true)
+            {
+                long count = (long)read(m_master, data, (IntPtr)data.Length);
+                if (count <= 0)
+                {
+                    Thread.Sleep(10);
+                    continue;
+                }
+                for (int i = 0; i < count; i++)
+                {
+                    buffer.Add(data[i]);
+                }
+                while (buffer.Count >= cProbitFrame.PROBIT_OVERHEAD_SIZE)
+                {
+                    ushort header = (ushort)(buffer[0] | buffer[1] << 8);
+                    ushort frame_id = (ushort)(buffer[2] | buffer[3] << 8);
+                    int length = buffer[4] | buffer[5] << 8;
+                    if (length < cProbitFrame.PROBIT_OVERHEAD_SIZE || !IsCommand(header))
+                    {
+                        buffer.RemoveAt(0);     // resync
+                        continue;
+                    }
+                    if (buffer.Count < length)
+                    {
+                        break;
+                    }
+                    byte checksum = 0;
+                    for (int i = 0; i < length; i++)
+                    {
+                        checksum += i == 7 ? (byte)0 : buffer[i];
+                    }
+                    if (checksum != buffer[7])
+                    {
+                        buffer.RemoveAt(0);
+                        continue;
+                    }
+                    List<byte> payload = buffer.GetRange(cProbitFrame.PROBIT_OVERHEAD_SIZE, length - cProbitFrame.PROBIT_OVERHEAD_SIZE);
+                    buffer.RemoveRange(0, length);
+                    try
+                    {
+                        Execute(header, frame_id, payload);
+                    }
+                    catch (Exception e)
+                    {
+                        // a payload that does not parse is refused, as the device does
+                        Console.Error.WriteLine("command 0x" + header.ToString("X4") + ": " + e.Message);
+                        Send(cProbitFrame.eProbitAnswerAndUpdate.NOT_ACKNOWLEDGE, frame_id);
+                    }
+                }
+            }
+        }
+
+        private static bool IsCommand(ushort header)
+        {
+            return header == CHALLENGE || Enum.IsDefined(typeof(cProbitFrame.eProbitCommand), (int)header);
+        }
+
+        private static T Take<T>(List<byte> payload) where T : aProbitDataType
+        {
+            bool is_multi_data;
+            T value = (T)aProbitDataType.FromBytes(payload, true, typeof(T), out is_multi_data);
+            if (value == null)
+            {
+                throw new ArgumentException("short payload");
+            }
+            return value;
+        }
+
+        private static List<T> TakeList<T>(List<byte> payload) where T : aProbitDataType
+        {
+            bool is_multi_data;
+            List<aProbitDataType> values = (List<aProbitDataType>)aProbitDataType.FromBytes(payload, true, typeof(List<T>), out is_multi_data);
+            if (values == null)
+            {
+                throw new ArgumentException("bad list");
+            }
+            return values.ConvertAll(value => (T)value);
+        }
+
+        private static void Execute(ushort header, ushort frame_id, List<byte> payload)
+        {
+            switch (header == CHALLENGE ? cProbitFrame.eProbitCommand.UNKNOWN : (cProbitFrame.eProbitCommand)header)
+            {
+                case cProbitFrame.eProbitCommand.GET_DEVICE_INFORMATION:
+                    Send(cProbitFrame.eProbitAnswerAndUpdate.DEVICE_INFORMATION, frame_id, GetInformation((eInformationType)Take<cUChar>(payload).m_value));
+                    return;
+                case cProbitFrame.eProbitCommand.SET_DEVICE_DATA_VALUE:
+                    lock (m_device_data)
+                    {
+                        foreach (cDeviceData device_data in TakeList<cDeviceData>(payload))
+                        {
+                            m_device_data[device_data.m_data_type.ToString()] = device_data;
+                        }
+                    }
+                    break;
+                case cProbitFrame.eProbitCommand.GET_DEVICE_DATA_VALUE:
+                    {
+                        List<aProbitDataType> answer = new List<aProbitDataType>();
+                        lock (m_device_data)
+                        {
+                            foreach (cDeviceDataType data_type in TakeList<cDeviceDataType>(payload))
+                            {
+                                cDeviceData device_data;
+                                answer.Add(m_device_data.TryGetValue(data_type.ToString(), out device_data) ? device_data : new cDeviceData(data_type, new List<aProbitDataType>()));
+                            }
+                        }
+                        Send(cProbitFrame.eProbitAnswerAndUpdate.DEVICE_DATA_VALUE, frame_id, answer.ToArray());
+                        return;
+                    }
+                case cProbitFrame.eProbitCommand.SET_GEAR_DATA_VALUE:
+                    {
+                        Take<cUShort>(payload);
+                        cGearsAddressMask gears = Take<cGearsAddressMask>(payload);
+                        StoreGearData(gears, TakeList<cGearData>(payload));
+                        break;
+                    }
+                case cProbitFrame.eProbitCommand.SET_GEAR_DATA_MEMORY:
+                    {
+                        Take<cUShort>(payload);
+                        cGearsAddressMask gears = Take<cGearsAddressMask>(payload);
+                        Take<cULongLong>(payload);
+                        StoreGearData(gears, new List<cGearData>() { Take<cGearData>(payload) });
+                        break;
+                    }
+                case cProbitFrame.eProbitCommand.GET_GEAR_DATA_VALUE:
+                    {
+                        cUChar gear = Take<cUChar>(payload);
+                        List<aProbitDataType> answer = new List<aProbitDataType>() { gear };
+                        lock (m_gear_data)
+                        {
+                            foreach (cGearDataType data_type in TakeList<cGearDataType>(payload))
+                            {
+                                cGearData gear_data;
+                                answer.Add(m_gear_data.TryGetValue(GearKey(gear.m_value, data_type), out gear_data) ? gear_data : new cGearData(data_type, new List<aProbitDataType>()));
+                            }
+                        }
+                        Send(cProbitFrame.eProbitAnswerAndUpdate.GEAR_DATA_VALUE, frame_id, answer.ToArray());
+                        return;
+                    }
+                case cProbitFrame.eProbitCommand.GET_STORAGE_INFORMATION:
+                    // no storage
+                    Send(cProbitFrame.eProbitAnswerAndUpdate.STORAGE_INFORMATION, frame_id, new cStorageInformationData());
+                    return;
+                case cProbitFrame.eProbitCommand.BUILD_SESSION_BUFFER_BIT_FRAME:
+                    {
+                        Take<cBool>(payload);
+                        cSessionControl session = Take<cSessionControl>(payload);
+                        PutOnBus(session.m_session_id, Take<cBitFrameData>(payload));
+                        break;
+                    }
+                case cProbitFrame.eProbitCommand.ADD_SESSION_PIPE_BIT_FRAME:
+                    {
+                        Take<cBool>(payload);
+                        Take<cBool>(payload);
+                        cSessionControl session = Take<cSessionControl>(payload);
+                        PutOnBus(session.m_session_id, Take<cBitFrameData>(payload));
+                        break;
+                    }
+                case cProbitFrame.eProbitCommand.REBOOT_DEVICE:
+                    Send(cProbitFrame.eProbitAnswerAndUpdate.ACKNOWLEDGE, frame_id);
+                    Send(cProbitFrame.eProbitAnswerAndUpdate.BOOT_COMPLETE, 0);
+                    return;
+            }
+            // every other command, the challenge included, is acknowledged
+            Send(cProbitFrame.eProbitAnswerAndUpdate.ACKNOWLEDGE, frame_id);
+        }
+
+        private static string GearKey(int gear, cGearDataType data_type)
+        {
+            List<byte> bytes = new List<byte>() { (byte)gear };
+            data_type.ToBytes(bytes);
+            return BitConverter.ToString(bytes.ToArray());
+        }
+
+        private static void StoreGearData(cGearsAddressMask gears, List<cGearData> gear_data_list)
+        {
+            lock (m_gear_data)
+            {
+                foreach (int gear in gears.GetAddressList())
+                {
+                    foreach (cGearData gear_data in gear_data_list)
+                    {
+                        m_gear_data[GearKey(gear, gear_data.m_data_type)] = gear_data;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The bench reads the hardware version (type, firmware, date, id, status, frame length), the
+        /// capabilities (gears, device types, function blocks, gear features) and the development
+        /// information (flag, date, id, 7 bytes); each answer carries the kind the bench parses.
+        /// </summary>
+        private static cInformationData GetInformation(eInformationType requested)
+        {
+            if (requested == eInformationType.DEVICETYPE || requested == eInformationType.HWVERSION || requested == eInformationType.FWVERSION
+                || requested == eInformationType.DE_INFO_GET_HW_VERSION)
+            {
+                return new cInformationData(eInformationType.DE_INFO_GET_HW_VERSION, new cUChar(HW_TYPE), new cUChar(FW_VERSION),
+                    new cUShort(2024), new cUChar(1), new cUChar(1), new cUShort(1), new cUShort(0), new cUShort(MAXIMUM_FRAME_SIZE));
+            }
+            if (requested == eInformationType.SELFTEST_RESULT || requested == eInformationType.DE_INFO_GET_HW_CAPABILITIES)
+            {
+                // no simulated gears, nothing beyond the bus interface
+                return new cInformationData(eInformationType.DE_INFO_GET_HW_CAPABILITIES, new cUChar(0), new cULongLong(0), new cULongLong(0), new cULongLong(0));
+            }
+            if (requested == eInformationType.VERBOSE || requested == eInformationType.DE_INFO_GET_INFORMATION_DATA)
+            {
+                return new cInformationData(eInformationType.DE_INFO_GET_INFORMATION_DATA, new cBool(false), new cUShort(2024), new cUChar(1), new cUChar(1), new cUChar(0),
+                    new cUChar(0), new cUChar(0), new cUChar(0), new cUChar(0), new cUChar(0), new cUChar(0), new cUChar(0));
+            }
+            // kinds this device has no values for (e.g. the end marker the bench waits on)
+            return new cInformationData(requested);
+        }
+
+        // ---- device -> host ----
+
+        private static void Send(cProbitFrame.eProbitAnswerAndUpdate header, ushort frame_id, params aProbitDataType[] data)
+        {
+            List<aProbitDataType> parameters = new List<aProbitDataType>(data);
+            List<byte> bytes = new List<byte>();
+            lock (m_write_lock)
+            {
+                cProbitFrame frame = new cProbitFrame((ushort)header, frame_id, 0, 0, 0, parameters);
+                frame.SetFrameValid(m_packet_index);
+                frame.ToBytes(bytes);
+                // a longer frame would be thrown away by the host: trailing list entries are left out
+                while (bytes.Count > MAXIMUM_FRAME_SIZE && parameters.Count > 1)
+                {
+                    parameters.RemoveAt(parameters.Count - 1);
+                    frame.SetFrameValid(m_packet_index);
+                    bytes.Clear();
+                    frame.ToBytes(bytes);
+                }
+                m_packet_index++;
+                write(m_master, bytes.ToArray(), (IntPtr)bytes.Count);
+            }
+        }
+
+        /// <summary>
+        /// A forward frame as bus levels (Manchester, a 1 is low then high), then its stop bits.
+        /// </summary>
+        private static void PutOnBus(ushort session_id, cBitFrameData bit_frame)
+        {
+            int te_high = bit_frame.m_te_high > 0 ? bit_frame.m_te_high : DALI_TE;
+            int te_low = bit_frame.m_te_low > 0 ? bit_frame.m_te_low : DALI_TE;
+            List<cTimingData> levels = new List<cTimingData>();
+            for (int bit = bit_frame.m_number_of_bits - 1; bit >= 0; bit--)
+            {
+                bool one = ((bit_frame.m_frame >> bit) & 1) != 0;
+                AddLevel(levels, !one, one ? te_low : te_high);
+                AddLevel(levels, one, one ? te_high : te_low);
+            }
+            AddLevel(levels, bit_frame.m_idle_high, Math.Max(1, (int)bit_frame.m_stop_bits) * 2 * te_high);
+            lock (m_bus_frames)
+            {
+                m_bus_frames.Enqueue(new KeyValuePair<ushort, List<cTimingData>>(session_id, levels));
+            }
+        }
+
+        private static void AddLevel(List<cTimingData> levels, bool high, int duration)
+        {
+            if (levels.Count > 0 && levels[levels.Count - 1].m_high == high)
+            {
+                duration += levels[levels.Count - 1].m_duration;
+                levels.RemoveAt(levels.Count - 1);
+            }
+            levels.Add(new cTimingData(duration, high));
+        }
+
+        /// <summary>
+        /// Bus levels as TIMING_DATA frames: the frame id is the session on the bus (0: none) and
+        /// the mark bit says the device is ready for the next one.
+        /// </summary>
+        private static void SendTiming(ushort session_id, byte status, List<cTimingData> levels)
+        {
+            int per_frame = (MAXIMUM_FRAME_SIZE - cProbitFrame.PROBIT_OVERHEAD_SIZE - 1) / 2;
+            for (int first = 0; first == 0 || first < levels.Count; first += per_frame)
+            {
+                List<aProbitDataType> data = new List<aProbitDataType>() { new cUChar(status) };
+                data.AddRange(levels.GetRange(first, Math.Min(per_frame, levels.Count - first)));
+                Send(cProbitFrame.eProbitAnswerAndUpdate.TIMING_DATA, session_id, data.ToArray());
+            }
+        }
+
+        private static void StreamTiming()
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            long bus_time = 0;
+            while (true)
+            {
+                Thread.Sleep(TIMING_PERIOD_MS);
+                long now = clock.ElapsedTicks * 1000000 / Stopwatch.Frequency;
+                List<cTimingData> idle = new List<cTimingData>();
+                for (; now - bus_time > 0; bus_time += idle[idle.Count - 1].m_duration)
+                {
+                    idle.Add(new cTimingData((int)Math.Min(now - bus_time, 0x7FFF), true));
+                }
+                SendTiming(0, STATUS_MARK, idle);
+                KeyValuePair<ushort, List<cTimingData>> bus_frame;
+                lock (m_bus_frames)
+                {
+                    if (m_bus_frames.Count == 0)
+                    {
+                        continue;
+                    }
+                    bus_frame = m_bus_frames.Dequeue();
+                }
+                SendTiming(bus_frame.Key, 0, bus_frame.Value);
+                foreach (cTimingData level in bus_frame.Value)
+                {
+                    bus_time += level.m_duration;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using SkinDesign.PelvoLia.ProgressBar;
+using SkinDesign.PelvoLia.ScrollBar;
+using Xunit;
+
+namespace ProbitBench.Tests
+{
+    public class PelvoLiaTests
+    {
+        [Fact]
+        public void ProgressBarKeepsPositionInsideItsRange()
+        {
+            using (cProgressBar bar = new cProgressBar())
+            {
+                bar.Min = 10;
+                bar.Max = 20;
+                bar.Position = 25;
+                Assert.Equal(20, bar.Position);
+                bar.Position = 5;
+                Assert.Equal(10, bar.Position);
+                // A bound that would cross the other one is ignored.
+                bar.Max = 10;
+                Assert.Equal(20, bar.Max);
+                bar.Position = 18;
+                bar.Max = 15;
+                Assert.Equal(15, bar.Position);
+            }
+        }
+
+        [Fact]
+        public void ScrollBarClampsValueAndReportsOnlyChanges()
+        {
+            using (cScrollBar bar = new cScrollBar())
+            {
+                int changes = 0;
+                bar.Minimum = 0;
+                bar.Maximum = 100;
+                bar.ValueChanged += (s, e) => changes++;
+                bar.Value = 150;
+                Assert.Equal(100, bar.Value);
+                bar.Value = 100;
+                Assert.Equal(1, changes);
+                bar.Maximum = 40;
+                Assert.Equal(40, bar.Value);
+                Assert.Equal(2, changes);
+                bar.Value = -3;
+                Assert.Equal(0, bar.Value);
+            }
+        }
+    }
+}
