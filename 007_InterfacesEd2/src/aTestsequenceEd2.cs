@@ -1,5 +1,5 @@
 using GeneralInterfaces;
-using ProbitConstants.DALI;
+using Constants2 = ProbitConstants.DALI.Constants2;
 
 namespace InterfacesEd2
 {

@@ -1,6 +1,7 @@
 using GeneralInterfaces;
 using ProbitConstants;
 using static ProbitConstants.DALI.Constants;
+using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.TimeElement;
 using SupportLibrary.Safe;

@@ -11,7 +11,7 @@ namespace ProbitConstants.DALI
         /// command with address byte xx, 0x200 direct arc power (selector bit 0); 0x3xx are bench
         /// entries without a frame of their own.
         /// </summary>
-        public enum eDaliCommand : ushort
+        public enum eDaliCommand
         {
             Off = 0,
             Dim_Up = 1,

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;
 
@@ -123,35 +122,6 @@ namespace ProbitConstants.DALI
             public static bool IsFE(cTimeElement element) { sbyte bits = 0; return GetFrameNumberOfBits(element, ref bits) && bits == -1; }
             public static bool IsAnyFrame(cTimeElement element) { int bits = Bits(element); return bits == 8 || IsFForFF24orFF32(element); }
             public static bool IsAnyFrameOrFE(cTimeElement element) { return IsAnyFrame(element) || IsFE(element); }
-        }
-
-        /// <summary>Colours, font and alignment of one grid cell.</summary>
-        public class cCell2
-        {
-            public SolidBrush cell_fill = new SolidBrush(Color.White);
-            public SolidBrush cell_text = new SolidBrush(Color.Black);
-            public Pen cell_grid = new Pen(Color.LightGray);
-            public SolidBrush cell_selected_fill = new SolidBrush(SystemColors.Highlight);
-            public SolidBrush cell_selected_text = new SolidBrush(SystemColors.HighlightText);
-            public Pen cell_selected_grid = new Pen(Color.Gray);
-            public Font cell_font = SystemFonts.DefaultFont;
-            public ContentAlignment cell_alignment = ContentAlignment.MiddleLeft;
-            public bool cell_no_wrap = false;
-
-            public cCell2()
-            {
-            }
-
-            public cCell2(Color fill, Color text, Color grid, Color selected_fill, Color selected_text, Color selected_grid, Color unused_1, Color unused_2, Color unused_3, ContentAlignment alignment)
-            {
-                cell_fill = new SolidBrush(fill);
-                cell_text = new SolidBrush(text);
-                cell_grid = new Pen(grid);
-                cell_selected_fill = new SolidBrush(selected_fill);
-                cell_selected_text = new SolidBrush(selected_text);
-                cell_selected_grid = new Pen(selected_grid);
-                cell_alignment = alignment;
-            }
         }
     }
 }

@@ -133,7 +133,7 @@ namespace ProbitConstants.DALI
             public ePulseLevel m_level;
             public ulong m_pulse_width;
 
-            public sPulse(ePulseLevel level, ulong pulse_width)
+            public sPulse(ulong pulse_width, ePulseLevel level)
             {
                 m_level = level;
                 m_pulse_width = pulse_width;
@@ -179,12 +179,6 @@ namespace ProbitConstants.DALI
                 this.address_type = address_type;
                 this.address_info = address_info;
             }
-        }
-
-        public static class cSpecialChars
-        {
-            public static readonly string micro = "\u00B5";
-            public static readonly string NewLine = "\r\n";
         }
 
         public static class cBackwardCompatibility

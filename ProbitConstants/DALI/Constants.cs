@@ -103,12 +103,12 @@ namespace ProbitConstants.DALI
                 return (command_number >= 32 && command_number <= 129) || command_number == 0x1A5 || command_number == 0x1A7;
             }
 
-            public static bool GetForwardFrame(eDaliCommand command, byte? additional_data, eAddressType address_type, byte? address_info, ref ushort frame)
+            public static bool GetForwardFrame(eDaliCommand command, byte? additional_data, eAddressType? address_type, byte? address_info, ref ushort frame)
             {
                 return GetForwardFrameFromCommandNumber((ushort)command, additional_data, address_type, address_info, ref frame);
             }
 
-            public static bool GetForwardFrame(eDaliCommand command, byte? additional_data, eAddressType address_type, byte? address_info, out ushort frame, bool unused = false)
+            public static bool GetForwardFrame(eDaliCommand command, byte? additional_data, eAddressType? address_type, byte? address_info, out ushort frame, bool unused = false)
             {
                 frame = 0;
                 return GetForwardFrame(command, additional_data, address_type, address_info, ref frame);
@@ -123,7 +123,7 @@ namespace ProbitConstants.DALI
                 return frame;
             }
 
-            public static bool GetForwardFrameFromCommandNumber(ushort command_number, byte? additional_data, eAddressType address_type, byte? address_info, ref ushort frame)
+            public static bool GetForwardFrameFromCommandNumber(ushort command_number, byte? additional_data, eAddressType? address_type, byte? address_info, ref ushort frame)
             {
                 if (IsSpecial(command_number))
                 {
@@ -133,7 +133,7 @@ namespace ProbitConstants.DALI
                 if (command_number > 0x200) { return false; }
                 if (address_type != eAddressType.BROADCAST && address_type != eAddressType.GROUP && address_type != eAddressType.SHORT_ADDRESS) { return false; }
                 if (address_type != eAddressType.BROADCAST && !address_info.HasValue) { return false; }
-                byte address = GetDaliAddress(address_type, address_info ?? 0);
+                byte address = GetDaliAddress(address_type.Value, address_info ?? 0);
                 if (IsDAPC(command_number))
                 {
                     if (!additional_data.HasValue) { return false; }
@@ -146,7 +146,7 @@ namespace ProbitConstants.DALI
                 return true;
             }
 
-            public static bool GetForwardFrameFromCommandNumber(ushort command_number, byte? additional_data, eAddressType address_type, byte? address_info, out ushort frame, bool unused = false)
+            public static bool GetForwardFrameFromCommandNumber(ushort command_number, byte? additional_data, eAddressType? address_type, byte? address_info, out ushort frame, bool unused = false)
             {
                 frame = 0;
                 return GetForwardFrameFromCommandNumber(command_number, additional_data, address_type, address_info, ref frame);
@@ -203,7 +203,7 @@ namespace ProbitConstants.DALI
                 return GetCommandName(command, additional_data, device_type);
             }
 
-            public static string PrintCommand(ushort command_number, byte? device_type)
+            public static string PrintCommand(ushort command_number, byte? device_type = null)
             {
                 return GetCommandName((eDaliCommand)command_number, null, device_type);
             }

@@ -228,14 +228,14 @@ namespace ProbitConstants.DALI.Constants2
         public static bool IsAnswerFramingError(int? answer) { return answer == DALI_FRAMING_ERROR; }
     }
 
-    /// <summary>Frames a test expects to be sent: values, sizes in bits, and how a bit-timing violation counts.</summary>
+    /// <summary>Frames a test expects to be sent: values, sizes in bits, and for how many frames an accepted bit-timing violation counts.</summary>
     public class cExpectedTransmitFrames
     {
         public uint[] m_frames;
         public sbyte[] m_frame_sizes;
         public int m_num_expected;
         public bool m_frame_violation;
-        public eExceptionType m_frame_violation_counts_as;
+        public int m_frame_violation_counts_as;
 
         public cExpectedTransmitFrames(uint[] frames, sbyte[] frame_sizes, int num_expected)
         {

@@ -602,7 +602,7 @@ namespace ProbitConstants.DALI.Constants2
         InstanceType = INSTANCE_TYPE,
     }
 
-    /// <summary>Instance byte of feature commands: 001nnnnn, 101ggggg, 011ttttt, 0xFC, 0xFD.</summary>
+    /// <summary>Instance byte of feature commands: 001nnnnn, 101ggggg, 011ttttt, 0xFC (instance broadcast level, also FEATURE_BROADCAST), 0xFD.</summary>
     public enum eFeatureAddressType
     {
         None,
@@ -611,8 +611,8 @@ namespace ProbitConstants.DALI.Constants2
         FEATURE_ON_INSTANCE_TYPE,
         FEATURE_ON_INSTANCE_BROADCAST_LEVEL,
         FEATURE_ON_DEVICE_LEVEL,
+        FEATURE_BROADCAST,
         USE_GLOBAL,
-        FEATURE_BROADCAST = FEATURE_ON_INSTANCE_BROADCAST_LEVEL,
     }
 
     /// <summary>Event source schemes of IEC 62386-103 event frames.</summary>

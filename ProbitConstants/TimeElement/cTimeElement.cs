@@ -11,11 +11,13 @@ namespace ProbitConstants.TimeElement
     {
         public string m_name;
         public object m_data;
+        public string m_description;
 
-        public sData(string name, object data)
+        public sData(string name, object data, string description = null)
         {
             m_name = name;
             m_data = data;
+            m_description = description;
         }
     }
 
@@ -68,6 +70,13 @@ namespace ProbitConstants.TimeElement
                 if (data.m_name == name) { return ConvertData(data.m_data, ref value); }
             }
             return false;
+        }
+
+        /// <summary>Value of the name prefix + name (a block written with a name prefix).</summary>
+        public bool GetData<T>(string prefix, string name, out T value)
+        {
+            value = default(T);
+            return GetData((prefix ?? "") + name, ref value);
         }
 
         /// <summary>As GetData with ref; value is default_value when the name is not found.</summary>
@@ -183,15 +192,16 @@ namespace ProbitConstants.TimeElement
             string value;
             if (data.m_data is byte[]) { value = BitConverter.ToString((byte[])data.m_data); }
             else { value = Convert.ToString(data.m_data, CultureInfo.InvariantCulture) ?? ""; }
-            return prefix + "<DATA name=\"" + cTagNode.Escape(data.m_name ?? "", m_use_full_harmonizer) + "\" type=\"" + type + "\" value=\"" + cTagNode.Escape(value, m_use_full_harmonizer) + "\" />\r\n";
+            return prefix + "<DATA name=\"" + cTagNode.Escape(data.m_name ?? "", m_use_full_harmonizer) + "\" type=\"" + type + "\" value=\"" + cTagNode.Escape(value, m_use_full_harmonizer) + "\"" + ((data.m_description != null) ? " description=\"" + cTagNode.Escape(data.m_description, m_use_full_harmonizer) + "\"" : "") + " />\r\n";
         }
 
         internal static bool FromNode(cTagNode node, out sData data)
         {
             data = new sData();
-            string name = null, type_name = "", value = null;
+            string name = null, type_name = "", value = null, description = null;
             if (!node.GetAttribute("name", ref name) || !node.GetAttribute("value", ref value)) { return false; }
             node.GetAttribute("type", ref type_name);
+            node.GetAttribute("description", ref description);
             object result = value;
             Type type = string.IsNullOrEmpty(type_name) ? null : cTimeElement.FindType(type_name);
             if (string.IsNullOrEmpty(type_name)) { result = null; }
@@ -201,7 +211,7 @@ namespace ProbitConstants.TimeElement
             {
                 result = Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
             }
-            data = new sData(name, result);
+            data = new sData(name, result, description);
             return true;
         }
 
@@ -212,19 +222,6 @@ namespace ProbitConstants.TimeElement
             byte[] bytes = new byte[parts.Length];
             for (int i = 0; i < parts.Length; i++) { bytes[i] = byte.Parse(parts[i], NumberStyles.HexNumber); }
             return bytes;
-        }
-    }
-
-    /// <summary>One edge-to-edge duration of a timing session; m_high tells the bus level.</summary>
-    public class cTimingData
-    {
-        public ushort m_duration;
-        public bool m_high;
-
-        public cTimingData(ushort duration, bool high)
-        {
-            m_duration = duration;
-            m_high = high;
         }
     }
 }

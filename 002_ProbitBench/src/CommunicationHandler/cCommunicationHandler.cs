@@ -27,6 +27,7 @@ using CommunicationHandler.DALIInterface;
 using CommunicationHandler.ProbitInterface;
 using CommunicationHandler.FalconInterface;
 using CommunicationHandler.Global.Defines;
+using ProbitConstants.Probit.Defines;
 
 namespace CommunicationHandler
 {

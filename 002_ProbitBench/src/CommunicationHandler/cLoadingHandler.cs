@@ -2,8 +2,9 @@ using SupportLibrary.Numbers;
 using SupportLibrary.Time;
 using System;
 using System.Threading;
+using ProbitBench.CommunicationHandler;
 
-namespace ProbitBench.CommunicationHandler
+namespace ProbitBench
 {
     /// <summary>
     /// Static loading state shared by the whole process, so only one loading sequence can be

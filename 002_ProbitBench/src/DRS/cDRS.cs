@@ -13,6 +13,7 @@ using ProbitConstants.Probit.GearsDefines;
 using SupportLibrary.Numbers;
 using SupportLibrary.Delegates;
 using SequencesDLLInterface.Sequences;
+using ProbitConstants.Probit.Defines;
 
 namespace DRS
 {

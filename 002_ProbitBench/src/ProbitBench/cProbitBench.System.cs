@@ -26,8 +26,8 @@ namespace ProbitBench
             cSystemProperties.FAST_HOVER_ANIMATION = true;
 
             // MAX_NUM_GEARS of -1 is the default value set here.
-            cProbitBenchCF.NUM_TARGET_ELEMENTS = 10000000;
-            cProbitBenchCF.MAX_NUM_GEARS = -1;
+            cGlobalProperties.NUM_TARGET_ELEMENTS = 10000000;
+            SimulatorFramework.cSimulatorFramework.MAX_NUM_GEARS = -1;
         }
         public static Boolean LoadSetting(string file)
         {
@@ -39,8 +39,8 @@ namespace ProbitBench
             result &= config.ReadVariable(m_parameter_name[2], ref cSystemProperties.FAST_GLOW_FADE);
             result &= config.ReadVariable(m_parameter_name[3], ref cSystemProperties.DESIGN_COMPLEX_LEVEL);
             result &= config.ReadVariable(m_parameter_name[4], ref cSystemProperties.FAST_HOVER_ANIMATION);
-            result &= config.ReadVariable(m_parameter_name[5], ref cProbitBenchCF.NUM_TARGET_ELEMENTS);
-            result &= config.ReadVariable(m_parameter_name[6], ref cProbitBenchCF.MAX_NUM_GEARS);
+            result &= config.ReadVariable(m_parameter_name[5], ref cGlobalProperties.NUM_TARGET_ELEMENTS);
+            result &= config.ReadVariable(m_parameter_name[6], ref SimulatorFramework.cSimulatorFramework.MAX_NUM_GEARS);
 
             // A stored complex level of 0 is raised to 1, so after loading the level is never 0,
             // unlike LoadDefaultSetting.
@@ -56,8 +56,8 @@ namespace ProbitBench
             result &= config.WriteVariable(m_parameter_name[2], cSystemProperties.FAST_GLOW_FADE);
             result &= config.WriteVariable(m_parameter_name[3], cSystemProperties.DESIGN_COMPLEX_LEVEL);
             result &= config.WriteVariable(m_parameter_name[4], cSystemProperties.FAST_HOVER_ANIMATION);
-            result &= config.WriteVariable(m_parameter_name[5], cProbitBenchCF.NUM_TARGET_ELEMENTS);
-            result &= config.WriteVariable(m_parameter_name[6], cProbitBenchCF.MAX_NUM_GEARS);
+            result &= config.WriteVariable(m_parameter_name[5], cGlobalProperties.NUM_TARGET_ELEMENTS);
+            result &= config.WriteVariable(m_parameter_name[6], SimulatorFramework.cSimulatorFramework.MAX_NUM_GEARS);
             // The written values are saved by WriteCache; its result also counts in the returned
             // flag.
             result &= config.WriteCache();

@@ -22,6 +22,7 @@ using FalconAccess;
 using FalconAccess.Connection;
 using FalconAccess.EIBAInteropWrapper;
 using ProbitBench.SimulatorFramework;
+using ProbitConstants.Probit.Defines;
 
 namespace ProbitBench
 {

@@ -3,6 +3,10 @@ using System.Drawing;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using SupportLibrary.File;
+using ProbitAPI;
+using ProbitBench.ProbitFramework;
+using ProbitBench.FalconFramework;
 
 namespace ProbitBench
 {
@@ -106,7 +110,7 @@ namespace ProbitBench
 			cSystemProperties.m_current_file_imported = "";
 
 			// Init splash screen
-			m_splashscreen_form = new Splashscreen.cSplashscreen(cSystemProperties.SUPPORTED_TEXT, cSystemProperties.NOT_SUPPORTED_TEXT, cProbitBenchCF.Probit_GetList);
+			m_splashscreen_form = new Splashscreen.cSplashscreen(cSystemProperties.SUPPORTED_TEXT, cSystemProperties.NOT_SUPPORTED_TEXT);
 
 			// Init settings handler
 			m_settings = new cBenchSetting(this, TabPanel);
@@ -129,31 +133,21 @@ namespace ProbitBench
 			{
 				// Setting this state makes ProbitBenchForm_Load close the form without showing an
 				// error box.
-				cProbitBenchCF.Probit_ChangeConnectionState(eSystemState.EULA_NOT_ACCEPTED);
+				cGlobalApplication.ChangeSystemState(eSystemState.EULA_NOT_ACCEPTED);
                 cLoadingWindow.StopThread();
                 return false;
 			}
 
 			// Init probit com handler
 			bool res;
-			// The result of the falcon init is ANDed into res below, so a failing KNX init also
-			// fails the whole system init, but only when the assembly is present.
-			res = cProbitBenchCF.Probit_Init(this);
-            
-			// Get falcon interface instance.
-			string error_msg = "";
-			if(cProbitBenchCF.Falcon_LoadAssembly(ref error_msg))
-			{
-				// Init falcon
-				falcon_found = true;
-				// The config and license files are passed as absolute paths under the application
-				// folder.
-				res &= cProbitBenchCF.Falcon_Init(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\knx.cfg", cSystemProperties.m_application_path + "\\ProbitBench\\Config\\falcon_license.txt");
-			}
-			else
-			{
-				falcon_found = false;
-			}
+			// The frameworks read the host references while the handler initialises them. The falcon
+			// init runs inside and is ANDed into res, so a failing KNX init also fails the whole
+			// system init, but only when the assembly is present.
+			cGlobalApplication.m_main_gui = this;
+			cGlobalApplication.m_probit_bench_form = this;
+			cGlobalApplication.m_com_handler = new CommunicationHandler.cCommunicationHandler();
+			res = cGlobalApplication.m_com_handler.Init();
+			falcon_found = cGlobalApplication.m_falcon_found;
 
             cLoadingWindow.StopThread();
 
@@ -163,11 +157,10 @@ namespace ProbitBench
 		// Uninit system.
 		public bool UninitSystem()
 		{
-			// Stop running test sequence.
-			cProbitBenchCF.Probit_Uninit();
-
-			// Uninit falcon KNX interface
-			cProbitBenchCF.Falcon_Uninit();
+			// Stop running test sequence, uninit the frameworks and the falcon KNX interface.
+			if (cGlobalApplication.m_com_handler != null)
+				cGlobalApplication.m_com_handler.Uninit();
+			cGlobalApplication.m_com_handler = null;
 
             // Clean up garbage collector
             try
@@ -246,12 +239,9 @@ namespace ProbitBench
 			// ===============================================
 
 			// Init hook for showing messages.
-			this.Controls.Add(m_manual_control.m_gui_hook);
-			// The hook is pinned to the right edge of the menu bar, HOOK_OFFSET pixels in from it,
-			// and anchored to follow the right edge as the form resizes.
-			m_manual_control.m_gui_hook.Location = new Point(MenuBar.Right-m_manual_control.m_gui_hook.Width-HOOK_OFFSET, MenuBar.Bottom);
-			m_manual_control.m_gui_hook.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-			m_manual_control.m_gui_hook.Enabled = false;
+			// The hook strip sits under the menu bar, HOOK_OFFSET pixels in from the left edge; it
+			// starts with its online panel disabled.
+			m_manual_control.InitGUIHook(this, new Point(HOOK_OFFSET, MenuBar.Bottom), AnchorStyles.Top | AnchorStyles.Left);
 
 			// Load default settings.
 			LoadDefaultSetting();
@@ -266,12 +256,8 @@ namespace ProbitBench
 
 
 			// Init apps.
-			m_manual_control.Init(cProbitBenchCF.m_com_handler, 64);
-
-			// Every application loads its defaults before reading its file, so keys missing from
-			// the file keep their default values.
-			m_manual_control.LoadDefaultSetting();
-			m_manual_control.LoadSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\manualcontrol.cfg");
+			// Every application reads its own settings file of the current profile in Init.
+			m_manual_control.Init(cGlobalApplication.m_com_handler, 64, cGlobalApplication.GetCurrentProfileConfigFile("manualcontrol.cfg"));
 
 			// ===============================================
 
@@ -279,20 +265,9 @@ namespace ProbitBench
 			// = Navigator.
 			// ===============================================
 
-			// Navigator - setup stuff
-			if(Navigator.cNavigator.DEFAULT_OPEN_FOLDER_PATH != cSystemProperties.m_application_path + "\\ProbitBench\\Logs\\Sequences")
-				Navigator.cNavigator.DEFAULT_OPEN_FOLDER_PATH  = cSystemProperties.m_application_path + "\\ProbitBench\\Logs\\Sequences";
-			// The folder paths set here are static and are assigned before Init, so each
-			// application sees them when it is created.
-			Navigator.cNavigator.DEFAULT_OPEN_RAW_EXTENSION = ".xml";
-
 			// Init apps.
-			m_navigator.Init(cProbitBenchCF.m_com_handler, 0, ImportNotification);
-
-			// The default config is loaded after Init, so Init has already run by the time the
-			// settings are applied.
-			m_navigator.LoadDefaultSetting();
-			m_navigator.LoadSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\navigator.cfg");
+			cGlobalApplication.m_import_file_notification = ImportNotification;
+			m_navigator.Init(cGlobalApplication.m_com_handler, 0, cGlobalApplication.GetCurrentProfileConfigFile("navigator.cfg"));
 
 			// ===============================================
 
@@ -300,16 +275,10 @@ namespace ProbitBench
 			// = Sequences.
 			// ===============================================
 
-			// Sniffer & sequences - setup stuff
-			if(Sequences.cSequences.DEFAULT_RECORD_FOLDER_PATH != cSystemProperties.m_application_path + "\\ProbitBench\\Logs\\Sequences")
-				Sequences.cSequences.DEFAULT_RECORD_FOLDER_PATH = cSystemProperties.m_application_path + "\\ProbitBench\\Logs\\Sequences";
-			Sequences.cSequences.DEFAULT_RECORD_RAW_EXTENSION = ".xml";
-
 			// Init apps.
-			m_sequences.Init(cProbitBenchCF.m_com_handler, 48, TestRunningNotification, SnifferSelectNotification);
-
-			m_sequences.LoadDefaultSetting();
-			m_sequences.LoadSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\sequences.cfg");
+			cGlobalApplication.m_test_running_notification = TestRunningNotification;
+			cGlobalApplication.m_sequence_time_select_notification = SnifferSelectNotification;
+			m_sequences.Init(cGlobalApplication.m_com_handler, 48, cGlobalApplication.GetCurrentProfileConfigFile("sequences.cfg"));
 			// LoadData runs after the settings are read, so the data is built with the user's
 			// saved configuration.
 			m_sequences.LoadData();
@@ -321,10 +290,7 @@ namespace ProbitBench
 			// ===============================================
 
 			// Init apps.
-			m_simulator.Init(cProbitBenchCF.m_com_handler);
-
-			m_simulator.LoadDefaultSetting();
-			m_simulator.LoadSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\simulator.cfg");
+			m_simulator.Init(cGlobalApplication.m_com_handler, cGlobalApplication.GetCurrentProfileConfigFile("simulator.cfg"));
 			
 			// ===============================================
 
@@ -332,17 +298,9 @@ namespace ProbitBench
 			// = Sniffer.
 			// ===============================================
 
-			// Sniffer - setup stuff
-			if(Sniffer.cSniffer.DEFAULT_RECORD_FILE_PATH != cSystemProperties.m_application_path + "\\ProbitBench\\Logs\\Sniffer")
-				Sniffer.cSniffer.DEFAULT_RECORD_FILE_PATH = cSystemProperties.m_application_path + "\\ProbitBench\\Logs\\Sniffer";
-			Sniffer.cSniffer.DEFAULT_RECORD_EXTENSION = ".txt";
-			Sniffer.cSniffer.DEFAULT_RECORD_RAW_EXTENSION = ".xml";
-
 			// Init apps.
-			m_sniffer.Init(cProbitBenchCF.m_com_handler, 16, BitscopeSelectNotification);
-
-			m_sniffer.LoadDefaultSetting();
-			m_sniffer.LoadSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\sniffer.cfg");
+			cGlobalApplication.m_sniffer_time_select_notification = BitscopeSelectNotification;
+			m_sniffer.Init(cGlobalApplication.m_com_handler, 16, cGlobalApplication.GetCurrentProfileConfigFile("sniffer.cfg"));
 			// The sniffer is initialised before the bitscope. The bitscope and sequences each
 			// point at the sniffer through their select callbacks.
 			m_sniffer.LoadData();
@@ -354,10 +312,8 @@ namespace ProbitBench
 			// ===============================================
 
 			// Init apps.
-			m_bitscope.Init(cProbitBenchCF.m_com_handler, SnifferBitscopeSelectNotification);
-
-			m_bitscope.LoadDefaultSetting();
-			m_bitscope.LoadSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\bitscope.cfg");
+			cGlobalApplication.m_bitscope_time_select_notification = SnifferBitscopeSelectNotification;
+			m_bitscope.Init(cGlobalApplication.m_com_handler, cGlobalApplication.GetCurrentProfileConfigFile("bitscope.cfg"));
 			m_bitscope.LoadData();
 
 			// ===============================================
@@ -367,7 +323,7 @@ namespace ProbitBench
 			// ===============================================
 
 			// Init instances.
-			m_mediator.Init(cProbitBenchCF.m_com_handler, 32);
+			m_mediator.Init(cGlobalApplication.m_com_handler, 32);
 
 			m_mediator.LoadDefaultSetting();
 			m_mediator.LoadSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\mediator.cfg");
@@ -461,9 +417,9 @@ namespace ProbitBench
 			// ===============================================
 
 			// Applications were never initialized, nothing to store.
-			if (cSystemProperties.m_current_system_state == eSystemState.UNKNOWN
-				|| cSystemProperties.m_current_system_state == eSystemState.EULA_NOT_ACCEPTED
-				|| cSystemProperties.m_current_system_state == eSystemState.ONLY_SYSTEM_INITIALIZED)
+			if (cGlobalApplication.m_current_system_state == eSystemState.UNKNOWN
+				|| cGlobalApplication.m_current_system_state == eSystemState.EULA_NOT_ACCEPTED
+				|| cGlobalApplication.m_current_system_state == eSystemState.ONLY_SYSTEM_INITIALIZED)
 				return true;
 
 			// = Mediator.
@@ -489,41 +445,41 @@ namespace ProbitBench
 
 			m_mediator.StoreSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\mediator.cfg");
 			m_mediator.Uninit();
-			// SetOnline(false) is called after Uninit for each application, leaving the UI offline
+			// SetOnline with the offline state is called after Uninit for each application, leaving the UI offline
 			// if the form goes on to close.
 			m_mediator.SetOnline(false);
 
 			// = Bitscope
-			m_bitscope.StoreSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\bitscope.cfg");
+			m_bitscope.StoreSettingFile();
 			m_bitscope.Uninit();
-			m_bitscope.SetOnline(false);
+			m_bitscope.SetOnline(eSystemState.OFFLINE, false);
 
 			// = Sniffer
-			m_sniffer.StoreSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\sniffer.cfg");
+			m_sniffer.StoreSettingFile();
 			// The true argument is also passed to sequences below; its meaning is defined in those
 			// classes.
 			m_sniffer.Uninit(true);
-			m_sniffer.SetOnline(false);
+			m_sniffer.SetOnline(eSystemState.OFFLINE, false);
 
 			// = Simulator.
-			m_simulator.StoreSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\simulator.cfg");
+			m_simulator.StoreSettingFile();
 			m_simulator.Uninit();
-			m_simulator.SetOnline(false);
+			m_simulator.SetOnline(eSystemState.OFFLINE, false);
 
 			// = Sequences.
-			m_sequences.StoreSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\sequences.cfg");
+			m_sequences.StoreSettingFile();
 			m_sequences.Uninit(true);
-			m_sequences.SetOnline(false);
+			m_sequences.SetOnline(eSystemState.OFFLINE, false);
 			
 			// = Navigator.
-			m_navigator.StoreSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\navigator.cfg");
+			m_navigator.StoreSettingFile();
 			m_navigator.Uninit();
-			m_navigator.SetOnline(false);
+			m_navigator.SetOnline(eSystemState.OFFLINE, false);
 
 			// = Manual control.
-			m_manual_control.StoreSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\manualcontrol.cfg");
+			m_manual_control.StoreSettingFile();
 			m_manual_control.Uninit();
-			m_manual_control.SetOnline(false);
+			m_manual_control.SetOnline(eSystemState.OFFLINE, false);
 
 
 
@@ -533,11 +489,11 @@ namespace ProbitBench
 
 
 		// = Set probit state function
-			cProbitBenchCF.Probit_ChangeConnectionState(eSystemState.UNKNOWN);
+			cGlobalApplication.ChangeSystemState(eSystemState.UNKNOWN);
 
 			// Probit clean up
-			if (cProbitBenchCF.m_com_handler != null)
-				cProbitBenchCF.m_com_handler.m_timestream_handler.CloseFilestream((int)m_app_id);
+			if (cGlobalApplication.m_com_handler != null)
+				cGlobalApplication.m_com_handler.m_timestream_handler.CloseFilestream((int)m_app_id, cGlobalApplication.m_com_handler.GetCurrentTimestamp());
 
 		// System settings
 			cSystemSetting.StoreSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\system.cfg");
@@ -728,7 +684,7 @@ namespace ProbitBench
 
 			// With no device selected, no connection is tried and the code below goes straight to
 			// the offline path.
-			if (cProbitBenchCF.cProbitDeviceInformation.m_current_probit != null)
+			if (cProbitFramework.cProbitDeviceInformation.m_current_probit_connection != null)
 			{
 				// Do startup stuff
 
@@ -742,7 +698,21 @@ namespace ProbitBench
 				m_bitscope.LoadData(); // Just to finalize it...
 
 				// Connect to probit
-					connected = cProbitBenchCF.Probit_ConnectToDevice(cProbitBenchCF.cProbitDeviceInformation.m_current_probit);
+					connected = cProbitFramework.Probit_ConnectToDevice(cProbitFramework.cProbitDeviceInformation.m_current_probit_connection);
+
+				// Each online session is recorded to Logs\Main. The handler is cleared before the
+				// log opens, so the log only holds this session; a connection without a log is not
+				// kept.
+				string log_file = "";
+				if (connected && cFile.GetValidFilename(ref log_file, cSystemProperties.m_application_path + cSystemProperties.m_probit_bench_main_log_path, cSystemProperties.DEFAULT_RECORD_FILE_NAME, cSystemProperties.DEFAULT_RECORD_RAW_EXTENSION, true))
+				{
+					cGlobalApplication.m_com_handler.Clear();
+					connected = cGlobalApplication.m_com_handler.m_timestream_handler.OpenFilestream(m_app_id, log_file, true, null);
+				}
+				else
+					connected = false;
+				if (!connected)
+					cProbitFramework.Probit_DisconnectFromDevice();
 
 				// Wait until system has refreshed.
 				System.Threading.Thread.Sleep(1000);
@@ -753,26 +723,26 @@ namespace ProbitBench
 			{
 				// The message is shown only when a device had been selected and the state was
 				// still online; a plain offline start fails silently.
-				if (cProbitBenchCF.Probit_IsOnline())
+				if (cGlobalApplication.IsSystemOnline())
 				{
 					// Connection failed, go offline
 					SupportLibrary.MessageBox.cMessageBox.Show("The connection to your Probit device failed.\r\nThe application is starting in offline mode.", "ProbitBench error",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 
-				cProbitBenchCF.cProbitDeviceInformation.m_current_probit = null;
-				cProbitBenchCF.Probit_ChangeConnectionState(eSystemState.OFFLINE);
+				cProbitFramework.cProbitDeviceInformation.m_current_probit_connection = null;
+				cGlobalApplication.ChangeSystemState(eSystemState.OFFLINE);
 			}
 
 			// The current state is applied again so that the state handler runs for it even when
 			// the branch above did not change it.
-			cProbitBenchCF.Probit_ChangeConnectionState(cSystemProperties.m_current_system_state);
+			cGlobalApplication.ChangeSystemState(cGlobalApplication.m_current_system_state);
 
 			// Refresh usability
-			UpdateConnectionState();
+			UpdateConnectionState(true);
 
 			// A connected result is overridden when the handler has not reached an online state.
-			if (!cProbitBenchCF.Probit_IsOnline())
+			if (!cGlobalApplication.IsSystemOnline())
 				return false;	// Failed to connect to Probit. Exit this function and run ProbitBench in offline mode instead
 
 			// This runs on the UI thread, so the one-second sleep above freezes the form while the
@@ -787,11 +757,13 @@ namespace ProbitBench
 			{
 				// The previous selection is cleared before the dialog opens, so cancelling it
 				// never leaves an old device selected.
-				cProbitBenchCF.cProbitDeviceInformation.m_current_probit = null;
+				cProbitFramework.cProbitDeviceInformation.m_current_probit_connection = null;
 				m_splashscreen_form.m_show_quit = show_quit;
 
 				// If okay pressed on dialog
-				if (m_splashscreen_form.ShowDialog() == DialogResult.OK)
+				// The command line picks the device or the offline start only at start, where
+				// quitting is offered.
+				if (m_splashscreen_form.ShowDialogAutoConnect(show_quit ? cCommandLine.m_probitbench_auto_connect_comport : null, show_quit ? cCommandLine.m_probitbench_preselect_profile : null) == DialogResult.OK)
 				{
 					// If supported .NET framework
 					if (m_splashscreen_form.m_supported_framework)
@@ -799,33 +771,32 @@ namespace ProbitBench
 						if (m_splashscreen_form.m_selected_probit != null)
 						{
 							// A probit is selected, check if it is connectable
-							cProbitBenchCF.cProbitItem selected_info = m_splashscreen_form.m_selected_probit;
+							cProbitConnectionInfo selected_info = m_splashscreen_form.m_selected_probit;
 							// A device that is not connectable leaves the state as it was, and the
 							// method still returns true.
-							if (selected_info.connectable)
+							if (selected_info.IsConnectable)
 							{
 								// Store probit device information
-								cProbitBenchCF.cProbitDeviceInformation.m_current_probit = m_splashscreen_form.m_selected_probit;
+								cProbitFramework.cProbitDeviceInformation.m_current_probit_connection = m_splashscreen_form.m_selected_probit;
 
 								// Store substate
-								if (cProbitBenchCF.cProbitDeviceInformation.m_current_probit.state_text.Contains(cSystemProperties.LAB_INACTIVE))
+								if (!cProbitFramework.cProbitDeviceInformation.m_current_probit_connection.IsActive)
 								{
-									// The inactive substate is taken from the device's state text
-									// containing the LAB_INACTIVE label, the same label the status
-									// bar shows.
-									cProbitBenchCF.Probit_ChangeConnectionState(eSystemState.ONLINE_INACTIVE);
+									// The inactive substate is taken from the device's active flag,
+									// the same flag the splash screen list shows.
+									cGlobalApplication.ChangeSystemState(eSystemState.ONLINE_INACTIVE);
 								}
 								else
 								{
-									cProbitBenchCF.Probit_ChangeConnectionState(eSystemState.ONLINE_ACTIVE);
+									cGlobalApplication.ChangeSystemState(eSystemState.ONLINE_ACTIVE);
 								}
 							}
 						}
 						else
 						{
 							// No device selected, stay offline
-							cProbitBenchCF.cProbitDeviceInformation.m_current_probit = null;
-							cProbitBenchCF.Probit_ChangeConnectionState(eSystemState.OFFLINE);
+							cProbitFramework.cProbitDeviceInformation.m_current_probit_connection = null;
+							cGlobalApplication.ChangeSystemState(eSystemState.OFFLINE);
 						}
 
 						return true;
@@ -835,7 +806,7 @@ namespace ProbitBench
 
 			// Reached when the dialog is cancelled, when there is no splash form, or when the
 			// framework is unsupported; the caller picks the resulting state.
-			cProbitBenchCF.Probit_ChangeConnectionState(failed_state);
+			cGlobalApplication.ChangeSystemState(failed_state);
 
 			return false;
 		}
@@ -843,12 +814,12 @@ namespace ProbitBench
 		public void UpdateUsability()
 		{
 			// Set application usability.
-			if(cProbitBenchCF.Probit_IsOnline())
+			if(cGlobalApplication.IsSystemOnline())
 			{
 				// Slot numbers follow the order given in InitApplications: 0 manual control, 1
 				// navigator, 2 sniffer, 3 bitscope, 4 sequences, 5 simulator, 6 to 11 mediator
 				// panels.
-				if(cProbitBenchCF.cProbitDeviceInformation.IsProbitGears())
+				if(cProbitFramework.cProbitDeviceInformation.IsProbitGears())
 				{
 					// Gears.
 
@@ -1004,12 +975,12 @@ namespace ProbitBench
 			}
 		}
 
-		// Update connection state.
-		public void UpdateConnectionState()
+		// Update connection state; force_update makes the applications apply an unchanged state again.
+		public void UpdateConnectionState(bool force_update)
 		{
 			// Only the offline and online states allow going online or offline and importing.
 			// Every other state disables both but still allows quitting.
-			switch (cSystemProperties.m_current_system_state)
+			switch (cGlobalApplication.m_current_system_state)
 			{
 				case eSystemState.OFFLINE:
 				{
@@ -1053,20 +1024,30 @@ namespace ProbitBench
 				break;
 			}
 
+			// The session log is closed whenever the bench is not online.
+			if (!cGlobalApplication.IsSystemOnline() && cGlobalApplication.m_com_handler != null)
+				cGlobalApplication.m_com_handler.m_timestream_handler.CloseFilestream((int)m_app_id, cGlobalApplication.m_com_handler.GetCurrentTimestamp());
+
 			// Update app online states.
-			m_manual_control.SetOnline(cProbitBenchCF.Probit_IsOnline());
-			m_navigator.SetOnline(cProbitBenchCF.Probit_IsOnline());
-			m_sniffer.SetOnline(cProbitBenchCF.Probit_IsOnline());
-			m_bitscope.SetOnline(cProbitBenchCF.Probit_IsOnline());
-			m_mediator.SetOnline(cProbitBenchCF.Probit_IsOnline());
-			m_sequences.SetOnline(cProbitBenchCF.Probit_IsOnline());
-			m_simulator.SetOnline(cProbitBenchCF.Probit_IsOnline());
+			m_manual_control.SetOnline(cGlobalApplication.m_current_system_state, force_update);
+			m_navigator.SetOnline(cGlobalApplication.m_current_system_state, force_update);
+			m_sniffer.SetOnline(cGlobalApplication.m_current_system_state, force_update);
+			m_bitscope.SetOnline(cGlobalApplication.m_current_system_state, force_update);
+			m_mediator.SetOnline(cGlobalApplication.IsSystemOnline());
+			m_sequences.SetOnline(cGlobalApplication.m_current_system_state, force_update);
+			m_simulator.SetOnline(cGlobalApplication.m_current_system_state, force_update);
+		}
+
+		// Update debug counters.
+		public void UpdateDebugStatus()
+		{
+			ProbitClosedCallsStatus.Text = "D: " + cProbitFramework.GetDebugInformation();
 		}
 		
 		// Update status bar.
 		private void UpdateStatus(bool try_loading)
 		{
-			switch (cSystemProperties.m_current_system_state)
+			switch (cGlobalApplication.m_current_system_state)
 			{
 				case eSystemState.OFFLINE:
 				{
@@ -1089,13 +1070,13 @@ namespace ProbitBench
 					// LAB_INACTIVE and LAB_ACTIVE serve as the status suffix and, in SelectProbit,
 					// as the text used to detect the substate, so their wording must stay the same
 					// in both places.
-					StatusLabel.Text = cProbitBenchCF.cProbitDeviceInformation.GetProbitName() + cSystemProperties.LAB_INACTIVE;
+					StatusLabel.Text = cProbitFramework.cProbitDeviceInformation.GetProbitName() + cSystemProperties.LAB_INACTIVE;
 					this.Text = "ProbitBench  -  " + StatusLabel.Text;
 				}
 				break;
 				case eSystemState.ONLINE_ACTIVE:
 				{
-					StatusLabel.Text = cProbitBenchCF.cProbitDeviceInformation.GetProbitName() + cSystemProperties.LAB_ACTIVE;
+					StatusLabel.Text = cProbitFramework.cProbitDeviceInformation.GetProbitName() + cSystemProperties.LAB_ACTIVE;
 					this.Text = "ProbitBench  -  " + StatusLabel.Text;
 				}
 				break;
@@ -1134,7 +1115,7 @@ namespace ProbitBench
 			}
 			else
 			{
-				m_mediator.SetOnline(cProbitBenchCF.Probit_IsOnline());
+				m_mediator.SetOnline(cGlobalApplication.IsSystemOnline());
 				m_manual_control.SetTestsequenceRunning(false);
 			}
 		}
@@ -1144,28 +1125,34 @@ namespace ProbitBench
 			// the bitscope-driven call below, which passes false for both.
 			m_sniffer.SelectLine(time, true, true);
 		}
-		private void ImportNotification(string filename)
+		private void ImportNotification(string filename, object data)
 		{
+			// The navigator clears the sniffer before it loads events read from a device.
+			if(filename == Navigator.cNavigator.CLEAR_SNIFFER)
+			{
+				m_sniffer.Clear();
+				return;
+			}
 			// Go offline...
-			if(cProbitBenchCF.Probit_IsOnline())
+			if(cGlobalApplication.IsSystemOnline())
 				GoOfflineMenuItem_Click(null,null);
 			// Make sure we are in offline mode since we are zooming in imported file.
-			if(!cProbitBenchCF.Probit_IsOnline() && cProbitBenchCF.m_com_handler != null)
+			if(!cGlobalApplication.IsSystemOnline() && cGlobalApplication.m_com_handler != null)
 			{
 				// Reached after the offline prompt; if the user refused it, the state is still
 				// online and nothing is imported.
-				cProbitBenchCF.Probit_ChangeConnectionState(eSystemState.OFFLINE);
-				UpdateConnectionState(); // Update UI only
+				cGlobalApplication.ChangeSystemState(eSystemState.OFFLINE);
+				UpdateConnectionState(false); // Update UI only
 				ImportFile(filename);
 			}
 		}
 		private void ImportFile(string filename)
 		{
 			// Make sure we are in offline mode since we are cleaning up & reading logs & filling sniffer.
-			if(!cProbitBenchCF.Probit_IsOnline() && cProbitBenchCF.m_com_handler != null)
+			if(!cGlobalApplication.IsSystemOnline() && cGlobalApplication.m_com_handler != null)
 			{
 				// Clean up TimeStream.
-				cProbitBenchCF.m_com_handler.Clear();
+				cGlobalApplication.m_com_handler.Clear();
 		
 				// Clean up.
 				m_sequences.Clear(true);
@@ -1182,7 +1169,7 @@ namespace ProbitBench
 				{
 					// Read returns true on success. An exception from Read is treated like a
 					// failed read.
-					suppress_error_msg = window.Read(cProbitBenchCF.m_com_handler, filename, 0);
+					suppress_error_msg = window.Read(cGlobalApplication.m_com_handler, filename, 0);
 				}
 				catch
 				{
@@ -1205,7 +1192,7 @@ namespace ProbitBench
 				else
 				{
 					// Clear data.
-					cProbitBenchCF.m_com_handler.Clear();
+					cGlobalApplication.m_com_handler.Clear();
 					cSystemProperties.m_current_file_imported = "";
 					
 					// Finalize stuff.
@@ -1422,7 +1409,7 @@ namespace ProbitBench
 			}
 
 			// Mutually exclusive.
-			switch (cSystemProperties.m_current_system_state)
+			switch (cGlobalApplication.m_current_system_state)
 			{
 				// A failed init with no state set lands here; the form closes after the error box.
 				case eSystemState.UNKNOWN:
@@ -1471,21 +1458,21 @@ namespace ProbitBench
 		private void ImportMenuItem_Click(object sender, EventArgs e)
 		{
 			// Go offline...
-			if(cProbitBenchCF.Probit_IsOnline())
+			if(cGlobalApplication.IsSystemOnline())
 				GoOfflineMenuItem_Click(null,null);
 			// Make sure we are in offline mode since we are cleaning up & reading logs & filling sniffer.
-			if(!cProbitBenchCF.Probit_IsOnline() && cProbitBenchCF.m_com_handler != null)
+			if(!cGlobalApplication.IsSystemOnline() && cGlobalApplication.m_com_handler != null)
 			{
 				// Make sure we know its offline...
-				cProbitBenchCF.Probit_ChangeConnectionState(eSystemState.OFFLINE);
-				UpdateConnectionState();
+				cGlobalApplication.ChangeSystemState(eSystemState.OFFLINE);
+				UpdateConnectionState(false);
 				
 				// Ignore timestram stuff
-				cProbitBenchCF.m_com_handler.MuteStreamLostTimeout(true);
+				cProbitFramework.Probit_MuteStreamLostTimeout(true);
 				// Stream lost timeouts are muted while the modal file dialog is open, so a stalled
 				// stream is not reported as lost meanwhile.
 				DialogResult res = OpenFileDlg.ShowDialog();
-				cProbitBenchCF.m_com_handler.MuteStreamLostTimeout(false);
+				cProbitFramework.Probit_MuteStreamLostTimeout(false);
 
 				if(res == DialogResult.OK)
 					ImportFile(OpenFileDlg.FileName);
@@ -1495,7 +1482,7 @@ namespace ProbitBench
 		{
 			// The same handler switches in both directions; its menu text is set by
 			// UpdateConnectionState.
-			if(cProbitBenchCF.Probit_IsOnline())
+			if(cGlobalApplication.IsSystemOnline())
 			{
 				// Make offline.
 
@@ -1506,22 +1493,22 @@ namespace ProbitBench
 				// If yes
 				if (ans == DialogResult.Yes)
 				{
-					cProbitBenchCF.Probit_ChangeConnectionState(eSystemState.OFFLINE);
-					UpdateConnectionState();
+					cGlobalApplication.ChangeSystemState(eSystemState.OFFLINE);
+					UpdateConnectionState(false);
 					UpdateUsability();
 				}
 			}
 			else
 			{
 				// Things that have to be "uninitialized" when offline
-				if (cProbitBenchCF.m_com_handler != null)
-                    cProbitBenchCF.m_com_handler.GoOnline();
+				if (cGlobalApplication.m_com_handler != null)
+                    cGlobalApplication.m_com_handler.GoOnline();
 
 				// Display probit device selection window
 				SelectProbit(eSystemState.OFFLINE, false);
 
 				// If selected a probit and connected to it
-				if (cProbitBenchCF.Probit_IsOnline())
+				if (cGlobalApplication.IsSystemOnline())
 				{
 					ConnectToProbit();
 					UpdateUsability();
@@ -1529,8 +1516,8 @@ namespace ProbitBench
 				else
 				{
 					// Things that have to be "uninitialized" when offline
-					if (cProbitBenchCF.m_com_handler != null)
-                        cProbitBenchCF.m_com_handler.GoOffline();
+					if (cGlobalApplication.m_com_handler != null)
+                        cGlobalApplication.m_com_handler.GoOffline();
 				}
 			}
 		}
@@ -1544,17 +1531,17 @@ namespace ProbitBench
 			str += "\r\n";
 
 			// Get info.
-			if (cProbitBenchCF.Probit_IsOnline())
+			if (cGlobalApplication.IsSystemOnline())
 			{
 				// Show probit device information
 				str += "Hardware:\r\n";
 				
-				str += "   " + cProbitBenchCF.cProbitDeviceInformation.GetProbitName() + "\r\n";
-				str += "   " + cProbitBenchCF.cProbitDeviceInformation.Name + "\r\n";
+				str += "   " + cProbitFramework.cProbitDeviceInformation.GetProbitName() + "\r\n";
+				str += "   " + cProbitFramework.cProbitDeviceInformation.Name + "\r\n";
 				
-				str += "   Firmware version " + cProbitBenchCF.cProbitDeviceInformation.FWVersion + "\r\n";
-				str += "   Initialization date = " + cProbitBenchCF.cProbitDeviceInformation.Date + "\r\n";
-				str += "   Device ID = " + cProbitBenchCF.cProbitDeviceInformation.m_hw_id;
+				str += "   Firmware version " + cProbitFramework.cProbitDeviceInformation.FWVersion + "\r\n";
+				str += "   Initialization date = " + cProbitFramework.cProbitDeviceInformation.Date + "\r\n";
+				str += "   Device ID = " + cProbitFramework.cProbitDeviceInformation.m_hw_id;
 			}
 			else
 			{
@@ -1641,20 +1628,20 @@ namespace ProbitBench
 		private void UpdateStatusTick(object sender, EventArgs e)
 		{
 			// Checksum errors, sync counter.
-			switch(cSystemProperties.m_current_system_state)
+			switch(cGlobalApplication.m_current_system_state)
 			{
 				case eSystemState.ONLINE_INACTIVE:
 				{
-					if(cProbitBenchCF.m_com_handler != null)
-						ChecksumErrorStatus.Text = "E: " + cProbitBenchCF.m_com_handler.GetChecksumErrors() + " (" + cProbitBenchCF.m_com_handler.GetSyncCounter() + ")";
+					if(cGlobalApplication.m_com_handler != null)
+						ChecksumErrorStatus.Text = "E: " + cProbitFramework.Probit_GetChecksumErrors() + " (" + cProbitFramework.Probit_GetSyncCounter() + ")";
 					else
 						ChecksumErrorStatus.Text = "";
 				}
 				break;
 				case eSystemState.ONLINE_ACTIVE:
 				{
-					if(cProbitBenchCF.m_com_handler != null)
-						ChecksumErrorStatus.Text = "E: " + cProbitBenchCF.m_com_handler.GetChecksumErrors() + " (" + cProbitBenchCF.m_com_handler.GetSyncCounter() + ")";
+					if(cGlobalApplication.m_com_handler != null)
+						ChecksumErrorStatus.Text = "E: " + cProbitFramework.Probit_GetChecksumErrors() + " (" + cProbitFramework.Probit_GetSyncCounter() + ")";
 					else
 						ChecksumErrorStatus.Text = "";
 				}
@@ -1667,7 +1654,7 @@ namespace ProbitBench
 			}
 
 			// Commands, closed calls.
-			switch(cSystemProperties.m_current_system_state)
+			switch(cGlobalApplication.m_current_system_state)
 			{
 				case eSystemState.OFFLINE:
 				{
@@ -1676,16 +1663,16 @@ namespace ProbitBench
 				break;
 				case eSystemState.ONLINE_INACTIVE:
 				{
-					if(cProbitBenchCF.m_com_handler != null)
-						ProbitCommandsStatus.Text = "C: " + cProbitBenchCF.m_com_handler.GetNumberOfCommands() + " (" + cProbitBenchCF.m_com_handler.GetNumberOfClosedCalls() + ")";
+					if(cGlobalApplication.m_com_handler != null)
+						ProbitCommandsStatus.Text = "C: " + cGlobalApplication.m_com_handler.GetNumberOfCommands() + " (" + cGlobalApplication.m_com_handler.GetNumberOfClosedCalls() + ")";
 					else
 						ProbitCommandsStatus.Text = "";
 				}
 				break;
 				case eSystemState.ONLINE_ACTIVE:
 				{
-					if(cProbitBenchCF.m_com_handler != null)
-						ProbitCommandsStatus.Text = "C: " + cProbitBenchCF.m_com_handler.GetNumberOfCommands() + " (" + cProbitBenchCF.m_com_handler.GetNumberOfClosedCalls() + ")";
+					if(cGlobalApplication.m_com_handler != null)
+						ProbitCommandsStatus.Text = "C: " + cGlobalApplication.m_com_handler.GetNumberOfCommands() + " (" + cGlobalApplication.m_com_handler.GetNumberOfClosedCalls() + ")";
 					else
 						ProbitCommandsStatus.Text = "";
 				}
@@ -1704,15 +1691,15 @@ namespace ProbitBench
             bool ok = true;
             // Changing KNX settings needs both falcon connections closed. If either is open the
             // user must agree to drop them, or the dialog is not opened.
-            if(cProbitBenchCF.Falcon_IsConnectedGroup() || cProbitBenchCF.Falcon_IsConnectedMemoryAndProperty())
+            if(cFalconFramework.Falcon_IsConnectedGroup() || cFalconFramework.Falcon_IsConnectedMemoryAndProperty())
             {
 				
 				DialogResult res = SupportLibrary.MessageBox.cMessageBox.Show("This will close active KNX connections. Do you want to proceed?", "KNX", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                 if(res == DialogResult.Yes)
                 {
                     // Disconnect
-                    cProbitBenchCF.Falcon_DisconnectFromDeviceGroup();
-                    cProbitBenchCF.Falcon_DisconnectFromDeviceMemoryAndProperty();
+                    cFalconFramework.Falcon_DisconnectFromDeviceGroup();
+                    cFalconFramework.Falcon_DisconnectFromDeviceMemoryAndProperty();
                 }
                 else
                 {

@@ -24,7 +24,7 @@ namespace ProbitBench
             /// and false when the gear, the data, or its type is null, when the part is not
             /// MEMBANKS, or when the segment is not 0.
             /// </summary>
-            private bool UpdateGearValues_102_MEMBANKS__GENERAL(cGear gear, Defines.cGearData gear_data)
+            private bool UpdateGearValues_102_MEMBANKS__GENERAL(cGear gear, GearsDefines.cGearData gear_data)
             {
                 bool result = false;
 
@@ -34,21 +34,21 @@ namespace ProbitBench
                     {
                         if (gear_data.m_data_type != null)
                         {
-                            if (gear_data.m_data_type.m_part == Defines.cGearDataEnums.ePartSelection.MEMBANKS)
+                            if (gear_data.m_data_type.m_part == GearsDefines.cGearDataEnums.ePartSelection.MEMBANKS)
                             {
                                 if (gear_data.m_data_type.m_segment == 0)
                                 {
                                     // An unknown variable index maps to INVALID_NOT_FOUND, which
                                     // has no case, so nothing is written and the result stays
                                     // false.
-                                    switch (cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.INVALID_NOT_FOUND))
+                                    switch (cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.INVALID_NOT_FOUND))
                                     {
                                         // ALLVARS reads six values in a fixed order: values 0 to 2
                                         // are the checksum flags for bank 0, bank 1 and bank X,
                                         // and values 3 to 5 are their shared-segment starts.
                                         // m_values must therefore hold at least six entries, or
                                         // the indexing throws.
-                                        case Defines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.ALLVARS:
+                                        case GearsDefines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.ALLVARS:
                                             {
                                                 // Each write is ORed into result and none
                                                 // short-circuits, so every field is still written
@@ -64,32 +64,32 @@ namespace ProbitBench
                                         // Every single-variable case takes its value from
                                         // m_values[0], whatever the variable's position in the
                                         // ALLVARS layout.
-                                        case Defines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.CALCULATE_CHECKSUM_BANK0:
+                                        case GearsDefines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.CALCULATE_CHECKSUM_BANK0:
                                             {
                                                 result |= SetGearValue(ref gear.m_memory_banks.m_calculate_checksum_bank0, gear_data.m_values[0]);
                                                 break;
                                             }
-                                        case Defines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.CALCULATE_CHECKSUM_BANK1:
+                                        case GearsDefines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.CALCULATE_CHECKSUM_BANK1:
                                             {
                                                 result |= SetGearValue(ref gear.m_memory_banks.m_calculate_checksum_bank1, gear_data.m_values[0]);
                                                 break;
                                             }
-                                        case Defines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.CALCULATE_CHECKSUM_BANKX:
+                                        case GearsDefines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.CALCULATE_CHECKSUM_BANKX:
                                             {
                                                 result |= SetGearValue(ref gear.m_memory_banks.m_calculate_checksum_bankx, gear_data.m_values[0]);
                                                 break;
                                             }
-                                        case Defines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.BANK0_SHARED_SEGMENT_START:
+                                        case GearsDefines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.BANK0_SHARED_SEGMENT_START:
                                             {
                                                 result |= SetGearValue(ref gear.m_memory_banks.m_bank0_shared_segment_start, gear_data.m_values[0]);
                                                 break;
                                             }
-                                        case Defines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.BANK1_SHARED_SEGMENT_START:
+                                        case GearsDefines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.BANK1_SHARED_SEGMENT_START:
                                             {
                                                 result |= SetGearValue(ref gear.m_memory_banks.m_bank1_shared_segment_start, gear_data.m_values[0]);
                                                 break;
                                             }
-                                        case Defines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.BANKX_SHARED_SEGMENT_START:
+                                        case GearsDefines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.eVariables.BANKX_SHARED_SEGMENT_START:
                                             {
                                                 result |= SetGearValue(ref gear.m_memory_banks.m_bankx_shared_segment_start, gear_data.m_values[0]);
                                                 break;
@@ -111,7 +111,7 @@ namespace ProbitBench
             /// gear in that world sees the write. Any other segment writes nothing and returns
             /// false.
             /// </summary>
-            private bool UpdateGearValues_102_MEMBANKS__MEMORY_DATA(cGear gear, Defines.cGearData gear_data)
+            private bool UpdateGearValues_102_MEMBANKS__MEMORY_DATA(cGear gear, GearsDefines.cGearData gear_data)
             {
                 bool result = false;
 
@@ -121,7 +121,7 @@ namespace ProbitBench
                     {
                         if (gear_data.m_data_type != null)
                         {
-                            if (gear_data.m_data_type.m_part == Defines.cGearDataEnums.ePartSelection.MEMBANKS_MEMORY_DATA)
+                            if (gear_data.m_data_type.m_part == GearsDefines.cGearDataEnums.ePartSelection.MEMBANKS_MEMORY_DATA)
                             {
                                 // The segment selects the bank and the variable index selects the
                                 // slot. Each segment decodes the index against its own enum type.
@@ -130,8 +130,8 @@ namespace ProbitBench
                                 {
                                     case 0:
                                         {
-                                            Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank0.eVariables bank0_variable = cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank0.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank0.eVariables.INVALID_NOT_FOUND);
-                                            if (bank0_variable == Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank0.eVariables.ALLVARS)
+                                            GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank0.eVariables bank0_variable = cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank0.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank0.eVariables.INVALID_NOT_FOUND);
+                                            if (bank0_variable == GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank0.eVariables.ALLVARS)
                                             {
                                                 // ALLVARS copies all 32 slots in order from
                                                 // m_values[0..31], so m_values must hold at least 32
@@ -150,8 +150,8 @@ namespace ProbitBench
                                         }
                                     case 1:
                                         {
-                                            Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank1.eVariables bank1_variable = cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank1.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank1.eVariables.INVALID_NOT_FOUND);
-                                            if (bank1_variable == Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank1.eVariables.ALLVARS)
+                                            GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank1.eVariables bank1_variable = cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank1.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank1.eVariables.INVALID_NOT_FOUND);
+                                            if (bank1_variable == GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank1.eVariables.ALLVARS)
                                             {
                                                 for (int i = 0; i < 32; i++)
                                                 {
@@ -167,8 +167,8 @@ namespace ProbitBench
                                         }
                                     case 2:
                                         {
-                                            Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBankX.eVariables bankx_variable = cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBankX.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBankX.eVariables.INVALID_NOT_FOUND);
-                                            if (bankx_variable == Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBankX.eVariables.ALLVARS)
+                                            GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBankX.eVariables bankx_variable = cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBankX.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBankX.eVariables.INVALID_NOT_FOUND);
+                                            if (bankx_variable == GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBankX.eVariables.ALLVARS)
                                             {
                                                 for (int i = 0; i < 32; i++)
                                                 {
@@ -184,13 +184,13 @@ namespace ProbitBench
                                         }
                                     case 3:
                                         {
-                                            Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock0.eVariables shared_memory_block0_variable = cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock0.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock0.eVariables.INVALID_NOT_FOUND);
+                                            GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock0.eVariables shared_memory_block0_variable = cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock0.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock0.eVariables.INVALID_NOT_FOUND);
                                             // Shared blocks are addressed through a
                                             // two-dimensional array of [block, slot]. This case
                                             // fixes the block at 0 because segment 3 is the first
                                             // shared block.
                                             int shared_memory_block_index = 0;
-                                            if (shared_memory_block0_variable == Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock0.eVariables.ALLVARS)
+                                            if (shared_memory_block0_variable == GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock0.eVariables.ALLVARS)
                                             {
                                                 for (int i = 0; i < 32; i++)
                                                 {
@@ -210,11 +210,11 @@ namespace ProbitBench
                                         }
                                     case 4:
                                         {
-                                            Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock1.eVariables shared_memory_block1_variable = cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock1.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock1.eVariables.INVALID_NOT_FOUND);
+                                            GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock1.eVariables shared_memory_block1_variable = cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock1.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock1.eVariables.INVALID_NOT_FOUND);
                                             // Segment 4 maps to shared block 1. The segment number
                                             // is always the block number plus 3.
                                             int shared_memory_block_index = 1;
-                                            if (shared_memory_block1_variable == Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock1.eVariables.ALLVARS)
+                                            if (shared_memory_block1_variable == GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock1.eVariables.ALLVARS)
                                             {
                                                 for (int i = 0; i < 32; i++)
                                                 {
@@ -230,10 +230,10 @@ namespace ProbitBench
                                         }
                                     case 5:
                                         {
-                                            Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock2.eVariables shared_memory_block2_variable = cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock2.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock2.eVariables.INVALID_NOT_FOUND);
+                                            GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock2.eVariables shared_memory_block2_variable = cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock2.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock2.eVariables.INVALID_NOT_FOUND);
                                             // Segment 5 maps to shared block 2.
                                             int shared_memory_block_index = 2;
-                                            if (shared_memory_block2_variable == Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock2.eVariables.ALLVARS)
+                                            if (shared_memory_block2_variable == GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock2.eVariables.ALLVARS)
                                             {
                                                 for (int i = 0; i < 32; i++)
                                                 {
@@ -249,10 +249,10 @@ namespace ProbitBench
                                         }
                                     case 6:
                                         {
-                                            Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock3.eVariables shared_memory_block3_variable = cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock3.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock3.eVariables.INVALID_NOT_FOUND);
+                                            GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock3.eVariables shared_memory_block3_variable = cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock3.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock3.eVariables.INVALID_NOT_FOUND);
                                             // Segment 6 maps to shared block 3.
                                             int shared_memory_block_index = 3;
-                                            if (shared_memory_block3_variable == Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock3.eVariables.ALLVARS)
+                                            if (shared_memory_block3_variable == GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock3.eVariables.ALLVARS)
                                             {
                                                 for (int i = 0; i < 32; i++)
                                                 {
@@ -268,10 +268,10 @@ namespace ProbitBench
                                         }
                                     case 7:
                                         {
-                                            Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock4.eVariables shared_memory_block4_variable = cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock4.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock4.eVariables.INVALID_NOT_FOUND);
+                                            GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock4.eVariables shared_memory_block4_variable = cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock4.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock4.eVariables.INVALID_NOT_FOUND);
                                             // Segment 7 maps to shared block 4.
                                             int shared_memory_block_index = 4;
-                                            if (shared_memory_block4_variable == Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock4.eVariables.ALLVARS)
+                                            if (shared_memory_block4_variable == GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock4.eVariables.ALLVARS)
                                             {
                                                 for (int i = 0; i < 32; i++)
                                                 {
@@ -287,10 +287,10 @@ namespace ProbitBench
                                         }
                                     case 8:
                                         {
-                                            Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock5.eVariables shared_memory_block5_variable = cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock5.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock5.eVariables.INVALID_NOT_FOUND);
+                                            GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock5.eVariables shared_memory_block5_variable = cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock5.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock5.eVariables.INVALID_NOT_FOUND);
                                             // Segment 8 maps to shared block 5.
                                             int shared_memory_block_index = 5;
-                                            if (shared_memory_block5_variable == Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock5.eVariables.ALLVARS)
+                                            if (shared_memory_block5_variable == GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock5.eVariables.ALLVARS)
                                             {
                                                 for (int i = 0; i < 32; i++)
                                                 {
@@ -306,10 +306,10 @@ namespace ProbitBench
                                         }
                                     case 9:
                                         {
-                                            Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock6.eVariables shared_memory_block6_variable = cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock6.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock6.eVariables.INVALID_NOT_FOUND);
+                                            GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock6.eVariables shared_memory_block6_variable = cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock6.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock6.eVariables.INVALID_NOT_FOUND);
                                             // Segment 9 maps to shared block 6.
                                             int shared_memory_block_index = 6;
-                                            if (shared_memory_block6_variable == Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock6.eVariables.ALLVARS)
+                                            if (shared_memory_block6_variable == GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock6.eVariables.ALLVARS)
                                             {
                                                 for (int i = 0; i < 32; i++)
                                                 {
@@ -325,11 +325,11 @@ namespace ProbitBench
                                         }
                                     case 10:
                                         {
-                                            Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock7.eVariables shared_memory_block7_variable = cEnum.GetEnum<Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock7.eVariables>(gear_data.m_data_type.m_variable_index, Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock7.eVariables.INVALID_NOT_FOUND);
+                                            GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock7.eVariables shared_memory_block7_variable = cEnum.GetEnum<GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock7.eVariables>(gear_data.m_data_type.m_variable_index, GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock7.eVariables.INVALID_NOT_FOUND);
                                             // Segment 10 maps to shared block 7, the last segment
                                             // handled here.
                                             int shared_memory_block_index = 7;
-                                            if (shared_memory_block7_variable == Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock7.eVariables.ALLVARS)
+                                            if (shared_memory_block7_variable == GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock7.eVariables.ALLVARS)
                                             {
                                                 for (int i = 0; i < 32; i++)
                                                 {
@@ -395,13 +395,13 @@ namespace ProbitBench
                     {
                         // A gear that answered a query must be running, powered, and on the bus,
                         // so these state flags are forced on before the answer itself is stored.
-                        result |= SetGearValue(ref gear.m_gear_modus, new Defines.cUChar(1));
-                        result |= SetGearValue(ref gear.m_gear_mains_connected, new Defines.cBool(true));
-                        result |= SetGearValue(ref gear.m_gear_powered, new Defines.cBool(true));
-                        result |= SetGearValue(ref gear.m_dali_bus_connected, new Defines.cBool(true));
+                        result |= SetGearValue(ref gear.m_gear_modus, new GearsDefines.cUChar(1));
+                        result |= SetGearValue(ref gear.m_gear_mains_connected, new GearsDefines.cBool(true));
+                        result |= SetGearValue(ref gear.m_gear_powered, new GearsDefines.cBool(true));
+                        result |= SetGearValue(ref gear.m_dali_bus_connected, new GearsDefines.cBool(true));
                         // Stores the short address the frame was sent to as the gear's own
                         // address. This keeps the simulated gear in step with where it answered.
-                        result |= SetGearValue(ref gear.m_102.m_short_address, new Defines.cUChar(forwardframe_address));
+                        result |= SetGearValue(ref gear.m_102.m_short_address, new GearsDefines.cUChar(forwardframe_address));
 
                         // A null device type means the query belongs to the standard command set,
                         // so it is sent to the general control-gear handler.

@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-
 namespace SkinDesign.PelvoLia.DirectoryTreeView
 {
     public delegate void dDirectorySelectEvent(string path, bool changed);

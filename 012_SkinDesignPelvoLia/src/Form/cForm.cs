@@ -315,12 +315,8 @@ namespace SkinDesign.PelvoLia.Form
 		}
 
 		/// <summary>
-		/// Ids must be unique. A duplicate, or an append that can't get the system menu, returns
-		/// false and stores nothing.
-		/// </summary>
-		/// <summary>
-		/// The same with an id chosen here: the one given, or the next one above it that no item
-		/// uses. The chosen id is written back.
+		/// Adds an item as the overload below does, with an id chosen here: the one given, or the
+		/// next one above it that no item uses. The chosen id is written back.
 		/// </summary>
 		public bool AddNewSystemMenuItem(ref int id, string text, EventHandler del)
 		{
@@ -331,6 +327,10 @@ namespace SkinDesign.PelvoLia.Form
 			return AddNewSystemMenuItem(id, text, del);
 		}
 
+		/// <summary>
+		/// Ids must be unique. A duplicate, or an append that can't get the system menu, returns
+		/// false and stores nothing.
+		/// </summary>
 		public bool AddNewSystemMenuItem(int id, string text, EventHandler del)
 		{
 			if(FindSystemContextItem(id) != null)
@@ -1603,11 +1603,11 @@ namespace SkinDesign.PelvoLia.Form
 
 		private void HideMaximizedBorderWorkaround()
 		{
-			// Normal and Minimized both reset the region to the whole window.
 			if (!IsWindows)
 			{
 				return;
 			}
+			// Normal and Minimized both reset the region to the whole window.
 			if (this.WindowState == FormWindowState.Normal)
 			{
 				IntPtr rgn = NativeMethods.CreateRectRgn(0, 0, Width, Height);

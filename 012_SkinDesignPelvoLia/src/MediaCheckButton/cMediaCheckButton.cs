@@ -6,7 +6,6 @@ using System.ComponentModel;
 
 using SkinDesign;
 using SkinDesign.PelvoLia.Button;
-using SkinDesign.PelvoLia.AbstractButton;
 
 /// <summary>
 /// BravilixControl namespace.

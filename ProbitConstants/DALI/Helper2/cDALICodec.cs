@@ -309,7 +309,8 @@ namespace ProbitConstants.DALI.Helper2
                 case eFeatureAddressType.FEATURE_ON_INSTANCE_NUMBER: instance = (byte)(0x20 | ((value ?? 0) & 0x1F)); return value.HasValue;
                 case eFeatureAddressType.FEATURE_ON_INSTANCE_GROUP: instance = (byte)(0xA0 | ((value ?? 0) & 0x1F)); return value.HasValue;
                 case eFeatureAddressType.FEATURE_ON_INSTANCE_TYPE: instance = (byte)(0x60 | ((value ?? 0) & 0x1F)); return value.HasValue;
-                case eFeatureAddressType.FEATURE_ON_INSTANCE_BROADCAST_LEVEL: instance = 0xFC; return true;
+                case eFeatureAddressType.FEATURE_ON_INSTANCE_BROADCAST_LEVEL:
+                case eFeatureAddressType.FEATURE_BROADCAST: instance = 0xFC; return true;
                 case eFeatureAddressType.FEATURE_ON_DEVICE_LEVEL: instance = 0xFD; return true;
             }
             return false;

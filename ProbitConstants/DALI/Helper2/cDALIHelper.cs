@@ -96,7 +96,7 @@ namespace ProbitConstants.DALI.Helper2
                         if (type == eExceptionType.FRAME_ERROR || type == eExceptionType.STOP_BIT_ERROR || type == eExceptionType.violation3)
                         {
                             expected.m_frame_violation = true;
-                            expected.m_frame_violation_counts_as = type;
+                            expected.m_frame_violation_counts_as = count;
                         }
                     }
                 }

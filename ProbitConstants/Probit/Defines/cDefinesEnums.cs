@@ -17,22 +17,22 @@ namespace ProbitConstants.Probit.Defines
         {
             BASIC_STAGE = 0,
             CALIBRATION = 1,
-            Calibration = 2,
-            DATETIME = 3,
-            DC_NORMAL = 4,
-            DD_CATEGORY_READ_WRITE = 5,
-            DEVICE = 6,
-            DEVID_GENERAL = 7,
-            MASTER_LOOP = 8,
-            MISC = 9,
-            READ_ONLY = 10,
-            READ_WRITE = 11,
-            RO = 12,
-            RW = 13,
-            ReadOnly = 14,
-            ReadWrite = 15,
-            TIMESTAMP = 16,
-            WRITE_ONLY = 17,
+            DATETIME = 2,
+            DC_NORMAL = 3,
+            DEVICE = 4,
+            DEVID_GENERAL = 5,
+            MASTER_LOOP = 6,
+            MISC = 7,
+            READ_ONLY = 8,
+            READ_WRITE = 9,
+            TIMESTAMP = 10,
+            WRITE_ONLY = 11,
+            Calibration = CALIBRATION,
+            RO = READ_ONLY,
+            ReadOnly = READ_ONLY,
+            RW = READ_WRITE,
+            ReadWrite = READ_WRITE,
+            DD_CATEGORY_READ_WRITE = READ_WRITE,
         }
 
         public enum eDeviceDataDevice
@@ -272,20 +272,17 @@ namespace ProbitConstants.Probit.Defines
 
         public enum eLabBench2DeviceDataTimeStamp
         {
-            DISABLE = 0,
-            ENABLE = 1,
+            ENABLE = 0,
         }
 
         public enum eSnifferDeviceDataTimeStamp
         {
-            DISABLE = 0,
-            ENABLE = 1,
+            ENABLE = 0,
         }
 
         public enum eDiagnosticDeviceDataTimeStamp
         {
-            DISABLE = 0,
-            ENABLE = 1,
+            ENABLE = 0,
         }
     }
 
@@ -299,28 +296,33 @@ namespace ProbitConstants.Probit.Defines
             return (information_data != null) && information_data.valid && (information_data.m_info_values != null);
         }
 
+        /// <summary>
+        /// Kinds of device information. The three generations of the bench ask for them under
+        /// their own names, in the same order; names of one kind share its number, and the answer
+        /// carries the number asked for.
+        /// </summary>
         public enum eInformationType
         {
-            CAPABILITIES_DATA = 0,
-            COMMUNICATION_CHANNEL = 1,
-            DEVELOPMENT = 2,
-            DEVICETYPE = 3,
-            DE_INFO_GET_HW_CAPABILITIES = 4,
-            DE_INFO_GET_HW_VERSION = 5,
-            DE_INFO_GET_INFORMATION_DATA = 6,
-            FUNCTION_BLOCKS = 7,
-            FWVERSION = 8,
-            HARDWARE = 9,
-            HWVERSION = 10,
-            INFO_FORCED_FC5_CODE = 11,
-            PROBIT_DEVICE_INFORMATIONS = 12,
-            RUNTIME_DATA = 13,
-            SELFTEST_RESULT = 14,
-            SOFTWARE = 15,
-            STATUS_DATA = 16,
-            SYSTEM_DATA = 17,
-            VERBOSE = 18,
-            ePeriodicUpdateValues = 19,
+            DEVICETYPE = 0,
+            HARDWARE = 0,
+            SYSTEM_DATA = 0,
+            DE_INFO_GET_HW_VERSION = 0,
+            HWVERSION = 1,
+            SOFTWARE = 1,
+            CAPABILITIES_DATA = 1,
+            DE_INFO_GET_HW_CAPABILITIES = 1,
+            PROBIT_DEVICE_INFORMATIONS = 1,
+            ePeriodicUpdateValues = 1,
+            FWVERSION = 2,
+            COMMUNICATION_CHANNEL = 2,
+            RUNTIME_DATA = 2,
+            SELFTEST_RESULT = 3,
+            FUNCTION_BLOCKS = 3,
+            STATUS_DATA = 3,
+            VERBOSE = 4,
+            DEVELOPMENT = 4,
+            DE_INFO_GET_INFORMATION_DATA = 4,
+            INFO_FORCED_FC5_CODE = 5,
         }
 
         public enum PROBIT_DEVICE_INFORMATIONS

@@ -3,6 +3,7 @@ using CommunicationHandler.ProbitInterface;
 using ProbitAPI;
 using ProbitConstants.Probit.GearsDefines;
 using SupportLibrary.List;
+using ProbitConstants.Probit.Defines;
 
 namespace CommunicationHandler.DALIInterface
 {

@@ -5,6 +5,7 @@ using CommunicationHandler.Global;
 using ProbitAPI;
 using ProbitConstants.Probit.GearsDefines;
 using SupportLibrary.List;
+using ProbitConstants.Probit.Defines;
 
 namespace CommunicationHandler.ProbitInterface
 {

@@ -69,6 +69,7 @@ namespace PelvoLia.StringTable
                 if (cell_override_format != null && cell_override_format.m_background_color.HasValue) return new SolidBrush(cell_override_format.m_background_color.Value);
                 return m_cell_fill;
             }
+            set { m_cell_fill = value; }
         }
 
         public SolidBrush cell_text
@@ -78,6 +79,7 @@ namespace PelvoLia.StringTable
                 if (cell_override_format != null && cell_override_format.m_text_color.HasValue) return new SolidBrush(cell_override_format.m_text_color.Value);
                 return m_cell_text;
             }
+            set { m_cell_text = value; }
         }
 
         public Font cell_font
@@ -87,6 +89,7 @@ namespace PelvoLia.StringTable
                 if (cell_override_format != null && cell_override_format.m_text_font_style.HasValue) return new Font(m_cell_font, cell_override_format.m_text_font_style.Value);
                 return m_cell_font;
             }
+            set { m_cell_font = value; }
         }
     }
 }

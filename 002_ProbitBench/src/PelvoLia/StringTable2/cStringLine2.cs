@@ -42,7 +42,7 @@ namespace PelvoLia.StringTable2
             }
         }
 
-        public List<string> GetContent(int row, ref cCell2 cell)
+        public virtual List<string> GetContent(int row, ref cCell2 cell)
         {
             if (m_get_content == null) return new List<string>();
             return m_get_content(row, m_line_id, out cell);
@@ -68,10 +68,36 @@ namespace PelvoLia.StringTable2
             : base(grid, fill, text, selected_grid, selected_fill, selected_text, child_selected_grid, child_selected_fill, child_selected_text, alignment)
         {
         }
+
+        /// <summary>
+        /// A cell painted with the styles of a row; a style left null keeps the default colours.
+        /// </summary>
+        public cCell2(cStringTable2.cGridCellStyle cell_style, cStringTable2.cGridCellStyle selected_cell_style)
+            : base()
+        {
+            if (cell_style != null)
+            {
+                cell_grid = new Pen(cell_style.m_grid_color);
+                cell_fill = new SolidBrush(cell_style.m_fill_color);
+                cell_text = new SolidBrush(cell_style.m_text_color);
+                if (cell_style.m_font != null) cell_font = cell_style.m_font;
+            }
+            if (selected_cell_style != null)
+            {
+                cell_selected_grid = new Pen(selected_cell_style.m_grid_color);
+                cell_selected_fill = new SolidBrush(selected_cell_style.m_fill_color);
+                cell_selected_text = new SolidBrush(selected_cell_style.m_text_color);
+            }
+        }
     }
 
     public class cColumnInformation2 : PelvoLia.StringTable.cColumnInformation
     {
+        /// <summary>
+        /// The header is clickable and drawn highlighted.
+        /// </summary>
+        public bool m_sortable;
+
         public cColumnInformation2(int width, int start_pos, string header)
             : base(width, start_pos, header)
         {

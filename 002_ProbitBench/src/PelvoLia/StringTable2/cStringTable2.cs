@@ -194,6 +194,7 @@ namespace PelvoLia.StringTable2
 			// be reclaimed before the new buffer is allocated.
 			GC.Collect();
 			m_string_table = new SupportLibrary.Ringbuffer.cRingbuffer<cStringLine2>(num_target_elements);
+			m_max_rows = num_target_elements;
 		}
 
 		public bool AddColumn(string header_text)
@@ -344,6 +345,7 @@ namespace PelvoLia.StringTable2
 			CalculateScrollBars();
 			m_selected_index = -1;
 			m_selected_column = -1;
+			m_selected_rows.Clear();
 			Invalidate();
 		}
 
@@ -524,7 +526,12 @@ namespace PelvoLia.StringTable2
 			for (int columns = m_columns.Count - 1; columns >= 0; columns--) {
 				GetCellWindow(ref m_current_cell, columns, DEFAULT_HEADER_HEIGHT, 0, -m_current_window.X, 0);
 				m_current_cell.Offset(2, 2);
-				g.FillRectangle(header_fill, m_current_cell);
+				if (m_columns[columns].m_sortable) {
+					g.FillRectangle(new SolidBrush(m_header_highlight_color), m_current_cell);
+				}
+				else {
+					g.FillRectangle(header_fill, m_current_cell);
+				}
 				ControlPaint.DrawBorder3D(g,m_current_cell,Border3DStyle.Raised);
 				DrawText(g, m_current_cell, header_text, m_columns[columns].m_header, header_font, 2, 2, false, ContentAlignment.TopLeft);
 			}
@@ -544,6 +551,9 @@ namespace PelvoLia.StringTable2
 					if (m_selected_index < (line.m_start_pos + line.m_height)) {
 						selected = true;
 					}
+				}
+				if (m_selected_rows.Contains(line)) {
+					selected = true;
 				}
 
 				//draw row
@@ -695,14 +705,19 @@ namespace PelvoLia.StringTable2
 				else if (selected_column >= 0 && e.Y - DEFAULT_HEADER_HEIGHT - WINDOW_OFFSET_Y >= 0) {
 					//setup selected indicies
 					if (m_mouse_down_y <= m_fullheight) {
-						m_selected_index = m_mouse_down_y;
-						m_selected_column = selected_column;
+						if (!SelectRows(FindIndexOfHeight(m_mouse_down_y))) {
+							m_selected_index = m_mouse_down_y;
+							m_selected_column = selected_column;
+						}
+						RaiseSelectionChanged();
 						Invalidate();
 						return;
 					}
 					else {
 						m_selected_index = -1;
 						m_selected_column = -1;
+						m_selected_rows.Clear();
+						RaiseSelectionChanged();
 						Invalidate();
 						return;
 					}
@@ -710,6 +725,8 @@ namespace PelvoLia.StringTable2
 				else if (selected_column >= 0 && e.Y - DEFAULT_HEADER_HEIGHT - WINDOW_OFFSET_Y < 0) {
 					m_selected_index = -1;
 					m_selected_column = -1;
+					m_selected_rows.Clear();
+					RaiseSelectionChanged();
 					Invalidate();
 					return;
 				}
@@ -862,7 +879,15 @@ namespace PelvoLia.StringTable2
 					if (OnLineClick != null) {
 						OnLineClick(this, selected_row, column, line);
 					}
-
+					if (OnRowClick != null) {
+						OnRowClick(this, selected_row, column);
+					}
+				}
+				else if (selected_column >= 0 && e.Y - DEFAULT_HEADER_HEIGHT - WINDOW_OFFSET_Y < 0 && m_columns[selected_column].m_sortable) {
+					// A click on a clickable header is reported as a click on row -1.
+					if (OnRowClick != null) {
+						OnRowClick(this, -1, selected_column);
+					}
 				}
 			}
 		}
@@ -896,6 +921,9 @@ namespace PelvoLia.StringTable2
 					m_string_table.GetElementByZeroIndex(selected_row, ref line);
 					if (OnLineDoubleClick != null) {
 						OnLineDoubleClick(this, selected_row, column, line);
+					}
+					if (OnRowDoubleClick != null) {
+						OnRowDoubleClick(this, selected_row, column);
 					}
 				}
 			}

@@ -80,6 +80,14 @@ namespace PelvoLia.TriStateTreeView
             }
 
             /// <summary>
+            /// A node that carries the object it shows in its Tag.
+            /// </summary>
+            public cTreeNode(string str, eCheckState state, uint? unknown_state, object tag) : this(str, state, (int?)unknown_state)
+            {
+                Tag = tag;
+            }
+
+            /// <summary>
             /// Represents a tree node that supports a tri-state checkbox
             /// </summary>
             public cTreeNode(string str) : base(str)
@@ -115,7 +123,7 @@ namespace PelvoLia.TriStateTreeView
         /// <summary>
         /// Specifies identifiers to indicate the tri state checkbox behavior of this Treeview control
         /// </summary>
-        public enum eCheckState { Unknown = 0, Unchecked = 1, GreyChecked = 2, Checked = 3, Custom = Unknown };
+        public enum eCheckState { Unknown = 0, Unchecked = 1, GreyChecked = 2, Checked = 3, Custom = Unknown }; // Custom: the coloured image chosen by UnknownState
 
         ///<Summary>
         ///Defines the Native Windows Messages used for this Treeview control

@@ -11,6 +11,7 @@ using SupportLibrary.Threading;
 
 using ProbitConstants.Probit;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 using ProbitConstants.Tag;
 using ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;

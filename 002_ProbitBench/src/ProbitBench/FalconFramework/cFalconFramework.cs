@@ -9,6 +9,15 @@ using ProbitBench.CommunicationHandler.FalconInterface;
 
 namespace ProbitBench.FalconFramework
 {
+    /// <summary>
+    /// Property access over the opened route; the value is the retry count the access class gets
+    /// (the same 1 the older bench passed).
+    /// </summary>
+    internal enum eRoutePropertyAccessType
+    {
+        Route = 1
+    }
+
     static class cFalconFramework
     {
         #region private constants

@@ -15,6 +15,7 @@ using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.MacroInterface;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 using ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;
 using SupportLibrary.Enum;
@@ -1125,7 +1126,7 @@ namespace ProbitBench.MediatorWrapper
         /// </summary>
         private cTimeStream LoadFromFile(String filename)
         {
-            cTimeStream loadstream = new cTimeStream(8, cStreamDefines.GetStreamSize(8));
+            cTimeStream loadstream = new cTimeStream(8, cStreamDefines.GetStreamSize(8), null);
             if (loadstream != null)
             {
                 if (m_com_handler != null)
@@ -1204,8 +1205,8 @@ namespace ProbitBench.MediatorWrapper
             {
                 if (macro.Count > 0)
                 {
-                    cXMLFilestream filestream = cTimeStreamHandler.CreateFilestream(0, filename, true);
-                    cTimeStream writestream = new cTimeStream(8, cStreamDefines.GetStreamSize(8));
+                    cXMLFilestream filestream = cTimeStreamHandler.CreateFilestream(0, filename, true, null);
+                    cTimeStream writestream = new cTimeStream(8, cStreamDefines.GetStreamSize(8), null);
                     if(writestream != null && filestream != null)
                     {
                         for (Int32 time_i = 0; time_i < macro.Count; time_i++)

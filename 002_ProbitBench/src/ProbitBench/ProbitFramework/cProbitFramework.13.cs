@@ -5,6 +5,7 @@ using ProbitConstants;
 using ProbitConstants.TimeElement;
 using SupportLibrary.List;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 using ProbitAPI.Communication;
 using SupportLibrary.Enum;
 using ProbitConstants.FileHandling.ioCSV.Defines;

@@ -7,13 +7,14 @@ using SupportLibrary.ArrayConvert;
 using SupportLibrary.List;
 using SupportLibrary.Threading;
 
-using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
+using ProbitBench.CommunicationHandler.ProbitInterface;
 using ProbitBench.SimulatorFramework;
 
 using static ProbitAPI.Global.Defines;
 
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 
 namespace ProbitBench.ProbitFramework
 	{

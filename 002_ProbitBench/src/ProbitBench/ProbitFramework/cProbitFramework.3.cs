@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Threading;
-using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitConstants.Probit.Defines;
 using SupportLibrary.List;

@@ -1,4 +1,3 @@
-using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 using SupportLibrary.MessageBox;
 using System;

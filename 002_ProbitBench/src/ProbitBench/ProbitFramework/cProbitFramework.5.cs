@@ -3,6 +3,7 @@ namespace ProbitBench.ProbitFramework
     
     using static ProbitAPI.Global.Defines;    
     using ProbitConstants.Probit.Defines;    
+    using ProbitConstants.Probit.GearsDefines;
     using ProbitConstants.Tag.Defines;    
     using ProbitConstants.TimeElement;    
     using ProbitBench.CommunicationHandler;    

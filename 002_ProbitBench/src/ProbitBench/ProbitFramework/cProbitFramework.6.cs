@@ -1,6 +1,7 @@
 using ProbitAPI;
 using eHardwareDeviceType = ProbitAPI.Global.Defines.eHardwareDeviceType;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 using static ProbitConstants.Probit.Defines.cDeviceDataEnums;
 using static ProbitConstants.Probit.Defines.cInformationDataEnums;
 using static SupportLibrary.Enum.cEnum;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading;
-using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationHandler;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitBench.CommunicationHandler.ProbitInterface;

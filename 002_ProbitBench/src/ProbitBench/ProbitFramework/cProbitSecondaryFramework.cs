@@ -9,6 +9,7 @@ using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitBench.CommunicationHandler.ProbitInterface;
 using ProbitBench.CommunicationHandler.TimeStream;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 using ProbitConstants.TimeElement;
 using SupportLibrary.ArrayConvert;
 using SupportLibrary.AsyncCall;

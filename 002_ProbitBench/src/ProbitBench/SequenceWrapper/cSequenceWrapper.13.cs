@@ -13,6 +13,7 @@ using static ProbitConstants.DALI.Constants;
 using ProbitConstants.KNX.Defines;
 using ProbitConstants.Probit;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 using ProbitConstants.Probit.DSSDefines;
 using static ProbitBench.CommunicationHandler.MeasureInterface.cMeasurementInterface;
 

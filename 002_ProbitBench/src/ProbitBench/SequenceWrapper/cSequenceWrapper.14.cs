@@ -11,6 +11,7 @@ using ProbitBench.FalconFramework;
 using ProbitBench.ProbitFramework;
 using ProbitConstants.KNX.Defines;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 using ProbitConstants.TimeElement;
 using SupportLibrary.List;
 using System.Collections.Generic;

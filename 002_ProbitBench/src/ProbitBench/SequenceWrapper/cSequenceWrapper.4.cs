@@ -818,7 +818,7 @@ namespace ProbitBench.SequenceWrapper
     /// Shows a dialog only if the matching break option is enabled; other reasons do nothing. Extra
     /// information is appended after a blank line. Always returns true.
     /// </summary>
-    public bool UserBreak(eBreakReason break_reason, string break_information)
+    public bool UserBreak(eBreakReason break_reason, string break_information = null)
     {
       switch (break_reason)
       {

@@ -654,7 +654,7 @@ namespace ProbitBench.SequenceWrapper
         /// error. A framing error can still give a byte if the channel's own check accepts the
         /// frame.
         /// </summary>
-        public int? GetAnswerValue(ProbitConstants.DALI.Constants.sDRSResult result, eTimingType? timing_type)
+        public int? GetAnswerValue(ProbitConstants.DALI.Constants.sDRSResult result, eTimingType? timing_type = null)
         {
             if (result.IsAnswer())
             {

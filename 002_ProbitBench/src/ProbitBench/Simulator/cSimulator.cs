@@ -36,6 +36,7 @@ using SupportLibrary.Safe;
 using SupportLibrary.Serialize;
 using SupportLibrary.Threading;
 using SupportLibrary.UpdateLimiter;
+using ProbitConstants.Probit.GearsDefines;
 
 namespace ProbitBench.Simulator
 {

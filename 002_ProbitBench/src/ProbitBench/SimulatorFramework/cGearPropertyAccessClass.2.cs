@@ -2,7 +2,7 @@ using ProbitBench.SessionHandling;
 using ProbitBench.Skinning;
 using System.ComponentModel;
 using PelvoLia.DataGridView;
-using ProbitConstants.Probit.GearsDefines.cGearDataEnums;
+using static ProbitConstants.Probit.GearsDefines.cGearDataEnums;
 using ProbitConstants.Probit.GearsDefines;
 using CommunicationHandler.ApplicationSession.Classes;
 

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using ProbitConstants.Probit.GearsDefines.cGearDataEnums;
+using static ProbitConstants.Probit.GearsDefines.cGearDataEnums;
 using PelvoLia.DataGridView;
 using CommunicationHandler.ApplicationSession.Classes;
 

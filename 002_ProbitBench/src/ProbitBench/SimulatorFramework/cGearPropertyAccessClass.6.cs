@@ -1,6 +1,6 @@
 using PelvoLia.DataGridView;
 using CommunicationHandler.ApplicationSession.Classes;
-using ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__202;
+using static ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__202;
 using System.ComponentModel;
 
 namespace ProbitBench.SimulatorFramework

@@ -124,14 +124,14 @@ namespace ProbitBench.SimulatorFramework
             bool ret_val = false;
 
             if (
-                    ProbitConstants.Probit.GearsDefines.cInformationDataEnums.IsValid(
+                    ProbitConstants.Probit.Defines.cInformationDataEnums.IsValid(
                         information_data
                     )
                 )
             {
                 
                 switch (information_data.m_info_type) {
-                case ProbitConstants.Probit.GearsDefines.cInformationDataEnums.eInformationType.PROBIT_DEVICE_INFORMATIONS:
+                case ProbitConstants.Probit.Defines.cInformationDataEnums.eInformationType.PROBIT_DEVICE_INFORMATIONS:
                     byte num_gears;
                     UInt64 supported_device_types;
                     UInt64 supported_function_blocks;
@@ -143,22 +143,22 @@ namespace ProbitBench.SimulatorFramework
                     // skipped.
                     num_gears                   =   ((ProbitConstants.Probit.GearsDefines.cUChar)(
                                                         information_data.m_info_values[
-                                                            (uint)ProbitConstants.Probit.GearsDefines.cInformationDataEnums.PROBIT_DEVICE_INFORMATIONS.DEVICE_INFO_NUM_GEAR
+                                                            (uint)ProbitConstants.Probit.Defines.cInformationDataEnums.PROBIT_DEVICE_INFORMATIONS.DEVICE_INFO_NUM_GEAR
                                                         ]
                                                     )).m_byte;
                     supported_device_types      =   ((ProbitConstants.Probit.GearsDefines.cULongLong)(
                                                         information_data.m_info_values[
-                                                            (uint)ProbitConstants.Probit.GearsDefines.cInformationDataEnums.PROBIT_DEVICE_INFORMATIONS.DEVICE_INFO_NUM_DEVICE_TYPES
+                                                            (uint)ProbitConstants.Probit.Defines.cInformationDataEnums.PROBIT_DEVICE_INFORMATIONS.DEVICE_INFO_NUM_DEVICE_TYPES
                                                         ]
                                                     )).m_ulong;
                     supported_function_blocks   =  ((ProbitConstants.Probit.GearsDefines.cULongLong)(
                                                         information_data.m_info_values[
-                                                            (uint)ProbitConstants.Probit.GearsDefines.cInformationDataEnums.PROBIT_DEVICE_INFORMATIONS.DEVICE_INFO_NUM_FUNCTION_BLOCKS
+                                                            (uint)ProbitConstants.Probit.Defines.cInformationDataEnums.PROBIT_DEVICE_INFORMATIONS.DEVICE_INFO_NUM_FUNCTION_BLOCKS
                                                         ]
                                                     )).m_ulong;
                     supported_gear_features     =  ((ProbitConstants.Probit.GearsDefines.cULongLong)(
                                                         information_data.m_info_values[
-                                                            (uint)ProbitConstants.Probit.GearsDefines.cInformationDataEnums.PROBIT_DEVICE_INFORMATIONS.DEVICE_INFO_NUM_GEAR_FEATURES
+                                                            (uint)ProbitConstants.Probit.Defines.cInformationDataEnums.PROBIT_DEVICE_INFORMATIONS.DEVICE_INFO_NUM_GEAR_FEATURES
                                                         ]
                                                     )).m_ulong;
 

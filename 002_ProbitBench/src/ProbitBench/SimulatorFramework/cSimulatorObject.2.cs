@@ -1,5 +1,6 @@
 using SupportLibrary.Enum;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 
 namespace ProbitBench.SimulatorFramework
 {

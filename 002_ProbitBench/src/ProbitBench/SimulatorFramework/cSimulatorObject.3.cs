@@ -7,7 +7,8 @@ using ProbitBench.Dialogs;
 using SupportLibrary.CRC;
 using SupportLibrary;
 using static ProbitConstants.DALI.Constants;
-using static ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 
 internal partial class cSimulatorObject
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ProbitConstants.Probit.GearsDefines;
 
 using ProbitConstants.Probit.Defines;
 
@@ -21,7 +22,7 @@ namespace ProbitBench.SimulatorFramework
                 switch (data_segment)
                 {
                     case (0x00):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c101_102__CONTROL_GEAR.cROM.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c101_102__CONTROL_GEAR.cROM.MEMORY(new List<object>(new object[]
                             {
                                 gear.m_102.m_version_number,
                                 gear.m_102.m_device_type,
@@ -31,7 +32,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x01):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c101_102__CONTROL_GEAR.cStatus.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c101_102__CONTROL_GEAR.cStatus.MEMORY(new List<object>(new object[]
                             {
                                 gear.m_102.m_gear_error,
                                 gear.m_102.m_lamp_failure,
@@ -46,7 +47,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x02):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c101_102__CONTROL_GEAR.cLevel.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c101_102__CONTROL_GEAR.cLevel.MEMORY(new List<object>(new object[]
                             {
                                 gear.m_102.m_most_recent_arc_power_level,
                                 gear.m_102.m_arc_power_level
@@ -55,7 +56,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x03):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.MEMORY(new List<object>(new object[]
                             {
                                 gear.m_102.m_search_address_l,
                                 gear.m_102.m_search_address_m,
@@ -90,7 +91,7 @@ namespace ProbitBench.SimulatorFramework
                         for (int scene_index = 0; scene_index < 16; scene_index++)
                             data_array.Add(gear.m_102.m_scene_level[scene_index]);
 
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.MEMORY(data_array));
                         break;
                 }
             }
@@ -107,7 +108,7 @@ namespace ProbitBench.SimulatorFramework
             {
                 if (data_segment == (0x00))
                 {
-                    gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__201.cROM.MEMORY(new List<object>(new object[]
+                    gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__201.cROM.MEMORY(new List<object>(new object[]
 							{
                                 gear.m_201.m_extended_version_number
 						})
@@ -129,7 +130,7 @@ namespace ProbitBench.SimulatorFramework
                 switch (data_segment)
                 {
                     case (0x00):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__202.cROM.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__202.cROM.MEMORY(new List<object>(new object[]
 								{
 									gear.m_202.m_extended_version_number,
 									gear.m_202.m_emergency_min_level,
@@ -148,7 +149,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x01):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__202.cRAM.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__202.cRAM.MEMORY(new List<object>(new object[]
 								{
 									gear.m_202.m_test_delay_time,
 									gear.m_202.m_battery_charge,
@@ -182,7 +183,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x02):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__202.cNVM.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__202.cNVM.MEMORY(new List<object>(new object[]
 								{
 									gear.m_202.m_emergency_level,
 									gear.m_202.m_prolong_time,
@@ -198,7 +199,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x03):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__202.cInternal.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__202.cInternal.MEMORY(new List<object>(new object[]
 								{
 									gear.m_202.m_battery_charge_enabled,
 									gear.m_202.m_battery_full_charge_time,
@@ -227,7 +228,7 @@ namespace ProbitBench.SimulatorFramework
                 switch (data_segment)
                 {
                     case (0x00):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__207.cROM.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__207.cROM.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_207.m_extended_version_number,
                                     gear.m_207.m_physical_min_level_linear,
@@ -261,7 +262,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x01):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__207.cRAM.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__207.cRAM.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_207.m_short_circuit,
                                     gear.m_207.m_open_circuit,
@@ -282,7 +283,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x02):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__207.cNVM.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__207.cNVM.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_207.m_fast_fade_time,
                                     gear.m_207.m_dimming_curve,
@@ -294,7 +295,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x03):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__207.cInternal.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__207.cInternal.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_207.m_reference_measurement_enabled,
                                     gear.m_207.m_reference_measurement_duration,
@@ -319,7 +320,7 @@ namespace ProbitBench.SimulatorFramework
                 switch (data_segment)
                 {
                     case (0x00):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__209.cROM.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__209.cROM.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_209.m_extended_version_number,
                                     gear.m_209.m_gear_features_reserved_bit1,
@@ -338,7 +339,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x01):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__209.cStatus.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__209.cStatus.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_209.m_automatic_activation,
                                     gear.m_209.m_xy_out_of_range,
@@ -354,7 +355,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x02):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__209.cColour.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__209.cColour.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_209.m_most_recent_colour,
                                     gear.m_209.m_actual_colour
@@ -363,7 +364,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x03):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__209.cRAM.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__209.cRAM.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_209.m_temporary_colour,
                                     gear.m_209.m_report_colour
@@ -372,7 +373,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x04):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__209.cNVM.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__209.cNVM.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_209.m_power_on_colour,
                                     gear.m_209.m_system_failure_colour
@@ -384,7 +385,7 @@ namespace ProbitBench.SimulatorFramework
                     // index is (segment - 5) * 4, so segment 0x07 returns scenes 8 to 11.
                     // m_scene_colour must hold at least 16 entries.
                     case (0x05):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__209.cNVMScenes0_3.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__209.cNVMScenes0_3.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_209.m_scene_colour[0],
                                     gear.m_209.m_scene_colour[1],
@@ -395,7 +396,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x06):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__209.cNVMScenes4_7.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__209.cNVMScenes4_7.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_209.m_scene_colour[4],
                                     gear.m_209.m_scene_colour[5],
@@ -406,7 +407,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x07):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__209.cNVMScenes8_11.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__209.cNVMScenes8_11.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_209.m_scene_colour[8],
                                     gear.m_209.m_scene_colour[9],
@@ -417,7 +418,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x08):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__209.cNVMScenes12_15.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__209.cNVMScenes12_15.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_209.m_scene_colour[12],
                                     gear.m_209.m_scene_colour[13],
@@ -432,7 +433,7 @@ namespace ProbitBench.SimulatorFramework
                     // That makes 18 + 4 + 6 = 28 entries. Each per-primary array needs at least
                     // six elements.
                     case (0x09):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__209.cNVMLimits.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__209.cNVMLimits.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_209.m_x_coordinate_of_primary[0],
                                     gear.m_209.m_x_coordinate_of_primary[1],
@@ -467,7 +468,7 @@ namespace ProbitBench.SimulatorFramework
                         break;
 
                     case (0x0A):
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.cDeviceTypes__209.cInternal.MEMORY(new List<object>(new object[]
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__209.cInternal.MEMORY(new List<object>(new object[]
 								{
                                     gear.m_209.m_calibration_enabled,
                                     gear.m_209.m_calibration_duration,
@@ -491,7 +492,7 @@ namespace ProbitBench.SimulatorFramework
             {
                 if (data_segment == (0x00))
                 {
-                    gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.MEMORY(new List<object>(new object[]
+                    gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__GENERAL.cInternal.MEMORY(new List<object>(new object[]
 							{
 								gear.m_memory_banks.m_calculate_checksum_bank0,
 								gear.m_memory_banks.m_calculate_checksum_bank1,
@@ -529,7 +530,7 @@ namespace ProbitBench.SimulatorFramework
                         for (int byte_index = 0; byte_index < 32; byte_index++)
                             data_array.Add(gear.m_memory_banks.m_bank0_memory_value[byte_index]);
 
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank0.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank0.MEMORY(data_array));
                         break;
 
                     case (0x01):
@@ -538,7 +539,7 @@ namespace ProbitBench.SimulatorFramework
                         for (int byte_index = 0; byte_index < 32; byte_index++)
                             data_array.Add(gear.m_memory_banks.m_bank1_memory_value[byte_index]);
 
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank1.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBank1.MEMORY(data_array));
                         break;
 
                     case (0x02):
@@ -547,7 +548,7 @@ namespace ProbitBench.SimulatorFramework
                         for (int byte_index = 0; byte_index < 32; byte_index++)
                             data_array.Add(gear.m_memory_banks.m_bankx_memory_value[byte_index]);
 
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBankX.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cBankX.MEMORY(data_array));
                         break;
 
                     // Segments 0x03 to 0x0A map to shared-memory rows 0 to 7, so the row equals
@@ -559,7 +560,7 @@ namespace ProbitBench.SimulatorFramework
 
                         for (int byte_index = 0; byte_index < 32; byte_index++)
                             data_array.Add(gear.m_world.m_gears_shared_memory_segments.m_shared_memory_value[0, byte_index]);
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock0.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock0.MEMORY(data_array));
                         break;
 
                     case (0x04):
@@ -567,7 +568,7 @@ namespace ProbitBench.SimulatorFramework
 
                         for (int byte_index = 0; byte_index < 32; byte_index++)
                             data_array.Add(gear.m_world.m_gears_shared_memory_segments.m_shared_memory_value[1, byte_index]);
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock1.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock1.MEMORY(data_array));
                         break;
 
                     case (0x05):
@@ -576,7 +577,7 @@ namespace ProbitBench.SimulatorFramework
                         for (int byte_index = 0; byte_index < 32; byte_index++)
                             data_array.Add(gear.m_world.m_gears_shared_memory_segments.m_shared_memory_value[2, byte_index]);
 
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock2.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock2.MEMORY(data_array));
                         break;
 
                     case (0x06):
@@ -584,7 +585,7 @@ namespace ProbitBench.SimulatorFramework
 
                         for (int byte_index = 0; byte_index < 32; byte_index++)
                             data_array.Add(gear.m_world.m_gears_shared_memory_segments.m_shared_memory_value[3, byte_index]);
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock3.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock3.MEMORY(data_array));
                         break;
 
                     case (0x07):
@@ -592,7 +593,7 @@ namespace ProbitBench.SimulatorFramework
 
                         for (int byte_index = 0; byte_index < 32; byte_index++)
                             data_array.Add(gear.m_world.m_gears_shared_memory_segments.m_shared_memory_value[4, byte_index]);
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock4.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock4.MEMORY(data_array));
                         break;
 
                     case (0x08):
@@ -601,7 +602,7 @@ namespace ProbitBench.SimulatorFramework
                         for (int byte_index = 0; byte_index < 32; byte_index++)
                             data_array.Add(gear.m_world.m_gears_shared_memory_segments.m_shared_memory_value[5, byte_index]);
 
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock5.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock5.MEMORY(data_array));
                         break;
 
                     case (0x09):
@@ -609,7 +610,7 @@ namespace ProbitBench.SimulatorFramework
 
                         for (int byte_index = 0; byte_index < 32; byte_index++)
                             data_array.Add(gear.m_world.m_gears_shared_memory_segments.m_shared_memory_value[6, byte_index]);
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock6.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock6.MEMORY(data_array));
                         break;
 
                     case (0x0A):
@@ -617,7 +618,7 @@ namespace ProbitBench.SimulatorFramework
 
                         for (int byte_index = 0; byte_index < 32; byte_index++)
                             data_array.Add(gear.m_world.m_gears_shared_memory_segments.m_shared_memory_value[7, byte_index]);
-                        gear_data = ProbitConstants.Probit.Defines.cGearData.CreateFromVariable(new ProbitConstants.Probit.Defines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock7.MEMORY(data_array));
+                        gear_data = ProbitConstants.Probit.GearsDefines.cGearData.CreateFromVariable(new ProbitConstants.Probit.GearsDefines.cGearDataEnums.c102_MEMBANKS__MEMORY_DATA.cSharedMemoryBlock7.MEMORY(data_array));
                         break;
                 }
             }

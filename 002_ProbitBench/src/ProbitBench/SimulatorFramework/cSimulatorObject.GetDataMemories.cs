@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ProbitConstants.Probit.GearsDefines;
 
 using ProbitConstants.Probit.Defines;
 using static ProbitConstants.DALI.Constants;

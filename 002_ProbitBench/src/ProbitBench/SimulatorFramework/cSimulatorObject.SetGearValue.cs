@@ -1,4 +1,5 @@
 using System;
+using ProbitConstants.Probit.GearsDefines;
 
 using ProbitConstants.Probit.Defines;
 

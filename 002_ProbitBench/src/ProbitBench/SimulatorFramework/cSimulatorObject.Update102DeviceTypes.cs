@@ -1,4 +1,5 @@
 using SupportLibrary.Enum;
+using ProbitConstants.Probit.GearsDefines;
 
 using ProbitConstants.Probit.Defines;
 using static ProbitConstants.DALI.Constants;

@@ -4,12 +4,11 @@ using ProbitBench.Control;
 using ProbitBench.Control.Simulator;
 using ProbitBench.SimulatorFramework;
 using ProbitConstants.Probit.Defines;
-using ProbitConstants.Probit.Defines.GearsControl;
-using ProbitConstants.Probit.Defines.GearsControl.Settings;
 using SupportLibrary.Application;
 using SupportLibrary.Debug;
 using SupportLibrary.Enum;
 using System.Windows.Forms;
+using ProbitConstants.Probit.GearsDefines;
 
 namespace ProbitBench.SimulatorFramework
 {

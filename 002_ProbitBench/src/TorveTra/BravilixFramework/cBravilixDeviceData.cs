@@ -61,15 +61,15 @@ namespace ProbitBench.ProbitFramework
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.TEST_RUNNING_LED:
                         // Each case reads m_values by position and casts to a fixed type, so the
                         // value order and types must match the ID or the cast throws.
-                        test_running_led_active = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                        test_running_led_active = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.EXTERNAL_TRIGGER_PORT:
-                        external_trigger_port_on = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                        external_trigger_port_on = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                         // This ID carries three values: on flag, coupling mode and coupling
                         // parameter, in that order.
-                        external_trigger_coupling_mode = ((Probit.Defines.cUChar)data.m_values[1]).m_value;
-                        external_trigger_coupling_mode_parameter = ((Probit.Defines.cUShort)data.m_values[2]).m_value;
+                        external_trigger_coupling_mode = ((Probit.GearsDefines.cUChar)data.m_values[1]).m_value;
+                        external_trigger_coupling_mode_parameter = ((Probit.GearsDefines.cUShort)data.m_values[2]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.DIGITAL_OUT:
@@ -80,7 +80,7 @@ namespace ProbitBench.ProbitFramework
 
                           if (digital_out_nr < 4)
                           {
-                            digital_out_on[digital_out_nr] = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                            digital_out_on[digital_out_nr] = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                           }
                           break;
                         }
@@ -93,37 +93,37 @@ namespace ProbitBench.ProbitFramework
 
                           if (digital_switch_nr < 6)
                           {
-                            digital_switch_on[digital_switch_nr] = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                            digital_switch_on[digital_switch_nr] = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                           }
                           break;
                         }
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.MAINS_STAGE:
-                        mains_stage_selected = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
+                        mains_stage_selected = ((Probit.GearsDefines.cUChar)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.SUPPLY_ON_DUT:
-                        supply_on_dut_on = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                        supply_on_dut_on = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.SUPPLY_ON_DALI:
-                        supply_on_dali_on = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                        supply_on_dali_on = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.DALI_TERMINAL_DUT_CONNECTED:
-                        dali_terminal_dut_connected = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                        dali_terminal_dut_connected = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.DALI_TERMINAL_POLARITY_INVERTED:
-                        dali_terminal_polarity_inverted = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                        dali_terminal_polarity_inverted = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.SNUBBER:
-                        snubber_selected = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
+                        snubber_selected = ((Probit.GearsDefines.cUChar)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.BPS_STAGE:
-                        bps_stage_selected = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
+                        bps_stage_selected = ((Probit.GearsDefines.cUChar)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.BPS:
@@ -135,7 +135,7 @@ namespace ProbitBench.ProbitFramework
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.TRANSMITTER_STAGE:
-                        transmitter_stage_selected = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
+                        transmitter_stage_selected = ((Probit.GearsDefines.cUChar)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.TRANSMITTER_HIGH_LEVEL:
@@ -147,11 +147,11 @@ namespace ProbitBench.ProbitFramework
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.FALL_TIME:
-                        basic_fall_time = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
+                        basic_fall_time = ((Probit.GearsDefines.cUChar)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.RISE_TIME:
-                        basic_rise_time = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
+                        basic_rise_time = ((Probit.GearsDefines.cUChar)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.RECEIVER_THRESHOLD:
@@ -161,11 +161,11 @@ namespace ProbitBench.ProbitFramework
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.REFERENCE_SINK:
-                        reference_sink_stage_selected = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
+                        reference_sink_stage_selected = ((Probit.GearsDefines.cUChar)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.CURRENT_MEASURE_TERMINAL_FORCE_BRIDGE:
-                        current_measure_terminal_force_bridge = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                        current_measure_terminal_force_bridge = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.ACTUAL_TRANSMITTER_VOLTAGE:
@@ -173,7 +173,7 @@ namespace ProbitBench.ProbitFramework
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.CLAMPING_MODE_ENABLE:
-                        clamping_mode_enable = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                        clamping_mode_enable = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadWrite.CLAMPING_TRANSMITTER_VOLTAGE:
@@ -203,12 +203,12 @@ namespace ProbitBench.ProbitFramework
 
                           // m_values[0] is the is-new flag and m_values[1] the reading, for both
                           // digital and analog inputs.
-                          bool is_new = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                          bool is_new = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
 
                           if (digital_in_nr < 8)
                           {
                             digital_in_value_is_new[digital_in_nr] = is_new;
-                            digital_in_value[digital_in_nr] = ((Probit.Defines.cBool)data.m_values[1]).m_value;
+                            digital_in_value[digital_in_nr] = ((Probit.GearsDefines.cBool)data.m_values[1]).m_value;
                           }
                           break;
                         }
@@ -220,17 +220,17 @@ namespace ProbitBench.ProbitFramework
                           // value is dropped.
                           byte analog_in_nr = (byte)(data.m_data_type.m_parameters & ANA_IN_DALI_BUS_INDEX);
 
-                          bool is_new = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                          bool is_new = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
 
                           if (analog_in_nr < 4)
                           {
                             analog_in_value_is_new[analog_in_nr] = is_new;
-                            analog_in_value[analog_in_nr] = ((Probit.Defines.cUShort)data.m_values[1]).m_value;
+                            analog_in_value[analog_in_nr] = ((Probit.GearsDefines.cUShort)data.m_values[1]).m_value;
                           }
                           else if (analog_in_nr == ANA_IN_DALI_BUS_INDEX)
                           {
                             analog_in_value_dali_bus_is_new = is_new;
-                            analog_in_value_dali_bus = ((Probit.Defines.cUShort)data.m_values[1]).m_value;
+                            analog_in_value_dali_bus = ((Probit.GearsDefines.cUShort)data.m_values[1]).m_value;
                           }
                           break;
                         }
@@ -243,28 +243,28 @@ namespace ProbitBench.ProbitFramework
                           // entry can fill both scope_value and scope_current_value.
                           if (scope_nr < NUM_SCOPE_DATA)
                           {
-                            scope_value[scope_nr] = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
+                            scope_value[scope_nr] = ((Probit.GearsDefines.cUChar)data.m_values[0]).m_value;
                           }
 
                           if (scope_nr == SCOPE_CURRENT_VALUE_INDEX)
                           {
-                            scope_current_value = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
+                            scope_current_value = ((Probit.GearsDefines.cUChar)data.m_values[0]).m_value;
                           }
 
                           break;
                         }
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_RECEIVER_LEVEL:
-                        current_receiver_level = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                        current_receiver_level = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_MEASURE_TERMINAL_USED:
-                        current_measure_terminal_used = ((Probit.Defines.cBool)data.m_values[0]).m_value;
+                        current_measure_terminal_used = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_MAINS_IN:
-                        current_mains_in = ((Probit.Defines.cBool)data.m_values[0]).m_value;
-                        current_dut_mains_in = ((Probit.Defines.cBool)data.m_values[1]).m_value;
+                        current_mains_in = ((Probit.GearsDefines.cBool)data.m_values[0]).m_value;
+                        current_dut_mains_in = ((Probit.GearsDefines.cBool)data.m_values[1]).m_value;
                         break;
 
                       case Probit.Defines.cDeviceDataEnums.eDeviceDataID_ReadOnly.CURRENT_TEMPERATURE:
@@ -299,12 +299,12 @@ namespace ProbitBench.ProbitFramework
                           if ((analog_reference_single_value_nr < 2) &&
                               (analog_reference_stage_nr < 4))
                           {
-                            analog_in_reference[analog_reference_stage_nr, analog_reference_single_value_nr] = ((Probit.Defines.cUShort)data.m_values[0]).m_value;
+                            analog_in_reference[analog_reference_stage_nr, analog_reference_single_value_nr] = ((Probit.GearsDefines.cUShort)data.m_values[0]).m_value;
                           }
                           else if ((analog_reference_single_value_nr < 7) &&
                                    (analog_reference_stage_nr == ANA_IN_DALI_BUS_INDEX))
                           {
-                            analog_in_reference_dali_bus[analog_reference_single_value_nr] = ((Probit.Defines.cUShort)data.m_values[0]).m_value;
+                            analog_in_reference_dali_bus[analog_reference_single_value_nr] = ((Probit.GearsDefines.cUShort)data.m_values[0]).m_value;
                           }
                           break;
                         }
@@ -315,7 +315,7 @@ namespace ProbitBench.ProbitFramework
 
                           if (scope_reference_nr < 2)
                           {
-                            scope_reference[scope_reference_nr] = ((Probit.Defines.cUChar)data.m_values[0]).m_value;
+                            scope_reference[scope_reference_nr] = ((Probit.GearsDefines.cUChar)data.m_values[0]).m_value;
                           }
                           break;
                         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using SupportLibrary.Enum;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 
 namespace TorveTra.SimulatorFramework
 {

@@ -1616,7 +1616,7 @@ namespace ProbitBench.CommunicationHandler.DRS
         /// <summary>
         /// Builds a session of timing elements (bit 15 = high level, bits 0..14 = duration) and starts it.
         /// </summary>
-        public bool BuildTiming(byte app_id, List<ushort> data, bool add_timeout_time, ref cSessionResult result, ref int num_forward_frames, int? overwrite_num_forward_frames)
+        public bool BuildTiming(byte app_id, List<ushort> data, bool add_timeout_time, ref cSessionResult result, ref int num_forward_frames, int? overwrite_num_forward_frames = null)
         {
             // The rounded values are 22000 and 11917.
             uint min_timeout = Convert.ToUInt32(cNumbers.Round(21999.999999999996));

@@ -19,6 +19,14 @@ namespace ProbitBench.CommunicationHandler.TimeStream
     */
     internal class cTimeStream
     {
+        /// <summary>
+        /// Stream ids the communication handler registers (TRIGGERED_EVENT_STREAM_ID there).
+        /// </summary>
+        public static class NAME
+        {
+            public const int TRIGGERED = 4;
+        }
+
         /*********************************************************
         * Member variables
         ********************************************************/

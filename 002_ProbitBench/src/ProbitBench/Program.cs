@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+
+namespace ProbitBench
+{
+	// ###########################################################################
+	// Program (application start)
+	static class Program
+	{
+		[STAThread]
+		static void Main(string[] args)
+		{
+			// The loading window runs on its own thread until InitSystem stops it.
+			cLoadingWindow.StartThread(null);
+
+			cCommandLine.LoadCommandLines(args);
+
+			// System settings the main window applies in InitSystem.
+			cSystemSetting.LoadDefaultSetting();
+			cSystemSetting.LoadSetting(cSystemProperties.m_application_path + cSystemProperties.m_probit_bench_system_config_file);
+
+			Application.Run(new cProbitBenchForm());
+		}
+	}
+	// ###########################################################################
+}
