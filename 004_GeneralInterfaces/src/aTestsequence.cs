@@ -521,7 +521,7 @@
 			{
 				return (m_current_selected);
 			}
-			public void SetSkipped(bool skip, String skip_comment, bool test_passed)
+			public void SetSkipped(bool skip, String skip_comment, bool test_passed = true)
 			{
 				m_current_modifier.Add(new cTestModifier(skip, null, null, null, skip_comment, test_passed));
 			}

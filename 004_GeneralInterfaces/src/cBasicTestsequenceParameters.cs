@@ -26,6 +26,7 @@ namespace GeneralInterfaces
         public static cObjectTree m_test_tree = null;
         public static string m_test_file_path = null;
         public static double m_used_edition = 1.0;
+        public static double m_current_configured_803_version;
         public static int m_number_of_gears = 0;
         public static bool m_bus_powered_device = false;
         public static bool m_integrated_bps_device = false;

@@ -6,7 +6,6 @@ using SupportLibrary.Time;
 using ProbitConstants.Probit.Defines;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 using GeneralInterfaces;
 
 namespace InterfacesEd2
@@ -319,7 +318,7 @@ namespace InterfacesEd2
             bool break_condition_match,
             cTimeValue measured_time,
             bool measure_ok,
-            string comment_str)
+            string comment_str = null)
         {
             string result = "";
             string expected = "";
@@ -371,7 +370,7 @@ namespace InterfacesEd2
             sDRSResult command_result,
             bool break_condition_exist,
             bool break_condition_match,
-            string comment_str)
+            string comment_str = null)
         {
             string result = "";
             string expected = "";
@@ -607,7 +606,7 @@ namespace InterfacesEd2
         /// <param name="wait_duration_in_ms">Wait duration in milliseconds</param>
         /// <param name="create_msg">True if message should be created, else false</param>
         /// <returns>True if wait time was added, else false</returns>
-        public bool WaitAsMacro(double wait_duration_in_ms, bool create_msg)
+        public bool WaitAsMacro(double wait_duration_in_ms, bool create_msg = true)
         {
             return mySequenceControl2.AddWaitToMacro(wait_duration_in_ms, create_msg);
         }

@@ -4,7 +4,6 @@ namespace InterfacesEd2
     using System.Collections.Generic;
 
     using GeneralInterfaces;
-    using ProbitConstants;
     using SupportLibrary;
 
 
@@ -551,7 +550,7 @@ namespace InterfacesEd2
                                 int index = 0;
                                 while (found == false)
                                 {
-                                    if (this.mySequenceControl2.GetNextEdge(search_from_timestamp, out next_edge_timestamp, out search_edge))
+                                    if (this.mySequenceControl2.GetNextEdge(search_from_timestamp, ref next_edge_timestamp, ref search_edge))
                                     {
                                         if (reference.m_reference_mode == cReferencePoint.eReferenceMode.RISING_EDGE && search_edge == true)
                                         {
@@ -608,7 +607,7 @@ namespace InterfacesEd2
                                 // The first edge is consumed before the loop so every measured
                                 // duration lies between two real edges; the idle time from the
                                 // record start to the first edge is never treated as a duration.
-                                if (this.mySequenceControl2.GetNextEdge(search_from_timestamp, out next_edge_timestamp, out search_edge))
+                                if (this.mySequenceControl2.GetNextEdge(search_from_timestamp, ref next_edge_timestamp, ref search_edge))
                                 {
                                     search_from_timestamp = next_edge_timestamp;
                                 }
@@ -621,7 +620,7 @@ namespace InterfacesEd2
                                 int index = 0;
                                 while (found == false)
                                 {
-                                    if (this.mySequenceControl2.GetNextEdge(search_from_timestamp, out next_edge_timestamp, out search_edge))
+                                    if (this.mySequenceControl2.GetNextEdge(search_from_timestamp, ref next_edge_timestamp, ref search_edge))
                                     {
                                         // Duration of the level that ends at the next edge.
                                         // Example: edges at 1000 us and 1833 us give a duration of

@@ -1,5 +1,5 @@
 using GeneralInterfaces;
-using ProbitConstants.DALI;
+using Constants2 = ProbitConstants.DALI.Constants2;
 using System;
 using System.Globalization;
 using System.Threading;

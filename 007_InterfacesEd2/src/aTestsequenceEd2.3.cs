@@ -201,7 +201,7 @@ namespace InterfacesEd2
 
         public void Error(
             string step, string step_result,
-            int error_number, string error, string expect_comment)
+            int error_number, string error, string expect_comment = "")
         {
             mySequenceControl2.ErrorOutput(step, step_result, error_number, error, expect_comment);
 
@@ -218,7 +218,7 @@ namespace InterfacesEd2
 
         public void Report(
             string step, string step_result,
-            int report_number, string report, string expect_comment)
+            int report_number = -1, string report = "", string expect_comment = "")
         {
             mySequenceControl2.ReportOutput(step, step_result, report_number, report, expect_comment);
 
@@ -282,7 +282,7 @@ namespace InterfacesEd2
             while (true) { }
         }
 
-        public void UnexpectedHalt(string step, string step_result, string halt, string expect_comment)
+        public void UnexpectedHalt(string step, string step_result, string halt, string expect_comment = "")
         {
             // In developer mode the failure is logged as an error with number -1 and the sequence
             // goes on; otherwise it halts and never returns.
@@ -297,13 +297,13 @@ namespace InterfacesEd2
         // DALI communication
         //
         // 1. (BEGIN) coding adaption part to synchronise both DALI libraries
-        public int? SendCommand(eDALICommand2 command, eExceptionType[] accept_exceptions)
+        public int? SendCommand(eDALICommand2 command, params eExceptionType[] accept_exceptions)
         {
             // Every SendCommand overload wraps its arguments into a command element and ends up in
             // SendCommandList.
             return SendCommand(new cCommandElement2(command, null, null, null, accept_exceptions));
         }
-        public int? SendCommand(eDALICommand2 command, int? additional_data = null, cAddressInformation2 ai = null, cTransmitInformation ti = null, eExceptionType[] accept_exceptions = null)
+        public int? SendCommand(eDALICommand2 command, int? additional_data = null, cAddressInformation2 ai = null, cTransmitInformation ti = null, params eExceptionType[] accept_exceptions)
         {
             return SendCommand(new cCommandElement2(command, additional_data, ai, ti, accept_exceptions));
         }

@@ -6,7 +6,6 @@ using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Timings2;
 using ProbitConstants.DALI.Helper2;
-using SupportLibrary.Version;
 using SupportLibrary.Numbers;
 using SupportLibrary.List;
 using SupportLibrary.Time;

@@ -1,5 +1,4 @@
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 using SupportLibrary.List;
 using GeneralInterfaces;
 using System.Collections.Generic;
@@ -40,7 +39,7 @@ namespace InterfacesEd2
             ref bool any_break_condition_match)
         {
 
-            cDALIAnswer dummy_answer = cDALIAnswer.TEST_SYSTEM_NOTHING_EXECUTED;
+            int dummy_answer = cDALIAnswer.TEST_SYSTEM_NOTHING_EXECUTED;
 
             // Expected "Yes" against the actual "No" records why the test stopped.
             this.UnexpectedHalt("Used DALI interface supported?", "No", "",

@@ -52,7 +52,7 @@ namespace InterfacesEd2
         return mySequenceControl2.BuildDefaultMinimumIdleToSession(priority, clear_buffer_before_build, msg);
       }
     }
-    public bool BuildIdleStateToSession(uint idle_duration, bool clear_buffer_before_build, string msg)
+    public bool BuildIdleStateToSession(uint idle_duration, bool clear_buffer_before_build, string msg = null)
     {
       if (DALIInterfaceType != eDALIInterfaceType.NONE)
       {
@@ -74,7 +74,7 @@ namespace InterfacesEd2
         return mySequenceControl2.BuildTimingToSession(ref timing_list, clear_buffer_before_build, msg);
       }
     }
-    public bool BuildCommandToSession(cCommandElementBase command, bool clear_buffer_before_build, string msg, bool cmd_msg)
+    public bool BuildCommandToSession(cCommandElementBase command, bool clear_buffer_before_build = true, string msg = null, bool cmd_msg = true)
     {
       // A single command is wrapped in a one-element list so that all the checks and the halt of
       // the list version apply.
@@ -105,7 +105,7 @@ namespace InterfacesEd2
       }
       return false;
     }
-    public int? SendBuildedSession(cCommandElementBase command_as_reference, cSessionControl session_control, string msg)
+    public int? SendBuildedSession(cCommandElementBase command_as_reference, cSessionControl session_control = null, string msg = null)
     {
       // The single reference command is wrapped in a list. Expected transmit frames are then
       // derived from it in the list overload.

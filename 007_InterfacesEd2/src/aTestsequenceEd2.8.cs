@@ -3,11 +3,9 @@ using System;
 using ProbitConstants.DALI.Constants2;
 using static ProbitConstants.DALI.Constants;
 
-using ProbitConstants;
 using ProbitConstants.DALI;
 using ProbitConstants.DALI.Helper2;
 using ProbitConstants.DALI.Timings2;
-using ProbitConstants.DALI.Timings;
 using SupportLibrary.Numbers;
 using SupportLibrary.Time;
 using System.Runtime.CompilerServices;
@@ -279,7 +277,7 @@ namespace InterfacesEd2
         public bool MeasureTimeBetweenCommands(eTimeMeasurementMode mode, sDRSResult start_cmd, sDRSResult stop_cmd, ref cTimeValue result_time)
         {
             // Delegates to the overload that takes an extra argument, passing null for it.
-            return this.MeasureTimeBetweenCommands(mode, start_cmd, stop_cmd, ref result_time, null);
+            return this.MeasureTimeBetweenCommands(mode, start_cmd, stop_cmd, out result_time, null);
         }
     }
 

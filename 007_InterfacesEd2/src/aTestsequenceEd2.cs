@@ -16,6 +16,7 @@ namespace InterfacesEd2
         protected bool test_is_preamble;
         protected bool test_is_multi_master_only;
         protected int? answer;
+        protected cTestNumber active_test_number;
         protected cTestparametersEd2 m_testparameters;
         protected ePartType m_part_type;
         protected int? m_sub_part_type;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using static InterfacesEd2.cGlobalEd2;
 
 
 namespace InterfacesEd2

@@ -1,8 +1,6 @@
 using GeneralInterfaces;
-using ProbitConstants;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 using ProbitConstants.TimeElement;
 using SupportLibrary.Safe;
 using System.Collections.Generic;

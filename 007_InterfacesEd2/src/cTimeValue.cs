@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using SupportLibrary.Time;
-using InterfacesEd2;
 
 namespace InterfacesEd2
 {

@@ -1,6 +1,5 @@
 using System;
 using SupportLibrary.Time;
-using InterfacesEd2;
 
 namespace InterfacesEd2
 {

@@ -1,4 +1,3 @@
-using ProbitConstants;
 using System.Collections.Generic;
 
 namespace InterfacesEd2

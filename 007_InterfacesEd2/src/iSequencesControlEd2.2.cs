@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.TimeElement;
 using GeneralInterfaces;
@@ -329,7 +328,7 @@ namespace InterfacesEd2
 		/// Returns null when no answer value can be taken from the result; the timing type selects
 		/// which timing limits the frame is judged against.
 		/// </summary>
-		int? GetAnswerValue(ProbitConstants.DALI.Constants.sDRSResult result, eTimingType? timing_type);
+		int? GetAnswerValue(ProbitConstants.DALI.Constants.sDRSResult result, eTimingType? timing_type = null);
 		string GetStringByValue(int? value, ProbitConstants.DALI.Helper2.eStrFormat f);
 		string GetStringByValueUInt(uint? value, ProbitConstants.DALI.Helper2.eStrFormat f);
 
@@ -340,6 +339,7 @@ namespace InterfacesEd2
 		/// parameter enums; the caller must cast the returned object.
 		/// </summary>
 		object GetTestparameter(string test_parameter_id_name);
+		double GetIEC62386Version();
 		double UserInput_Resistance(eResistanceUnits units, string question);
 		double UserInput_Current(eCurrentUnits units, string question);
 		double UserInput_Voltage(eVoltageUnits units, string question);

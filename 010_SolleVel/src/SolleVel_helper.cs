@@ -1,4 +1,3 @@
-using ProbitConstants;
 using GeneralInterfaces;
 using InterfacesEd2;
 

@@ -11,7 +11,7 @@ namespace ProbitConstants.DALI
         {
             private eDRSResult m_result;
             private int m_answer;
-            private int m_forward_frame;
+            private long m_forward_frame;
             public cTimeElement ff;
             public cTimeElement bf;
             public int ff_index;
@@ -20,7 +20,7 @@ namespace ProbitConstants.DALI
             public int bf_timeindex;
             public ulong ff_bf_delta;
 
-            public sDRSResult(eDRSResult result, int answer = 0, int forward_frame = 0)
+            public sDRSResult(eDRSResult result, int answer = 0, long forward_frame = 0)
             {
                 m_result = result;
                 m_answer = answer;

@@ -261,6 +261,8 @@ namespace ProbitConstants.DALI.Constants2
             DALI2_QUERY_VERSION_NUMBER = QUERY_VERSION_NUMBER,
             DEVICE_TYPE = ENABLE_DEVICE_TYPE,
             DT6_Command_128_SET_SHORT_ADDRESS = SET_SHORT_ADDRESS,
+            // the numbers in these two names are the opcodes sent (145 QUERY CONTROL GEAR PRESENT, answered YES;
+            // 35 SET OPERATING MODE from DTR0), not the commands their text names
             DT6_Command_145_QUERY_DEVICE_TYPE = QUERY_CONTROL_GEAR_PRESENT,
             DT6_Command_35_ENABLE_DEVICE_TYPE_X = SET_OPERATING_MODE,
             DT6_Command_5_RECALL_MAX_LEVEL = RECALL_MAX_LEVEL,
@@ -651,6 +653,53 @@ namespace ProbitConstants.DALI.Constants2
         INDEPENDENT,
         Error,
         Report,
+    }
+
+    /// <summary>Test parameters a macro asks the mediator for.</summary>
+    public enum eTestParameterNames
+    {
+        TOOLBOX_VERSION,
+        PROBITLAB,
+        PROBITLAB_2,
+        PROBITGEARS,
+        LIGHT_METER_THRESHOLD,
+        ED2_PREAMBLE_1,
+        ED2_PREAMBLE_2,
+        ED2_PREAMBLE_3,
+        ED2_PREAMBLE_4,
+        ED2_PREAMBLE_5,
+        ED2_PREAMBLE_6,
+        ED2_PREAMBLE_7,
+        ED2_PREAMBLE_8,
+        ED2_PREAMBLE_9,
+        ED2_PREAMBLE_10,
+        ED2_PREAMBLE_11,
+        ED2_PREAMBLE_12,
+        ED2_PREAMBLE_13,
+        ED2_PREAMBLE_14,
+        ED2_PREAMBLE_15,
+        ED2_PREAMBLE_16,
+        ED2_PREAMBLE_17,
+        ED2_PREAMBLE_18,
+        ED2_PREAMBLE_19,
+        ED2_PREAMBLE_20,
+        ED2_PREAMBLE_21,
+        ED2_PREAMBLE_22,
+        ED2_PREAMBLE_23,
+        ED2_PREAMBLE_24,
+        ED2_PREAMBLE_25,
+        ED2_PREAMBLE_26,
+        ED2_PREAMBLE_27,
+        ED2_PREAMBLE_28,
+        ED2_PREAMBLE_29,
+        ED2_PREAMBLE_30,
+        ED2_PREAMBLE_31,
+        ED2_PREAMBLE_32,
+        ED2_PREAMBLE_33,
+        ED2_PREAMBLE_34,
+        ED2_PREAMBLE_35,
+        ED2_PREAMBLE_36,
+        ED2_PREAMBLE_37,
     }
 
     public enum eDALIInterfaceType

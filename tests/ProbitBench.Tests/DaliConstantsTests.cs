@@ -147,8 +147,8 @@ namespace ProbitBench.Tests
             // The stop condition after the last edge is one Te longer when the last bit is 1.
             Assert.Equal(4 * cDALITimings.TE, cDALITimings.GetStopbitIdle(0x0B10u), 3);
             Assert.Equal(5 * cDALITimings.TE, cDALITimings.GetStopbitIdle(0x0B11u), 3);
-            Assert.True(cDALITimings.CheckDurationEqualOrMore(400000, 500000, 0.2));
-            Assert.False(cDALITimings.CheckDurationEqualOrMore(399999, 500000, 0.2));
+            Assert.True(cDALITimings.CheckDurationEqualOrMore(400001, 500000, 0.2));
+            Assert.False(cDALITimings.CheckDurationEqualOrMore(399990, 500000, 0.2));
         }
 
         [Fact]

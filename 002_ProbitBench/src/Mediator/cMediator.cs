@@ -1,7 +1,7 @@
-using CommunicationHandler;
-using CommunicationHandler.ApplicationSession.Classes;
-using CommunicationHandler.TimeStream;
-using DRS;
+using ProbitBench.CommunicationHandler;
+using ProbitBench.CommunicationHandler.ApplicationSession;
+using ProbitBench.CommunicationHandler.TimeStream;
+using ProbitBench.CommunicationHandler.DRS;
 using ProbitConstants.DALI;
 using ProbitConstants.TimeElement;
 using ProbitConstants.Tag;
@@ -12,11 +12,10 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using System.Linq;
-using eCallbackMode = CommunicationHandler.ApplicationHandler.Defines.eCallbackMode;
 using eAddressType = ProbitConstants.DALI.Constants.eAddressType;
 using eDaliCommand = ProbitConstants.DALI.Constants.eDaliCommand;
 using eDaliResult = ProbitConstants.DALI.Constants.eDaliResult;
-using sDaliResult = ProbitConstants.DALI.Constants.sDaliResult;
+using sDRSResult = ProbitConstants.DALI.Constants.sDRSResult;
 using eDALIFrameTag = ProbitConstants.Tag.Defines.eDALIFrameTag;
 
 namespace Mediator
@@ -46,7 +45,7 @@ namespace Mediator
 
         #region VARIABLES
 
-        private Queue<object[]> m_frame_result_queue;
+        private Queue<sDRSResult> m_frame_result_queue;
         private Thread m_frame_result_thread;
         private bool m_frame_result_thread_active;
 
@@ -132,8 +131,7 @@ namespace Mediator
             // Publishes this instance through cMR before the rest of the setup, so anything
             // reached through cMR sees it from this point.
             cMR.m_mediator = this;
-            m_drs = new cDRS();
-            m_frame_result_queue = new Queue<object[]>();
+            m_frame_result_queue = new Queue<sDRSResult>();
 
             m_settings = new cMediatorSettings();
             LoadDefaultSetting();
@@ -144,38 +142,23 @@ namespace Mediator
         }
 
         /// <summary>
-        /// Uninit is called first, so calling Init again stops the old thread and removes the old
-        /// application id before the new one is registered. A null handler leaves the mediator
-        /// uninitialised with no receive thread.
+        /// Uninit is called first, so calling Init again stops the old thread and removes the
+        /// result queue before it is added again. A null handler leaves the mediator uninitialised
+        /// with no receive thread. Commands go out through the handler's DRS under app_id, which
+        /// the mediator wrapper has registered; the DRS results come back through the queue.
         /// </summary>
-        public void Init(cCommunicationHandler com_handler, byte app_id)
+        internal void Init(cCommunicationHandler com_handler, byte app_id)
         {
             Uninit();
             if (com_handler != null)
             {
                 m_com_handler = com_handler;
                 m_app_id = app_id;
-                m_drs.Init(m_com_handler, m_app_id);
-                m_drs.LoadDefaultSetting();
-                m_drs.SetDRSCallback(this.drs_callback);
+                m_drs = m_com_handler.m_drs;
+                m_drs.AddDRSQueue(m_frame_result_queue);
 
-                // Register Application callbacks
-                bool app_added = m_com_handler.m_application_handler.AddApplication(m_app_id,
-                    eCallbackMode.NONE, null,
-                    eCallbackMode.ALL, m_drs.GetDaliEventCallback(),
-                    eCallbackMode.NONE, null,
-                    eCallbackMode.NONE, null,
-                    eCallbackMode.NONE, null);
-
-                if (app_added)
-                {
-                    // dali, fsk and manchester frame stream
-                    m_frame_stream = m_com_handler.m_timestream_handler.GetStream(1);
-                }
-                else
-                {
-                    m_frame_stream = null;
-                }
+                // dali, fsk and manchester frame stream
+                m_frame_stream = m_com_handler.m_timestream_handler.GetStream(1);
 
                 StartReceiveThread();
             }
@@ -188,7 +171,7 @@ namespace Mediator
 
         public void Uninit()
         {
-            // The thread is stopped before the application is removed and m_frame_stream is
+            // The thread is stopped before the result queue is removed and m_frame_stream is
             // cleared, so the worker is not left reading a null stream. The join waits at most
             // DEFAULT_THREAD_JOIN_TIMEOUT ms; because the thread is a background thread, a thread
             // still running after that does not keep the process alive.
@@ -196,15 +179,14 @@ namespace Mediator
 
             if (m_com_handler != null)
             {
-                // Unregister Application callbacks
-                m_com_handler.m_application_handler.RemoveApplication(m_app_id);
+                // Unregister the DRS result queue
+                m_drs.RemoveDRSQueue(m_frame_result_queue);
 
                 m_com_handler = null;
                 m_frame_stream = null;
             }
 
             SetOnline(false);
-            m_drs.Uninit();
         }
 
         private void StartReceiveThread()
@@ -312,7 +294,7 @@ namespace Mediator
             int answer_frame_index = 0;
             // Sends to the address last set by SetSelectedAddress; the session result and the
             // answer index are not passed back to the caller.
-            return m_drs.SendCommand(dali_command_number, dali_command_value, m_dali_address_type, m_dali_address_number, /* answer address */ null, /* is answer request*/ null, ref session_result, ref answer_frame_index);
+            return m_drs.SendCommandNumber(m_app_id, dali_command_number, dali_command_value, m_dali_address_type, m_dali_address_number, /* device type */ null, /* send twice */ null, ref session_result, ref answer_frame_index);
         }
 
         /// <summary>
@@ -552,15 +534,15 @@ namespace Mediator
         }
 
         /// <summary>
-        /// Background consumer for drs_callback results: each queue item is an object array whose
-        /// first element is an sDaliResult. It polls every DEFAULT_CHECK_TIMEOUT ms and leaves the
-        /// loop once m_frame_result_thread_active is cleared.
+        /// Background consumer for the DRS results in the queue: an answer, a framing error or no
+        /// answer is handed on as ANSWER, COLLISION or NO_ANSWER. It polls every
+        /// DEFAULT_CHECK_TIMEOUT ms and leaves the loop once m_frame_result_thread_active is cleared.
         /// </summary>
         void ReceivedFramesThread()
         {
             Thread.CurrentThread.Name = "Mediator Received Frames Thread";
-            object[] object_result = null;
-            sDaliResult pickup_result = new sDaliResult();
+            sDRSResult? object_result = null;
+            sDRSResult pickup_result = new sDRSResult();
             eDaliResult result = eDaliResult.NO_ANSWER;
             byte answer = 0;
             List<cDaliCommand> received_frames = new List<cDaliCommand>();
@@ -568,7 +550,7 @@ namespace Mediator
             while (m_frame_result_thread_active)
             {
                 object_result = null;
-                // The sleep runs while the queue lock is held, so drs_callback can wait up to
+                // The sleep runs while the queue lock is held, so the DRS can wait up to
                 // DEFAULT_CHECK_TIMEOUT ms to enqueue; the dequeue and the count check must stay
                 // under the same lock as Enqueue.
                 lock (m_frame_result_queue)
@@ -586,8 +568,8 @@ namespace Mediator
                 // StopReceiveThread runs is not handed to the UI.
                 if (object_result != null && m_frame_result_thread_active)
                 {
-                    pickup_result = (sDaliResult)object_result[0];
-                    result = pickup_result.GetResult();
+                    pickup_result = object_result.Value;
+                    result = pickup_result.IsAnswer() ? eDaliResult.ANSWER : (pickup_result.IsAnswerFramingError() ? eDaliResult.COLLISION : eDaliResult.NO_ANSWER);
                     answer = pickup_result.GetAnswer();
 
                     received_frames.Clear();
@@ -605,9 +587,7 @@ namespace Mediator
                         if (frame.m_dali_command_number >= 224 && frame.m_dali_command_number <= 255 && pickup_result.ff_index - 1 >= 0)
                         {
                             cTimeElement previous_element = default(cTimeElement);
-                            // m_frame_stream is null when AddApplication failed in Init, yet this
-                            // thread is still started there, so this line relies on the stream
-                            // having been obtained.
+                            // Init obtains the stream before it starts this thread.
                             if (m_frame_stream.GetElementByZeroIndex(pickup_result.ff_index - 1, ref previous_element) && (eDALIFrameTag)previous_element.GetTag() == eDALIFrameTag.CONTENTION)
                             {
                                 previous_element.GetData("Frame", ref pickup_frame);
@@ -626,18 +606,6 @@ namespace Mediator
                         Invoke((dReturnBackwardFrame)cMR.m_return_backward_frame, new object[] { result, answer, received_frames });
                     }
                 }
-            }
-        }
-
-        /// <summary>
-        /// Runs on the communication side's thread; it only enqueues under the lock, and all the
-        /// decoding is left to ReceivedFramesThread.
-        /// </summary>
-        void drs_callback(object[] dali_result)
-        {
-            lock (m_frame_result_queue)
-            {
-                m_frame_result_queue.Enqueue(dali_result);
             }
         }
     }

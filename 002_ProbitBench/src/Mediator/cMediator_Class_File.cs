@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Skins;
 using System.Collections.Generic;
 
 using static ProbitConstants.DALI.Constants;
@@ -83,7 +82,7 @@ namespace Mediator
         /// 
         /// Example: cDaliCommand(eDaliCommand.SetFadeTime, 2, eAddressType.Group, 0x0a)
         /// </summary>
-        public cDaliCommand(eDaliCommand dali_command_number, byte? dali_command_value, eAddressType? address_type, byte? address)
+        public cDaliCommand(eDaliCommand dali_command_number, byte? dali_command_value = null, eAddressType? address_type = null, byte? address = null)
         {
             // The enum value is cast to its raw number so both constructors share one path.
             DaliCommandConstructor((UInt16)dali_command_number, dali_command_value, address_type, address);
@@ -449,7 +448,7 @@ namespace Mediator
         /// if it belonged to the static class, but it is called in the active module
         /// so that it can use its' own fields as well as its own namespace.
         /// </summary>
-        public static bool send_dali_command(eDaliCommand dali_command_number, byte? dali_command_value)
+        public static bool send_dali_command(eDaliCommand dali_command_number, byte? dali_command_value = null)
         {
             // With no active module, the send reports false rather than throwing.
             if (m_mediator == null)
@@ -463,7 +462,7 @@ namespace Mediator
         /// if it belonged to the static class, but it is called in the active module
         /// so that it can use its' own fields as well as its own namespace.
         /// </summary>
-        public static bool send_dali_command(UInt16 dali_command_number, byte? dali_command_value)
+        public static bool send_dali_command(UInt16 dali_command_number, byte? dali_command_value = null)
         {
             if (m_mediator == null)
                 return false;

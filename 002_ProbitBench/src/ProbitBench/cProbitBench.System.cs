@@ -132,7 +132,7 @@ namespace ProbitBench
         public static Boolean FAST_HOVER_ANIMATION = false;
 
         //Info
-        public static string SOFTWARE_VERSION_TEXT = "ProbitBench version " + CommonApplicationExchange.cCommonApplicationData.m_program_version;
+        public static string SOFTWARE_VERSION_TEXT = "ProbitBench version " + cGlobalApplication.m_program_version;
         public static String m_current_file_imported = "";
 
         /// <summary>

@@ -1741,7 +1741,7 @@ namespace ProbitBench
                             {
                                 Probit_ChangeConnectionState(eSystemState.ONLINE_INACTIVE);
 
-                                m_main_gui.UpdateConnectionState();
+                                m_main_gui.UpdateConnectionState(false);
                             }
                         }
                         break;
@@ -1752,7 +1752,7 @@ namespace ProbitBench
                             {
                                 Probit_ChangeConnectionState(eSystemState.OFFLINE);
 
-                                m_main_gui.UpdateConnectionState();
+                                m_main_gui.UpdateConnectionState(false);
                             }
                         }
                         break;
@@ -1770,7 +1770,7 @@ namespace ProbitBench
 
                                 Probit_ChangeConnectionState(eSystemState.ONLINE_ACTIVE);
 
-                                m_main_gui.UpdateConnectionState();
+                                m_main_gui.UpdateConnectionState(false);
                             }
                         }
                         break;

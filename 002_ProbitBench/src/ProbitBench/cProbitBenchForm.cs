@@ -445,8 +445,8 @@ namespace ProbitBench
 
 			m_mediator.StoreSetting(cSystemProperties.m_application_path + "\\ProbitBench\\Config\\mediator.cfg");
 			m_mediator.Uninit();
-			// SetOnline with the offline state is called after Uninit for each application, leaving the UI offline
-			// if the form goes on to close.
+			// SetOnline with the offline state is called after Uninit for each application, leaving
+			// the UI offline if the form goes on to close.
 			m_mediator.SetOnline(false);
 
 			// = Bitscope
@@ -1437,6 +1437,10 @@ namespace ProbitBench
 
 					// Set app usability.
 					UpdateUsability();
+
+					// The applications act on their command line options once the bench is ready.
+					if (cGlobalApplication.m_probit_bench_is_ready_event != null)
+						cGlobalApplication.m_probit_bench_is_ready_event();
 					break;
 			}
 		}

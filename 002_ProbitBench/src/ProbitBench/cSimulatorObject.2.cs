@@ -1,14 +1,11 @@
 using System;
-using SupportLibrary.Window;
-using MeasurementTimer;
 using MeasurementAPI;
 using InterfacesEd1;
-using InterfacesEd2;
 using InterfacesKNX;
 using InterfacesGears;
 using InterfacesDSS;
 using SupportLibrary.Enum;
-using ProbitConstants.Probit;
+using GearsDefines = ProbitConstants.Probit.GearsDefines;
 using ProbitConstants.DALI;
 
 namespace ProbitBench

@@ -1,7 +1,4 @@
-using ProbitConstants.Probit;
-using ProbitConstants.Probit.Events;
-using ProbitConstants.Probit.Runtime;
-using SupportLibrary.MemoryMap;
+using GearsDefines = ProbitConstants.Probit.GearsDefines;
 using System;
 using System.IO.Ports;
 using System.Net.Sockets;

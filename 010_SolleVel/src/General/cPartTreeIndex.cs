@@ -1,4 +1,3 @@
-using SolleVel.Testsequences._102_ControlGear;
 
 namespace SolleVel.General
 {

@@ -1,10 +1,7 @@
 using System;
 using InterfacesEd2;
-using ProbitConstants.DALI.Helper2;
 using SupportLibrary.Numbers;
-using SupportLibrary.Time;
 using GeneralInterfaces;
-using ProbitConstants.DALI.Constants2;
 
 namespace SolleVel.Support
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using InterfacesEd2;
-using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
 using SupportLibrary.Numbers;
 
@@ -56,7 +55,7 @@ namespace SolleVel.Testsequences
             // is still active.
             cCommandElement2 ce = new cCommandElement2(eDALICommand2.SET_TO_DTR0_16_81_SrcDst, modified_dtr0_value);
             current_test_sequence.BuildCommandToSession(ce);
-            current_test_sequence.SendBuildedSession();
+            current_test_sequence.SendBuildedSession(ce);
             // The waits give the DUT time to act on the write and the supply time to return to its
             // default level before DTR0 is read.
             current_test_sequence.WaitHidden(500);

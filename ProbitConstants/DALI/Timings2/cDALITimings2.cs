@@ -52,12 +52,12 @@ namespace ProbitConstants.DALI.Timings2
         private static readonly double[] SETTLING_TIME_MIN = { 13500.0, 14900.0, 16300.0, 17900.0, 19500.0 };
         private static readonly double[] SETTLING_TIME_MAX = { 14700.0, 16200.0, 17700.0, 19300.0, 21100.0 };
 
-        public static bool CheckDurationLess(ulong duration, double limit) { return duration < limit; }
-        public static bool CheckDurationMore(ulong duration, double limit) { return duration > limit; }
-        public static bool CheckDurationEqualOrMore(ulong duration, double limit) { return duration >= limit; }
-        public static bool CheckDurationEqualOrLess(ulong duration, double limit) { return duration <= limit; }
-        public static bool CheckDurationEqualBetween(ulong duration, double min, double max) { return duration >= min && duration <= max; }
-        public static bool CheckDurationBetween(ulong duration, double min, double max) { return duration > min && duration < max; }
+        public static bool CheckDurationLess(double duration, double limit) { return duration < limit; }
+        public static bool CheckDurationMore(double duration, double limit) { return duration > limit; }
+        public static bool CheckDurationEqualOrMore(double duration, double limit) { return duration >= limit; }
+        public static bool CheckDurationEqualOrLess(double duration, double limit) { return duration <= limit; }
+        public static bool CheckDurationEqualBetween(double duration, double min, double max) { return duration >= min && duration <= max; }
+        public static bool CheckDurationBetween(double duration, double min, double max) { return duration > min && duration < max; }
 
         private static int PriorityIndex(int? priority)
         {

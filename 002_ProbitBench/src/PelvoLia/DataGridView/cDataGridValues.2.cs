@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using System.Reflection;
-using SupportLibrary.Numbers;
 using SupportLibrary.List;
 using SupportLibrary.Reflection;
 

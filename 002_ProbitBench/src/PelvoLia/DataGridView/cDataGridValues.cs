@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using SupportLibrary.Numbers;
-using SupportLibrary.List;
-using SupportLibrary.Reflection;
 using SupportLibrary.PropertyGrid;
 
 namespace PelvoLia.DataGridView

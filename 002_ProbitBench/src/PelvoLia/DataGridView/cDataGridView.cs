@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace PelvoLia.DataGridView
@@ -240,6 +239,31 @@ namespace PelvoLia.DataGridView
         public bool IsInEditMode
         {
             get { return m_edit_active; }
+        }
+
+        private bool m_last_column_vscroll_adjust = false;
+
+        /// <summary>
+        /// When set, the last column gives up the width of the vertical scroll bar while that bar
+        /// shows and takes it back when it hides, so no horizontal scroll bar appears.
+        /// </summary>
+        public bool LastColumnVScrollAdjust
+        {
+            get { return m_last_column_vscroll_adjust; }
+            set
+            {
+                if (value && !m_last_column_vscroll_adjust) VerticalScrollBar.VisibleChanged += VerticalScrollBar_VisibleChanged;
+                if (!value && m_last_column_vscroll_adjust) VerticalScrollBar.VisibleChanged -= VerticalScrollBar_VisibleChanged;
+                m_last_column_vscroll_adjust = value;
+            }
+        }
+
+        private void VerticalScrollBar_VisibleChanged(object sender, EventArgs e)
+        {
+            if (Columns.Count == 0) return;
+            DataGridViewColumn last_column = Columns[Columns.Count - 1];
+            if (VerticalScrollBar.Visible) last_column.Width -= VerticalScrollBar.Width;
+            else last_column.Width += VerticalScrollBar.Width;
         }
 
         /// <summary>

@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SupportLibrary.Numbers;
-using SupportLibrary;
 
-using SupportLibrary.Delegates;
-using SupportLibrary.UpdateLimiter;
 
 using SupportLibrary.Ringbuffer;
 

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using PelvoLia.TabBar;
 using SkinDesign;
-using SkinDesign.PelvoLia.Panel;
 
 
 namespace PelvoLia.TabPanel

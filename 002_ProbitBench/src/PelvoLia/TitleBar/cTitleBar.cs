@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Windows.Forms;
 using SkinDesign;
 using SkinDesign.PelvoLia.AbstractButton;
 

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using SupportLibrary.Enum;
 
 using System.Windows.Forms;

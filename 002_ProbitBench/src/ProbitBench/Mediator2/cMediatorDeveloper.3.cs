@@ -4,7 +4,6 @@ using DALI.Helper.DALIHelper;
 using ProbitConstants.DALI.Helper2;
 using ProbitBench.MediatorWrapper;
 using SkinDesign.PelvoLia.MediaCheckButton;
-using SkinDesign.PelvoLia.MediaLabel;
 using SupportLibrary.Safe;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using ProbitConstants;
 using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using SkinDesign.AppSupport;
 using System.Security.Policy;
 using System.Windows.Forms;
 using System.Xml.XPath;

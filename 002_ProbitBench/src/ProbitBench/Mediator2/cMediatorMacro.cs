@@ -5,7 +5,6 @@ using ProbitBench.WrapperFramework;
 using ProbitConstants.MacroControl;
 using ProbitConstants.MacroInterface;
 using SkinDesign.PelvoLia.Form;
-using SkinDesign.PelvoLia.ListView;
 using SupportLibrary.File;
 using SupportLibrary.Logger;
 using SupportLibrary.MessageBox;

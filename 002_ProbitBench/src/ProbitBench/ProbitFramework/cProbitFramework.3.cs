@@ -1003,8 +1003,8 @@ namespace ProbitBench.ProbitFramework
                 ref block_address_end,
                 ref data_free_block_address,
                 ref data_neccessary_blocks,
-                using_block_address_as_start: true,
-                use_data_block_address_as_report_index: false))
+                get_address_from_meta: true,
+                get_minimum_size_only: false))
             {
                 return false;
             }

@@ -28,7 +28,7 @@ namespace ProbitBench.ProbitFramework
                 if (!report_meta.IsValid()) { return false; }
 
                 if (report_file == null) { return false; }
-                if (!report_file.IsValid(print_output: false)) { return false; }
+                if (!report_file.IsValid(check_for_signature: false)) { return false; }
 
                 // The output string is only overwritten once both inputs have passed validation.
                 // On failure the caller's string is left as it was.
@@ -55,7 +55,7 @@ namespace ProbitBench.ProbitFramework
                 if (!report_meta.IsValid()) { return false; }
 
                 if (report_file == null) { return false; }
-                if (!report_file.IsValid(print_output: false)) { return false; }
+                if (!report_file.IsValid(check_for_signature: false)) { return false; }
 
                 try
                 {
@@ -359,8 +359,8 @@ namespace ProbitBench.ProbitFramework
                         {
                             // Events are added in file order with writeToFile off, so loading does
                             // not write them back to the stream's file.
-                            if (time_elements[x].GetTag().GetType() == typeof(eDALIEventTag)) { dali_event_stream.AddElement(time_elements[x], writeToFile: false); }
-                            else if (time_elements[x].GetTag().GetType() == typeof(eSystemEventTag)) { system_event_stream.AddElement(time_elements[x], writeToFile: false); }
+                            if (time_elements[x].GetTag().GetType() == typeof(eDALIEventTag)) { dali_event_stream.AddElement(time_elements[x], false, null); }
+                            else if (time_elements[x].GetTag().GetType() == typeof(eSystemEventTag)) { system_event_stream.AddElement(time_elements[x], false, null); }
                         }
                     }
 
@@ -391,7 +391,7 @@ namespace ProbitBench.ProbitFramework
                 ulong file_size = Convert.ToUInt64(sr.BaseStream.Length);
 
                 ulong file_position = 0;
-                if (cStreamReader.SearchFor(sr, 1024, 0, "<XML", ignore_case: false, ref file_position))
+                if (cStreamReader.SearchFor(sr, 1024, 0, "<XML", search_from_end: false, ref file_position))
                 {
                     // Steps past the '<' of the marker so the node search does not find the marker
                     // again at the same position.

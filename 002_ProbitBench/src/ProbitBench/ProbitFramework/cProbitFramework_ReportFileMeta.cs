@@ -69,7 +69,7 @@ namespace ProbitBench.ProbitFramework
 
                 // Unpack returns the number of bytes it used, so the offset follows the actual
                 // timestamp size.
-                block_address_offset += m_report_timestamp.Unpack(utc_time: true, in_network_address_offset: block_address_offset, in_sd_card_block: sd_card_block, little_endian: true);
+                block_address_offset += m_report_timestamp.Unpack(true, block_address_offset, sd_card_block);
 
                 m_report_result = sd_card_block.GetUInt8(0 + block_address_offset);
                 m_report_detailed_result = sd_card_block.GetUInt8(1 + block_address_offset);

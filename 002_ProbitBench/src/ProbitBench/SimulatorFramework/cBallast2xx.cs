@@ -1,6 +1,4 @@
 using ProbitConstants;
-using CommunicationHandler.TimeStream;
-using ProbitConstants.Probit.DeviceDefines;
 using ProbitConstants.Probit.GearsDefines;
 
 namespace ProbitBench.SimulatorFramework

@@ -1,10 +1,8 @@
-using ProbitBench.SessionHandling;
-using ProbitBench.Skinning;
 using System.ComponentModel;
 using PelvoLia.DataGridView;
 using static ProbitConstants.Probit.GearsDefines.cGearDataEnums;
 using ProbitConstants.Probit.GearsDefines;
-using CommunicationHandler.ApplicationSession.Classes;
+using ProbitBench.CommunicationHandler.ApplicationSession;
 
 namespace ProbitBench.SimulatorFramework
 {
@@ -48,7 +46,7 @@ namespace ProbitBench.SimulatorFramework
           cSessionResult session_result = null;
           // The stored value is nullable, but the simulator receives a plain bool. A null stored
           // value is sent as false.
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_205_DUMMY_RESPONSE_ENABLED(m_gear.m_205.m_device_type_dummy_response_enabled.HasValue && m_gear.m_205.m_device_type_dummy_response_enabled.Value), ref session_result);
 
           // The refresh comes after the send, so the redrawn row reflects the value just pushed to
@@ -91,7 +89,7 @@ namespace ProbitBench.SimulatorFramework
         {
           cSessionResult session_result = null;
           // A null stored value is sent as false, the same as for the 205 row.
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_206_ENABLED(m_gear.m_206.m_device_type_enabled.HasValue && m_gear.m_206.m_device_type_enabled.Value), ref session_result);
 
           Invalidate();
@@ -129,7 +127,7 @@ namespace ProbitBench.SimulatorFramework
         {
           cSessionResult session_result = null;
           // The value sent to the simulator is collapsed to a bool, with null sent as false.
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_206_APPLICATION_ENABLED(m_gear.m_206.m_device_type_application_enabled.HasValue && m_gear.m_206.m_device_type_application_enabled.Value), ref session_result);
 
           Invalidate();
@@ -167,7 +165,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_206.m_device_type_dummy_response_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_206_DUMMY_RESPONSE_ENABLED(m_gear.m_206.m_device_type_dummy_response_enabled.HasValue && m_gear.m_206.m_device_type_dummy_response_enabled.Value), ref session_result);
 
           Invalidate();
@@ -204,7 +202,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_207.m_device_type_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_207_ENABLED(m_gear.m_207.m_device_type_enabled.HasValue && m_gear.m_207.m_device_type_enabled.Value), ref session_result);
 
           Invalidate();
@@ -238,7 +236,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_207.m_device_type_application_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_207_APPLICATION_ENABLED(m_gear.m_207.m_device_type_application_enabled.HasValue && m_gear.m_207.m_device_type_application_enabled.Value), ref session_result);
 
           Invalidate();
@@ -274,7 +272,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_207.m_device_type_dummy_response_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_207_DUMMY_RESPONSE_ENABLED(m_gear.m_207.m_device_type_dummy_response_enabled.HasValue && m_gear.m_207.m_device_type_dummy_response_enabled.Value), ref session_result);
 
           Invalidate();
@@ -309,7 +307,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_208.m_device_type_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_208_ENABLED(m_gear.m_208.m_device_type_enabled.HasValue && m_gear.m_208.m_device_type_enabled.Value), ref session_result);
 
           Invalidate();
@@ -343,7 +341,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_208.m_device_type_application_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_208_APPLICATION_ENABLED(m_gear.m_208.m_device_type_application_enabled.HasValue && m_gear.m_208.m_device_type_application_enabled.Value), ref session_result);
 
           Invalidate();
@@ -379,7 +377,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_208.m_device_type_dummy_response_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_208_DUMMY_RESPONSE_ENABLED(m_gear.m_208.m_device_type_dummy_response_enabled.HasValue && m_gear.m_208.m_device_type_dummy_response_enabled.Value), ref session_result);
 
           Invalidate();
@@ -414,7 +412,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_209.m_device_type_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_209_ENABLED(m_gear.m_209.m_device_type_enabled.HasValue && m_gear.m_209.m_device_type_enabled.Value), ref session_result);
 
           Invalidate();
@@ -448,7 +446,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_209.m_device_type_application_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_209_APPLICATION_ENABLED(m_gear.m_209.m_device_type_application_enabled.HasValue && m_gear.m_209.m_device_type_application_enabled.Value), ref session_result);
 
           Invalidate();
@@ -484,7 +482,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_209.m_device_type_dummy_response_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_209_DUMMY_RESPONSE_ENABLED(m_gear.m_209.m_device_type_dummy_response_enabled.HasValue && m_gear.m_209.m_device_type_dummy_response_enabled.Value), ref session_result);
 
           Invalidate();
@@ -519,7 +517,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_210.m_device_type_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_210_ENABLED(m_gear.m_210.m_device_type_enabled.HasValue && m_gear.m_210.m_device_type_enabled.Value), ref session_result);
 
           Invalidate();
@@ -553,7 +551,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_210.m_device_type_application_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_210_APPLICATION_ENABLED(m_gear.m_210.m_device_type_application_enabled.HasValue && m_gear.m_210.m_device_type_application_enabled.Value), ref session_result);
 
           Invalidate();
@@ -589,7 +587,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_210.m_device_type_dummy_response_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_210_DUMMY_RESPONSE_ENABLED(m_gear.m_210.m_device_type_dummy_response_enabled.HasValue && m_gear.m_210.m_device_type_dummy_response_enabled.Value), ref session_result);
 
           Invalidate();
@@ -624,7 +622,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_211.m_device_type_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_211_ENABLED(m_gear.m_211.m_device_type_enabled.HasValue && m_gear.m_211.m_device_type_enabled.Value), ref session_result);
 
           Invalidate();
@@ -658,7 +656,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_211.m_device_type_application_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_211_APPLICATION_ENABLED(m_gear.m_211.m_device_type_application_enabled.HasValue && m_gear.m_211.m_device_type_application_enabled.Value), ref session_result);
 
           Invalidate();
@@ -694,7 +692,7 @@ namespace ProbitBench.SimulatorFramework
             SetPropertyValue(ref m_gear.m_211.m_device_type_dummy_response_enabled, value))
         {
           cSessionResult session_result = null;
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_211_DUMMY_RESPONSE_ENABLED(m_gear.m_211.m_device_type_dummy_response_enabled.HasValue && m_gear.m_211.m_device_type_dummy_response_enabled.Value), ref session_result);
 
           Invalidate();
@@ -732,7 +730,7 @@ namespace ProbitBench.SimulatorFramework
           cSessionResult session_result = null;
           // .Value is read here without a HasValue check. This relies on SetPropertyValue having
           // returned true for this slot.
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_0(m_gear.m_gear_bit_timings[index].Value), ref session_result);
 
           Invalidate();
@@ -766,7 +764,7 @@ namespace ProbitBench.SimulatorFramework
           cSessionResult session_result = null;
           // The stored value is sent with .Value after SetPropertyValue returns true. This is the
           // same pattern as Startbit A.
-          cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number,
+          cSimulatorFramework.Simulator_SetValue(m_gear.Number,
             new c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_1(m_gear.m_gear_bit_timings[index].Value), ref session_result);
 
           // The refresh runs only after a successful store and send. A rejected edit leaves the

@@ -1,8 +1,6 @@
 using System;
 
-using ComBench.SimulatorFramework;
-using CommunicationHandler.ApplicationSession.Classes;
-using SequencesDLLInterface;
+using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitConstants.Probit.GearsDefines;
 
 namespace ProbitBench.SimulatorFramework
@@ -52,7 +50,7 @@ namespace ProbitBench.SimulatorFramework
                         // mResult starts as null and is passed by ref. The setter never inspects
                         // it afterwards, so a failed send still reaches Invalidate and the grid
                         // shows the locally stored value.
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_2(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_2(l_value), ref mResult);
                         // The refresh comes last so that the redraw happens after both the stored
                         // value and the device have been updated.
                         Invalidate();
@@ -81,7 +79,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_3(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_3(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -106,7 +104,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_4(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_4(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -128,7 +126,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_5(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_5(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -153,7 +151,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_6(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_6(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -176,7 +174,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_7(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_7(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -201,7 +199,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_8(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_8(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -223,7 +221,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_9(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_9(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -248,7 +246,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_10(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_10(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -271,7 +269,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_11(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_11(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -296,7 +294,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_12(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_12(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -318,7 +316,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_13(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_13(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -343,7 +341,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_14(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_14(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -366,7 +364,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_15(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_15(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -391,7 +389,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_16(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_16(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -414,7 +412,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_17(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_17(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -442,7 +440,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_18(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_18(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -464,7 +462,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_19(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_19(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -486,7 +484,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_20(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_20(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -508,7 +506,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         UInt16 l_value = m_gear.m_gear_bit_timings[index].Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_21(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.GEAR_BIT_TIMING_21(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -541,7 +539,7 @@ namespace ProbitBench.SimulatorFramework
                         ushort l_value = m_gear.m_min_gear_answer_delay.Value;
                         // The min delay and the max delay are checked one at a time. Nothing here
                         // stops the minimum from being set above the maximum.
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.MIN_GEAR_ANSWER_DELAY(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.MIN_GEAR_ANSWER_DELAY(l_value), ref mResult);
                         Invalidate();
 
                     }
@@ -569,7 +567,7 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         ushort l_value = m_gear.m_max_gear_answer_delay.Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.MAX_GEAR_ANSWER_DELAY(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__TIMINGS.cInternal.MAX_GEAR_ANSWER_DELAY(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -602,7 +600,7 @@ namespace ProbitBench.SimulatorFramework
                         // This writes through the NVM group (cNVM) of the control-gear data, while
                         // ArcPowerLevel below writes through the RAM group (cRAM). The two
                         // properties are stored and sent separately.
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.MOST_RECENT_ARC_POWER_LEVEL(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.MOST_RECENT_ARC_POWER_LEVEL(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -633,7 +631,7 @@ namespace ProbitBench.SimulatorFramework
                         // Reading the value back after the write means the device gets the byte
                         // that SetPropertyValue actually stored.
                         Byte l_value = m_gear.m_102.m_arc_power_level.Value;
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.ARC_POWER_LEVEL(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.ARC_POWER_LEVEL(l_value), ref mResult);
                         Invalidate();
                     }
             }

@@ -1,4 +1,4 @@
-using CommunicationHandler.ApplicationSession.Classes;
+using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitConstants.Probit.GearsDefines;
 using PelvoLia.DataGridView;
 using System;
@@ -34,8 +34,7 @@ namespace ProbitBench.SimulatorFramework
 
                 // The register class wraps the byte, so it picks which register the device writes.
                 // Copying a setter means changing both this class and the field together.
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                    cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.POWER_ON_LEVEL(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.POWER_ON_LEVEL(property_value), ref session);
 
                 // The refresh comes after the send, so the display shows the value only once it
                 // has been stored and sent.
@@ -56,8 +55,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_system_failure_level.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SYSTEM_FAILURE_LEVEL(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SYSTEM_FAILURE_LEVEL(property_value), ref session);
 
                 Invalidate();
             }
@@ -76,8 +74,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_minimum_level.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.MINIMUM_LEVEL(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.MINIMUM_LEVEL(property_value), ref session);
 
                 Invalidate();
             }
@@ -96,8 +93,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_maximum_level.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.MAXIMUM_LEVEL(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.MAXIMUM_LEVEL(property_value), ref session);
 
                 Invalidate();
             }
@@ -119,8 +115,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_physical_minimum_level.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cROM.PHYSICAL_MINIMUM_LEVEL(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cROM.PHYSICAL_MINIMUM_LEVEL(property_value), ref session);
 
                 Invalidate();
             }
@@ -142,8 +137,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_fade_rate.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.FADE_RATE(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.FADE_RATE(property_value), ref session);
 
                 Invalidate();
             }
@@ -164,8 +158,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_fade_time.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.FADE_TIME(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.FADE_TIME(property_value), ref session);
 
                 Invalidate();
             }
@@ -186,8 +179,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_short_address.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SHORT_ADDRESS(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SHORT_ADDRESS(property_value), ref session);
 
                 Invalidate();
             }
@@ -209,8 +201,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_group_0_7.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.GROUP_0_7(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.GROUP_0_7(property_value), ref session);
 
                 Invalidate();
             }
@@ -231,8 +222,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_group_8_15.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.GROUP_8_15(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.GROUP_8_15(property_value), ref session);
 
                 Invalidate();
             }
@@ -253,8 +243,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_dtr.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.DTR(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.DTR(property_value), ref session);
 
                 Invalidate();
             }
@@ -273,8 +262,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_dtr1.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.DTR1(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.DTR1(property_value), ref session);
 
                 Invalidate();
             }
@@ -293,8 +281,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_dtr2.Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.DTR2(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.DTR2(property_value), ref session);
 
                 Invalidate();
             }
@@ -348,8 +335,7 @@ namespace ProbitBench.SimulatorFramework
                                                                              new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.RANDOM_ADDRESS_M(random_address_m_value),
                                                                              new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.RANDOM_ADDRESS_L(random_address_l_value));
 
-                        cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                             cProbitBenchCF.m_app_id, m_gear.Number, data, ref session);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, data, ref session);
 
                         // The display is refreshed only when at least one byte changed, just as
                         // the single-byte properties return early on an unchanged value.
@@ -377,8 +363,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_scene_level[0].Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_0(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_0(property_value), ref session);
 
                 Invalidate();
             }
@@ -397,8 +382,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_scene_level[1].Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_1(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_1(property_value), ref session);
 
                 Invalidate();
             }
@@ -417,8 +401,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_scene_level[2].Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_2(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_2(property_value), ref session);
 
                 Invalidate();
             }
@@ -437,8 +420,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_scene_level[3].Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_3(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_3(property_value), ref session);
 
                 Invalidate();
             }
@@ -457,8 +439,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_scene_level[4].Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_4(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_4(property_value), ref session);
 
                 Invalidate();
             }
@@ -477,8 +458,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_scene_level[5].Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_5(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_5(property_value), ref session);
 
                 Invalidate();
             }
@@ -497,8 +477,7 @@ namespace ProbitBench.SimulatorFramework
 
                 byte property_value = m_gear.m_102.m_scene_level[6].Value;
 
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                     cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_6(property_value), ref session);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_6(property_value), ref session);
 
                 Invalidate();
             }

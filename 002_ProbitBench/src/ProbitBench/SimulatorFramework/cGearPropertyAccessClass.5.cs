@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using static ProbitConstants.Probit.GearsDefines.cGearDataEnums;
 using PelvoLia.DataGridView;
-using CommunicationHandler.ApplicationSession.Classes;
+using ProbitBench.CommunicationHandler.ApplicationSession;
 
 namespace ProbitBench.SimulatorFramework
 {
@@ -37,7 +37,7 @@ namespace ProbitBench.SimulatorFramework
                     byte temp = m_gear.m_102.m_scene_level[7].Value;
                     // The message type carries the target field, so the gear number plus this type
                     // decide where the value lands on the interface side.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_7(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_7(temp), ref result);
                     // Refresh comes last so the display shows the stored value after it has been
                     // sent.
                     Invalidate();
@@ -61,7 +61,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_102.m_scene_level[8].Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_8(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_8(temp), ref result);
                     Invalidate();
                 }
             }
@@ -82,7 +82,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_102.m_scene_level[9].Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_9(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_9(temp), ref result);
                     Invalidate();
                 }
             }
@@ -103,7 +103,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_102.m_scene_level[10].Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_10(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_10(temp), ref result);
                     Invalidate();
                 }
             }
@@ -124,7 +124,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_102.m_scene_level[11].Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_11(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_11(temp), ref result);
                     Invalidate();
                 }
             }
@@ -145,7 +145,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_102.m_scene_level[12].Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_12(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_12(temp), ref result);
                     Invalidate();
                 }
             }
@@ -166,7 +166,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_102.m_scene_level[13].Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_13(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_13(temp), ref result);
                     Invalidate();
                 }
             }
@@ -187,7 +187,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_102.m_scene_level[14].Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_14(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_14(temp), ref result);
                     Invalidate();
                 }
             }
@@ -208,7 +208,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_102.m_scene_level[15].Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_15(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cNVM.SCENE_LEVEL_15(temp), ref result);
                     Invalidate();
                 }
             }
@@ -236,7 +236,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_102.m_version_number.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cROM.VERSION_NUMBER(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cROM.VERSION_NUMBER(temp), ref result);
                     Invalidate();
                 }
             }
@@ -257,7 +257,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_102.m_device_type.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cROM.DEVICE_TYPE(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cROM.DEVICE_TYPE(temp), ref result);
                     Invalidate();
                 }
             }
@@ -282,7 +282,7 @@ namespace ProbitBench.SimulatorFramework
                     // A null flag is sent as false, because the message needs a plain bool and
                     // HasValue && Value maps null to false.
                     bool temp = m_gear.m_102.m_lamp_failure.HasValue && m_gear.m_102.m_lamp_failure.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cInternal.LAMP_FAILURE(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cInternal.LAMP_FAILURE(temp), ref result);
                     Invalidate();
                 }
             }
@@ -304,7 +304,7 @@ namespace ProbitBench.SimulatorFramework
                     cSessionResult result = null;
                     // Null is sent as false, as with lamp failure.
                     bool temp = m_gear.m_102.m_power_failure.HasValue && m_gear.m_102.m_power_failure.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cInternal.POWER_FAILURE(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cInternal.POWER_FAILURE(temp), ref result);
                     Invalidate();
                 }
             }
@@ -326,7 +326,7 @@ namespace ProbitBench.SimulatorFramework
                     cSessionResult result = null;
                     // Null is sent as false, as with lamp failure.
                     bool temp = m_gear.m_102.m_limit_error.HasValue && m_gear.m_102.m_limit_error.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cInternal.LIMIT_ERROR(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cInternal.LIMIT_ERROR(temp), ref result);
                     Invalidate();
                 }
             }
@@ -348,7 +348,7 @@ namespace ProbitBench.SimulatorFramework
                     cSessionResult result = null;
                     // Null is sent as false, as with lamp failure.
                     bool temp = m_gear.m_102.m_physical_selected.HasValue && m_gear.m_102.m_physical_selected.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new c101_102__CONTROL_GEAR.cInternal.PHYSICAL_SELECTED(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new c101_102__CONTROL_GEAR.cInternal.PHYSICAL_SELECTED(temp), ref result);
                     Invalidate();
                 }
             }
@@ -375,7 +375,7 @@ namespace ProbitBench.SimulatorFramework
 
                     cSessionResult result = null;
                     byte temp = m_gear.m_201.m_extended_version_number.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cDeviceTypes__201.cROM.EXTENDED_VERSION_NUMBER(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__201.cROM.EXTENDED_VERSION_NUMBER(temp), ref result);
                     Invalidate();
                 }
             }
@@ -397,7 +397,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_202.m_emergency_level.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cDeviceTypes__202.cNVM.EMERGENCY_LEVEL(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__202.cNVM.EMERGENCY_LEVEL(temp), ref result);
                     Invalidate();
                 }
             }
@@ -418,7 +418,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_202.m_emergency_min_level.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cDeviceTypes__202.cROM.EMERGENCY_MINIMUM_LEVEL(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__202.cROM.EMERGENCY_MINIMUM_LEVEL(temp), ref result);
                     Invalidate();
                 }
             }
@@ -439,7 +439,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_202.m_emergency_max_level.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cDeviceTypes__202.cROM.EMERGENCY_MAXIMUM_LEVEL(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__202.cROM.EMERGENCY_MAXIMUM_LEVEL(temp), ref result);
                     Invalidate();
                 }
             }
@@ -466,7 +466,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_202.m_battery_charge.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cDeviceTypes__202.cRAM.BATTERY_CHARGE(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__202.cRAM.BATTERY_CHARGE(temp), ref result);
                     Invalidate();
                 }
             }
@@ -487,7 +487,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     bool temp = m_gear.m_202.m_battery_charge_enabled.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cDeviceTypes__202.cInternal.BATTERY_CHARGE_ENABLED(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__202.cInternal.BATTERY_CHARGE_ENABLED(temp), ref result);
                     Invalidate();
                 }
             }
@@ -513,7 +513,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     ushort temp = m_gear.m_202.m_battery_full_charge_time.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cDeviceTypes__202.cInternal.BATTERY_FULL_CHARGE_TIME(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__202.cInternal.BATTERY_FULL_CHARGE_TIME(temp), ref result);
                     Invalidate();
                 }
             }
@@ -535,7 +535,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     bool temp = m_gear.m_202.m_battery_discharge_enabled.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cDeviceTypes__202.cInternal.BATTERY_DISCHARGE_ENABLED(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__202.cInternal.BATTERY_DISCHARGE_ENABLED(temp), ref result);
                     Invalidate();
                 }
             }
@@ -559,7 +559,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     ushort temp = m_gear.m_202.m_battery_full_discharge_time.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cDeviceTypes__202.cInternal.BATTERY_FULL_DISCHARGE_TIME(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__202.cInternal.BATTERY_FULL_DISCHARGE_TIME(temp), ref result);
                     Invalidate();
                 }
             }
@@ -583,7 +583,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     ushort temp = m_gear.m_202.m_function_test_duration.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cDeviceTypes__202.cInternal.FUNCTION_TEST_DURATION(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__202.cInternal.FUNCTION_TEST_DURATION(temp), ref result);
                     Invalidate();
                 }
             }
@@ -608,7 +608,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult result = null;
                     byte temp = m_gear.m_202.m_rated_duration.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cDeviceTypes__202.cROM.RATED_DURATION(temp), ref result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__202.cROM.RATED_DURATION(temp), ref result);
                     Invalidate();
                 }
             }

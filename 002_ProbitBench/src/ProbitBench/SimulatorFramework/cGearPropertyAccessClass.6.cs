@@ -1,5 +1,5 @@
 using PelvoLia.DataGridView;
-using CommunicationHandler.ApplicationSession.Classes;
+using ProbitBench.CommunicationHandler.ApplicationSession;
 using static ProbitConstants.Probit.GearsDefines.cGearDataEnums.cDeviceTypes__202;
 using System.ComponentModel;
 
@@ -30,7 +30,7 @@ namespace ProbitBench.SimulatorFramework
                     // read it this way, unlike the feature and failure setters, which compare with
                     // "== true".
                     byte val = m_gear.m_202.m_prolong_time.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cNVM.PROLONG_TIME(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cNVM.PROLONG_TIME(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -47,7 +47,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     byte val = m_gear.m_202.m_duration_test_result.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cRAM.DURATION_TEST_RESULT(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cRAM.DURATION_TEST_RESULT(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -75,7 +75,7 @@ namespace ProbitBench.SimulatorFramework
                     // InvalidOperationException before anything is sent.
                     cSessionResult session_result = null;
                     byte val = m_gear.m_202.m_extended_version_number.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cROM.EXTENDED_VERSION_NUMBER(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cROM.EXTENDED_VERSION_NUMBER(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -101,7 +101,7 @@ namespace ProbitBench.SimulatorFramework
                     // InvalidOperationException before anything is sent.
                     cSessionResult session_result = null;
                     byte val = m_gear.m_202.m_function_test_interval.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cNVM.FUNCTION_TEST_INTERVAL(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cNVM.FUNCTION_TEST_INTERVAL(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -127,7 +127,7 @@ namespace ProbitBench.SimulatorFramework
                     // InvalidOperationException before anything is sent.
                     cSessionResult session_result = null;
                     byte val = m_gear.m_202.m_duration_test_interval.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cNVM.DURATION_TEST_INTERVAL(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cNVM.DURATION_TEST_INTERVAL(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -146,7 +146,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_start_function_test.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cInternal.START_FUNCTION_TEST(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cInternal.START_FUNCTION_TEST(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -163,7 +163,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_start_duration_test.Value;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cInternal.START_DURATION_TEST(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cInternal.START_DURATION_TEST(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -184,7 +184,7 @@ namespace ProbitBench.SimulatorFramework
                     // on .Value. The same pattern is used in every feature, failure status and
                     // emergency mode setter below.
                     bool val = m_gear.m_202.m_integral_emergency_control_gear_supported == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cROM.INTEGRAL_EMERGENCY_CG(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cROM.INTEGRAL_EMERGENCY_CG(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -201,7 +201,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_maintained_control_gear_supported == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cROM.MAINTAINED_CG(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cROM.MAINTAINED_CG(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -218,7 +218,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_switched_maintained_control_gear_supported == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cROM.SWITCHED_MAINTAINED_CG(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cROM.SWITCHED_MAINTAINED_CG(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -235,7 +235,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_auto_test_capability_supported == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cROM.AUTO_TEST_CAPABILITY(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cROM.AUTO_TEST_CAPABILITY(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -252,7 +252,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_adjustable_emergency_level_supported == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cROM.ADJUSTABLED_EMERGENCY_LEVEL(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cROM.ADJUSTABLED_EMERGENCY_LEVEL(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -269,7 +269,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_hardwired_inhibit_supported == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cROM.HARDWIRED_INHIBIT_SUPPORTED(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cROM.HARDWIRED_INHIBIT_SUPPORTED(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -286,7 +286,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_physical_selection_supported == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cROM.PHYSICAL_SELECTION_SUPPORTED(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cROM.PHYSICAL_SELECTION_SUPPORTED(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -303,7 +303,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_relight_in_rest_mode_supported == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cROM.RELIGHT_IN_REST_MODE_SUPPORTED(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cROM.RELIGHT_IN_REST_MODE_SUPPORTED(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -321,7 +321,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_circuit_failure == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cRAM.CIRCUIT_FAILURE(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cRAM.CIRCUIT_FAILURE(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -338,7 +338,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_battery_duration_failure == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cRAM.BATTERY_DURATION_FAILURE(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cRAM.BATTERY_DURATION_FAILURE(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -355,7 +355,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_battery_failure == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cRAM.BATTERY_FAILURE(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cRAM.BATTERY_FAILURE(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -372,7 +372,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_emergency_lamp_failure == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cRAM.EMERGENCY_LAMP_FAILURE(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cRAM.EMERGENCY_LAMP_FAILURE(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -389,7 +389,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_function_test_delay_exceeded == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cRAM.FUNCTION_TEST_DELAY_EXCEEDED(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cRAM.FUNCTION_TEST_DELAY_EXCEEDED(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -406,7 +406,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_duration_test_delay_exceeded == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cRAM.DURATION_TEST_DELAY_EXCEEDED(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cRAM.DURATION_TEST_DELAY_EXCEEDED(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -423,7 +423,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_function_test_failed == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cRAM.FUNCTION_TEST_FAILED(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cRAM.FUNCTION_TEST_FAILED(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -440,7 +440,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_duration_test_failed == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cRAM.DURATION_TEST_FAILED(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cRAM.DURATION_TEST_FAILED(val), ref session_result);
                     Invalidate();
                 }
             }
@@ -457,7 +457,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     cSessionResult session_result = null;
                     bool val = m_gear.m_202.m_rest_mode_active == true;
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cRAM.REST_MODE_ACTIVE(val), ref session_result);
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cRAM.REST_MODE_ACTIVE(val), ref session_result);
                     Invalidate();
                 }
             }

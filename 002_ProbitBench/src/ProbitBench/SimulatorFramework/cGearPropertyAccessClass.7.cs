@@ -29,13 +29,11 @@ namespace ProbitBench.SimulatorFramework
                 {
                     // The session result is passed by ref to receive the outcome of the send. This
                     // setter does not read it afterwards.
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // A cleared (null) grid value is stored as null on the gear but sent as false,
                     // because the data item constructor takes a plain bool. After clearing a cell,
                     // the grid shows empty while the device has received false.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id, 
-                        m_gear.Number, 
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number, 
                         new cGearDataEnums.cDeviceTypes__202.cRAM.NORMAL_MODE_ACTIVE(m_gear.m_202.m_normal_mode_active.HasValue && m_gear.m_202.m_normal_mode_active.Value), 
                         ref sess_res);
                     // Invalidate runs after the send, so the redraw shows the value already stored
@@ -61,12 +59,10 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_emergency_mode_active, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // As in EmergencyMode2, null becomes false on the wire while the stored value
                     // stays null.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.EMERGENCY_MODE_ACTIVE(m_gear.m_202.m_emergency_mode_active.HasValue && m_gear.m_202.m_emergency_mode_active.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -90,11 +86,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_extended_emergency_mode_active, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false here as well.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.EXTENDED_EMERGENCY_MODE_ACTIVE(m_gear.m_202.m_extended_emergency_mode_active.HasValue && m_gear.m_202.m_extended_emergency_mode_active.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -118,11 +112,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_function_test_in_progress, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false, while the stored value keeps null.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.FUNCTION_TEST_IN_PROGRESS(m_gear.m_202.m_function_test_in_progress.HasValue && m_gear.m_202.m_function_test_in_progress.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -146,11 +138,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_duration_test_in_progress, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.DURATION_TEST_IN_PROGRESS(m_gear.m_202.m_duration_test_in_progress.HasValue && m_gear.m_202.m_duration_test_in_progress.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -173,11 +163,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_hardwired_inhibit_active, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.HARDWIRED_INHIBIT_ACTIVE(m_gear.m_202.m_hardwired_inhibit_active.HasValue && m_gear.m_202.m_hardwired_inhibit_active.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -200,11 +188,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_hardwired_switch_is_on, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.HARDWIRED_SWITCH_IS_ON(m_gear.m_202.m_hardwired_switch_is_on.HasValue && m_gear.m_202.m_hardwired_switch_is_on.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -230,11 +216,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_inhibit_mode_active, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false, while the stored value keeps null.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.INHIBIT_MODE_ACTIVE(m_gear.m_202.m_inhibit_mode_active.HasValue && m_gear.m_202.m_inhibit_mode_active.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -257,11 +241,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_function_test_done_and_result_valid, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.FUNCTION_TEST_DONE_AND_RESULT_VALID(m_gear.m_202.m_function_test_done_and_result_valid.HasValue && m_gear.m_202.m_function_test_done_and_result_valid.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -284,11 +266,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_duration_test_done_and_result_valid, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.DURATION_TEST_DONE_AND_RESULT_VALID(m_gear.m_202.m_duration_test_done_and_result_valid.HasValue && m_gear.m_202.m_duration_test_done_and_result_valid.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -311,11 +291,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_battery_fully_charged, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.BATTERY_FULLY_CHARGED(m_gear.m_202.m_battery_fully_charged.HasValue && m_gear.m_202.m_battery_fully_charged.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -338,11 +316,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_function_test_request_pending, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.FUNCTION_TEST_REQUEST_PENDING(m_gear.m_202.m_function_test_request_pending.HasValue && m_gear.m_202.m_function_test_request_pending.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -365,11 +341,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_duration_test_request_pending, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.DURATION_TEST_REQUEST_PENDING(m_gear.m_202.m_duration_test_request_pending.HasValue && m_gear.m_202.m_duration_test_request_pending.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -392,11 +366,9 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_identification_active, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.IDENTIFICATION_ACTIVE(m_gear.m_202.m_identification_active.HasValue && m_gear.m_202.m_identification_active.Value),
                         ref sess_res);
                     this.Invalidate();
@@ -419,12 +391,10 @@ namespace ProbitBench.SimulatorFramework
             {
                 if ((m_gear != null) && (SetPropertyValue(ref m_gear.m_202.m_physical_selected, value)))
                 {
-                    CommunicationHandler.ApplicationSession.Classes.cSessionResult sess_res = null;
+                    CommunicationHandler.ApplicationSession.cSessionResult sess_res = null;
                     // Null is sent as false, and the redraw below shows the stored value rather
                     // than what was sent.
-                    cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(
-                        cProbitBenchCF.m_app_id,
-                        m_gear.Number,
+                    cSimulatorFramework.Simulator_SetValue(m_gear.Number,
                         new cGearDataEnums.cDeviceTypes__202.cRAM.PHYSICAL_SELECTED(m_gear.m_202.m_physical_selected.HasValue && m_gear.m_202.m_physical_selected.Value),
                         ref sess_res);
                     this.Invalidate();

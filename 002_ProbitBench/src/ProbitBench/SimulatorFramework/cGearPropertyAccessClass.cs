@@ -212,7 +212,7 @@ namespace ProbitBench.SimulatorFramework
           // so setting the same value again produces no traffic and no refresh.
           if (this.SetPropertyValue(ref m_gear.m_gear_stack_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 // A null value is sent as false, because the message constructor takes a plain
                 // bool; clearing the cell in the grid therefore switches the feature off in the
@@ -227,7 +227,7 @@ namespace ProbitBench.SimulatorFramework
                 }    
                 // The stored value is updated before the send and is kept even if the send fails;
                 // the result object is not inspected here.
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__GENERAL.cInternal.GEAR_STACK_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__GENERAL.cInternal.GEAR_STACK_ENABLED(MyValue), ref result);
             // Notify only after both the store and the simulation have been updated, so a handler
             // that rereads the grid sees the new value.
             this.Invalidate(); //cobject callback
@@ -255,7 +255,7 @@ namespace ProbitBench.SimulatorFramework
           // Same pattern as gear stack enabled: store, send only on change, then notify.
           if (this.SetPropertyValue(ref m_gear.m_dali_bus_connected, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_dali_bus_connected != null && m_gear.m_dali_bus_connected == true)
                 {
@@ -265,7 +265,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__GENERAL.cInternal.DALI_BUS_CONNECTED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__GENERAL.cInternal.DALI_BUS_CONNECTED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -291,7 +291,7 @@ namespace ProbitBench.SimulatorFramework
           // Same store, send and notify order as the other general gear flags.
           if (this.SetPropertyValue(ref m_gear.m_gear_application_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_gear_application_enabled != null && m_gear.m_gear_application_enabled == true)
                 {
@@ -301,7 +301,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__GENERAL.cInternal.GEAR_APPLICATION_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__GENERAL.cInternal.GEAR_APPLICATION_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -327,7 +327,7 @@ namespace ProbitBench.SimulatorFramework
           // Mains connected follows the same change-only send as the other flags.
           if (this.SetPropertyValue(ref m_gear.m_gear_mains_connected, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_gear_mains_connected != null && m_gear.m_gear_mains_connected == true)
                 {
@@ -337,7 +337,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__GENERAL.cInternal.GEAR_MAINS_CONNECTED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__GENERAL.cInternal.GEAR_MAINS_CONNECTED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -363,7 +363,7 @@ namespace ProbitBench.SimulatorFramework
           // Powered follows the same change-only send as the other flags.
           if (this.SetPropertyValue(ref m_gear.m_gear_powered, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_gear_powered != null && m_gear.m_gear_powered == true)
                 {
@@ -373,7 +373,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.c101_102__GENERAL.cInternal.GEAR_POWERED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__GENERAL.cInternal.GEAR_POWERED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -410,7 +410,7 @@ namespace ProbitBench.SimulatorFramework
             {
           if (this.SetPropertyValue(ref m_gear.m_201.m_device_type_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_201.m_device_type_enabled != null && m_gear.m_201.m_device_type_enabled == true)
                 {
@@ -420,7 +420,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_201_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_201_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -452,7 +452,7 @@ namespace ProbitBench.SimulatorFramework
             {
           if (this.SetPropertyValue(ref m_gear.m_201.m_device_type_application_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_201.m_device_type_application_enabled != null && m_gear.m_201.m_device_type_application_enabled == true)
                 {
@@ -462,7 +462,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_201_APPLICATION_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_201_APPLICATION_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -499,7 +499,7 @@ namespace ProbitBench.SimulatorFramework
             {
           if (this.SetPropertyValue(ref m_gear.m_201.m_device_type_dummy_response_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_201.m_device_type_dummy_response_enabled != null && m_gear.m_201.m_device_type_dummy_response_enabled == true)
                 {
@@ -509,7 +509,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_201_DUMMY_RESPONSE_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_201_DUMMY_RESPONSE_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -543,7 +543,7 @@ namespace ProbitBench.SimulatorFramework
           // Device type 202 flags are sent only while 202 is supported, as with 201.
           if (this.SetPropertyValue(ref m_gear.m_202.m_device_type_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_202.m_device_type_enabled != null && m_gear.m_202.m_device_type_enabled == true)
                 {
@@ -553,7 +553,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_202_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_202_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -585,7 +585,7 @@ namespace ProbitBench.SimulatorFramework
             {
           if (this.SetPropertyValue(ref m_gear.m_202.m_device_type_application_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_202.m_device_type_application_enabled != null && m_gear.m_202.m_device_type_application_enabled == true)
                 {
@@ -595,7 +595,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_202_APPLICATION_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_202_APPLICATION_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -631,7 +631,7 @@ namespace ProbitBench.SimulatorFramework
             {
           if (this.SetPropertyValue(ref m_gear.m_202.m_device_type_dummy_response_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_202.m_device_type_dummy_response_enabled != null && m_gear.m_202.m_device_type_dummy_response_enabled == true)
                 {
@@ -641,7 +641,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_202_DUMMY_RESPONSE_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_202_DUMMY_RESPONSE_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -676,7 +676,7 @@ namespace ProbitBench.SimulatorFramework
           // Device type 203 flags are sent only while 203 is supported.
           if (this.SetPropertyValue(ref m_gear.m_203.m_device_type_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_203.m_device_type_enabled != null && m_gear.m_203.m_device_type_enabled == true)
                 {
@@ -686,7 +686,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_203_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_203_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -718,7 +718,7 @@ namespace ProbitBench.SimulatorFramework
             {
           if (this.SetPropertyValue(ref m_gear.m_203.m_device_type_application_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_203.m_device_type_application_enabled != null && m_gear.m_203.m_device_type_application_enabled == true)
                 {
@@ -728,7 +728,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_203_APPLICATION_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_203_APPLICATION_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -763,7 +763,7 @@ namespace ProbitBench.SimulatorFramework
             {
           if (this.SetPropertyValue(ref m_gear.m_203.m_device_type_dummy_response_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_203.m_device_type_dummy_response_enabled != null && m_gear.m_203.m_device_type_dummy_response_enabled == true)
                 {
@@ -773,7 +773,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_203_DUMMY_RESPONSE_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_203_DUMMY_RESPONSE_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -807,7 +807,7 @@ namespace ProbitBench.SimulatorFramework
           // Device type 204 flags are sent only while 204 is supported.
           if (this.SetPropertyValue(ref m_gear.m_204.m_device_type_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_204.m_device_type_enabled != null && m_gear.m_204.m_device_type_enabled == true)
                 {
@@ -817,7 +817,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_204_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_204_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -849,7 +849,7 @@ namespace ProbitBench.SimulatorFramework
           {
             if (this.SetPropertyValue(ref m_gear.m_204.m_device_type_application_enabled, value))
             {
-              CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+              CommunicationHandler.ApplicationSession.cSessionResult result = null;
               bool MyValue;
               if (m_gear.m_204.m_device_type_application_enabled != null && m_gear.m_204.m_device_type_application_enabled == true)
               {
@@ -859,7 +859,7 @@ namespace ProbitBench.SimulatorFramework
               {
                 MyValue = false;
               }
-              cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_204_APPLICATION_ENABLED(MyValue), ref result);
+              cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_204_APPLICATION_ENABLED(MyValue), ref result);
               this.Invalidate(); //cobject callback
             }
           }
@@ -893,7 +893,7 @@ namespace ProbitBench.SimulatorFramework
           {
             if (this.SetPropertyValue(ref m_gear.m_204.m_device_type_dummy_response_enabled, value))
             {
-              CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+              CommunicationHandler.ApplicationSession.cSessionResult result = null;
               bool MyValue;
               if (m_gear.m_204.m_device_type_dummy_response_enabled != null && m_gear.m_204.m_device_type_dummy_response_enabled == true)
               {
@@ -903,7 +903,7 @@ namespace ProbitBench.SimulatorFramework
               {
                 MyValue = false;
               }
-              cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_204_DUMMY_RESPONSE_ENABLED(MyValue), ref result);
+              cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_204_DUMMY_RESPONSE_ENABLED(MyValue), ref result);
               this.Invalidate(); //cobject callback
             }
           }
@@ -938,7 +938,7 @@ namespace ProbitBench.SimulatorFramework
           // Device type 205 flags are sent only while 205 is supported.
           if (this.SetPropertyValue(ref m_gear.m_205.m_device_type_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_205.m_device_type_enabled != null && m_gear.m_205.m_device_type_enabled == true)
                 {
@@ -948,7 +948,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_205_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_205_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }
@@ -982,7 +982,7 @@ namespace ProbitBench.SimulatorFramework
           // The application flag for 205 is gated by the same support check as its stack flag.
           if (this.SetPropertyValue(ref m_gear.m_205.m_device_type_application_enabled, value))
           {
-                CommunicationHandler.ApplicationSession.Classes.cSessionResult result = null;
+                CommunicationHandler.ApplicationSession.cSessionResult result = null;
                 bool MyValue;
                 if (m_gear.m_205.m_device_type_application_enabled != null && m_gear.m_205.m_device_type_application_enabled == true)
                 {
@@ -992,7 +992,7 @@ namespace ProbitBench.SimulatorFramework
                 {
                     MyValue = false;
                 }    
-                cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_205_APPLICATION_ENABLED(MyValue), ref result);
+                cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.cDeviceTypes__GENERAL.cInternal.DEVICE_TYPE_205_APPLICATION_ENABLED(MyValue), ref result);
             this.Invalidate(); //cobject callback
           }
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SequencesDLLInterface;
 using SupportLibrary.PropertyGrid;
 
 namespace ProbitBench.SimulatorFramework
@@ -13,15 +12,8 @@ namespace ProbitBench.SimulatorFramework
     /// list. The grid finds these properties by reflection, so their names, attributes and string
     /// type decide what it shows and how it edits them.
     /// </summary>
-    public class cMultipleGearsPropertyAccessClass
+    public partial class cMultipleGearsPropertyAccessClass
     {
-        /// <summary>
-        /// A null list and an empty list both show "-" in every getter. Setters skip a null list,
-        /// and an empty list gets no writes. The list is read afresh on every get and set, so
-        /// changing it or its contents changes what the grid shows the next time it reads.
-        /// </summary>
-        public List<cGearPropertyAccessClass> m_gear_access_list;
-
 #region 205 / 206 / 207 / 208 / 209 / 210 / 211
 
         /// <summary>

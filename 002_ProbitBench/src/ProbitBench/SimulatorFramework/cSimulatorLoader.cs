@@ -1,34 +1,35 @@
-using System;
-using ProbitBench;
-using CommunicationHandler.TimeStream.TimeStreamHandler;
-using CommunicationHandler.TimeStream;
+using ProbitBench.CommunicationHandler;
+using ProbitBench.CommunicationHandler.ApplicationSession;
+using ProbitBench.CommunicationHandler.TimeStreamHandler;
+using ProbitBench.CommunicationHandler.TimeStream;
+using ProbitBench.ProbitFramework;
 using ProbitConstants.TimeElement;
 using ProbitConstants.Tag.Defines;
-using CommunicationHandler.Global.StreamDefines;
+using ProbitBench.CommunicationHandler.StreamDefines;
 using System.Collections.Generic;
 using ProbitConstants.Probit.GearsDefines;
+using SupportLibrary.List;
 using System.Threading;
-using ProbitConstants.Probit.ControlGearDefines;
 
 namespace ProbitBench.SimulatorFramework
 {
     //
     // Handles saving and loading a simulator.
     // 
-    public static class cSimulatorLoader
+    internal static class cSimulatorLoader
     {
         /// <summary>
         /// Writes one stream element per gear that returns data memories. Each element holds the
         /// gear number, the list length, and the non-null entries under indexed names.
         /// </summary>
-        public static void ExportSimulator(cSimulatorFramework simulator, string filename)
+        public static void ExportSimulator(cSimulatorObject simulator, string filename)
         {
             // The gears are read from a copy, so the live simulator is not read while it is being
             // written out.
-            cSimulatorFramework copy = simulator.GetCopy();
-            cStreamWriter fs = cTimeStreamHandler.CreateFilestream(0, filename, true, null);
-            cTimeStream timestream = new cTimeStream((uint)cStreamDefines.eStreamType.eStreamType_SimulatorSave,
-                                                      cStreamDefines.GetStreamSize((int)cStreamDefines.eStreamType.eStreamType_SimulatorSave), null);
+            cSimulatorObject copy = simulator.GetCopy();
+            cXMLFilestream fs = cTimeStreamHandler.CreateFilestream(0, filename, true, null);
+            cTimeStream timestream = new cTimeStream(cStreamDefines.GEARS_DATA,
+                                                      cStreamDefines.GetStreamSize(cStreamDefines.GEARS_DATA), null);
 
             if (timestream != null && fs != null)
             {
@@ -86,33 +87,16 @@ namespace ProbitBench.SimulatorFramework
         }
 
         /// <summary>
-        /// Builds a fresh simulator with the current gear count and the supported device types,
-        /// fills it from the file, and then sends the values to the hardware in two sessions. It
-        /// returns false if the file cannot be read or the first gate fails. Otherwise it returns
-        /// the result of starting the second session.
+        /// Builds a fresh simulator with the gear count and the supported device types of the
+        /// preset and fills it from the file. It returns null if the file cannot be read.
         /// </summary>
-        public static bool UpdateSimulator(cSimulatorFramework compare_simulator, string filename, ref CommunicationHandler.ApplicationSession.Classes.cSessionResult session_result)
+        public static cSimulatorObject ImportSimulator(cSimulatorObject.cSimulatorParametersSet preset, string filename)
         {
-            if (compare_simulator != null)
-            {
-                compare_simulator.GetCopy();
-            }
-            cSimulatorFramework simulator = new cSimulatorFramework();
+            cSimulatorObject simulator = new cSimulatorObject();
 
-            simulator.m_num_gears = cProbitBenchCF.m_simulator.m_num_gears;
-       
-            if (cProbitBenchCF.m_simulator.m_device_type_supported != null)
-            {
-                // Only as many device-type entries are copied as the shorter of the two arrays
-                // holds.
-                for (int i = 0; i < simulator.m_device_type_supported.Length && i < cProbitBenchCF.m_simulator.m_device_type_supported.Length; i++)
-                {
-                    simulator.m_device_type_supported[i] = cProbitBenchCF.m_simulator.m_device_type_supported[i];
-                }
-            }
+            simulator.m_simulator_preset = preset.GetCopy();
 
-            // Passing false keeps the device types copied above instead of resetting them.
-            simulator.Init(false);
+            simulator.Init(false, false);
 
             cTimeStream streamfile = LoadFromFile(filename);
             if (streamfile != null)
@@ -146,7 +130,7 @@ namespace ProbitBench.SimulatorFramework
                                 // not interleave with gateway state changes.
                                 lock (simulator.m_gateway_state_change_lock)
                                 {
-                                    simulator.UpdateGearValues(gear_number.m_byte, memory_bank);
+                                    simulator.UpdateGearValues(gear_number.m_byte, memory_bank, null, null);
                                 }
                             }
                         }
@@ -155,18 +139,25 @@ namespace ProbitBench.SimulatorFramework
             }
             else
             {
-                return false;
+                return null;
             }
+            return simulator;
+        }
 
-
+        /// <summary>
+        /// Sends the values of the simulator to the hardware in two sessions. It returns false if
+        /// the first gate fails. Otherwise it returns the result of starting the second session.
+        /// </summary>
+        public static bool UpdateHardwareSimulator(cSimulatorObject simulator, ref cSessionResult session_result)
+        {
             // After this point, _world.m_gear_list is read without a further null check in the
             // second pass. The check made here covers both passes.
             cDALIWorld _world = simulator.World;
             if (_world != null && _world.m_gear_list != null)
             {
-                if (cProbitBenchCF.m_com_handler.OpenNewApplicationSession(cProbitBenchCF.m_app_id, 1, ref session_result))
+                if (cSimulatorFramework.m_com_handler.OpenNewApplicationSession(cApplicationID.CONTROL, eSessionRetries.SINGLE_RETRY, ref session_result))
                 {
-                    cProbitBenchCF.m_com_handler.m_probit_interface.LockGearsSimulation(cProbitBenchCF.m_app_id, true, ref session_result);
+                    cProbitFramework.PBInterface.LockGearsSimulation(cApplicationID.CONTROL, true, ref session_result);
                     for (int i = 0; i < _world.m_gear_list.Count; i++)
                     {
                         cGear gear = _world.m_gear_list[i];
@@ -188,15 +179,15 @@ namespace ProbitBench.SimulatorFramework
                                         if (memory_bank[element].m_data_type.m_part == cGearDataEnums.ePartSelection.eDataType_GearSpecific ||
                                             memory_bank[element].m_data_type.m_part == cGearDataEnums.ePartSelection.eDataType_DeviceType202)
                                         {
-                                            cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, gear.m_number, memory_bank[element], ref session_result);
+                                            cSimulatorFramework.Simulator_SetValue(gear.m_number, memory_bank[element], ref session_result);
                                         }
                                     }
                                 }
                             }
                         }
                     }
-                    cProbitBenchCF.m_com_handler.m_probit_interface.LockGearsSimulation(cProbitBenchCF.m_app_id, false, ref session_result);
-                    cProbitBenchCF.m_com_handler.StartApplicationSession(cProbitBenchCF.m_app_id, 1);
+                    cProbitFramework.PBInterface.LockGearsSimulation(cApplicationID.CONTROL, false, ref session_result);
+                    cSimulatorFramework.m_com_handler.StartApplicationSession(cApplicationID.CONTROL, cCommunicationHandler.eSessionQueueType.PROBIT_MEDIUM);
                     // The code waits for the first session to finish before opening the second.
                     session_result.WaitOne();
                 }
@@ -204,9 +195,9 @@ namespace ProbitBench.SimulatorFramework
                 // There is a fixed 1.5 second pause between the two passes.
                 Thread.Sleep(1500);
 
-                if (cProbitBenchCF.m_com_handler.OpenNewApplicationSession(cProbitBenchCF.m_app_id, 1, ref session_result))
+                if (cSimulatorFramework.m_com_handler.OpenNewApplicationSession(cApplicationID.CONTROL, eSessionRetries.SINGLE_RETRY, ref session_result))
                 {
-                    cProbitBenchCF.m_com_handler.m_probit_interface.LockGearsSimulation(cProbitBenchCF.m_app_id, true, ref session_result);
+                    cProbitFramework.PBInterface.LockGearsSimulation(cApplicationID.CONTROL, true, ref session_result);
                     for (int i = 0; i < _world.m_gear_list.Count; i++)
                     {
                         cGear gear = _world.m_gear_list[i];
@@ -225,15 +216,15 @@ namespace ProbitBench.SimulatorFramework
                                         if (memory_bank[element].m_data_type.m_part != cGearDataEnums.ePartSelection.eDataType_GearSpecific &&
                                             memory_bank[element].m_data_type.m_part != cGearDataEnums.ePartSelection.eDataType_DeviceType202)
                                         {
-                                            cProbitBenchCF.m_com_handler.m_probit_interface.SetGearDataValue(cProbitBenchCF.m_app_id, gear.m_number, memory_bank[element], ref session_result);
+                                            cSimulatorFramework.Simulator_SetValue(gear.m_number, memory_bank[element], ref session_result);
                                         }
                                     }
                                 }
                             }
                         }
                     }
-                    cProbitBenchCF.m_com_handler.m_probit_interface.LockGearsSimulation(cProbitBenchCF.m_app_id, false, ref session_result);
-                    return cProbitBenchCF.m_com_handler.StartApplicationSession(cProbitBenchCF.m_app_id, 1);
+                    cProbitFramework.PBInterface.LockGearsSimulation(cApplicationID.CONTROL, false, ref session_result);
+                    return cSimulatorFramework.m_com_handler.StartApplicationSession(cApplicationID.CONTROL, cCommunicationHandler.eSessionQueueType.PROBIT_MEDIUM);
                 }
             }
             return false;
@@ -245,8 +236,8 @@ namespace ProbitBench.SimulatorFramework
         /// </summary>
         private static cTimeStream LoadFromFile(string filename)
         {
-            cTimeStream result = new cTimeStream((uint)cStreamDefines.eStreamType.eStreamType_SimulatorSave,
-                                                      cStreamDefines.GetStreamSize((int)cStreamDefines.eStreamType.eStreamType_SimulatorSave), null);
+            cTimeStream result = new cTimeStream(cStreamDefines.GEARS_DATA,
+                                                      cStreamDefines.GetStreamSize(cStreamDefines.GEARS_DATA), null);
             if (result != null)
             {
                 bool ok = false;
@@ -254,7 +245,7 @@ namespace ProbitBench.SimulatorFramework
                 cProgressWindow prog_win = new cProgressWindow();
                 try
                 {
-                    ok = prog_win.Read(cProbitBenchCF.m_com_handler, filename, 0, result);
+                    ok = prog_win.Read(cSimulatorFramework.m_com_handler, filename, 0, result);
                 }
                 catch
                 {

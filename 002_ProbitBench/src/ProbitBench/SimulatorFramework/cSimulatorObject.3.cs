@@ -1,10 +1,7 @@
 namespace ProbitBench.SimulatorFramework;
 
-using GeneralInterfaces.Announcements;
-using GeneralInterfaces.HelperFunctions;
 using GeneralInterfaces;
 using ProbitBench.Dialogs;
-using SupportLibrary.CRC;
 using SupportLibrary;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.Probit.Defines;

@@ -1,11 +1,6 @@
-using Falcon.Communication;
 using GeneralInterfaces;
-using ProbitBench.Control;
-using ProbitBench.Control.Simulator;
 using ProbitBench.SimulatorFramework;
 using ProbitConstants.Probit.Defines;
-using SupportLibrary.Application;
-using SupportLibrary.Debug;
 using SupportLibrary.Enum;
 using System.Windows.Forms;
 using ProbitConstants.Probit.GearsDefines;

@@ -1,4 +1,4 @@
-namespace TorveTra.Simulator
+namespace ProbitBench.Simulator
 {
     partial class cOptions
     {

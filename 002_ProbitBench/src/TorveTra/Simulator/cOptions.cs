@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace TorveTra.Simulator
+namespace ProbitBench.Simulator
 {
     internal partial class cOptions : SkinDesign.PelvoLia.Form.cForm
     {

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace TorveTra.SimulatorFramework
+namespace ProbitBench.SimulatorFramework
 {
     public partial class cMultipleGearsPropertyAccessClass
     {
@@ -12,7 +12,7 @@ namespace TorveTra.SimulatorFramework
         /// repeated in each copy.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Features - Auto test capable")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string Features4
         {
             // Returns "-" when there is no list or it is empty, and "..." when at least two gears
@@ -48,7 +48,7 @@ namespace TorveTra.SimulatorFramework
                     if (g == null)
                         return "n.a.";
                     // g is known to hold a value at this point, so .Value cannot throw.
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -62,7 +62,7 @@ namespace TorveTra.SimulatorFramework
                 {
                     // The text is converted once, before the loop, so every gear receives the same
                     // bool? value.
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     // Gears are written in list order. If one assignment throws, the gears before
                     // it keep the new value and the gears after it keep the old one.
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
@@ -78,7 +78,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as Features4, applied to each gear's Features5.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Features - Adjustable emergency level supported")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string Features5
         {
             get
@@ -97,7 +97,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -105,7 +105,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.Features5 = g;
@@ -119,7 +119,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as Features4, applied to each gear's Features6.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Features - Hardwired inhibit supported")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string Features6
         {
             get
@@ -138,7 +138,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -146,7 +146,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.Features6 = g;
@@ -159,7 +159,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as Features4, applied to each gear's Features7.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Features - Physical selection supported")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string Features7
         {
             get
@@ -178,7 +178,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -186,7 +186,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.Features7 = g;
@@ -199,7 +199,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as Features4, applied to each gear's Features8.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Features - Relight in rest mode supported")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string Features8
         {
             get
@@ -218,7 +218,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -226,7 +226,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.Features8 = g;
@@ -242,7 +242,7 @@ namespace TorveTra.SimulatorFramework
         /// one change.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Failure status - Circuit failure")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string FailureStatus1
         {
             get
@@ -265,7 +265,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -273,7 +273,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.FailureStatus1 = g;
@@ -287,7 +287,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as FailureStatus1, applied to FailureStatus2.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Failure status - Battery duration failure")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string FailureStatus2
         {
             get
@@ -306,7 +306,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -314,7 +314,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.FailureStatus2 = g;
@@ -327,7 +327,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as FailureStatus1, applied to FailureStatus3.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Failure status -  Battery failure")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string FailureStatus3
         {
             get
@@ -346,7 +346,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -354,7 +354,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.FailureStatus3 = g;
@@ -367,7 +367,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as FailureStatus1, applied to FailureStatus4.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Failure status - Emergency lamp failure")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string FailureStatus4
         {
             get
@@ -386,7 +386,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -394,7 +394,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.FailureStatus4 = g;
@@ -408,7 +408,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as FailureStatus1, applied to FailureStatus5.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Failure status - Function test delay exceeded")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string FailureStatus5
         {
             get
@@ -427,7 +427,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -435,7 +435,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.FailureStatus5 = g;
@@ -448,7 +448,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as FailureStatus1, applied to FailureStatus6.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Failure status - Duration test delay exceeded")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string FailureStatus6
         {
             get
@@ -467,7 +467,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -475,7 +475,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.FailureStatus6 = g;
@@ -488,7 +488,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as FailureStatus1, applied to FailureStatus7.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Failure status - Function test failed")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string FailureStatus7
         {
             get
@@ -507,7 +507,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -515,7 +515,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.FailureStatus7 = g;
@@ -528,7 +528,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as FailureStatus1, applied to FailureStatus8.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Failure status - Duration test failed")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string FailureStatus8
         {
             get
@@ -547,7 +547,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -555,7 +555,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.FailureStatus8 = g;
@@ -574,7 +574,7 @@ namespace TorveTra.SimulatorFramework
         /// the same aggregation and edit rules as the feature flags.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Emergency mode - Rest mode active")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string EmergencyMode1
         {
             get
@@ -595,7 +595,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -606,7 +606,7 @@ namespace TorveTra.SimulatorFramework
                 // set to Yes.
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.EmergencyMode1 = g;
@@ -619,7 +619,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as EmergencyMode1, applied to EmergencyMode2.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Emergency mode - Normal mode active")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string EmergencyMode2
         {
             get
@@ -638,7 +638,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -646,7 +646,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.EmergencyMode2 = g;
@@ -659,7 +659,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as EmergencyMode1, applied to EmergencyMode3.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Emergency mode - Emergency mode active")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string EmergencyMode3
         {
             get
@@ -678,7 +678,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -686,7 +686,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.EmergencyMode3 = g;
@@ -699,7 +699,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as EmergencyMode1, applied to EmergencyMode4.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Emergency mode - Extended emergency mode active")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string EmergencyMode4
         {
             get
@@ -718,7 +718,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -726,7 +726,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.EmergencyMode4 = g;
@@ -739,7 +739,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as EmergencyMode1, applied to EmergencyMode5.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Emergency mode - Function test in progress")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string EmergencyMode5
         {
             get
@@ -758,7 +758,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -766,7 +766,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.EmergencyMode5 = g;
@@ -779,7 +779,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as EmergencyMode1, applied to EmergencyMode6.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Emergency mode - Duration test in progress")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string EmergencyMode6
         {
             get
@@ -798,7 +798,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -806,7 +806,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.EmergencyMode6 = g;
@@ -819,7 +819,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as EmergencyMode1, applied to EmergencyMode7.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Emergency mode - Hardwired inhibit active")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string EmergencyMode7
         {
             get
@@ -838,7 +838,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -846,7 +846,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.EmergencyMode7 = g;
@@ -859,7 +859,7 @@ namespace TorveTra.SimulatorFramework
         /// Same aggregation and edit rules as EmergencyMode1, applied to EmergencyMode8.
         /// </summary>
         [Category("5. 202 - emergency lighting"), DisplayName("Emergency mode - Hardwired switch on")]
-        [TypeConverter(typeof(TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
+        [TypeConverter(typeof(SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo))]
         public string EmergencyMode8
         {
             get
@@ -878,7 +878,7 @@ namespace TorveTra.SimulatorFramework
                     }
                     if (g == null)
                         return "n.a.";
-                    return TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
+                    return SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(g.Value);
                 }
                 return "-";
             }
@@ -886,7 +886,7 @@ namespace TorveTra.SimulatorFramework
             {
                 if (m_gear_access_list != null)
                 {
-                    bool? g = TorveTra.SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
+                    bool? g = SupportLibrary.PropertyGrid.cPropertyGrid.cYesNo.GetItem(value);
                     foreach (cGearPropertyAccessClass c in m_gear_access_list)
                     {
                         c.EmergencyMode8 = g;

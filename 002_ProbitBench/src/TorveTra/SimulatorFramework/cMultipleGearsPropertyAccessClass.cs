@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 using SupportLibrary.PropertyGrid;
 
-namespace TorveTra.SimulatorFramework
+namespace ProbitBench.SimulatorFramework
 {
     public partial class cMultipleGearsPropertyAccessClass
     {

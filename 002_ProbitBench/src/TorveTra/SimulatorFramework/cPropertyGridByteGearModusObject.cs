@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
-using TorveTra.SimulatorFramework;
 using SupportLibrary.Reflection;
 
-namespace TorveTra.SimulatorFramework
+namespace ProbitBench.SimulatorFramework
 {
     #region cPropertyGridByteGearModusObject
 
@@ -128,14 +127,14 @@ namespace TorveTra.SimulatorFramework
             }
         }
 
-        private static Object GetProperty(string property_name, TorveTra.SimulatorFramework.cGearPropertyAccessClass gf)
+        private static Object GetProperty(string property_name, ProbitBench.SimulatorFramework.cGearPropertyAccessClass gf)
         {
             if (gf != null)
                 return cReflection.GetProperty(property_name, gf);
             return null;
         }
 
-        private static void SetProperty(Object value, string property_name, TorveTra.SimulatorFramework.cGearPropertyAccessClass gf)
+        private static void SetProperty(Object value, string property_name, ProbitBench.SimulatorFramework.cGearPropertyAccessClass gf)
         {
             if (gf != null)
                 cReflection.SetProperty(property_name, value, gf);

@@ -1,6 +1,6 @@
 using System;
 
-namespace TorveTra.SimulatorFramework
+namespace ProbitBench.SimulatorFramework
 {
     internal partial class cSimulatorObject
     {

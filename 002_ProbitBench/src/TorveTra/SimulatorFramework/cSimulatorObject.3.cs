@@ -1,6 +1,6 @@
 using System;
 
-namespace TorveTra.SimulatorFramework {
+namespace ProbitBench.SimulatorFramework {
 	/// <summary>
 	/// A simulator object handling a distinct device type
 	/// </summary>

@@ -4,7 +4,7 @@ using SupportLibrary.Enum;
 using ProbitConstants.Probit.Defines;
 using ProbitConstants.Probit.GearsDefines;
 
-namespace TorveTra.SimulatorFramework
+namespace ProbitBench.SimulatorFramework
 {
     internal partial class cSimulatorObject
     {

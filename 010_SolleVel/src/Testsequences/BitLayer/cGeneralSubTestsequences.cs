@@ -54,7 +54,7 @@ namespace SolleVel.Testsequences.BitLayer
                         cCommandElement2 cmd = new cCommandElement2(eDALICommand2.QueryContent_DTR0);
                         // rebuild_session: false appends the query to the session that already
                         // holds the write, so both go out in one SendBuildedSession.
-                        current_test_sequence.BuildCommandToSession(cmd, rebuild_session: false);
+                        current_test_sequence.BuildCommandToSession(cmd, clear_buffer_before_build: false);
                         ret = current_test_sequence.SendBuildedSession(cmd);
                         break;
                     }
@@ -206,7 +206,7 @@ namespace SolleVel.Testsequences.BitLayer
                         timings.Add((ushort)(recommeded_settling_time | sample_low));
                         current_test_sequence.BuildTimingToSession(timings, true, "Send modified DTR0 command with value = " + current_test_sequence.ValueStr(modified_dtr0_value) + ".");
                         cCommandElement2 cmd = new cCommandElement2(eDALICommand2.QueryContent_DTR0);
-                        current_test_sequence.BuildCommandToSession(cmd, rebuild_session: false);
+                        current_test_sequence.BuildCommandToSession(cmd, clear_buffer_before_build: false);
                         ret = current_test_sequence.SendBuildedSession(cmd);
                         break;
                     }
@@ -324,7 +324,7 @@ namespace SolleVel.Testsequences.BitLayer
                         timings.Add((ushort)(recommeded_settling_time | sample_low));
                         current_test_sequence.BuildTimingToSession(timings, true, "Send modified DTR0 command with value = " + current_test_sequence.ValueStr(modified_dtr0_value) + ".");
                         cCommandElement2 cmd = new cCommandElement2(eDALICommand2.QueryContent_DTR0);
-                        current_test_sequence.BuildCommandToSession(cmd, rebuild_session: false);
+                        current_test_sequence.BuildCommandToSession(cmd, clear_buffer_before_build: false);
                         ret = current_test_sequence.SendBuildedSession(cmd);
                         break;
                     }
@@ -454,7 +454,7 @@ namespace SolleVel.Testsequences.BitLayer
                         timings.Add((ushort)(recommeded_settling_time | sample_low));
                         current_test_sequence.BuildTimingToSession(timings, true, "Send modified DTR0 command with value = " + current_test_sequence.ValueStr(modified_dtr0_value) + ".");
                         cCommandElement2 cmd = new cCommandElement2(eDALICommand2.QueryContent_DTR0);
-                        current_test_sequence.BuildCommandToSession(cmd, rebuild_session: false);
+                        current_test_sequence.BuildCommandToSession(cmd, clear_buffer_before_build: false);
                         ret = current_test_sequence.SendBuildedSession(cmd);
                         break;
                     }

@@ -1,9 +1,6 @@
 using SolleVel.General;
-using SolleVel.Testsequences;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 using InterfacesEd2;
-using SupportLibrary.Numbers;
 using System;
 
 namespace SolleVel.Testsequences.BitLayer

@@ -1,5 +1,4 @@
 using SolleVel.General;
-using SolleVel.Testsequences;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using InterfacesEd2;

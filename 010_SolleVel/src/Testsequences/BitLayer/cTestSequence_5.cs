@@ -1,9 +1,7 @@
 using SolleVel.General;
-using SolleVel.Testsequences.BitLayer;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 using InterfacesEd2;
-using SupportLibrary.Numbers;
 
 namespace SolleVel.Testsequences.BitLayer
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using SolleVel.General;
 using GeneralInterfaces;
 using InterfacesEd2;
-using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 
 namespace SolleVel.Testsequences.BitLayer
 {

@@ -1,4 +1,3 @@
-using ProbitConstants;
 using ProbitConstants.DALI.Constants2;
 using SupportLibrary.Safe;
 using InterfacesEd2;

@@ -1,7 +1,6 @@
 using SolleVel.General;
 using GeneralInterfaces;
 using InterfacesEd2;
-using ProbitConstants.DALI;
 
 /********************************************************************************
  * DALI-unit test case 1

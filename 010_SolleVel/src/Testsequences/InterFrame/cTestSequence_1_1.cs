@@ -2,12 +2,10 @@ using System.Collections.Generic;
 
 using GeneralInterfaces;
 using InterfacesEd2;
-using ProbitConstants;
 using ProbitConstants.Probit.Defines;
 using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 using ProbitConstants.TimeElement;
 
 

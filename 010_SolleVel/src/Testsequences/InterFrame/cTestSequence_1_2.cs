@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using SolleVel.General;
 using GeneralInterfaces;
 using InterfacesEd2;
-using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 using ProbitConstants.TimeElement;
 
 /********************************************************************************

@@ -1,8 +1,6 @@
-using GeneralInterfaces;
 using ProbitConstants;
 using InterfacesEd2;
 using ProbitConstants.Probit.Defines;
-using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 

@@ -1,5 +1,4 @@
 using GeneralInterfaces;
-using ProbitConstants.DALI.Helper2;
 using ProbitConstants.DALI.Constants2;
 using SupportLibrary.Time;
 using ProbitConstants.Probit.Defines;

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 
 using GeneralInterfaces;
 using InterfacesEd2;
-using ProbitConstants;
 using ProbitConstants.Probit.Defines;
 using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
-using ProbitConstants.TimeElement;
 
 namespace SolleVel.Testsequences.LVDebugging
 {

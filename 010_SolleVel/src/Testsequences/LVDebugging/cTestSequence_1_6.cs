@@ -1,9 +1,7 @@
 using System;
 using InterfacesEd2;
 using GeneralInterfaces;
-using ProbitConstants.Probit;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 using ProbitConstants.Probit.Defines;
 using System.Windows.Forms;
 using SolleVel.General;
@@ -83,11 +81,11 @@ namespace SolleVel.Testsequences.LVDebugging
                 // The 2450 in the transmit information bounds how long to listen for a reply;
                 // noAnswer is listed as an allowed outcome so a missing reply is checked by the
                 // next line rather than raised.
-                SendCommand(eDALICommand2.QUERY_DTR, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!object.Equals(answer, 0xAA)) Error("answer != 0xAA?", "Yes", -1, "Wrong answer received for first QUERY DTR 0", "Answer = 0xAA expected");
-                SendCommand(eDALICommand2.QUERY_DTR1, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR1, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!object.Equals(answer, 0xBB)) Error("answer != 0xBB?", "Yes", -1, "Wrong answer received for first QUERY DTR 1", "Answer = 0xBB expected");
-                SendCommand(eDALICommand2.QUERY_DTR2, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR2, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 // In the first round DTR2 must stay silent because its slot is not yet due to
                 // reply.
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for first QUERY DTR 2", "No answer expected");
@@ -96,13 +94,13 @@ namespace SolleVel.Testsequences.LVDebugging
                 Wait(500);
                 // After the first round the single-use replies of slots 0 and 1 are spent, so DTR
                 // and DTR1 must now get no answer.
-                SendCommand(eDALICommand2.QUERY_DTR, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for second QUERY DTR 0", "No answer expected");
-                SendCommand(eDALICommand2.QUERY_DTR1, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR1, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for second QUERY DTR 1", "No answer expected");
                 // violation3 is added to the allowed outcomes because the reply expected here is a
                 // violation, not a data byte; without it the check below could not be reached.
-                SendCommand(eDALICommand2.QUERY_DTR2, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: new[] { eExceptionType.noAnswer, eExceptionType.violation3 });
+                SendCommand(eDALICommand2.QUERY_DTR2, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: new[] { eExceptionType.noAnswer, eExceptionType.violation3 });
                 if (!EqualsViolation(answer)) Error("answer != violation?", "Yes", -1, "Wrong answer received for second QUERY DTR 2", "Answer = violation expected");
 
                 // Lets any outstanding activity from this round settle before the next round stops
@@ -155,25 +153,25 @@ namespace SolleVel.Testsequences.LVDebugging
                     answerElement3);
                 Wait(1000);
 
-                SendCommand(eDALICommand2.QUERY_DTR, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 // In this variant all three queries must be silent in the first round: the earlier
                 // compares were stopped and slot 3 is not yet due.
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for first QUERY DTR 0", "No answer expected");
-                SendCommand(eDALICommand2.QUERY_DTR1, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR1, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for first QUERY DTR 1", "No answer expected");
-                SendCommand(eDALICommand2.QUERY_DTR2, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR2, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for first QUERY DTR 2", "No answer expected");
 
                 //Second bit frame not yet active with response time 1500 ms
                 Wait(500);
-                SendCommand(eDALICommand2.QUERY_DTR, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 // Second round: slot 3 now answers QUERY DTR with 0xDD.
                 if (!object.Equals(answer, 0xDD)) Error("answer != 0xDD?", "Yes", -1, "Wrong answer received for second QUERY DTR 0", "Answer = 0xDD expected");
-                SendCommand(eDALICommand2.QUERY_DTR1, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR1, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for second QUERY DTR 1", "No answer expected");
                 // Unlike the first variant, DTR2 must give no answer here, since its compare was
                 // stopped; violation3 is therefore not allowed.
-                SendCommand(eDALICommand2.QUERY_DTR2, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR2, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for second QUERY DTR 2", "No answer expected");
 
                 WaitHidden(2000);
@@ -202,20 +200,20 @@ namespace SolleVel.Testsequences.LVDebugging
 
                 Wait(1000);
 
-                SendCommand(eDALICommand2.QUERY_DTR, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!object.Equals(answer, 0xAA)) Error("answer != 0xAA?", "Yes", -1, "Wrong answer received for first QUERY DTR 0", "Answer = 0xAA expected");
-                SendCommand(eDALICommand2.QUERY_DTR1, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR1, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!object.Equals(answer, 0xBB)) Error("answer != 0xBB?", "Yes", -1, "Wrong answer received for first QUERY DTR 1", "Answer = 0xBB expected");
-                SendCommand(eDALICommand2.QUERY_DTR2, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR2, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for first QUERY DTR 2", "No answer expected");
 
                 //Second bit frame not yet active with response time 1500 ms
                 Wait(500);
-                SendCommand(eDALICommand2.QUERY_DTR, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for second QUERY DTR 0", "No answer expected");
-                SendCommand(eDALICommand2.QUERY_DTR1, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR1, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for second QUERY DTR 1", "No answer expected");
-                SendCommand(eDALICommand2.QUERY_DTR2, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: new[] { eExceptionType.noAnswer, eExceptionType.violation3 });
+                SendCommand(eDALICommand2.QUERY_DTR2, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: new[] { eExceptionType.noAnswer, eExceptionType.violation3 });
                 if (!EqualsViolation(answer)) Error("answer != violation?", "Yes", -1, "Wrong answer received for second QUERY DTR 2", "Answer = violation expected");
 
                 WaitHidden(2000);
@@ -247,22 +245,22 @@ namespace SolleVel.Testsequences.LVDebugging
                 SendAnswerToFrame(frameElement4, (byte)3, new cCommandElement2(eDALICommand2.QUERY_DTR), (byte)2);
                 Wait(1000);
 
-                SendCommand(eDALICommand2.QUERY_DTR, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for first QUERY DTR 0", "No answer expected");
-                SendCommand(eDALICommand2.QUERY_DTR1, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR1, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for first QUERY DTR 1", "No answer expected");
-                SendCommand(eDALICommand2.QUERY_DTR2, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR2, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for first QUERY DTR 2", "No answer expected");
 
                 //Second bit frame not yet active with response time 1500 ms
                 Wait(500);
-                SendCommand(eDALICommand2.QUERY_DTR, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 // Second round: slot 3 answers QUERY DTR with 0xDD, while DTR1 and DTR2 stay
                 // silent because their compares were stopped.
                 if (!object.Equals(answer, 0xDD)) Error("answer != 0xDD?", "Yes", -1, "Wrong answer received for second QUERY DTR 0", "Answer = 0xDD expected");
-                SendCommand(eDALICommand2.QUERY_DTR1, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR1, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for second QUERY DTR 1", "No answer expected");
-                SendCommand(eDALICommand2.QUERY_DTR2, transmit_information: new cTransmitInformation(null, null, 2450), additional_exceptions: eExceptionType.noAnswer);
+                SendCommand(eDALICommand2.QUERY_DTR2, ti: new cTransmitInformation(null, null, 2450), accept_exceptions: eExceptionType.noAnswer);
                 if (!EqualsNo(answer)) Error("answer != NO?", "Yes", -1, "Answer received for second QUERY DTR 2", "No answer expected");
 
                 WaitHidden(2000);

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using InterfacesEd2;
 using ProbitConstants.DALI.Constants2;
-using SupportLibrary.Safe;
 using GeneralInterfaces;
 using SolleVel.General;
-using SolleVel.Testsequences.Prerequisites;
 
 
 namespace SolleVel.Testsequences.LVDebugging

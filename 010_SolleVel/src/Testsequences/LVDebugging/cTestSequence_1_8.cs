@@ -1,10 +1,7 @@
-using ProbitConstants;
 using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 using GeneralInterfaces;
 using InterfacesEd2;
-using SupportLibrary.Numbers;
 using SupportLibrary.Time;
 
 namespace SolleVel.Testsequences.LVDebugging

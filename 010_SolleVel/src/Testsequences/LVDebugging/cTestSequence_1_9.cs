@@ -129,7 +129,7 @@ namespace SolleVel.Testsequences.LVDebugging
 
 
 			// voltage reference measurement
-			cAutomatedVoltageMeasurement.VoltageReferenceMeasurementAtLowCurrent(this, m_global_102.internalUsedCurrent + 6);
+			cAutomatedVoltageMeasurement.VoltageReferenceMeasurementAtLowCurrent(this, m_global_102.internalUsedCurrent + 6, false);
 
 
 			mySequenceControl2.DoAction("Apply: BPS voltage and current", eDoActions.AC_Apply_BPS_Voltage_And_Current, new object[2]);
@@ -153,7 +153,7 @@ namespace SolleVel.Testsequences.LVDebugging
 
 			////////////////////////bus power end
 
-			SendCommand(eDALICommand2.DT6_Command_145_QUERY_DEVICE_TYPE, ad: new cAddressInformation2(eDeviceAddressType.BroadCast));
+			SendCommand(eDALICommand2.DT6_Command_145_QUERY_DEVICE_TYPE, ai: new cAddressInformation2(eDeviceAddressType.BroadCast));
 			// Broadcast query of the device type to check that a device is answering.
 			if (EqualsNo(answer))
 			{
@@ -190,7 +190,7 @@ namespace SolleVel.Testsequences.LVDebugging
 			if (cBasicTestsequenceParameters.m_used_edition >= 2.0d)
 			{
 				SendCommand(eDALICommand2.DT6__Command_163_DTR0, a);
-				SendCommand(eDALICommand2.DT6_Command_35_ENABLE_DEVICE_TYPE_X, ad: new cAddressInformation2(eDeviceAddressType.BroadCast));
+				SendCommand(eDALICommand2.DT6_Command_35_ENABLE_DEVICE_TYPE_X, ai: new cAddressInformation2(eDeviceAddressType.BroadCast));
 
 			}
 			
@@ -297,7 +297,7 @@ namespace SolleVel.Testsequences.LVDebugging
 								{
 
 									// Get the list of indexes from the string
-									actualLogicalUnits = GetIntegerList((string)tempObject, ' ', 0, 63);
+									actualLogicalUnits = GetIntegerList((string)tempObject, ' ', 0, 63, false);
 
 									// If there are some indexes, activate the auto fill
 									if ((actualLogicalUnits != null) && (actualLogicalUnits.Count > 0))

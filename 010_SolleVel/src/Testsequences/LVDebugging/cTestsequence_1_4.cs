@@ -1,7 +1,5 @@
 using GeneralInterfaces;
-using ProbitConstants.DALI.Helper2;
 using ProbitConstants.DALI.Constants2;
-using SupportLibrary.Time;
 using ProbitConstants.Probit.Defines;
 using InterfacesEd2;
 
@@ -41,7 +39,7 @@ namespace SolleVel.Testsequences.LVDebugging
             mySequenceControl2.DoAction("Connect: interface", eDoActions.INTERFACE_STATE, new object[] { true });
             if (!cBasicTestsequenceParameters.m_bus_powered_device)
             { mySequenceControl2.DoAction("Switch_on: external power", eDoActions.POWER_STATE, new object[] { true }); }
-            mySequenceControl2.Wait(2000);
+            Wait(2000);
 
             // Sent once before the sweep so the device is in the state the triggered queries rely
             // on.

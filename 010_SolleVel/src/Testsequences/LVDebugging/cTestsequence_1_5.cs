@@ -1,7 +1,5 @@
 using GeneralInterfaces;
-using ProbitConstants.DALI.Helper2;
 using ProbitConstants.DALI.Constants2;
-using SupportLibrary.Time;
 using ProbitConstants.Probit.Defines;
 using InterfacesEd2;
 

@@ -1,7 +1,6 @@
 using GeneralInterfaces;
 using InterfacesEd2;
 using SolleVel.General;
-using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.Probit.Defines;
 

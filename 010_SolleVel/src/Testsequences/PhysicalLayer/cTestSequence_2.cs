@@ -2,7 +2,6 @@ using System;
 using GeneralInterfaces;
 using InterfacesEd2;
 using SolleVel.General;
-using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.Probit.Defines;
 

@@ -1,9 +1,7 @@
 using GeneralInterfaces;
 using InterfacesEd2;
 using SolleVel.General;
-using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
-using SupportLibrary.Numbers;
 
 namespace SolleVel.Testsequences.PhysicalLayer
 {

@@ -2,7 +2,6 @@ using GeneralInterfaces;
 using InterfacesEd2;
 using SolleVel.General;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 using SupportLibrary.Safe;
 using System;
 using System.Collections.Generic;

@@ -2,13 +2,6 @@ using System;
 using System.Windows.Forms;
 using ProbitConstants;
 using ProbitConstants.DALI;
-using BravilixAPI2;
-using BravilixAPI2.Devices;
-using BravilixAPI2.Sequence;
-using BravilixAPI2.Backward_Frames;
-using Sessions;
-using DataTag;
-using Mediator_Constants;
 
 namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands
 {

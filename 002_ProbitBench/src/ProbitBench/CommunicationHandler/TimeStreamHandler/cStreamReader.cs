@@ -185,7 +185,7 @@ namespace ProbitBench.CommunicationHandler.TimeStreamHandler
             return false;
         }
 
-        internal static bool SearchElementFromStreamReader(StreamReader sr, string search_tag, bool search_from_end, ref ProbitConstants.TimeElement.cTimeElement found_element, ref int found_stream_id, bool ignore_tag = false, bool ignore_time_info = false)
+        internal static bool SearchElementFromStreamReader(StreamReader sr, string search_tag, bool search_from_end, ref ProbitConstants.TimeElement.cTimeElement found_element, ref int found_stream_id, bool report_meta_returns_success_only = false, bool report_view_returns_success_only = false)
         {
             if( (sr != null) && (!String.IsNullOrEmpty(search_tag)) )
             {
@@ -215,7 +215,7 @@ namespace ProbitBench.CommunicationHandler.TimeStreamHandler
                         // given.
                         if (new_node.m_tag_name.Equals(search_tag, StringComparison.InvariantCultureIgnoreCase))
                         {
-                            if (ProbitConstants.TimeElement.cTimeElement.FromNode(new_node, ref found_element, ref found_stream_id, ignore_tag, ignore_time_info))
+                            if (ProbitConstants.TimeElement.cTimeElement.FromNode(new_node, ref found_element, ref found_stream_id, report_meta_returns_success_only, report_view_returns_success_only))
                             {
                                 return true;
                             }

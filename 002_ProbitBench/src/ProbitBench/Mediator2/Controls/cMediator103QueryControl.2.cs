@@ -1,4 +1,3 @@
-using SkinDesign.PelvoLia.PictureBox;
 using System.Drawing;
 
 namespace ProbitBench.Mediator2.Controls

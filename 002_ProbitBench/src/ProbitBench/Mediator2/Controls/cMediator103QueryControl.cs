@@ -1,6 +1,4 @@
-using SkinDesign.PelvoLia.ComboBox;
 using ProbitBench.Devices.ManualSource;
-using SkinDesign.PelvoLia.TextBox;
 using System.Windows.Forms;
 using ProbitConstants;
 using ProbitBench.Mediator2;

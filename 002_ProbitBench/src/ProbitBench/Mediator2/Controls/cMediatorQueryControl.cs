@@ -1,9 +1,6 @@
 using System.Windows.Forms;
-using SkinDesign.PelvoLia.EditBox;
-using SkinDesign.PelvoLia.LabelBox;
 using SkinDesign.PelvoLia.CheckBox;
 using SkinDesign.PelvoLia.GroupBox;
-using SkinDesign.ProbitAre.BaseObject.Module;
 using SkinDesign.PelvoLia.Panel;
 using ProbitBench.Mediator2.Basic.WorkWith.EventArgs;
 using ProbitProject;

@@ -12,7 +12,6 @@ using ProbitConstants.DALI.Constants2;
 using ProbitConstants.Enums;
 using ProbitConstants.MacroControl;
 using ProbitConstants.Values;
-using SkinDesign.AppSupport;
 using SkinDesign.PelvoLia.GroupBox;
 using System.ComponentModel;
 using System.Drawing;

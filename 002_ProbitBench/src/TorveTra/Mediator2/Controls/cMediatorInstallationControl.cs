@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using SkinDesign.PelvoLia.Button;
-using PelvoLia.MediatorComboboxInt;
 using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
 

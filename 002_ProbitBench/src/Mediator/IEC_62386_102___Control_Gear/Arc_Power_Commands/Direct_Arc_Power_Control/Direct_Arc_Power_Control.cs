@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ProbitConstants.DALI;
-using BravilixAPI2;
-using BravilixAPI2.Backward_Frames;
 
 namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands.Direct_Arc_Power_Control
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ProbitConstants.DALI;
-using BravilixAPI2;
-using BravilixAPI2.Backward_Frames;
 
 namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands.Indirect_Arc_Power_Control
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 
 using System.Windows.Forms;
 
-using MediatorInterface;
 
 using ProbitConstants.DALI;
-using ProbitAPI2;
 using SkinDesign.PelvoLia.CheckBox;
 
 using eDaliCommand = ProbitConstants.DALI.Constants.eDaliCommand;

@@ -2,10 +2,7 @@ using System;
 using SkinDesign.PelvoLia.Button;
 using SkinDesign.PelvoLia.Panel;
 using SkinDesign.PelvoLia.GroupBox;
-using PelvoLia.TextBox;
-using cAddress = LibraryResources.BravilixAddress;
 using System.Windows.Forms;
-using LibraryResources;
 
 namespace Mediator.IEC_62386_102___Control_Gear.Configuration_Commands.Groups
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ProbitConstants;
+using DALI = ProbitConstants.DALI;
 
 namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands.Status
 {

@@ -4,8 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using static ProbitConstants.DALI.Constants;
-using ProbitSupport.DLI_Commands;
-using SequencesDLLInterface;
+using ProbitConstants.DALI;
 
 namespace Mediator.IEC_62386_102___Control_Gear.Special_Commands.Addressing_Commands
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Mediator.Remote;
 using ProbitConstants.DALI;
 
 namespace Mediator.IEC_62386_102___Control_Gear.Special_Commands.DTR

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 
 
 using ProbitConstants.DALI;
-using ProbitConstants.Dali.Helpers;
 
-using Helper_Functions.Convert;
 
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using static ProbitConstants.DALI.Constants;
-using cMR = Mediator.Cast.Mediator;
 
 namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands.Read_Memory.Bank_1
 {
