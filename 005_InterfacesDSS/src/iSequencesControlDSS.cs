@@ -1,4 +1,3 @@
-using GeneralInterfaces;
 using ProbitConstants.Probit.DSSDefines;
 
 namespace InterfacesDSS

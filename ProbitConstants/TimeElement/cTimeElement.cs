@@ -29,10 +29,10 @@ namespace ProbitConstants.TimeElement
 
     public enum eTimeStreamID
     {
-        DALI_DATA,
-        SESSION_DATA,
-        TIME_EVENT_DATA,
-        TIMING_DATA,
+        TIMING_DATA = 0,
+        DALI_DATA = 1,
+        SESSION_DATA = 3,
+        TIME_EVENT_DATA = 9,
     }
 
     /// <summary>

@@ -1,11 +1,5 @@
-using System;
-using MeasurementAPI;
-using InterfacesEd1;
-using InterfacesKNX;
-using InterfacesGears;
-using InterfacesDSS;
-using SupportLibrary.Enum;
 using GearsDefines = ProbitConstants.Probit.GearsDefines;
+using SupportLibrary.Enum;
 using ProbitConstants.DALI;
 
 namespace ProbitBench

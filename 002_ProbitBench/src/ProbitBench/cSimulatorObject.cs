@@ -1,9 +1,4 @@
 using GearsDefines = ProbitConstants.Probit.GearsDefines;
-using System;
-using System.IO.Ports;
-using System.Net.Sockets;
-using System.Runtime.Remoting.Messaging;
-using System.Windows.Forms;
 
 namespace ProbitBench
 {

@@ -85,9 +85,9 @@ namespace ProbitConstants.DALI.Timings2
         /// <summary>End of the transmitter window of a backward frame.</summary>
         public static double GetRecommendedMinTimeout() { return BF_IDLE_TIME_AFTER_NF_MAX_IN_US; }
 
-        public static double Ed2Max_MaxForwardFrameIdleTime() { return BF_IDLE_TIME_AFTER_NF_MAX_IN_US; }
+        public static uint Ed2Max_MaxForwardFrameIdleTime() { return (uint)BF_IDLE_TIME_AFTER_NF_MAX_IN_US; }
 
-        public static double Ed2Max_MaxTimeoutForwardFrameIdleTime() { return Ed2Tolerance_DRSIsAFCFrameMinIdleTime; }
+        public static uint Ed2Max_MaxTimeoutForwardFrameIdleTime() { return (uint)Ed2Tolerance_DRSIsAFCFrameMinIdleTime; }
 
         /// <summary>Te more when the previous frame is known and its last bit is 1 (its last edge is mid-bit).</summary>
         private static double LastBitExtra(bool previous_found, uint previous_frame)

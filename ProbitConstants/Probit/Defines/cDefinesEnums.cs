@@ -375,6 +375,7 @@ namespace ProbitConstants.Probit.Defines
             ED2_SEND_END_DETECTION = 6,
             ED2_SEND_SEQUENCE = 7,
             ED2_REPEAT = 8,
+            UNKNOWN = 255,
         }
     }
 

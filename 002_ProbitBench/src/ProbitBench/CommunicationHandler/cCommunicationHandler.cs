@@ -2826,7 +2826,7 @@ namespace ProbitBench.CommunicationHandler
             {
                 int? measure_channel = null;
                 string measure_unit = null;
-                double? measure_value = extech_frame.GetValue(ref measure_channel, ref measure_unit);
+                double? measure_value = extech_frame.GetValue(out measure_channel, out measure_unit);
 
                 if (measure_channel.HasValue)
                 {

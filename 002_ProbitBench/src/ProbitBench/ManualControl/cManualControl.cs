@@ -780,13 +780,13 @@ namespace ProbitBench.ManualControl
                 {
                     switch (cProbitFramework.cProbitDeviceData.external_trigger_coupling_mode)
                     {
-                        case (ushort)(cDeviceDataEnums.eExternalTriggerCouplingMode.NONE):
+                        case (byte)(cDeviceDataEnums.eExternalTriggerCouplingMode.NONE):
                             m_gui_hook.ExternalTriggerPortLinkSelectBox.SelectedIndex = 0;
                             break;
-                        case (ushort)(cDeviceDataEnums.eExternalTriggerCouplingMode.DUT_POWER_CONNECT):
+                        case (byte)(cDeviceDataEnums.eExternalTriggerCouplingMode.DUT_POWER_CONNECT):
                             m_gui_hook.ExternalTriggerPortLinkSelectBox.SelectedIndex = 7;
                             break;
-                        case (ushort)(cDeviceDataEnums.eExternalTriggerCouplingMode.DIGITAL_SWITCH):
+                        case (byte)(cDeviceDataEnums.eExternalTriggerCouplingMode.DIGITAL_SWITCH):
                             // Only parameters 0..5 map to "Digital switch 1..6". For example,
                             // parameter 2 selects index 3. Any other value leaves the box
                             // unselected.
@@ -815,13 +815,13 @@ namespace ProbitBench.ManualControl
                 {
                     switch (cProbitFramework.cProbitDeviceData.external_trigger_coupling_mode)
                     {
-                        case (ushort)(cDeviceDataEnums.eExternalTriggerCouplingMode.NONE):
+                        case (byte)(cDeviceDataEnums.eExternalTriggerCouplingMode.NONE):
                             m_gui_hook.ExternalTriggerPortLinkSelectBox.SelectedIndex = 0;
                             break;
-                        case (ushort)(cDeviceDataEnums.eExternalTriggerCouplingMode.DUT_POWER_CONNECT):
+                        case (byte)(cDeviceDataEnums.eExternalTriggerCouplingMode.DUT_POWER_CONNECT):
                             m_gui_hook.ExternalTriggerPortLinkSelectBox.SelectedIndex = 5;
                             break;
-                        case (ushort)(cDeviceDataEnums.eExternalTriggerCouplingMode.DIGITAL_SWITCH):
+                        case (byte)(cDeviceDataEnums.eExternalTriggerCouplingMode.DIGITAL_SWITCH):
                             // Lab2 exposes only four switches, so only parameters 0..3 map to
                             // indices 1..4.
                             if (cProbitFramework.cProbitDeviceData.external_trigger_coupling_mode_parameter >= 0 && cProbitFramework.cProbitDeviceData.external_trigger_coupling_mode_parameter <= 3)
@@ -833,7 +833,7 @@ namespace ProbitBench.ManualControl
                                 m_gui_hook.ExternalTriggerPortLinkSelectBox.SelectedIndex = -1;
                             }                            
                             break;
-                        case (ushort)(cDeviceDataEnums.eExternalTriggerCouplingMode.SUPPLY_ADVANCED_MEASUREMENT):
+                        case (byte)(cDeviceDataEnums.eExternalTriggerCouplingMode.SUPPLY_ADVANCED_MEASUREMENT):
                             if (cProbitFramework.cProbitDeviceData.external_trigger_coupling_mode_parameter >= 0 && cProbitFramework.cProbitDeviceData.external_trigger_coupling_mode_parameter <= 1)
                             {
                                 // Parameter 0 selects index 6 (monitor in) and parameter 1 selects
@@ -1526,7 +1526,7 @@ namespace ProbitBench.ManualControl
             {
                 cSessionResult result = null;                
 
-                m_com_handler.OpenNewApplicationSession(m_app_id, cApplicationSession.eSessionRetries.NO_RETRY, ref result);
+                m_com_handler.OpenNewApplicationSession(m_app_id, eSessionRetries.NO_RETRY, ref result);
                 if (low_level != null)
                 {
                     PBInterface.SetTransmitterLowLevel(m_app_id, (double)low_level, ref result);

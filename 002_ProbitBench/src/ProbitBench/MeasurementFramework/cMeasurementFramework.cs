@@ -914,7 +914,7 @@ namespace ProbitBench.MeasurementFramework
             int sync = 0;
             if (m_light_measurement_api != null)
             {
-                m_light_measurement_api.GetCommunicationCounter(out checksum_errors, out sync);
+                m_light_measurement_api.GetCommunicationCounter(ref checksum_errors, ref sync);
             }
             return checksum_errors;
         }        
@@ -924,7 +924,7 @@ namespace ProbitBench.MeasurementFramework
             int sync = 0;
             if (m_light_measurement_api != null)
             {
-                m_light_measurement_api.GetCommunicationCounter(out checksum_errors, out sync);
+                m_light_measurement_api.GetCommunicationCounter(ref checksum_errors, ref sync);
             }
             return sync;
         }
@@ -967,7 +967,7 @@ namespace ProbitBench.MeasurementFramework
             int sync = 0;
             if (m_colour_measurement_api != null)
             {
-                m_colour_measurement_api.GetCommunicationCounter(out checksum_errors, out sync);
+                m_colour_measurement_api.GetCommunicationCounter(ref checksum_errors, ref sync);
             }
             return checksum_errors;
         }
@@ -978,7 +978,7 @@ namespace ProbitBench.MeasurementFramework
             int sync = 0;
             if (m_colour_measurement_api != null)
             {
-                m_colour_measurement_api.GetCommunicationCounter(out checksum_errors, out sync);
+                m_colour_measurement_api.GetCommunicationCounter(ref checksum_errors, ref sync);
             }
             return sync;
         }

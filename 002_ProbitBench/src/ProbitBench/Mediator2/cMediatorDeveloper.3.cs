@@ -1,6 +1,4 @@
-using DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using DALI.Helper.DALIHelper;
 using ProbitConstants.DALI.Helper2;
 using ProbitBench.MediatorWrapper;
 using SkinDesign.PelvoLia.MediaCheckButton;
@@ -304,7 +302,7 @@ namespace ProbitBench.Mediator2
             var control = default(cMediaCheckButton);
 
             // The handler does nothing unless the sender can be cast to cMediaCheckButton.
-            if (cSafe.CastTo(sender, out control))
+            if (cSafe.CastTo(sender, ref control))
             {
                 bool @checked = control.Checked;
 

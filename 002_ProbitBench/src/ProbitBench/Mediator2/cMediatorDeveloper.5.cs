@@ -1,9 +1,5 @@
-using Falcon.Access;
-using Falcon.TypeEd2;
-using Falcon.TypeED2.Core.Driver;
 using ProbitBench.Mediator2.Controls;
 using ProbitBench.Mediator2.Toolbox;
-using ProbitBench.Tabs;
 using ProbitConstants;
 using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;

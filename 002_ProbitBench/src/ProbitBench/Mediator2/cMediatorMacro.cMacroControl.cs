@@ -3,7 +3,6 @@ using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.MacroControl;
 using ProbitConstants.MacroInterface;
-using ProbitConstants.Others.Constants;
 using SupportLibrary.MessageBox;
 using System;
 using System.Drawing;

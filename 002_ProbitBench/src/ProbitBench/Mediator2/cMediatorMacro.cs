@@ -6,7 +6,6 @@ using ProbitConstants.MacroControl;
 using ProbitConstants.MacroInterface;
 using SkinDesign.PelvoLia.Form;
 using SupportLibrary.File;
-using SupportLibrary.Logger;
 using SupportLibrary.MessageBox;
 using SupportLibrary.Strings;
 using SupportLibrary.Threading;

@@ -17,7 +17,6 @@ using ProbitBench.ProbitFramework;
 using ProbitBench.WrapperFramework;
 using SupportLibrary.Threading;
 
-using ProbitBench.ToolDisplay;
 using SkinDesign.PelvoLia.Panel;
 using SkinDesign.PelvoLia.Form;
 using System.Drawing;

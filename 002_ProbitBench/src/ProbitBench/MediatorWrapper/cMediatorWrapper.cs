@@ -1135,7 +1135,7 @@ namespace ProbitBench.MediatorWrapper
                     cProgressWindow pw = new cProgressWindow();
                     try
                     {
-                        result = pw.Read(m_com_handler, filename, loadstream);
+                        result = pw.Read(m_com_handler, filename, 0, loadstream);
                     }
                     catch
                     {

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using ProbitBench.CommunicationHandler;
 using ProbitBench.ProbitFramework;
 using System.Diagnostics;
 using ProbitBench.CommunicationHandler.TimeStream;

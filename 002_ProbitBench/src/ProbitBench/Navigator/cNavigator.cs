@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using PelvoLia.TriStateTreeView;
 using SupportLibrary.MessageBox;
-using ProbitBench.CommunicationHandler;
 using ProbitBench.ProbitFramework;
 using System.Collections.Generic;
 using System.IO;

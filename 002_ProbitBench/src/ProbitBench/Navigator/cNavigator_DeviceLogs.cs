@@ -7,7 +7,6 @@ using SupportLibrary.File;
 using PelvoLia.StringTable;
 using SupportLibrary.MessageBox;
 using ProbitConstants.Tag.Defines;
-using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.TimeStream;
 using ProbitBench.ProbitFramework;
 using ProbitBench.CommunicationHandler.StreamDefines;
@@ -52,7 +51,7 @@ namespace ProbitBench.Navigator
             {
               cStringLine line = CreateDeviceLogEventLine(m_selected_device_log_info.m_stream_system_events[i]);
               if (line != null)
-                DeviceLogContentGrid.AddLine(0, ref line);
+                DeviceLogContentGrid.AddLine(0, ref line, false);
             }
             // Trimmed once after the whole batch is inserted rather than after every line.
             DeviceLogContentGrid.TrimList();
@@ -151,7 +150,7 @@ namespace ProbitBench.Navigator
             foreach (TreeNode node in tree.Nodes)
             {
               if (node != top_most_parent_node && node != null)
-                tree.SetChecked(node, cTriStateTreeView.eCheckState.Unchecked, and_all_childs: true);
+                tree.SetChecked(node, cTriStateTreeView.eCheckState.Unchecked, true);
             }
           }
         }
@@ -194,7 +193,7 @@ namespace ProbitBench.Navigator
             foreach (TreeNode node in tree.Nodes)
             {
               if (node != top_most_parent_node && node != null)
-                tree.SetChecked(node, cTriStateTreeView.eCheckState.Unchecked, and_all_childs: true);
+                tree.SetChecked(node, cTriStateTreeView.eCheckState.Unchecked, true);
             }
           }
           // Setting the check state here raises BeforeCheck and AfterCheck in turn, which reload
@@ -255,7 +254,7 @@ namespace ProbitBench.Navigator
             if (m_dali_events_loaded_from_device_log_once)
             {
               dali_events_stream = new cTimeStream(
-                (uint)cStreamDefines.cVersionStreamContent.DaliEventStreamV2,
+                cStreamDefines.cVersionStreamContent.DaliEventStreamV2,
                 cStreamDefines.GetStreamSize(cStreamDefines.cVersionStreamContent.DaliEventStreamV2),
                 null
                 );
@@ -266,7 +265,7 @@ namespace ProbitBench.Navigator
               for (int i = max - 1; i >= 0; i--)
               {
                 cGlobalApplication.m_com_handler.ProbitUpdateReceiveEvent_ProbitSite(
-                  m_dali_events_loaded_from_device_log.m_events[i].CreateProbitFrame((uint)i),
+                  m_dali_events_loaded_from_device_log.m_events[i].CreateProbitFrame(i),
                   m_dali_events_loaded_from_device_log.m_events[i].GetAdditionalData(),
                   m_dali_events_loaded_from_device_log.m_events[i].m_event_timestamp.GetDateTime(milliseconds_format: false),
                   dali_events_stream,
@@ -286,7 +285,7 @@ namespace ProbitBench.Navigator
           //--------------------------------
           // System events export to XML
           cTimeStream system_events_stream = new cTimeStream(
-            (uint)cStreamDefines.cVersionStreamContent.SystemEventStreamV1,
+            cStreamDefines.cVersionStreamContent.SystemEventStreamV1,
             cStreamDefines.GetStreamSize(cStreamDefines.cVersionStreamContent.SystemEventStreamV1),
             null
             );

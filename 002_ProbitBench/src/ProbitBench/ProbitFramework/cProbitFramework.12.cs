@@ -138,7 +138,7 @@ namespace ProbitBench.ProbitFramework
                     {
                         // The top bit of m_report_found_devices is masked off, so only the low 15
                         // bits are used as the device count for the minimum size.
-                        num_bytes = cReportFile.GetMinimumSize(file_report_format_type, (ushort)(this.m_meta[file_index].m_report_found_devices & 0x7FFF));
+                        num_bytes = (ulong)cReportFile.GetMinimumSize(file_report_format_type, (ushort)(this.m_meta[file_index].m_report_found_devices & 0x7FFF));
                     }
                     else
                     {

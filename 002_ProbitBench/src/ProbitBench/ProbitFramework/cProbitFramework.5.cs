@@ -640,7 +640,7 @@ namespace ProbitBench.ProbitFramework
             }
             else if (l_callback_type == cCommunicationHandler.eCallbackParameterType.STORAGE_BLOCK_BUFFER_DATA)
             {
-                List<cTimeElement.sData> l_data = (List<cTimeElement.sData>)o[1];
+                List<sData> l_data = (List<sData>)o[1];
 
                 int l_current_packet_index = 0;
                 while (l_current_packet_index < l_data.Count)
@@ -722,7 +722,7 @@ namespace ProbitBench.ProbitFramework
             }
             else if (l_callback_type == cCommunicationHandler.eCallbackParameterType.STORAGE_BLOCK_DOWNLOAD_DATA)
             {
-                List<cTimeElement.sData> l_data = (List<cTimeElement.sData>)o[1];
+                List<sData> l_data = (List<sData>)o[1];
 
                 int l_current_packet_index = 0;
                 while (l_current_packet_index < l_data.Count)

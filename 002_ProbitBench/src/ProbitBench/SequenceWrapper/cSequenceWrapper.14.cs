@@ -770,7 +770,7 @@ namespace ProbitBench.SequenceWrapper
 
             // Each element is copied before it is appended, so the caller's list does not share
             // objects with the monitor queue. Existing entries in protocol are kept.
-            List<cDALISnifferMonitorData> hardware_monitor_elements = m_com_handler.m_drs.GetAllSnifferMonitorElements(clear_monitor: true);
+            List<cDALISnifferMonitorData> hardware_monitor_elements = m_com_handler.m_drs.GetAllSnifferMonitorElements(stop: true);
             if(hardware_monitor_elements != null)
             {
                 if(protocol == null)
@@ -806,9 +806,9 @@ namespace ProbitBench.SequenceWrapper
                 return false;
             }
 
-            // This is the same as stop, except clear_monitor is false, so the monitor keeps its
+            // This is the same as DALISnifferStopMonitor, except stop is false, so the monitor keeps its
             // data and keeps recording.
-            List<cDALISnifferMonitorData> hardware_monitor_elements = m_com_handler.m_drs.GetAllSnifferMonitorElements(clear_monitor: false);
+            List<cDALISnifferMonitorData> hardware_monitor_elements = m_com_handler.m_drs.GetAllSnifferMonitorElements(stop: false);
             if (hardware_monitor_elements != null)
             {
                 if (protocol == null)
@@ -900,7 +900,7 @@ namespace ProbitBench.SequenceWrapper
                 List<FalconAccess.cFalconAccess.cGroupMonitorData>  protocol_knx = null;
                 // Clearing the Falcon protocol here ends the monitor. New entries are appended to
                 // the caller's list, and existing entries are kept.
-                cFalconFramework.FalconInterface.GetGroupMonitorProtocol(ref protocol_knx, clear_monitor: true);
+                cFalconFramework.FalconInterface.GetGroupMonitorProtocol(ref protocol_knx, stop: true);
 
                 if(protocol_knx != null)
                 {
@@ -935,7 +935,7 @@ namespace ProbitBench.SequenceWrapper
             {
                 List<FalconAccess.cFalconAccess.cGroupMonitorData> protocol_knx = null;
                 // The Falcon protocol is left in place, so later reads return these entries again.
-                cFalconFramework.FalconInterface.GetGroupMonitorProtocol(ref protocol_knx, clear_monitor: false);
+                cFalconFramework.FalconInterface.GetGroupMonitorProtocol(ref protocol_knx, stop: false);
 
                 if (protocol_knx != null)
                 {

@@ -13,8 +13,6 @@ using ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;
 using SupportLibrary.Delegates;
 using SupportLibrary.Time;
-using InterfacesEd1Defines = InterfacesEd1.Defines;
-using InterfacesEd2Defines = InterfacesEd2.Defines;
 
 namespace ProbitBench.SequenceWrapper
 {

@@ -67,7 +67,7 @@ namespace ProbitBench.SequenceWrapper
     setup_duration_in_ms += ProbitBench.ProbitFramework.cProbitFramework.cProbitDeviceInformation.GetSetupDuration(dd);
    return dev_data;
   }
-public bool ConnectDALI(GeneralInterfaces.eQool connect, GeneralInterfaces.eBoolDefault use_connect_delay)
+public bool ConnectDALI(GeneralInterfaces.eQool connect, GeneralInterfaces.eBoolDefault use_connect_delay = GeneralInterfaces.eBoolDefault.DEFAULT)
 {
  return ConnectDALI(connect, use_connect_delay, false);
 }
@@ -150,7 +150,7 @@ private bool ConnectDALI(GeneralInterfaces.eQool connect, GeneralInterfaces.eBoo
   return ret;
  }
 }
-public bool ChangePolarity(GeneralInterfaces.eQool invert, GeneralInterfaces.eBoolDefault use_switch_delay)
+public bool ChangePolarity(GeneralInterfaces.eQool invert, GeneralInterfaces.eBoolDefault use_switch_delay = GeneralInterfaces.eBoolDefault.DEFAULT)
 {
  if (invert == GeneralInterfaces.eQool.IGNORE)
   return true;
@@ -406,7 +406,7 @@ private bool ExternalSupplyOnDUT(GeneralInterfaces.eQool on, string test_name, s
   return ret;
  }
 }
-private bool ExternalSupplyOnDUTSourceSelect(bool dc_mode, bool use_ssr)
+private bool ExternalSupplyOnDUTSourceSelect(bool dc_mode, bool use_ssr = false)
 {
  // Source selection applies to ProbitLab2 only. On other testers the step is skipped and reported
  // as passed without a message.

@@ -390,8 +390,8 @@ namespace ProbitBench.SequenceWrapper
                 some_outputs_short_circuit, battery_connected, dali_bus_short_circuit, dali_bus_load, allow_current_measurement);
         }
 
-        private void SetDefaultStateStopBasic(eQool power_on_dut, eQool dali_connected, eQool bps_enable, eQool all_outputs_connected, eQool some_outputs_connected, 
-            eQool all_outputs_short_circuit, eQool some_outputs_short_circuit, eQool battery_connected, eQool dali_bus_short_circuit, eQool dali_bus_load, eQool allow_current_measurement)
+        private void SetDefaultStateStopBasic(eQool power_on_dut = default(eQool), eQool dali_connected = default(eQool), eQool bps_enable = default(eQool), eQool all_outputs_connected = default(eQool), eQool some_outputs_connected = default(eQool), 
+            eQool all_outputs_short_circuit = default(eQool), eQool some_outputs_short_circuit = default(eQool), eQool battery_connected = default(eQool), eQool dali_bus_short_circuit = default(eQool), eQool dali_bus_load = default(eQool), eQool allow_current_measurement = default(eQool))
         {
             SetMessageEventStepFormat(null, null, null, null);
             SuppressMessagesHighPriority(true);

@@ -213,7 +213,7 @@ namespace ProbitBench.SequenceWrapper
         /// Null is treated as false. The setting is stored first, so it is kept even when no
         /// communication handler or DRS exists yet to apply it.
         /// </summary>
-        public void SetMultiMasterTransmitterMode(bool? enable_multi_master_transmitter_mode)
+        public void SetMultiMasterTransmitterMode(bool? enable_multi_master_transmitter_mode = null)
         {
             if(!enable_multi_master_transmitter_mode.HasValue)
             {
@@ -236,7 +236,7 @@ namespace ProbitBench.SequenceWrapper
         /// Null or values under 450 ms are clamped to 450. For example, 200 becomes 450 and 800
         /// stays 800.
         /// </summary>
-        public void SetExtendedReceiverStartupTimeAfterPowerOn(double? extended_receiver_startup_time_in_ms)
+        public void SetExtendedReceiverStartupTimeAfterPowerOn(double? extended_receiver_startup_time_in_ms = null)
         {
             if ((!extended_receiver_startup_time_in_ms.HasValue) || (extended_receiver_startup_time_in_ms < 450))
             {

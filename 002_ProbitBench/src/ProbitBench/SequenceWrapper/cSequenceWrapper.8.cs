@@ -37,6 +37,10 @@ namespace ProbitBench.SequenceWrapper
         {
             return cDALIHelper.GetVersionNumber(v);
         }
+        public double GetIEC62386Version()
+        {
+            return cBasicTestsequenceParameters.m_used_edition;
+        }
 
         //***************************************************
         //**** generic test parameters

@@ -102,7 +102,7 @@ namespace ProbitBench.SequenceWrapper
         /// <summary>
         /// Overload for an immediate, non-macro stage change.
         /// </summary>
-        private bool SetTransmitterStage(cDeviceDataEnums.eTransmitterStageSelect? transmitter_stage, GeneralInterfaces.eBoolDefault use_set_delay)
+        private bool SetTransmitterStage(cDeviceDataEnums.eTransmitterStageSelect? transmitter_stage = null, GeneralInterfaces.eBoolDefault use_set_delay = GeneralInterfaces.eBoolDefault.DEFAULT)
         {
             return SetTransmitterStage(transmitter_stage, use_set_delay, false);
         }

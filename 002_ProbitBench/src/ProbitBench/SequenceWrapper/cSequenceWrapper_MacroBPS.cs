@@ -681,7 +681,7 @@ namespace ProbitBench.SequenceWrapper
             return success;
         }
 
-        private bool SetTriggerOutput(eQool on, cDeviceDataEnums.eExternalTriggerCouplingMode? coupling_mode, ushort? coupling_mode_parameter, bool as_macro)
+        private bool SetTriggerOutput(eQool on, cDeviceDataEnums.eExternalTriggerCouplingMode? coupling_mode = null, ushort? coupling_mode_parameter = null, bool as_macro = false)
         {
             // UNCHANGED leaves the output as it is and reports success without logging a step.
             if (on == eQool.BOOL_UNCHANGED)

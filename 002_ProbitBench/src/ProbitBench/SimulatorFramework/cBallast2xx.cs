@@ -1,4 +1,5 @@
 using ProbitConstants;
+using ProbitConstants.Probit.Defines;
 using ProbitConstants.Probit.GearsDefines;
 
 namespace ProbitBench.SimulatorFramework
@@ -14,6 +15,21 @@ namespace ProbitBench.SimulatorFramework
         public bool? m_device_type_dummy_response_enabled;
         public byte? m_extended_version_number;
 
+        // 207 (LED modules) and 209 (colour control) values; the gear keeps m_207 and m_209 as
+        // cBallast2xx, so they are declared here.
+        public bool? m_ac_supply_is_possible, m_dc_supply_is_possible, m_led_module_integrated, m_led_power_supply_integrated, m_gear_type_unused_bit_4, m_gear_type_unused_bit_5, m_gear_type_unused_bit_6, m_gear_type_unused_bit_7, m_pwm_mode_is_possible, m_am_mode_is_possible, m_output_current_control_is_possible, m_high_current_pulse_mode_is_possible, m_possible_operating_modes_unused_bit_4, m_possible_operating_modes_unused_bit_5, m_possible_operating_modes_unused_bit_6, m_possible_operating_modes_unused_bit_7, m_short_circuit_detection_supported, m_open_circuit_detection_supported, m_load_decrease_detection_supported, m_load_increase_detection_supported, m_current_protector_supported, m_thermal_shutdown_supported, m_thermal_overload_supported, m_physical_selection_supported;
+        public bool? m_short_circuit, m_open_circuit, m_load_decrease, m_load_increase, m_current_protector_is_active, m_thermal_shutdown, m_thermal_overload, m_pwm_mode_is_active, m_am_mode_is_active, m_output_is_current_controlled, m_high_current_pulse_mode_is_active, m_operating_mode_unused_bit_5, m_operating_mode_unused_bit_6, m_operating_mode_unused_bit_7, m_current_protector_enabled, m_reference_measurement_failed, m_non_logarithmic_dimming_curve_is_active, m_reference_measurement_enabled, m_reference_measurement_should_fail;
+        public bool? m_gear_features_reserved_bit1, m_gear_features_reserved_bit2, m_gear_features_reserved_bit3, m_gear_features_reserved_bit4, m_gear_features_reserved_bit5, m_auto_calibration_supported, m_auto_calibration_recovery_supported, m_xy_capable, m_tc_capable, m_automatic_activation, m_xy_out_of_range, m_tc_out_of_range, m_auto_calibration_running, m_auto_calibration_successful, m_xy_active, m_tc_active, m_primary_n_active, m_rgbwaf_active, m_calibration_enabled, m_calibration_should_fail;
+        public byte? m_physical_min_level_linear, m_minimum_fast_fade_time, m_fast_fade_time, m_dimming_curve, m_number_of_primaries, m_number_of_rgbwaf_channels;
+        public ushort? m_reference_measurement_duration, m_calibration_duration, m_physical_coolest, m_physical_warmest, m_coolest, m_warmest;
+        public cExtendedColourInfo m_most_recent_colour, m_actual_colour, m_temporary_colour, m_report_colour;
+        public cColourInfo m_power_on_colour, m_system_failure_colour;
+        public cColourInfo[] m_scene_colour = new cColourInfo[16];
+        public ushort?[] m_x_coordinate_of_primary = new ushort?[6];
+        public ushort?[] m_y_coordinate_of_primary = new ushort?[6];
+        public ushort?[] m_ty_of_primary = new ushort?[6];
+        public byte?[] m_assigned_colour = new byte?[6];
+
         /// <summary>
         /// Passing false leaves every field as it is, so a new object keeps nulls. Passing true
         /// writes the default values below.
@@ -28,6 +44,100 @@ namespace ProbitBench.SimulatorFramework
             m_device_type_application_enabled = true;
             m_device_type_dummy_response_enabled = false;
             m_extended_version_number = 1;
+            m_ac_supply_is_possible = false;
+            m_dc_supply_is_possible = false;
+            m_led_module_integrated = false;
+            m_led_power_supply_integrated = false;
+            m_gear_type_unused_bit_4 = false;
+            m_gear_type_unused_bit_5 = false;
+            m_gear_type_unused_bit_6 = false;
+            m_gear_type_unused_bit_7 = false;
+            m_pwm_mode_is_possible = false;
+            m_am_mode_is_possible = false;
+            m_output_current_control_is_possible = false;
+            m_high_current_pulse_mode_is_possible = false;
+            m_possible_operating_modes_unused_bit_4 = false;
+            m_possible_operating_modes_unused_bit_5 = false;
+            m_possible_operating_modes_unused_bit_6 = false;
+            m_possible_operating_modes_unused_bit_7 = false;
+            m_short_circuit_detection_supported = false;
+            m_open_circuit_detection_supported = false;
+            m_load_decrease_detection_supported = false;
+            m_load_increase_detection_supported = false;
+            m_current_protector_supported = false;
+            m_thermal_shutdown_supported = false;
+            m_thermal_overload_supported = false;
+            m_physical_selection_supported = false;
+            m_short_circuit = false;
+            m_open_circuit = false;
+            m_load_decrease = false;
+            m_load_increase = false;
+            m_current_protector_is_active = false;
+            m_thermal_shutdown = false;
+            m_thermal_overload = false;
+            m_pwm_mode_is_active = false;
+            m_am_mode_is_active = false;
+            m_output_is_current_controlled = false;
+            m_high_current_pulse_mode_is_active = false;
+            m_operating_mode_unused_bit_5 = false;
+            m_operating_mode_unused_bit_6 = false;
+            m_operating_mode_unused_bit_7 = false;
+            m_current_protector_enabled = false;
+            m_reference_measurement_failed = false;
+            m_non_logarithmic_dimming_curve_is_active = false;
+            m_reference_measurement_enabled = false;
+            m_reference_measurement_should_fail = false;
+            m_gear_features_reserved_bit1 = false;
+            m_gear_features_reserved_bit2 = false;
+            m_gear_features_reserved_bit3 = false;
+            m_gear_features_reserved_bit4 = false;
+            m_gear_features_reserved_bit5 = false;
+            m_auto_calibration_supported = false;
+            m_auto_calibration_recovery_supported = false;
+            m_xy_capable = true;
+            m_tc_capable = true;
+            m_automatic_activation = false;
+            m_xy_out_of_range = false;
+            m_tc_out_of_range = false;
+            m_auto_calibration_running = false;
+            m_auto_calibration_successful = false;
+            m_xy_active = false;
+            m_tc_active = true;
+            m_primary_n_active = false;
+            m_rgbwaf_active = false;
+            m_calibration_enabled = false;
+            m_calibration_should_fail = false;
+            m_physical_min_level_linear = 1;
+            m_minimum_fast_fade_time = 27;
+            m_fast_fade_time = 0;
+            m_dimming_curve = 0;
+            m_number_of_primaries = 0;
+            m_number_of_rgbwaf_channels = 0;
+            m_reference_measurement_duration = 0;
+            m_calibration_duration = 0;
+            m_physical_coolest = 153;
+            m_physical_warmest = 370;
+            m_coolest = 153;
+            m_warmest = 370;
+            // Colour values start as MASK (0xFFFF, "no change") of the colour temperature type;
+            // limits of the Tc range are 6500 K (153 mirek) and 2700 K (370 mirek).
+            m_most_recent_colour = new cExtendedColourInfo(cColourEnums.eColourType.COLOUR_TYPE_TC, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF);
+            m_actual_colour = new cExtendedColourInfo(cColourEnums.eColourType.COLOUR_TYPE_TC, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF);
+            m_temporary_colour = new cExtendedColourInfo(cColourEnums.eColourType.COLOUR_TYPE_TC, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF);
+            m_report_colour = new cExtendedColourInfo(cColourEnums.eColourType.COLOUR_TYPE_TC, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF);
+            m_power_on_colour = new cColourInfo(cColourEnums.eColourType.COLOUR_TYPE_TC, 0xFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF);
+            m_system_failure_colour = new cColourInfo(cColourEnums.eColourType.COLOUR_TYPE_TC, 0xFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF);
+            for (int idx = 0; idx < 16; idx++)
+            {
+                m_scene_colour[idx] = new cColourInfo(cColourEnums.eColourType.COLOUR_TYPE_TC, 0xFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF);
+            }
+            for (int idx = 0; idx < 6; idx++)
+            {
+                m_x_coordinate_of_primary[idx] = 0xFFFF;
+                m_y_coordinate_of_primary[idx] = 0xFFFF;
+                m_ty_of_primary[idx] = 0xFFFF;
+                m_assigned_colour[idx] = 0;
+            }
         }
         /// <summary>
         /// Reset function.
@@ -49,6 +159,95 @@ namespace ProbitBench.SimulatorFramework
                 result.m_device_type_application_enabled = this.m_device_type_application_enabled;
                 result.m_device_type_dummy_response_enabled = this.m_device_type_dummy_response_enabled;
                 result.m_extended_version_number = this.m_extended_version_number;
+                result.m_ac_supply_is_possible = this.m_ac_supply_is_possible;
+                result.m_dc_supply_is_possible = this.m_dc_supply_is_possible;
+                result.m_led_module_integrated = this.m_led_module_integrated;
+                result.m_led_power_supply_integrated = this.m_led_power_supply_integrated;
+                result.m_gear_type_unused_bit_4 = this.m_gear_type_unused_bit_4;
+                result.m_gear_type_unused_bit_5 = this.m_gear_type_unused_bit_5;
+                result.m_gear_type_unused_bit_6 = this.m_gear_type_unused_bit_6;
+                result.m_gear_type_unused_bit_7 = this.m_gear_type_unused_bit_7;
+                result.m_pwm_mode_is_possible = this.m_pwm_mode_is_possible;
+                result.m_am_mode_is_possible = this.m_am_mode_is_possible;
+                result.m_output_current_control_is_possible = this.m_output_current_control_is_possible;
+                result.m_high_current_pulse_mode_is_possible = this.m_high_current_pulse_mode_is_possible;
+                result.m_possible_operating_modes_unused_bit_4 = this.m_possible_operating_modes_unused_bit_4;
+                result.m_possible_operating_modes_unused_bit_5 = this.m_possible_operating_modes_unused_bit_5;
+                result.m_possible_operating_modes_unused_bit_6 = this.m_possible_operating_modes_unused_bit_6;
+                result.m_possible_operating_modes_unused_bit_7 = this.m_possible_operating_modes_unused_bit_7;
+                result.m_short_circuit_detection_supported = this.m_short_circuit_detection_supported;
+                result.m_open_circuit_detection_supported = this.m_open_circuit_detection_supported;
+                result.m_load_decrease_detection_supported = this.m_load_decrease_detection_supported;
+                result.m_load_increase_detection_supported = this.m_load_increase_detection_supported;
+                result.m_current_protector_supported = this.m_current_protector_supported;
+                result.m_thermal_shutdown_supported = this.m_thermal_shutdown_supported;
+                result.m_thermal_overload_supported = this.m_thermal_overload_supported;
+                result.m_physical_selection_supported = this.m_physical_selection_supported;
+                result.m_short_circuit = this.m_short_circuit;
+                result.m_open_circuit = this.m_open_circuit;
+                result.m_load_decrease = this.m_load_decrease;
+                result.m_load_increase = this.m_load_increase;
+                result.m_current_protector_is_active = this.m_current_protector_is_active;
+                result.m_thermal_shutdown = this.m_thermal_shutdown;
+                result.m_thermal_overload = this.m_thermal_overload;
+                result.m_pwm_mode_is_active = this.m_pwm_mode_is_active;
+                result.m_am_mode_is_active = this.m_am_mode_is_active;
+                result.m_output_is_current_controlled = this.m_output_is_current_controlled;
+                result.m_high_current_pulse_mode_is_active = this.m_high_current_pulse_mode_is_active;
+                result.m_operating_mode_unused_bit_5 = this.m_operating_mode_unused_bit_5;
+                result.m_operating_mode_unused_bit_6 = this.m_operating_mode_unused_bit_6;
+                result.m_operating_mode_unused_bit_7 = this.m_operating_mode_unused_bit_7;
+                result.m_current_protector_enabled = this.m_current_protector_enabled;
+                result.m_reference_measurement_failed = this.m_reference_measurement_failed;
+                result.m_non_logarithmic_dimming_curve_is_active = this.m_non_logarithmic_dimming_curve_is_active;
+                result.m_reference_measurement_enabled = this.m_reference_measurement_enabled;
+                result.m_reference_measurement_should_fail = this.m_reference_measurement_should_fail;
+                result.m_gear_features_reserved_bit1 = this.m_gear_features_reserved_bit1;
+                result.m_gear_features_reserved_bit2 = this.m_gear_features_reserved_bit2;
+                result.m_gear_features_reserved_bit3 = this.m_gear_features_reserved_bit3;
+                result.m_gear_features_reserved_bit4 = this.m_gear_features_reserved_bit4;
+                result.m_gear_features_reserved_bit5 = this.m_gear_features_reserved_bit5;
+                result.m_auto_calibration_supported = this.m_auto_calibration_supported;
+                result.m_auto_calibration_recovery_supported = this.m_auto_calibration_recovery_supported;
+                result.m_xy_capable = this.m_xy_capable;
+                result.m_tc_capable = this.m_tc_capable;
+                result.m_automatic_activation = this.m_automatic_activation;
+                result.m_xy_out_of_range = this.m_xy_out_of_range;
+                result.m_tc_out_of_range = this.m_tc_out_of_range;
+                result.m_auto_calibration_running = this.m_auto_calibration_running;
+                result.m_auto_calibration_successful = this.m_auto_calibration_successful;
+                result.m_xy_active = this.m_xy_active;
+                result.m_tc_active = this.m_tc_active;
+                result.m_primary_n_active = this.m_primary_n_active;
+                result.m_rgbwaf_active = this.m_rgbwaf_active;
+                result.m_calibration_enabled = this.m_calibration_enabled;
+                result.m_calibration_should_fail = this.m_calibration_should_fail;
+                result.m_physical_min_level_linear = this.m_physical_min_level_linear;
+                result.m_minimum_fast_fade_time = this.m_minimum_fast_fade_time;
+                result.m_fast_fade_time = this.m_fast_fade_time;
+                result.m_dimming_curve = this.m_dimming_curve;
+                result.m_number_of_primaries = this.m_number_of_primaries;
+                result.m_number_of_rgbwaf_channels = this.m_number_of_rgbwaf_channels;
+                result.m_reference_measurement_duration = this.m_reference_measurement_duration;
+                result.m_calibration_duration = this.m_calibration_duration;
+                result.m_physical_coolest = this.m_physical_coolest;
+                result.m_physical_warmest = this.m_physical_warmest;
+                result.m_coolest = this.m_coolest;
+                result.m_warmest = this.m_warmest;
+                if (this.m_most_recent_colour != null) cExtendedColourInfo.SetColour(ref result.m_most_recent_colour, this.m_most_recent_colour);
+                if (this.m_actual_colour != null) cExtendedColourInfo.SetColour(ref result.m_actual_colour, this.m_actual_colour);
+                if (this.m_temporary_colour != null) cExtendedColourInfo.SetColour(ref result.m_temporary_colour, this.m_temporary_colour);
+                if (this.m_report_colour != null) cExtendedColourInfo.SetColour(ref result.m_report_colour, this.m_report_colour);
+                if (this.m_power_on_colour != null) cColourInfo.SetColour(ref result.m_power_on_colour, this.m_power_on_colour);
+                if (this.m_system_failure_colour != null) cColourInfo.SetColour(ref result.m_system_failure_colour, this.m_system_failure_colour);
+                for (int idx = 0; idx < 16; idx++)
+                {
+                    if (this.m_scene_colour[idx] != null) cColourInfo.SetColour(ref result.m_scene_colour[idx], this.m_scene_colour[idx]);
+                }
+                this.m_x_coordinate_of_primary.CopyTo(result.m_x_coordinate_of_primary, 0);
+                this.m_y_coordinate_of_primary.CopyTo(result.m_y_coordinate_of_primary, 0);
+                this.m_ty_of_primary.CopyTo(result.m_ty_of_primary, 0);
+                this.m_assigned_colour.CopyTo(result.m_assigned_colour, 0);
             }
         }
 
@@ -60,10 +259,7 @@ namespace ProbitBench.SimulatorFramework
         internal cBallast2xx GetCopy()
         {
             cBallast2xx result = new cBallast2xx();
-            result.m_device_type_enabled = this.m_device_type_enabled;
-            result.m_device_type_application_enabled = this.m_device_type_application_enabled;
-            result.m_device_type_dummy_response_enabled = this.m_device_type_dummy_response_enabled;
-            result.m_extended_version_number = this.m_extended_version_number;
+            SetCopy(result);
             return result;
         }
     }

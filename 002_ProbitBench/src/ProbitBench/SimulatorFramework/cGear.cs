@@ -722,6 +722,31 @@ namespace ProbitBench.SimulatorFramework
         public ushort?[] m_gear_bit_timings = new ushort?[22];
         public ushort? m_min_gear_answer_delay;
         public ushort? m_max_gear_answer_delay;
+        public byte? m_gear_modus;
+        public byte?[] m_device_type_modus = new byte?[11];
+        internal cMemoryBanks m_memory_banks = new cMemoryBanks();
+        public bool m_visible;
+
+        public delegate void dSetVisible(int gear_number, bool visible);
+        private dSetVisible m_set_visible_callback;
+
+        /// <summary>
+        /// Setting it tells the callback given by SetVisibleCallback.
+        /// </summary>
+        public bool Visible
+        {
+            get { return m_visible; }
+            set
+            {
+                m_visible = value;
+                if (m_set_visible_callback != null) m_set_visible_callback(m_number, m_visible);
+            }
+        }
+
+        public bool DT202Enabled
+        {
+            get { return DT202Supported && (m_202.m_device_type_enabled == true); }
+        }
 
         public int Number { get { return m_number; } }
         public string Name
@@ -837,6 +862,15 @@ namespace ProbitBench.SimulatorFramework
 
         #endregion
 
+        /// <summary>
+        /// With call_now the callback is told the current visibility at once.
+        /// </summary>
+        public void SetVisibleCallback(dSetVisible set_visible_callback, bool call_now)
+        {
+            m_set_visible_callback = set_visible_callback;
+            if (call_now && m_set_visible_callback != null) m_set_visible_callback(m_number, m_visible);
+        }
+
         #region Init functions
 
         /// <summary>
@@ -864,6 +898,13 @@ namespace ProbitBench.SimulatorFramework
             // range.
             m_min_gear_answer_delay = 2916;
             m_max_gear_answer_delay = 9166;
+            // Gear modus 1 is a running gear; no device-type modus is set.
+            m_gear_modus = 1;
+            for (int idx = 0; idx < 11; idx++)
+            {
+                m_device_type_modus[idx] = 0;
+            }
+            m_memory_banks.Init(reset_values);
             m_102.Init(reset_values);
             m_201.Init(reset_values);
             m_202.Init(reset_values);
@@ -884,6 +925,7 @@ namespace ProbitBench.SimulatorFramework
         /// </summary>
         public void Reset()
         {
+            m_memory_banks.Reset();
             m_102.Reset();
             m_201.Reset();
             m_202.Reset();
@@ -922,6 +964,10 @@ namespace ProbitBench.SimulatorFramework
             }
             result.m_min_gear_answer_delay = m_min_gear_answer_delay;
             result.m_max_gear_answer_delay = m_max_gear_answer_delay;
+            result.m_gear_modus = m_gear_modus;
+            m_device_type_modus.CopyTo(result.m_device_type_modus, 0);
+            result.m_memory_banks = m_memory_banks.GetCopy();
+            result.m_visible = m_visible;
             result.m_102 = m_102.GetCopy();
             result.m_201 = m_201.GetCopy();
             result.m_202 = m_202.GetCopy();

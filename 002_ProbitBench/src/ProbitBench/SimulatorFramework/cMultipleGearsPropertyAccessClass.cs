@@ -71,6 +71,11 @@ namespace ProbitBench.SimulatorFramework
                     m_gear_access_list.Remove(gear.m_property_access);
         }
 
+        public void UnselectAllGears()
+        {
+            m_gear_access_list.Clear();
+        }
+
         /// <summary>
         /// Shows the name the selected gears share. It shows "-" when no list exists or the list is
         /// empty, "..." when at least two names differ, and "n.a." when every selected name is

@@ -88,19 +88,24 @@ namespace ProbitBench.SimulatorFramework
         public static bool Simulator_SetValue(cGearsAddressMask gears, aGearDataValue value)
         {
             cSessionResult session_result = null;
-            return Simulator_SetValue(gears, value, ref session_result);
+            return Simulator_SetValue(gears, cGearData.CreateFromVariables(value), ref session_result);
         }
 
         public static bool Simulator_SetValue(int gear_number, aGearDataValue value, ref cSessionResult session_result)
         {
-            return Simulator_SetValue(new cGearsAddressMask(gear_number), value, ref session_result);
+            return Simulator_SetValue(new cGearsAddressMask(gear_number), cGearData.CreateFromVariables(value), ref session_result);
+        }
+
+        public static bool Simulator_SetValue(int gear_number, List<cGearData> values, ref cSessionResult session_result)
+        {
+            return Simulator_SetValue(new cGearsAddressMask(gear_number), values, ref session_result);
         }
 
         /// <summary>
         /// Sends one gear value to the device's simulated gears in a session of the Probit
         /// framework's application. Without the device's gears (local simulation) nothing is sent.
         /// </summary>
-        private static bool Simulator_SetValue(cGearsAddressMask gears, aGearDataValue value, ref cSessionResult session_result)
+        private static bool Simulator_SetValue(cGearsAddressMask gears, List<cGearData> values, ref cSessionResult session_result)
         {
             if (m_simulator.UseLocalSimulation || (m_com_handler == null) || (cProbitFramework.PBInterface == null))
             {
@@ -109,7 +114,7 @@ namespace ProbitBench.SimulatorFramework
 
             return
                 m_com_handler.OpenNewApplicationSession(cApplicationID.CONTROL, eSessionRetries.NO_RETRY, ref session_result) &&
-                cProbitFramework.PBInterface.SetGearDataValue(cApplicationID.CONTROL, gears, cGearData.CreateFromVariables(value), ref session_result) &&
+                cProbitFramework.PBInterface.SetGearDataValue(cApplicationID.CONTROL, gears, values, ref session_result) &&
                 m_com_handler.StartApplicationSession(cApplicationID.CONTROL, cCommunicationHandler.eSessionQueueType.PROBIT_MEDIUM);
         }
 

@@ -179,7 +179,7 @@ namespace ProbitBench.SimulatorFramework
                                         if (memory_bank[element].m_data_type.m_part == cGearDataEnums.ePartSelection.eDataType_GearSpecific ||
                                             memory_bank[element].m_data_type.m_part == cGearDataEnums.ePartSelection.eDataType_DeviceType202)
                                         {
-                                            cSimulatorFramework.Simulator_SetValue(gear.m_number, memory_bank[element], ref session_result);
+                                            cProbitFramework.PBInterface.SetGearDataValue(cApplicationID.CONTROL, new cGearsAddressMask(gear.m_number), cList<cGearData>.CreateList(memory_bank[element]), ref session_result);
                                         }
                                     }
                                 }
@@ -216,7 +216,7 @@ namespace ProbitBench.SimulatorFramework
                                         if (memory_bank[element].m_data_type.m_part != cGearDataEnums.ePartSelection.eDataType_GearSpecific &&
                                             memory_bank[element].m_data_type.m_part != cGearDataEnums.ePartSelection.eDataType_DeviceType202)
                                         {
-                                            cSimulatorFramework.Simulator_SetValue(gear.m_number, memory_bank[element], ref session_result);
+                                            cProbitFramework.PBInterface.SetGearDataValue(cApplicationID.CONTROL, new cGearsAddressMask(gear.m_number), cList<cGearData>.CreateList(memory_bank[element]), ref session_result);
                                         }
                                     }
                                 }

@@ -2,11 +2,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using TorveTra.CommunicationHandler;
+using ProbitBench.CommunicationHandler;
 using SupportLibrary.Threading;
-using TorveTra.WrapperFramework;
+using ProbitBench.WrapperFramework;
 
-namespace TorveTra.Mediator2
+namespace ProbitBench.Mediator2
 {
     /// <summary>
     /// Address tab for mediator

@@ -4,8 +4,6 @@ using System.Reflection;
 using System.IO;
 using System.Net;
 
-using ProbitBench.CommunicationHandler;
-
 using SupportLibrary.File;
 using SupportLibrary.ArrayConvert;
 using SupportLibrary.Numbers;

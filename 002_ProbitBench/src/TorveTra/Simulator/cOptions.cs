@@ -37,9 +37,9 @@ namespace ProbitBench.Simulator
 
             foreach (PelvoLia.DataGridView.cDataGridPropertyDescription desc in prop_list)
             {
-                Type type;
+                Type type = null;
                 // Descriptions whose id is not a Type are skipped and never listed.
-                if (SupportLibrary.Safe.cSafe.CastTo(desc.m_id, out type))
+                if (SupportLibrary.Safe.cSafe.CastTo(desc.m_id, ref type))
                 {
                     var item = new cListItem(type, desc.m_display_name);
 

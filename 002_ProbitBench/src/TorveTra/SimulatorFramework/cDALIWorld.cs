@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
+using System.Reflection;
+using ProbitConstants.Probit.GearsDefines;
 
 namespace ProbitBench.SimulatorFramework
 {
@@ -12,6 +13,11 @@ namespace ProbitBench.SimulatorFramework
         public bool[] m_supported_device_types;
         public bool[] m_supported_function_blocks;
         public bool[] m_supported_gear_features;
+        /// <summary>
+        /// True while the world is simulated here and not by the device's gears.
+        /// </summary>
+        public bool m_local_simulation;
+        internal cSharedMemorySegments m_gears_shared_memory_segments;
 
         public int NumGearsSupported
         {
@@ -130,8 +136,10 @@ namespace ProbitBench.SimulatorFramework
 
         #region Constructors
 
-        internal cDALIWorld(int num_gears, bool[] supported_device_types, bool[] supported_function_blocks, bool[] supported_gear_features, bool reset_values)
+        internal cDALIWorld(int num_gears, bool[] supported_device_types, bool[] supported_function_blocks, bool[] supported_gear_features, bool reset_values, bool local_simulation)
         {
+            m_local_simulation = local_simulation;
+            m_gears_shared_memory_segments = new cSharedMemorySegments(reset_values);
             // The arrays are stored by reference, so later changes the caller makes to them show
             // through the Supported properties.
             m_supported_device_types = supported_device_types;
@@ -165,11 +173,62 @@ namespace ProbitBench.SimulatorFramework
         internal cDALIWorld GetCopy()
         {
             cDALIWorld dali_world = new cDALIWorld();
+            dali_world.m_local_simulation = m_local_simulation;
+            dali_world.m_gears_shared_memory_segments = m_gears_shared_memory_segments.GetCopy();
             for (int i = 0; i < m_gear_list.Count; i++)
             {
                 dali_world.m_gear_list.Add(m_gear_list[i].GetCopy(dali_world));
             }
             return dali_world;
+        }
+
+        /// <summary>
+        /// Takes over every value the other world holds, gear by gear up to the shorter gear list,
+        /// and its shared memory. Values the other world leaves null stay as they are; names,
+        /// numbers and visibility are not touched.
+        /// </summary>
+        internal void Merge(cDALIWorld world)
+        {
+            if (world != null)
+            {
+                m_gears_shared_memory_segments.Merge(world.m_gears_shared_memory_segments);
+                for (int i = 0; (i < m_gear_list.Count) && (i < world.m_gear_list.Count); i++)
+                {
+                    MergeValues(m_gear_list[i], world.m_gear_list[i]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Walks the value fields of a gear and of its device-type blocks: nullable values, the
+        /// entries of value arrays and colour records are taken over when the source holds them.
+        /// </summary>
+        private static void MergeValues(object target, object source)
+        {
+            foreach (FieldInfo field in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                object value = field.GetValue(source);
+                if (value == null)
+                {
+                    continue;
+                }
+                if ((Nullable.GetUnderlyingType(field.FieldType) != null) || (value is aProbitDataType))
+                {
+                    field.SetValue(target, value);
+                }
+                else if (value is Array)
+                {
+                    Array target_array = (Array)field.GetValue(target);
+                    for (int i = 0; (i < target_array.Length) && (i < ((Array)value).Length); i++)
+                    {
+                        if (((Array)value).GetValue(i) != null) target_array.SetValue(((Array)value).GetValue(i), i);
+                    }
+                }
+                else if ((value is cBallast102) || (value is cBallast2xx) || (value is cMemoryBanks))
+                {
+                    MergeValues(field.GetValue(target), value);
+                }
+            }
         }
 
         #endregion Internal_Methods

@@ -143,7 +143,7 @@ namespace ProbitBench.CommunicationHandler.MeasureInterface
                                 {
                                     if (name.Equals(cAPIDefines.LightMeasureValue))
                                     {
-                                        if(element.GetTag() == Tag.Defines.eTriggeredEventTag.LIGHT_MEASURE)
+                                        if(element.GetTag().Equals(Tag.Defines.eTriggeredEventTag.LIGHT_MEASURE))
                                         {
                                             // successful test, name has already been checked
                                             int measured_channel = 0;
@@ -219,7 +219,7 @@ namespace ProbitBench.CommunicationHandler.MeasureInterface
                                     {
                                         // The colour answers are checked against the LIGHT_MEASURE
                                         // tag too, the same as the light path.
-                                        if (element.GetTag() == Tag.Defines.eTriggeredEventTag.LIGHT_MEASURE)
+                                        if (element.GetTag().Equals(Tag.Defines.eTriggeredEventTag.LIGHT_MEASURE))
                                         {
                                             // successful test, name has already been checked
                                             if (type == eColourMeasurementType.PHOTOPIC
@@ -332,7 +332,7 @@ namespace ProbitBench.CommunicationHandler.MeasureInterface
                                 {
                                     if (name.Equals(cAPIDefines.ColourMeasureValue_DoReferencing))
                                     {
-                                        if (element.GetTag() == Tag.Defines.eTriggeredEventTag.LIGHT_MEASURE)
+                                        if (element.GetTag().Equals(Tag.Defines.eTriggeredEventTag.LIGHT_MEASURE))
                                         {
                                             // successful test, name has already been checked
                                             {

@@ -40,6 +40,13 @@ namespace ProbitBench.CommunicationHandler.StreamDefines
         /* Falcon internal events, connects & so on */
         public const Int32 SYSTEM_EVENT = 10;
 
+        /* stream ids of the device log content versions */
+        public static class cVersionStreamContent
+        {
+            public const Int32 DaliEventStreamV2 = DALI_FRAME;
+            public const Int32 SystemEventStreamV1 = SYSTEM_EVENT;
+        }
+
         public static Int32 GetStreamSize(int stream_id)
         {
             if(stream_id == TIMING)

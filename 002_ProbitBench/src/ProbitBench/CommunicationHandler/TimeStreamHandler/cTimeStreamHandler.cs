@@ -14,6 +14,12 @@ namespace ProbitBench.CommunicationHandler.TimeStreamHandler
     /// </summary>
     internal class cTimeStreamHandler
     {
+        internal enum eTimestreamSources
+        {
+            KD_TIMINGS = cStreamDefines.TIMING,
+            BITSCOPE_TIME_EVENTS = cStreamDefines.TIME_EVENT,
+        }
+
         private List<cTimeStream> m_timestream_list;
 
         private object m_logger_lock;

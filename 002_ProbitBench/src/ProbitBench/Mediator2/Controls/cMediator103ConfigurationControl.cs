@@ -5,7 +5,6 @@ using SupportLibrary.LimitedText;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SupportLibrary.MeasurementLifeCycle;
 using SkinDesign.PelvoLia.AbstractButton;
 using SkinDesign.PelvoLia.Button;
 using PelvoLia.MediatorTextBox;

@@ -1,10 +1,6 @@
-using ProbitBench.Devices.ManualSource;
 using System.Windows.Forms;
 using ProbitConstants;
 using ProbitBench.Mediator2;
-using Probit.FalconUtils;
-using ProbitBench.Resources.Strings;
-using ProbitBench.Devices.Common;
 
 namespace ProbitBench.Mediator2.Controls
 {

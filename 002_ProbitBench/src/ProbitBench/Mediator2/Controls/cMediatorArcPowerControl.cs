@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
 
-using ProbitAPI2;
 using SupportLibrary.LimitedText;
 using SkinDesign.PelvoLia.Button;
 using SkinDesign.PelvoLia.GroupBox;

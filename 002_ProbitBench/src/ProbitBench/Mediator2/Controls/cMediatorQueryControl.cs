@@ -2,29 +2,9 @@ using System.Windows.Forms;
 using SkinDesign.PelvoLia.CheckBox;
 using SkinDesign.PelvoLia.GroupBox;
 using SkinDesign.PelvoLia.Panel;
-using ProbitBench.Mediator2.Basic.WorkWith.EventArgs;
-using ProbitProject;
-using ProbitProject.Other;
-using SupportLibrary.Logging;
-using SupportLibrary.Raw;
-using ProbitProject.Interface;
-using ProbitProject.Basic;
-using ProbitProject.Craft.Universal;
-using ProbitProject.Craft.Mediator;
-using SupportLibrary.Net;
 using ProbitConstants;
-using ProbitBench.Basic.Library;
-using ProbitInterfaceManager.Basic;
-using ProbitInterfaceManager.Model;
-using SupportLibrary.Net.PDU;
-using ProbitBench.Library;
 using System.Collections.Concurrent;
 using SupportLibrary;
-using ProbitInterfaceManager.UserInteraction;
-using ProbitInterfaceManager.ProtocolTypes.Mediator;
-using ProbitInterfaceManager.Model.CommonFunctions.Builder;
-using ProbitInterfaceManager.Model.CommonFunctions.Handlers;
-using ProbitInterfaceManager.IO;
 
 namespace ProbitBench.Mediator2.Controls
 {

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using GeneralInterfaces;
 using SkinDesign.PelvoLia.Button;
 using PelvoLia.MediatorTextBox;
-using ProbitConstants.Debug;
-using ProbitConstants.General;
 using ProbitConstants.DALI;
 using ProbitConstants.DALI.Helper2;
 using SkinDesign.PelvoLia.AbstractControl;

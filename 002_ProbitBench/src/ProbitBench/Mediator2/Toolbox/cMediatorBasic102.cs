@@ -5,18 +5,12 @@ using MeasurementAPI;
 
 using SkinDesign;
 using SkinDesign.PelvoLia.GroupBox;
-using ProbitConstants.ProbitLibrary.LogFile;
 using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.MacroControl;
-using ProbitConstants.Enums.TreeProject.Query;
-using ProbitBench.Device;
-using ProbitBench.Mediator2.Constants;
 using ProbitBench.Mediator2.Controls;
-using SupportLibrary.General;
 using GeneralInterfaces;
-using ProbitBench.Device.Drivers;
 
 
 namespace ProbitBench.Mediator2.Toolbox

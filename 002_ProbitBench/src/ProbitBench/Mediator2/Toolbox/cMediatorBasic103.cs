@@ -1,17 +1,9 @@
-using Falcon.Access;
-using Falcon.Interfaces.ED2;
-using Falcon.Interfaces.KNX;
-using Falcon.TypeED2.Core.Driver;
 using ProbitBench.Mediator2.Controls;
-using ProbitBench.MessageBox;
-using ProbitBench.Tabs;
 using ProbitConstants;
 using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.Enums;
 using ProbitConstants.MacroControl;
-using ProbitConstants.Values;
 using SkinDesign.PelvoLia.GroupBox;
 using System.ComponentModel;
 using System.Drawing;

@@ -3,7 +3,7 @@ using ProbitConstants.MacroControl;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     /// <summary>
     /// Base panel that turns command requests into macros for the attached MacroControl. Every send
@@ -33,17 +33,12 @@ namespace TorveTra.Mediator2.Controls
         /// Shorthand overloads; each passes null for the steps it leaves out, so those elements are
         /// omitted rather than sent as zero.
         /// </summary>
-        protected void send_single_command(eDALICommand2 command, int? data)
+        protected void send_single_command(eDALICommand2 command, int? data = null, eDALIDeviceType2? related_device = null)
         {
-            send_single_command_with_dtr(command, data, null, null, null, null);
+            send_single_command_with_dtr(command, data, related_device, null, null, null);
         }
 
-        protected void send_single_command(eDALICommand2 command, int? data, eDALIDeviceType2? device_type)
-        {
-            send_single_command_with_dtr(command, data, device_type, null, null, null);
-        }
-
-        protected void send_single_command_with_dtr(eDALICommand2 command, int? data, int? dtr0, int? dtr1, int? dtr2)
+        protected void send_single_command_with_dtr(eDALICommand2 command, int? data, int? dtr0, int? dtr1 = null, int? dtr2 = null)
         {
             send_single_command_with_dtr(command, data, null, dtr0, dtr1, dtr2);
         }
@@ -55,7 +50,7 @@ namespace TorveTra.Mediator2.Controls
         /// between the selection and that command. With MacroControl or its MacroInterface null,
         /// nothing is built or sent.
         /// </summary>
-        protected void send_single_command_with_dtr(eDALICommand2 command, int? data, eDALIDeviceType2? device_type, int? dtr0, int? dtr1, int? dtr2)
+        protected void send_single_command_with_dtr(eDALICommand2 command, int? block, eDALIDeviceType2? select_device_type, int? dtr0, int? dtr1 = null, int? dtr2 = null)
         {
             if (MacroControl != null && MacroControl.MacroInterface != null)
             {
@@ -66,10 +61,10 @@ namespace TorveTra.Mediator2.Controls
                     command_list.Add(new cCommandElement2(eDALICommand2.DTR_1, dtr1));
                 if (dtr2 != null)
                     command_list.Add(new cCommandElement2(eDALICommand2.DTR_2, dtr2));
-                if (device_type != null)
-                    command_list.Add(new cCommandElement2(eDALICommand2.DEVICE_TYPE, (int)device_type));
+                if (select_device_type != null)
+                    command_list.Add(new cCommandElement2(eDALICommand2.DEVICE_TYPE, (int)select_device_type));
 
-                command_list.Add(new cCommandElement2(command, data));
+                command_list.Add(new cCommandElement2(command, block));
 
                 MacroControl.MacroInterface.SendMacro(command_list);
             }
@@ -79,13 +74,13 @@ namespace TorveTra.Mediator2.Controls
         /// Sends only the addressed command, with no DTR or device-type preloads. Any register
         /// values it depends on must already have been sent.
         /// </summary>
-        protected void send_single_command_addressed(eDALICommand2 command, int? data, cAddressInformation2 address_info)
+        protected void send_single_command_addressed(eDALICommand2 command, int? incoming_only, cAddressInformation2 address_info)
         {
             if (MacroControl != null && MacroControl.MacroInterface != null)
             {
                 List<cCommandElementBase> command_list = new List<cCommandElementBase>();
 
-                command_list.Add(new cCommandElement2(command, data, address_info));
+                command_list.Add(new cCommandElement2(command, incoming_only, address_info));
 
                 MacroControl.MacroInterface.SendMacro(command_list);
             }
@@ -147,7 +142,7 @@ namespace TorveTra.Mediator2.Controls
             }
         }
 
-        protected void send_single_command(eDALICommand3 command, int? data)
+        protected void send_single_command(eDALICommand3 command, int? data = null)
         {
             send_single_command_with_dtr(command, data, null, null, null);
         }
@@ -156,7 +151,7 @@ namespace TorveTra.Mediator2.Controls
         /// Same ordering as the eDALICommand2 builder but with no DEVICE_TYPE step: non-null DTRs
         /// first, then the command.
         /// </summary>
-        protected void send_single_command_with_dtr(eDALICommand3 command, int? data, int? dtr0, int? dtr1, int? dtr2)
+        protected void send_single_command_with_dtr(eDALICommand3 command, int? data, int? dtr0, int? dtr1 = null, int? dtr2 = null)
         {
             if (MacroControl != null && MacroControl.MacroInterface != null)
             {
@@ -235,7 +230,7 @@ namespace TorveTra.Mediator2.Controls
             }
         }
 
-        protected void send_single_command(eDALICommand4 command, int? data)
+        protected void send_single_command(eDALICommand4 command, int? data = null)
         {
             send_single_command_with_dtr(command, data, null, null, null);
         }
@@ -245,7 +240,7 @@ namespace TorveTra.Mediator2.Controls
         /// registers, while the final command is a cCommandElement4. One macro therefore mixes both
         /// element types. There is no device-type step in this overload.
         /// </summary>
-        protected void send_single_command_with_dtr(eDALICommand4 command, int? data, int? dtr0, int? dtr1, int? dtr2)
+        protected void send_single_command_with_dtr(eDALICommand4 command, int? data, int? dtr0, int? dtr1 = null, int? dtr2 = null)
         {
             if (MacroControl != null && MacroControl.MacroInterface != null)
             {

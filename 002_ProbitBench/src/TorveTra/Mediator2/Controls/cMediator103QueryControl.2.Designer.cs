@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     internal partial class cMediator103QueryControl
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ProbitConstants.DALI.Constants2;
 using SkinDesign.PelvoLia.Button;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     internal partial class cMediator103QueryControl : aMediatorControl
     {

@@ -1,4 +1,4 @@
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     partial class cMediator103QueryControl
     {
@@ -563,40 +563,5 @@ namespace TorveTra.Mediator2.Controls
             this.InitializeComponentPart3();
             this.InitializeComponentPart4();
         }
-
-        #region cb_Group
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_31;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_15;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_30;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_14;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_29;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_13;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_28;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_12;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_27;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_11;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_26;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_10;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_25;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_9;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_24;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_8;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_23;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_7;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_22;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_6;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_21;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_5;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_20;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_4;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_19;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_3;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_18;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_2;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_17;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_1;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_16;
-        private SkinDesign.PelvoLia.CheckBox.cCheckBox cb_Group_0;
-        #endregion
     }
 }

@@ -1,12 +1,12 @@
 using System.Windows.Forms;
-using TorveTra.MediatorWrapper;
+using ProbitBench.MediatorWrapper;
 using SkinDesign.PelvoLia.Button;
 using SkinDesign.PelvoLia.CheckBox;
 using PelvoLia.MediatorTextBox;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     internal partial class cMediator103QueryControl : aMediatorControl
     {

@@ -1,4 +1,4 @@
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     using System;
     using System.Collections.Generic;
@@ -6,12 +6,12 @@ namespace TorveTra.Mediator2.Controls
 
     using static ProbitConstants.DALI.Constants ;
     using ProbitConstants.DALI.Constants2 ;
-    using TorveTra.MediatorWrapper;
+    using ProbitBench.MediatorWrapper;
 
     /// <summary>
     /// control class for query of instance features
     /// </summary>
-    internal class cMediator103QueryControl2 : TorveTra.Mediator2.Controls.aMediatorControl
+    internal class cMediator103QueryControl2 : ProbitBench.Mediator2.Controls.aMediatorControl
     {
         /// <summary>
         /// primary instance group
@@ -88,7 +88,7 @@ namespace TorveTra.Mediator2.Controls
             string print_command_string = "" ;
             // The formatted answer is computed for every handled command, but the group and event
             // filter cases ignore it and build their own text from r_number.
-            string print_answer_string = TorveTra.MediatorWrapper.cMediatorWrapper.PrintBackwardFrame( result , related_command.m_command , ref print_command_string, true) ;
+            string print_answer_string = ProbitBench.MediatorWrapper.cMediatorWrapper.PrintBackwardFrame( result , related_command.m_command , ref print_command_string, true) ;
 
             // Encoding of a reply value kept for the combined fields: an answer byte is stored as
             // its non-negative value, a timeout as null, and a framing error as -1.

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using PelvoLia.MediatorTextBox;
 using SkinDesign.PelvoLia.Button;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     /// <summary>The mediator2 configuration control for device type 202.</summary>
     internal partial class cMediator202ConfigurationControl

@@ -5,7 +5,7 @@ using SupportLibrary.LimitedText;
 using System;
 using System.Collections.Generic;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     /// <summary>The mediator2 configuration control for device type 202.</summary>
     internal partial class cMediator202ConfigurationControl : aMediatorControl

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DALI = ProbitConstants.DALI;
 using Constants2 = ProbitConstants.DALI.Constants2;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     internal class cMediator202QueryControl : aMediatorControl
     {
@@ -116,7 +116,7 @@ namespace TorveTra.Mediator2.Controls
 
             string missing_feature = "";
 
-            string printed_answer = TorveTra.MediatorWrapper.cMediatorWrapper.PrintBackwardFrame( result, related_device_type, related_command.m_command,
+            string printed_answer = ProbitBench.MediatorWrapper.cMediatorWrapper.PrintBackwardFrame( result, related_device_type, related_command.m_command,
                                                                             ref missing_feature, true );
 
             // Answers are encoded as follows: null means timeout, -1 means framing error, and any

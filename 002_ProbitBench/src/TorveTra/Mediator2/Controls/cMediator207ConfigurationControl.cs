@@ -3,7 +3,7 @@ using ProbitConstants.DALI.Constants2;
 using System;
 using System.Windows.Forms;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     internal partial class cMediator207ConfigurationControl : aMediatorControl
     {

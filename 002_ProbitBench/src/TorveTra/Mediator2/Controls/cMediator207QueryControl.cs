@@ -1,4 +1,5 @@
 using ProbitConstants.DALI;
+using Constants2 = ProbitConstants.DALI.Constants2;
 using PelvoLia.MediatorTextBox;
 using System;
 using System.Collections.Generic;
@@ -6,9 +7,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SkinDesign.PelvoLia.AbstractButton;
-using TorveTra.MediatorWrapper;
+using ProbitBench.MediatorWrapper;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     /// <summary>
     /// Query panel for device type 6 LED gear. Buttons send one query or the full set, and

@@ -1,4 +1,4 @@
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     internal partial class cMediator209ColourControl
     {

@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Forms;
-using TorveTra.Mediator2.Controls;
+using ProbitBench.Mediator2.Controls;
 using ProbitConstants.DALI;
 using SupportLibrary.LimitedText;
 using PelvoLia.MediatorTextBox;
 using SkinDesign.PelvoLia.Button;
 using ProbitConstants.DALI.Constants2;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     internal partial class cMediator209ColourControl : aMediatorControl
     {

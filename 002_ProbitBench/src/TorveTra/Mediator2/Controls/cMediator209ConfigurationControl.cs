@@ -9,8 +9,9 @@ using SkinDesign;
 using SkinDesign.PelvoLia.Button;
 using SupportLibrary.LimitedText;
 using ProbitConstants.DALI;
+using Constants2 = ProbitConstants.DALI.Constants2;
 
-namespace TorveTra.Mediator2.Controls {
+namespace ProbitBench.Mediator2.Controls {
     /// <summary>
     /// Settings panel for device type 209. Each button sends one command, and its value comes from
     /// a range-limited text box or the limit drop-down.

@@ -2,11 +2,8 @@ using ProbitConstants;
 using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.Memory;
 using PelvoLia;
 using PelvoLia.MediatorTextBox;
-using ProbitGUISkins;
-using ProbitGUISkins.SkinDesign;
 using SkinDesign.PelvoLia.AbstractButton;
 using SkinDesign.PelvoLia.Button;
 using SupportLibrary.LimitedText;
@@ -15,7 +12,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
     /// <summary>
     /// Configuration panel for one piece of control gear. Each button sends a single command, and

@@ -6,7 +6,7 @@ using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
 
 
-namespace TorveTra.Mediator2.Controls {
+namespace ProbitBench.Mediator2.Controls {
 	internal partial class cMediatorInstallationControl : aMediatorControl { // aMediatorControl
 		#region Inner datatypes
 		/// <summary>

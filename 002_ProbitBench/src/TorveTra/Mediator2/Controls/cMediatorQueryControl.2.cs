@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
-    internal partial class cMediatorQueryControl : TorveTra.Mediator2.Controls.aMediatorControl
+    internal partial class cMediatorQueryControl : ProbitBench.Mediator2.Controls.aMediatorControl
     {
         /// <summary>
         /// Reads every value this panel offers in two batches. It covers all the single buttons

@@ -3,9 +3,9 @@ using System.Windows.Forms;
 
 using ProbitConstants.DALI.Constants2;
 using static ProbitConstants.DALI.Constants;
-using TorveTra.MediatorWrapper;
+using ProbitBench.MediatorWrapper;
 
-namespace TorveTra.Mediator2.Controls
+namespace ProbitBench.Mediator2.Controls
 {
 	internal partial class cMediatorQueryControl : aMediatorControl
 	{
