@@ -1,6 +1,9 @@
 using GeneralInterfaces;
 using Xunit;
 
+// WinForms under Mono is not safe for controls made on several threads at once: run the tests one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ProbitBench.Tests
 {
     public class GeneralInterfacesTests
