@@ -281,29 +281,27 @@ namespace ProbitDevice
         }
 
         /// <summary>
-        /// The bench reads the hardware version (type, firmware, date, id, status, frame length), the
-        /// capabilities (gears, device types, function blocks, gear features) and the development
-        /// information (flag, date, id, 7 bytes); each answer carries the kind the bench parses.
+        /// The bench parses three kinds: the hardware version (type, firmware, date, id, status,
+        /// frame length), the capabilities (gears, device types, function blocks, gear features) and
+        /// the development information (flag, date, id, 7 bytes). Other kinds carry no values here.
         /// </summary>
         private static cInformationData GetInformation(eInformationType requested)
         {
-            if (requested == eInformationType.DEVICETYPE || requested == eInformationType.HWVERSION || requested == eInformationType.FWVERSION
-                || requested == eInformationType.DE_INFO_GET_HW_VERSION)
+            if (requested == eInformationType.DE_INFO_GET_HW_VERSION)
             {
-                return new cInformationData(eInformationType.DE_INFO_GET_HW_VERSION, new cUChar(HW_TYPE), new cUChar(FW_VERSION),
+                return new cInformationData(requested, new cUChar(HW_TYPE), new cUChar(FW_VERSION),
                     new cUShort(2024), new cUChar(1), new cUChar(1), new cUShort(1), new cUShort(0), new cUShort(MAXIMUM_FRAME_SIZE));
             }
-            if (requested == eInformationType.SELFTEST_RESULT || requested == eInformationType.DE_INFO_GET_HW_CAPABILITIES)
+            if (requested == eInformationType.DE_INFO_GET_HW_CAPABILITIES)
             {
                 // no simulated gears, nothing beyond the bus interface
-                return new cInformationData(eInformationType.DE_INFO_GET_HW_CAPABILITIES, new cUChar(0), new cULongLong(0), new cULongLong(0), new cULongLong(0));
+                return new cInformationData(requested, new cUChar(0), new cULongLong(0), new cULongLong(0), new cULongLong(0));
             }
-            if (requested == eInformationType.VERBOSE || requested == eInformationType.DE_INFO_GET_INFORMATION_DATA)
+            if (requested == eInformationType.DE_INFO_GET_INFORMATION_DATA)
             {
-                return new cInformationData(eInformationType.DE_INFO_GET_INFORMATION_DATA, new cBool(false), new cUShort(2024), new cUChar(1), new cUChar(1), new cUChar(0),
+                return new cInformationData(requested, new cBool(false), new cUShort(2024), new cUChar(1), new cUChar(1), new cUChar(0),
                     new cUChar(0), new cUChar(0), new cUChar(0), new cUChar(0), new cUChar(0), new cUChar(0), new cUChar(0));
             }
-            // kinds this device has no values for (e.g. the end marker the bench waits on)
             return new cInformationData(requested);
         }
 

@@ -8,9 +8,11 @@ using FalconAccess.Connection;
 using FalconAccess.EIBAInteropWrapper;
 using GeneralInterfaces;
 using InterfacesDSS;
+using InterfacesEd1;
 using InterfacesGears;
 using InterfacesKNX;
 using ProbitConstants.Probit.GearsDefines;
+using static ProbitConstants.DALI.Constants;
 using Xunit;
 
 namespace ProbitBench.Tests
@@ -34,7 +36,7 @@ namespace ProbitBench.Tests
             {
                 IMethodCallMessage call = (IMethodCallMessage)msg;
                 if (call.MethodName == "MessageEventStepEvaluate") m_evaluations.Add(call.Args);
-                object ret = (call.ArgCount > 0) ? string.Join(" ", call.Args) : "error";
+                object ret = (call.ArgCount > 0) ? string.Join(" ", call.Args) : call.MethodName;
                 if (((System.Reflection.MethodInfo)call.MethodBase).ReturnType != typeof(string)) ret = null;
                 return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
             }
@@ -79,6 +81,25 @@ namespace ProbitBench.Tests
             Assert.Null(cMessageEventsKNX.ExpectAnyAnswerAndReturnEqual(result, 5, "same", "other", ref state));
             Assert.True(state.test_aborted);
             Assert.False(state.test_passed);
+        }
+
+        [Fact]
+        public void Ed1MaskedAnswerPassesAndFailureReportsTimeoutOrFramingError()
+        {
+            cMessageRecorder recorder = new cMessageRecorder();
+            cDaliResultTestsequences result = new cDaliResultTestsequences();
+            bool passed = true;
+            result.relevant_result = new sDRSResult(eDRSResult.PROPER_RESPONSE, 0xA5) { bf_index = 0 };
+            Assert.True(cMessageEvents.ExpectAnswer(result, 0x05, 0x0F, "bad", ref passed));
+            Assert.True(passed);
+            Assert.False(cMessageEvents.ExpectAnswer(result, 0x06, 0x0F, "bad", ref passed));
+            Assert.False(passed);
+            result.relevant_result = new sDRSResult(eDRSResult.NO_RESPONSE);
+            Assert.False(cMessageEvents.ExpectAnswer(result, 0x05, 0x0F, "bad", ref passed));
+            Assert.Equal("GetAnswerTimeout", recorder.m_evaluations[2][1]);
+            result.relevant_result = new sDRSResult(eDRSResult.DISTURBED_RESPONSE) { bf_index = 0 };
+            Assert.False(cMessageEvents.ExpectAnswer(result, 0x05, 0x0F, "bad", ref passed));
+            Assert.Equal("GetAnswerFramingError", recorder.m_evaluations[3][1]);
         }
 
         [Fact]

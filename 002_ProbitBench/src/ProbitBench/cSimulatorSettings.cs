@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SupportLibrary.ConfigurationHandler;
 using System.Drawing;
-using System.Windows.Forms;
 
 namespace ProbitBench
 {

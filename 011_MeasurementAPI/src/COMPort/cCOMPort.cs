@@ -514,6 +514,8 @@ namespace MeasurementAPI.COMPort
                     // to force a driver buffer size bigger than the default one
                     port.WriteBufferSize = DEFAULT_WRITE_BUFFER_SIZE;
                     port.ReadBufferSize = DEFAULT_READ_BUFFER_SIZE;
+                    // Mono's ReadExisting waits for the first byte; a silent port must not stop the scan
+                    port.ReadTimeout = 0;
 
                     // node:
                     // -----

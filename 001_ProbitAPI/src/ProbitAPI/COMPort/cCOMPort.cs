@@ -480,6 +480,8 @@ namespace ProbitAPI.COMPort
                     comport_client.RtsEnable = DEFAULT_RTS_ENABLE;
                     comport_client.WriteBufferSize = DEFAULT_WRITE_BUFFER_SIZE;
                     comport_client.ReadBufferSize = DEFAULT_READ_BUFFER_SIZE;
+                    // Mono's ReadExisting waits for the first byte; a silent port must not stop the scan
+                    comport_client.ReadTimeout = 0;
                     try
                     {
                         comport_client.Open();
@@ -763,8 +765,9 @@ namespace ProbitAPI.COMPort
             }
             catch (NotImplementedException)
             {
-                // Without WMI (Mono) the platform's port names are probed as the current product,
-                // and only ports on which the device is found streaming are taken.
+                // Without WMI (Mono) the platform's port names are probed as the current product
+                // (its instance name carrying the port in place of the serial number), and only
+                // ports on which the device is found streaming are taken.
                 foreach (string port_name in SerialPort.GetPortNames())
                 {
                     cCOMPortDeviceInfo comport_device_info = new cCOMPortDeviceInfo();

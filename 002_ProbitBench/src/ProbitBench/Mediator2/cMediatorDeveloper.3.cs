@@ -1,9 +1,7 @@
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 using ProbitBench.MediatorWrapper;
 using SkinDesign.PelvoLia.MediaCheckButton;
 using SupportLibrary.Safe;
-using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

@@ -3,7 +3,6 @@ using ProbitBench.ProbitFramework;
 using ProbitBench.WrapperFramework;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
-using SupportLibrary.LimitedText;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -646,7 +645,7 @@ namespace ProbitBench.Mediator2
 
                 List<cCommandElementBase> command_sequence = null;
 
-                if(cWrapperFramework.m_mediator_wrapper.LoadMacro(dialog.FileName, out command_sequence))
+                if(cWrapperFramework.m_mediator_wrapper.LoadMacro(dialog.FileName, ref command_sequence))
                 {
                     AddCommandSequence(command_sequence);
                 }

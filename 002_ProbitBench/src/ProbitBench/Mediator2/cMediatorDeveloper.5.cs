@@ -1,4 +1,3 @@
-using ProbitBench.Mediator2.Controls;
 using ProbitBench.Mediator2.Toolbox;
 using ProbitConstants;
 using ProbitConstants.DALI;
@@ -6,7 +5,6 @@ using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using System.Security.Policy;
 using System.Windows.Forms;
-using System.Xml.XPath;
 namespace ProbitBench.Mediator2
 {
 	internal partial class cMediatorDeveloper : UserControl

@@ -6,11 +6,9 @@ using System.Windows.Forms;
 
 
 
-using ProbitBench.CommunicationHandler;
 using ProbitBench.WrapperFramework;
 using ProbitBench.ProbitFramework;
 using ProbitBench.MediatorWrapper;
-using SupportLibrary;
 using PelvoLia.ReorderableListBox;
 using PelvoLia.MediatorTextBox;
 using SkinDesign.PelvoLia.CheckBox;
@@ -18,10 +16,8 @@ using SkinDesign.PelvoLia.GroupBox;
 using SkinDesign.PelvoLia.MediaCheckButton;
 using SupportLibrary.Threading;
 using SupportLibrary.Numbers;
-using SupportLibrary.Delegates;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
-using System.Collections.Concurrent;
 using SupportLibrary.LimitedText;
 
 namespace ProbitBench.Mediator2

@@ -7,14 +7,12 @@ using ProbitConstants.MacroInterface;
 using SkinDesign.PelvoLia.Form;
 using SupportLibrary.File;
 using SupportLibrary.MessageBox;
-using SupportLibrary.Strings;
 using SupportLibrary.Threading;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using static ProbitBench.Mediator2.cMediatorMacro;
 
 
 namespace ProbitBench.Mediator2

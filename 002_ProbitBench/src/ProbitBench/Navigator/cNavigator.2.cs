@@ -154,7 +154,7 @@ namespace ProbitBench.Navigator
                         m_scan_content.UpdateProperty(null, false);
                         int pbs_request_value = -1;
                         int display_request_value = -1;
-                        bool file_request_value = cProbitFramework.Probit_RequestReport(report_file_index, !cCommandLine.m_navigator_allow_loading_invalid_scans, ref pbs_request_value, ref display_request_value, cProbitFramework.PROBIT_TRANSFER_MODE, cProbitFramework.PROBIT_DOWNLOAD_TIMEOUT, cProbitFramework.PROBIT_DOWNLOAD_MAX_RETRIES);
+                        bool file_request_value = cProbitFramework.Probit_RequestReport(report_file_index, !cCommandLine.m_navigator_allow_loading_invalid_scans, ref pbs_request_value, ref display_request_value, cProbitFramework.PROBIT_TRANSFER_MODE, cProbitFramework.PROBIT_DOWNLOAD_TIMEOUT, cProbitFramework.PROBIT_DOWNLOAD_MAX_RETRIES, cProbitFramework.PROBIT_SHOW_DURATION_NEEDED, cProbitFramework.PROBIT_LOADING_COMPLETE_MSG_DURATION);
                         // The four result lists get exactly one entry per attempted scan, in the
                         // same order. The summary below pairs them by index.
                         list_pbs_request_values.Add(pbs_request_value);

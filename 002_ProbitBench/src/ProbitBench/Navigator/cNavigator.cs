@@ -837,11 +837,11 @@ namespace ProbitBench.Navigator
                             {
                                 if (sniffer_time_stream == null)
                                 {
-                                    successful = cProbitFramework.cExportImportHandler.Report_ExportToXML(m_scan_overview.m_report_meta, m_scan_content.m_report, writer, null, adapt_report_version_if_necessary: true);
+                                    successful = cProbitFramework.cExportImportHandler.Report_ExportToXML(m_scan_overview.m_report_meta, m_scan_content.m_report, writer, null);
                                 }
                                 else
                                 {
-                                    successful = cProbitFramework.cExportImportHandler.StreamEvents_ExportToXML(sniffer_time_stream, null, writer, report_xml, adapt_report_version_if_necessary: true);
+                                    successful = cProbitFramework.cExportImportHandler.StreamEvents_ExportToXML(sniffer_time_stream, null, writer, report_xml);
                                 }
 
                                 writer.Flush();

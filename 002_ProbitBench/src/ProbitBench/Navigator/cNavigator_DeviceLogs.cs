@@ -118,7 +118,7 @@ namespace ProbitBench.Navigator
       if (sys_element == null) return null;
       // One grid line has three columns: time of day with milliseconds, the event, and the metric
       // as text.
-      return (cStringLine.CreateMultipleStringLine(3, sys_element.m_event_timestamp.ToString(show_date: false, show_time: true, show_miliseconds: true), sys_element.m_event.ToString(), sys_element.m_system_metric_from_event_data.ToString(string_output: true)));
+      return (cStringLine.CreateMultipleStringLine(3, sys_element.m_event_timestamp.ToString(false, true, true), sys_element.m_event.ToString(), sys_element.m_system_metric_from_event_data.ToString(true)));
     }
 
     //--------------------------------------------------------------------
@@ -259,18 +259,17 @@ namespace ProbitBench.Navigator
                 null
                 );
               int max = m_dali_events_loaded_from_device_log.m_events.Count;
-              // Events are replayed from last to first, and only the first call (i == max - 1) is
-              // flagged as the last update in the chain. Time stream notifications are suppressed
-              // for every event.
+              // Events are replayed from last to first. The receive states are cleared only before
+              // the first call (i == max - 1), and no protocol is written for any event.
               for (int i = max - 1; i >= 0; i--)
               {
                 cGlobalApplication.m_com_handler.ProbitUpdateReceiveEvent_ProbitSite(
                   m_dali_events_loaded_from_device_log.m_events[i].CreateProbitFrame(i),
                   m_dali_events_loaded_from_device_log.m_events[i].GetAdditionalData(),
-                  m_dali_events_loaded_from_device_log.m_events[i].m_event_timestamp.GetDateTime(milliseconds_format: false),
+                  m_dali_events_loaded_from_device_log.m_events[i].m_event_timestamp.GetDateTime(false),
                   dali_events_stream,
-                  message_in_chain_last_update_state: (i == max - 1),
-                  send_time_stream_notification: false
+                  (i == max - 1),
+                  false
                   );
               }
               // The sniffer is handed the loaded events only when loading succeeded. A failed load
@@ -329,7 +328,7 @@ namespace ProbitBench.Navigator
                 current_DALI_event_time = dali_event.m_dali_event_time;
               // The system event's own data is rebuilt with the synced time, so the element time
               // and the embedded time always agree.
-              system_events_stream.AddElement(current_DALI_event_time, (Enum)eSystemEventTag.E_PROBIT_DATA_FILE_SYSTEM_EVENT, eCreator.eProgram, sys_event.GetData(sys_event_time: current_DALI_event_time), false);
+              system_events_stream.AddElement(current_DALI_event_time, (Enum)eSystemEventTag.E_PROBIT_DATA_FILE_SYSTEM_EVENT, eCreator.eProgram, sys_event.GetData(current_DALI_event_time), false);
             }
             
           }
@@ -370,11 +369,9 @@ namespace ProbitBench.Navigator
               if (sw != null)
               {
                 success = cExportImportHandler.StreamEvents_ExportToXML(
-                     time_dali_stream: dali_events_stream,
-                     time_sys_stream: system_events_stream,
-                     writer: sw,
-                     exporterName: null,
-                     silent: true
+                     dali_events_stream,
+                     system_events_stream,
+                     sw
                     );
                 // Flush happens before Close so the writer's buffered output reaches the file.
                 sw.Flush();

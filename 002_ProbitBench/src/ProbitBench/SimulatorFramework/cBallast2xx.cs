@@ -1,6 +1,4 @@
-using ProbitConstants;
 using ProbitConstants.Probit.Defines;
-using ProbitConstants.Probit.GearsDefines;
 
 namespace ProbitBench.SimulatorFramework
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using PelvoLia.DataGridView;
 using static ProbitConstants.Probit.GearsDefines.cGearDataEnums;
-using ProbitConstants.Probit.GearsDefines;
 using ProbitBench.CommunicationHandler.ApplicationSession;
 
 namespace ProbitBench.SimulatorFramework

@@ -1,7 +1,6 @@
 using ProbitBench.CommunicationHandler.ApplicationSession;
 using ProbitConstants.Probit.GearsDefines;
 using PelvoLia.DataGridView;
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 

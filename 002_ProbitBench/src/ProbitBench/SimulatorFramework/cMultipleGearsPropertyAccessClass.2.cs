@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Windows.Forms;
 using SupportLibrary.PropertyGrid;
 
 namespace ProbitBench.SimulatorFramework

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using SupportLibrary;
 using SupportLibrary.PropertyGrid;
 using PelvoLia.DataGridView;
 

@@ -1,6 +1,4 @@
-using System;
 using System.ComponentModel;
-using System.Collections.Generic;
 
 using SupportLibrary.PropertyGrid;
 

@@ -1,5 +1,4 @@
 using SupportLibrary.Enum;
-using ProbitConstants.Probit.Defines;
 using ProbitConstants.Probit.GearsDefines;
 
 namespace ProbitBench.SimulatorFramework

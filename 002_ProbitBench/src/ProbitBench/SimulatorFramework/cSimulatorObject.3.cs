@@ -1,10 +1,8 @@
 namespace ProbitBench.SimulatorFramework;
 
-using GeneralInterfaces;
 using ProbitBench.Dialogs;
 using SupportLibrary;
 using static ProbitConstants.DALI.Constants;
-using ProbitConstants.Probit.Defines;
 using ProbitConstants.Probit.GearsDefines;
 
 internal partial class cSimulatorObject

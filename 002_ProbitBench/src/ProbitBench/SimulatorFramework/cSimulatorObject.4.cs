@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ProbitConstants.Probit.GearsDefines;
 
-using ProbitConstants.Probit.Defines;
 
 namespace ProbitBench.SimulatorFramework
 {

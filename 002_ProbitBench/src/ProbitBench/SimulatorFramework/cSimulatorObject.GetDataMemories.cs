@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ProbitConstants.Probit.GearsDefines;
 
-using ProbitConstants.Probit.Defines;
 using static ProbitConstants.DALI.Constants;
 
 namespace ProbitBench.SimulatorFramework

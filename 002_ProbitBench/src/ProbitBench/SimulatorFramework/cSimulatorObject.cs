@@ -1,8 +1,6 @@
-using GeneralInterfaces;
 using ProbitBench.SimulatorFramework;
 using ProbitConstants.Probit.Defines;
 using SupportLibrary.Enum;
-using System.Windows.Forms;
 using ProbitConstants.Probit.GearsDefines;
 
 namespace ProbitBench.SimulatorFramework

@@ -1,6 +1,4 @@
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using ProbitBench.CommunicationHandler;
 using SupportLibrary.Threading;

@@ -138,8 +138,10 @@ namespace ProbitBench.SimulatorFramework
 
         internal cDALIWorld(int num_gears, bool[] supported_device_types, bool[] supported_function_blocks, bool[] supported_gear_features, bool reset_values, bool local_simulation)
         {
+            // A world simulated here has no device to fill in its values, so it starts with the
+            // default values.
             m_local_simulation = local_simulation;
-            m_gears_shared_memory_segments = new cSharedMemorySegments(reset_values);
+            m_gears_shared_memory_segments = new cSharedMemorySegments(reset_values || local_simulation);
             // The arrays are stored by reference, so later changes the caller makes to them show
             // through the Supported properties.
             m_supported_device_types = supported_device_types;
@@ -150,7 +152,7 @@ namespace ProbitBench.SimulatorFramework
             // 1".
             for (int i = 0; i < num_gears; i++)
             {
-                m_gear_list.Add(new cGear(i, "Gear " + (i + 1).ToString(), this, reset_values));
+                m_gear_list.Add(new cGear(i, "Gear " + (i + 1).ToString(), this, reset_values || local_simulation));
             }
         }
 

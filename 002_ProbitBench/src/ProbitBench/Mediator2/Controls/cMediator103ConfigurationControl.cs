@@ -1,11 +1,8 @@
-using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using SupportLibrary.LimitedText;
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using SkinDesign.PelvoLia.AbstractButton;
 using SkinDesign.PelvoLia.Button;
 using PelvoLia.MediatorTextBox;
 

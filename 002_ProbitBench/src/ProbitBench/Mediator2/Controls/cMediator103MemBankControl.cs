@@ -541,12 +541,11 @@ namespace ProbitBench.Mediator2.Controls
 
 				MemoryBankReadOutTable.AddRow(
 					new cStringTable2.cRow(
+						new List<string> { "0x" + i.ToString("X2"), value, description },
 						null,
 						null,
 						null,
-						"0x" + i.ToString("X2"),
-						value,
-						description
+						i
 					)
 				);
 			}

@@ -1,4 +1,3 @@
-using System.Drawing;
 
 namespace ProbitBench.Mediator2.Controls
 {

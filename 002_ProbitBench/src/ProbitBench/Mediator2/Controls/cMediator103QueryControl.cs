@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using ProbitConstants;
 using ProbitBench.Mediator2;
 

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 using ProbitConstants.DALI;
@@ -129,7 +128,7 @@ namespace ProbitBench.Mediator2.Controls
 
             // Only DAPC answers release the throttle. Other commands go through
             // send_single_command and never set m_dapc_sending.
-            if (related_command.m_command == (int)eDALICommand2.DAPC)
+            if ((int)related_command.m_command == (int)eDALICommand2.DAPC)
             {
                 //Answerflag von SDRS ausgelesen
                 m_dapc_sending = false;

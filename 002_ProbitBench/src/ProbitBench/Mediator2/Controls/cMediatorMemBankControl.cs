@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using SupportLibrary.LimitedText;
 
 using PelvoLia.StringTable2;
@@ -146,7 +145,7 @@ namespace ProbitBench.Mediator2.Controls {
 				}
 				// The row index is the memory address, because exactly one entry is appended per
 				// location starting at address 0.
-				this.MemoryBankReadOutTable.AddRow(new cStringTable2.cRow(null, null, null, new string[] { "0x" + i.ToString("X2"), value_text, description }));
+				this.MemoryBankReadOutTable.AddRow(new cStringTable2.cRow(new List<string> { "0x" + i.ToString("X2"), value_text, description }, null, null, null, (int)i));
 			}
 		}
 
@@ -200,7 +199,7 @@ namespace ProbitBench.Mediator2.Controls {
 		/// echoed to the value box, even when no readout is running.
 		/// </summary>
 		public void AnswerCallback(sDRSResult result, int? related_device_type, cCommandElement2 related_command) {
-			if(related_command.m_command == 197) {
+			if((int)related_command.m_command == 197) {
 				switch(this.m_current_mode) {
 					case eMode.MEMBANK0_READ:
 					case eMode.MEMBANK1_READ:

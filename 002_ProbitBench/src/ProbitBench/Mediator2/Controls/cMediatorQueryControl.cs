@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using SkinDesign.PelvoLia.CheckBox;
 using SkinDesign.PelvoLia.GroupBox;
 using SkinDesign.PelvoLia.Panel;

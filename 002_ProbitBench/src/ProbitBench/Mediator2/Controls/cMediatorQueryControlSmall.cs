@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using GeneralInterfaces;
 using SkinDesign.PelvoLia.Button;
 using PelvoLia.MediatorTextBox;
 using ProbitConstants.DALI;
-using ProbitConstants.DALI.Helper2;
 using SkinDesign.PelvoLia.AbstractControl;
 using SkinDesign.PelvoLia.AbstractButton;
 using ProbitConstants.DALI.Constants2;

@@ -1,16 +1,13 @@
-using System.Drawing;
 using System.Windows.Forms;
 
 using MeasurementAPI;
 
 using SkinDesign;
 using SkinDesign.PelvoLia.GroupBox;
-using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.MacroControl;
 using ProbitBench.Mediator2.Controls;
-using GeneralInterfaces;
 
 
 namespace ProbitBench.Mediator2.Toolbox

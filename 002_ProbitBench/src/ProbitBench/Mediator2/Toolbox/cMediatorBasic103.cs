@@ -1,5 +1,4 @@
 using ProbitBench.Mediator2.Controls;
-using ProbitConstants;
 using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;

@@ -2,12 +2,10 @@ namespace ProbitBench.Simulator.GearBlob
 {
     using ProbitBench.SimulatorFramework;
     using PelvoLia.DataGridView;
-    using SupportLibrary.Bitmap;
     using SupportLibrary.Delegates;
     using SupportLibrary.UpdateLimiter;
     using SupportLibrary.Win32;
     using System;
-    using System.ComponentModel;
     using System.Drawing;
     using System.Reflection;
     using System.Windows.Forms;

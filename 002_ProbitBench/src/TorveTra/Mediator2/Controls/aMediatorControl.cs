@@ -38,6 +38,11 @@ namespace ProbitBench.Mediator2.Controls
             send_single_command_with_dtr(command, data, related_device, null, null, null);
         }
 
+        protected void send_single_command(eDALICommand2 command, int? block, eDALIDeviceType2 select_device_type)
+        {
+            send_single_command_with_dtr(command, block, select_device_type, null, null, null);
+        }
+
         protected void send_single_command_with_dtr(eDALICommand2 command, int? data, int? dtr0, int? dtr1 = null, int? dtr2 = null)
         {
             send_single_command_with_dtr(command, data, null, dtr0, dtr1, dtr2);

@@ -1,4 +1,3 @@
-using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using PelvoLia.MediatorTextBox;

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using ProbitBench.MediatorWrapper;
 using SkinDesign.PelvoLia.Button;
 using SkinDesign.PelvoLia.CheckBox;

@@ -2,11 +2,9 @@ namespace ProbitBench.Mediator2.Controls
 {
     using System;
     using System.Collections.Generic;
-    using System.Windows.Forms;
 
     using static ProbitConstants.DALI.Constants ;
     using ProbitConstants.DALI.Constants2 ;
-    using ProbitBench.MediatorWrapper;
 
     /// <summary>
     /// control class for query of instance features

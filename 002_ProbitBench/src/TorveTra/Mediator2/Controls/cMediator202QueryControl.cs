@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using DALI = ProbitConstants.DALI;
 using Constants2 = ProbitConstants.DALI.Constants2;
 

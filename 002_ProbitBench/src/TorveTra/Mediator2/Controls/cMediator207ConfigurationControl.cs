@@ -1,7 +1,6 @@
 using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
 using System;
-using System.Windows.Forms;
 
 namespace ProbitBench.Mediator2.Controls
 {

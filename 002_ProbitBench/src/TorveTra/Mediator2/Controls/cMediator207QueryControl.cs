@@ -1,9 +1,7 @@
 using ProbitConstants.DALI;
 using Constants2 = ProbitConstants.DALI.Constants2;
-using PelvoLia.MediatorTextBox;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SkinDesign.PelvoLia.AbstractButton;
@@ -47,7 +45,7 @@ namespace ProbitBench.Mediator2.Controls
 			// Formatted before the result kind is checked so that every field except the dimming
 			// curve and the two fade times can show the same text, whatever the outcome.
 			// result_str is filled by reference but not read here.
-			string print_result = cMediatorWrapper.PrintBackwardFrame(result, related_device_type, related_command.m_command, ref result_str);
+			string print_result = cMediatorWrapper.PrintBackwardFrame(result, related_device_type, related_command.m_command, ref result_str, true);
 
 			// Folds the bus result into one nullable value for the Print helpers: a real answer
 			// keeps its value, a timeout becomes null and a framing error becomes -1. Any other

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using ProbitBench.Mediator2.Controls;
 using ProbitConstants.DALI;
 using SupportLibrary.LimitedText;
-using PelvoLia.MediatorTextBox;
 using SkinDesign.PelvoLia.Button;
 using ProbitConstants.DALI.Constants2;
 

@@ -1,14 +1,11 @@
-using ProbitConstants;
 using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
-using PelvoLia;
 using PelvoLia.MediatorTextBox;
 using SkinDesign.PelvoLia.AbstractButton;
 using SkinDesign.PelvoLia.Button;
 using SupportLibrary.LimitedText;
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 

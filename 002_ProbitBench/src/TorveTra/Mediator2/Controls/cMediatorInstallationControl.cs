@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using SkinDesign.PelvoLia.Button;
 using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
 
@@ -695,7 +694,7 @@ namespace ProbitBench.Mediator2.Controls {
 			// short address. This runs in any mode and does not change the UI state.
 			command_list.Add(new cCommandElement2(
 				eDALICommand2.SET_SHORT_ADDRESS,
-				incoming_only: null,
+				null,
 				new cAddressInformation2(
 					eDeviceAddressType.BROADCAST,
 					null

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 
 namespace ProbitBench.Mediator2.Controls
 {

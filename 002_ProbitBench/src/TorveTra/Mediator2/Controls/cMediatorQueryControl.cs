@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 
 using ProbitConstants.DALI.Constants2;
 using static ProbitConstants.DALI.Constants;
