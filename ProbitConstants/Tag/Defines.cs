@@ -255,6 +255,8 @@ namespace ProbitConstants.Tag.Defines
         INPUT,
         VALUE_CHANGE,
         eGearDataValueChangeTag,
+        // gear set of a saved simulator: the tag above plus the version of the simulator files
+        SIMULATOR_SAVE = eGearDataValueChangeTag + ProbitConstants.Probit.GearsDefines.cEnums.SIMULATOR_SAVE_VERSION,
     }
 
     public enum eDebugEventTag

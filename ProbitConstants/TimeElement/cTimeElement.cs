@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using ProbitConstants.Probit.GearsDefines;
 using ProbitConstants.Tag;
 using ProbitConstants.Tag.Defines;
 
@@ -191,6 +192,13 @@ namespace ProbitConstants.TimeElement
             string type = (data.m_data != null) ? data.m_data.GetType().FullName : "";
             string value;
             if (data.m_data is byte[]) { value = BitConverter.ToString((byte[])data.m_data); }
+            else if (data.m_data is aProbitDataType)
+            {
+                // payload types are written as their Probit bytes
+                List<byte> bytes = new List<byte>();
+                ((aProbitDataType)data.m_data).ToBytes(bytes);
+                value = BitConverter.ToString(bytes.ToArray());
+            }
             else { value = Convert.ToString(data.m_data, CultureInfo.InvariantCulture) ?? ""; }
             return prefix + "<DATA name=\"" + cTagNode.Escape(data.m_name ?? "", m_use_full_harmonizer) + "\" type=\"" + type + "\" value=\"" + cTagNode.Escape(value, m_use_full_harmonizer) + "\"" + ((data.m_description != null) ? " description=\"" + cTagNode.Escape(data.m_description, m_use_full_harmonizer) + "\"" : "") + " />\r\n";
         }
@@ -207,6 +215,11 @@ namespace ProbitConstants.TimeElement
             if (string.IsNullOrEmpty(type_name)) { result = null; }
             else if (type == typeof(byte[])) { result = ParseBytes(value); }
             else if (type != null && type.IsEnum) { result = Enum.Parse(type, value); }
+            else if (type != null && typeof(aProbitDataType).IsAssignableFrom(type))
+            {
+                bool is_multi_data;
+                result = aProbitDataType.FromBytes(new List<byte>(ParseBytes(value)), true, type, out is_multi_data);
+            }
             else if (type != null && (type.IsPrimitive || type == typeof(decimal) || type == typeof(DateTime)))
             {
                 result = Convert.ChangeType(value, type, CultureInfo.InvariantCulture);

@@ -33,9 +33,10 @@ namespace ProbitBench
 
         /// <summary>
         /// Encoding of the written and read log files; the command line option xml_force_encoder
-        /// replaces it by windows-1252.
+        /// replaces it by windows-1252. No byte order mark: the reader takes text positions as
+        /// byte positions of the file.
         /// </summary>
-        public static Encoding UsedEncoder = Encoding.UTF8;
+        public static Encoding UsedEncoder = new UTF8Encoding(false);
 
         // system state
         public static eSystemState m_current_system_state = eSystemState.UNKNOWN;

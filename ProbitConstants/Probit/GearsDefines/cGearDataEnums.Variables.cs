@@ -1692,7 +1692,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
                 public enum eVariables
                 {
-                    ALL = 0,
+                    XCoordinateOfPrimaryOneToVariableTwentyEight = 0,
                     AssignedColourFive = 1,
                     AssignedColourFour = 2,
                     AssignedColourOne = 3,
@@ -1712,7 +1712,6 @@ namespace ProbitConstants.Probit.GearsDefines
                     XCoordinateOfPrimaryFive = 17,
                     XCoordinateOfPrimaryFour = 18,
                     XCoordinateOfPrimaryOne = 19,
-                    XCoordinateOfPrimaryOneToVariableTwentyEight = 20,
                     XCoordinateOfPrimarySix = 21,
                     XCoordinateOfPrimaryThree = 22,
                     XCoordinateOfPrimaryTwo = 23,
@@ -1727,7 +1726,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
                 public class MEMORY : aGearDataValue
                 {
-                    public MEMORY(List<object> values) : base(PART, CATEGORY, SEGMENT, (int)eVariables.ALL, values) { }
+                    public MEMORY(List<object> values) : base(PART, CATEGORY, SEGMENT, (int)eVariables.XCoordinateOfPrimaryOneToVariableTwentyEight, values) { }
                 }
             }
 
