@@ -4,7 +4,6 @@ namespace InterfacesEd2
     using System.Collections.Generic;
 
     using GeneralInterfaces;
-    using SupportLibrary;
 
 
 

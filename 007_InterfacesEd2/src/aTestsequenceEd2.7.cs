@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ProbitConstants;
 
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;

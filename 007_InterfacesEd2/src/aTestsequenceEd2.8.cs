@@ -3,8 +3,6 @@ using System;
 using ProbitConstants.DALI.Constants2;
 using static ProbitConstants.DALI.Constants;
 
-using ProbitConstants.DALI;
-using ProbitConstants.DALI.Helper2;
 using ProbitConstants.DALI.Timings2;
 using SupportLibrary.Numbers;
 using SupportLibrary.Time;

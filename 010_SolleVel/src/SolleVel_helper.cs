@@ -1,4 +1,3 @@
-using GeneralInterfaces;
 using InterfacesEd2;
 
 namespace SolleVel

@@ -22,6 +22,11 @@ namespace SupportLibrary.Enum
             return default_value;
         }
 
+        public static T GetEnum<T>(string name, bool ignore_case)
+        {
+            return (T)System.Enum.Parse(typeof(T), name, ignore_case);
+        }
+
         public static T GetEnum<T>(string name, T default_value)
         {
             return GetEnum<T>(name, false, default_value);

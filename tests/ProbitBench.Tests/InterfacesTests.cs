@@ -9,6 +9,7 @@ using FalconAccess.EIBAInteropWrapper;
 using GeneralInterfaces;
 using InterfacesDSS;
 using InterfacesEd1;
+using InterfacesEd2;
 using InterfacesGears;
 using InterfacesKNX;
 using ProbitConstants.Probit.GearsDefines;
@@ -40,6 +41,54 @@ namespace ProbitBench.Tests
                 if (((System.Reflection.MethodInfo)call.MethodBase).ReturnType != typeof(string)) ret = null;
                 return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
             }
+        }
+
+        /// <summary>
+        /// An Ed2 sequence on a bench that reports the given hardware.
+        /// </summary>
+        class cEd2Sequence : aTestsequenceEd2
+        {
+            class cBench : RealProxy
+            {
+                private eHardwareType m_hardware;
+
+                public cBench(eHardwareType hardware) : base(typeof(iSequencesControlEd2))
+                {
+                    m_hardware = hardware;
+                }
+
+                public override IMessage Invoke(IMessage msg)
+                {
+                    return new ReturnMessage(m_hardware, null, 0, null, (IMethodCallMessage)msg);
+                }
+            }
+
+            public cEd2Sequence(eHardwareType[] compatible, eHardwareType blocked)
+            {
+                m_testparameters = new cTestparametersEd2(compatible);
+                not_compatible_hardware_types.Add(blocked);
+            }
+
+            protected override void TestThread()
+            {
+            }
+
+            public bool RunsOn(eHardwareType hardware)
+            {
+                cBasicTestsequenceParameters.myInterfaceControl = new cBench(hardware).GetTransparentProxy();
+                CheckHardwareCompatibility();
+                return !IsIncompatibleHardware();
+            }
+        }
+
+        [Fact]
+        public void Ed2SequenceRunsOnlyOnListedUnblockedHardware()
+        {
+            // the plug-in's own spellings name the bench's hardware types
+            eHardwareType[] compatible = { eHardwareType.ProbitLab, eHardwareType.PROBIT_SITE };
+            Assert.True(new cEd2Sequence(compatible, eHardwareType.PROBIT_GEARS).RunsOn(eHardwareType.PROBIT_LAB));
+            Assert.False(new cEd2Sequence(compatible, eHardwareType.PROBIT_GEARS).RunsOn(eHardwareType.PROBIT_LAB2));
+            Assert.False(new cEd2Sequence(compatible, eHardwareType.PROBIT_SITE).RunsOn(eHardwareType.PROBIT_SITE));
         }
 
         [Fact]

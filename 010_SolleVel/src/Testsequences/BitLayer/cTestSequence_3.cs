@@ -1,8 +1,6 @@
 using SolleVel.General;
 using GeneralInterfaces;
 using InterfacesEd2;
-using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 
 
 

@@ -1,6 +1,4 @@
 using SolleVel.General;
-using ProbitConstants.DALI.Constants2;
-using ProbitConstants.DALI.Helper2;
 using InterfacesEd2;
 using SupportLibrary.Numbers;
 

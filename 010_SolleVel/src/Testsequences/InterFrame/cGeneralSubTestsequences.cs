@@ -1,5 +1,3 @@
-using ProbitConstants.DALI.Constants2;
-using SupportLibrary.Safe;
 using InterfacesEd2;
 
 namespace SolleVel.Testsequences.InterFrame

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 
 using GeneralInterfaces;
 using InterfacesEd2;
-using ProbitConstants.Probit.Defines;
-using ProbitConstants.DALI;
 using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.TimeElement;

@@ -1,8 +1,5 @@
-using ProbitConstants;
 using InterfacesEd2;
 using ProbitConstants.Probit.Defines;
-using static ProbitConstants.DALI.Constants;
-using ProbitConstants.DALI.Constants2;
 
 namespace SolleVel.Testsequences.LVDebugging
 {		

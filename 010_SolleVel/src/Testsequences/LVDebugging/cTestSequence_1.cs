@@ -1,7 +1,4 @@
 using GeneralInterfaces;
-using ProbitConstants.DALI.Constants2;
-using SupportLibrary.Time;
-using ProbitConstants.Probit.Defines;
 using InterfacesEd2;
 namespace SolleVel.Testsequences.LVDebugging
 {

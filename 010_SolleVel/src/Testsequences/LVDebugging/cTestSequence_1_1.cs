@@ -3,9 +3,6 @@ using System.Collections.Generic;
 
 using GeneralInterfaces;
 using InterfacesEd2;
-using ProbitConstants.Probit.Defines;
-using ProbitConstants.DALI;
-using static ProbitConstants.DALI.Constants;
 using ProbitConstants.DALI.Constants2;
 using ProbitConstants.DALI.Helper2;
 

@@ -1,4 +1,3 @@
-using ProbitConstants.DALI;
 using ProbitConstants.DALI.Constants2;
 using GeneralInterfaces;
 using InterfacesEd2;

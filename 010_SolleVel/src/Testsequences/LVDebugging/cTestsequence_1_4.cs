@@ -1,6 +1,5 @@
 using GeneralInterfaces;
 using ProbitConstants.DALI.Constants2;
-using ProbitConstants.Probit.Defines;
 using InterfacesEd2;
 
 namespace SolleVel.Testsequences.LVDebugging

@@ -1,8 +1,6 @@
 using GeneralInterfaces;
 using InterfacesEd2;
 using SolleVel.General;
-using ProbitConstants.DALI.Constants2;
-using ProbitConstants.Probit.Defines;
 
 namespace SolleVel.Testsequences.PhysicalLayer
 {

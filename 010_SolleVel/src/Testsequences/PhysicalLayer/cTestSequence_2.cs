@@ -2,8 +2,6 @@ using System;
 using GeneralInterfaces;
 using InterfacesEd2;
 using SolleVel.General;
-using ProbitConstants.DALI.Constants2;
-using ProbitConstants.Probit.Defines;
 
 namespace SolleVel.Testsequences.PhysicalLayer
 {
