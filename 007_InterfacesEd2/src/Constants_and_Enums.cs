@@ -47,13 +47,6 @@ namespace InterfacesEd2
         APPLY_SWITCH_MAPPING,
         MACRO_INTERFACE_ACCESS,
 
-        // Spellings of the bench's sequence wrapper for the same actions
-        SetSoftTriggerCondition = SET_SOFT_TRIGGER_CONDITION,
-        SetupEdgeCountCompareAndTriggerPulse = SETUP_EDGE_COUNT_COMPARE_AND_TRIGGER_PULSE,
-        SetupFrameDetectCompareAndTriggerTransmit = SETUP_FRAME_DETECT_COMPARE_AND_TRIGGER_TRANSMIT,
-        SetupFrameDetectCompareAndTriggerBitFrame = SETUP_FRAME_DETECT_COMPARE_AND_TRIGGER_BIT_FRAME,
-        StopAllFrameDetectCompares = STOP_ALL_FRAME_DETECT_COMPARES,
-
         // Actions of the bench's sequence wrapper
         AdjustCurrent, AdjustVoltage, AdjustWaveform, AllOutputsConnect, AllOutputsShortCircuit, AllowCurrentMeasurement,
         BatteryConnect, BatteryVoltage, ChangePolarity, ConnectAllOutputs, ConnectBattery, ConnectDALI, ConnectSomeOutputs,
@@ -81,7 +74,14 @@ namespace InterfacesEd2
         SET_BPS, SET_BPS_LIMITED_CURRENT, SET_BPS_LOW_LEVEL, SET_BPS_VOLTAGE, SET_BPS_VOLTAGE_AND_CURRENT, SET_BUS_TRANSMISSION_RATE,
         SET_LOW, SET_PERIOD_TIME, SET_SLOPES, SET_TRIGGER_TIMING, SWITCH_EXT, SetBPSSlopes, SetBPSVoltageAndCurrent, SetBusVoltage,
         SetInterfaceConnection, SetTransmitterHighLowTime, SetTransmitterLowVoltage, SwitchExternalPower,
-        TT_ChangeTransmitterLowVoltage, TT_ChangeTransmitterPulseWidth, TT_ChangeTransmitterSlopes, TT_ChangeTransmitterVoltageV, VOLTAGE
+        TT_ChangeTransmitterLowVoltage, TT_ChangeTransmitterPulseWidth, TT_ChangeTransmitterSlopes, TT_ChangeTransmitterVoltageV, VOLTAGE,
+
+        // Spellings of the bench's sequence wrapper for the same actions
+        SetSoftTriggerCondition = SET_SOFT_TRIGGER_CONDITION,
+        SetupEdgeCountCompareAndTriggerPulse = SETUP_EDGE_COUNT_COMPARE_AND_TRIGGER_PULSE,
+        SetupFrameDetectCompareAndTriggerTransmit = SETUP_FRAME_DETECT_COMPARE_AND_TRIGGER_TRANSMIT,
+        SetupFrameDetectCompareAndTriggerBitFrame = SETUP_FRAME_DETECT_COMPARE_AND_TRIGGER_BIT_FRAME,
+        StopAllFrameDetectCompares = STOP_ALL_FRAME_DETECT_COMPARES
     }
 
     public enum eCurrentUnits
@@ -104,9 +104,9 @@ namespace InterfacesEd2
         FRAMING_ERROR,
 
         // Spellings of the bench's sequence wrapper
+        EventForward, EventBackward, Polling, BackwardEventForward,
         Forward = FORWARD_FRAME,
-        Backward = BACKWARD_FRAME,
-        EventForward, EventBackward, Polling, BackwardEventForward
+        Backward = BACKWARD_FRAME
     }
 
     /// <summary>

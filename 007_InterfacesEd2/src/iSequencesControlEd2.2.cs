@@ -22,9 +22,10 @@ namespace InterfacesEd2
 		PROBIT_SITE,
 		PROBIT_DONGLE,
 
+		Developer,
+
 		// Spellings of the SolleVel sequences
-		ProbitLab = PROBIT_LAB, Probit = PROBIT_LAB, LAB = PROBIT_LAB, _Lab = PROBIT_LAB, eHWT_PROBITLAB_HOST_USART = PROBIT_LAB,
-		Developer
+		ProbitLab = PROBIT_LAB, Probit = PROBIT_LAB, LAB = PROBIT_LAB, _Lab = PROBIT_LAB, eHWT_PROBITLAB_HOST_USART = PROBIT_LAB
 	};
 
 	/// <summary>
@@ -172,10 +173,11 @@ namespace InterfacesEd2
 		STRONGEST_RECEIVER,
 		WEAKEST_RECEIVER,
 
+		EVERY,
+
 		// The bench's bus monitor channels judge by these limits in this order
 		BusMonitorChannel1 = MULTI_MASTER_TRANSMITTER, BusMonitorChannel2 = NORMAL_TRANSMITTER,
-		BusMonitorChannel3 = STRONGEST_RECEIVER, BusMonitorChannel4 = WEAKEST_RECEIVER,
-		EVERY
+		BusMonitorChannel3 = STRONGEST_RECEIVER, BusMonitorChannel4 = WEAKEST_RECEIVER
 	};
 	public enum eLightUnits
 	{

@@ -48,6 +48,11 @@ namespace MeasurementAPI
             "Extech SDL400",
             "Tektronix TDS2014",
             "Korad KA3005P",
+            "RS232",
+            "BGLIB",
+            "TMCL",
+            "Gigahertz-Optik MSC15",
+            "Gigahertz-Optik BTS256",
         };
 
         /// <summary>

@@ -398,6 +398,7 @@ namespace ProbitConstants.Probit.Defines
             COLOUR_TYPE_TC = 1,
             COLOUR_TYPE_PRIMARY = 2,
             COLOUR_TYPE_RGBWAF = 3,
+            COLOUR_TYPE_MASK = 255,
         }
     }
 }
