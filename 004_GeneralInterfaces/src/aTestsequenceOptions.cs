@@ -42,7 +42,7 @@ namespace GeneralInterfaces
 
             private eRelevanceFlag m_relevance;
 
-            public cOptionMeta(eRelevanceFlag relevance)
+            public cOptionMeta(eRelevanceFlag relevance = eRelevanceFlag.NONE)
             {
                 m_relevance = relevance;
             }

@@ -87,6 +87,18 @@ namespace SupportLibrary.ConfigurationHandler
             return ReadType(text + ", " + assembly, ref value);
         }
 
+        /// <summary>Reads a text entry cut to at most max_length characters.</summary>
+        public bool ReadVariable(string name, ref string value, int max_length)
+        {
+            string text = ReadText(name);
+            if (text == null)
+                return false;
+            if (text.Length > max_length)
+                text = text.Substring(0, max_length);
+            value = text;
+            return true;
+        }
+
         /// <summary>Reads the entries name0, name1, ... up to the first missing one; false when there is none.</summary>
         public bool ReadVariableList<T>(string name, ref List<T> list)
         {

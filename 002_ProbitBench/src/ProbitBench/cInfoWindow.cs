@@ -11,6 +11,21 @@ namespace ProbitBench
 			InitializeComponent();
 		}
 
+		public cInfoWindow( int width, int height ) : this( width, height, null, null, false )
+		{
+		}
+
+		/// <summary>
+		/// A window of the given client size; a null button text keeps the designed one.
+		/// </summary>
+		public cInfoWindow( int width, int height, string ok_button_text, string cancel_button_text, bool show_cancel ) : this()
+		{
+			ClientSize = new Size( width, height );
+			if( ok_button_text != null ) OKBtn.ButtonText = ok_button_text;
+			if( cancel_button_text != null ) CancelBtn.ButtonText = cancel_button_text;
+			ShowCancelBtn( show_cancel );
+		}
+
 		/// <summary>
 		/// Setting DialogResult closes the window when it was shown with ShowDialog.
 		/// </summary>
@@ -44,6 +59,12 @@ namespace ProbitBench
 		{
 			InfoBox.Text = text;
 			Text = caption;
+		}
+
+		public void SetText( int font_size, string text, string caption )
+		{
+			InfoBox.Font = new Font( InfoBox.Font.FontFamily, font_size );
+			SetText( text, caption );
 		}
 
 		#region Windows Form Designer generated code

@@ -53,8 +53,10 @@ namespace SkinDesign.PelvoLia.DirectoryTreeView
             this.Nodes.Add(root_node);
 
             // Expanding the root fires OnBeforeExpand, which replaces its placeholder with the
-            // top-level subfolders.
+            // top-level subfolders. Within BeginUpdate the tree redraws once instead of scrolling.
+            BeginUpdate();
             root_node.Expand();
+            EndUpdate();
         }
         private void ExpandFolder(TreeNode parent_node)
         {

@@ -133,6 +133,7 @@ namespace PelvoLia.StringTable
         public int m_width;
         public int m_start_pos;
         public string m_header;
+        public bool m_highlightable;
 
         public cColumnInformation(int width, int start_pos, string header)
         {

@@ -381,6 +381,30 @@ namespace PelvoLia.StringTable
             return false;
         }
 
+        /// <summary>
+        /// A highlightable column has its header drawn in ColumnHighlightColor and reports clicks
+        /// on its header through ColumnLineClick.
+        /// </summary>
+        public bool AddColumn(string header_text, int width, bool highlightable)
+        {
+            bool added = AddColumn(header_text, width);
+            m_columns[m_columns.Count - 1].m_highlightable = highlightable;
+            return added;
+        }
+
+        /// <summary>
+        /// Values given as null stay as they are.
+        /// </summary>
+        public bool SetColumn(int column, string new_header_text, int? new_width, bool? highlightable)
+        {
+            if (column < 0 || column >= m_columns.Count) return false;
+            if (highlightable != null) m_columns[column].m_highlightable = highlightable.Value;
+            if (new_width != null) return SetColumn(column, new_header_text != null ? new_header_text : m_columns[column].m_header, new_width.Value);
+            if (new_header_text != null) return SetColumn(column, new_header_text);
+            Invalidate();
+            return true;
+        }
+
         public bool TrimList()
         {
             return true;
@@ -703,7 +727,7 @@ namespace PelvoLia.StringTable
             {
                 GetCellWindow(ref m_current_cell, i, DEFAULT_HEADER_HEIGHT, 0, -m_current_window.X, 0);
                 m_current_cell.Offset(WINDOW_OFFSET_X, WINDOW_OFFSET_Y);
-                if (i == m_selected_column)
+                if (m_columns[i].m_highlightable)
                 {
                     g.FillRectangle(new SolidBrush(m_column_highlight_color), m_current_cell);
                 }
@@ -1134,9 +1158,14 @@ namespace PelvoLia.StringTable
 
                 if (column_line >= 0)
                 {
+
+                }
+                else if (column_grid >= 0 && e.Y - DEFAULT_HEADER_HEIGHT - WINDOW_OFFSET_Y < 0 && m_columns[column_grid].m_highlightable)
+                {
+                    // A click on the header of a highlightable column reports that column.
                     if (OnColumnLineClick != null)
                     {
-                        OnColumnLineClick(this, column_line);
+                        OnColumnLineClick(this, column_grid);
                     }
                 }
                 else

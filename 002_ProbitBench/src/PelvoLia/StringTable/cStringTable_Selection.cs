@@ -26,6 +26,7 @@ namespace PelvoLia.StringTable
         /// </summary>
         List<KeyValuePair<cStringLine, int?>> m_line_markers = new List<KeyValuePair<cStringLine, int?>>();
 
+        float m_scale = 1.0f;
         Color m_column_highlight_color = Color.FromKnownColor(KnownColor.Highlight);
 
         dColumnEventHandler OnColumnLineClick;
@@ -45,7 +46,23 @@ namespace PelvoLia.StringTable
         }
 
         [Category("StringTable")]
-        [Description("Set the color of the header of the selected column.")]
+        [Description("Scales the fonts and the line height.")]
+        public new float Scale
+        {
+            get { return m_scale; }
+            set
+            {
+                m_scale = value;
+                header_font = new Font("Arial", 8 * value);
+                default_cell.cell_font = new Font("Arial", 8 * value);
+                DEFAULT_LINE_HEIGHT = (int)Math.Round(18 * value);
+                DEFAULT_HEADER_HEIGHT = DEFAULT_LINE_HEIGHT;
+                Invalidate();
+            }
+        }
+
+        [Category("StringTable")]
+        [Description("Set the color of the headers of highlightable columns.")]
         public Color ColumnHighlightColor
         {
             get { return m_column_highlight_color; }
@@ -57,7 +74,7 @@ namespace PelvoLia.StringTable
         }
 
         [Category("StringTable")]
-        [Description("Occurs if user click on a column line.")]
+        [Description("Occurs if user click on the header of a highlightable column.")]
         public event dColumnEventHandler ColumnLineClick
         {
             add { this.OnColumnLineClick += value; }

@@ -47,6 +47,15 @@ namespace PelvoLia.TriStateTreeView
             }
 
             /// <summary>
+            /// The coloured image of a Custom node (UnknownState); the images follow at once.
+            /// </summary>
+            public int? CustomStateValue
+            {
+                get { return m_unknown_state; }
+                set { m_unknown_state = value; CheckState = m_check_state; }
+            }
+
+            /// <summary>
             /// Known states map straight to images 0 to 3. Unknown with no UnknownState shows image
             /// 0, drawn empty; otherwise it selects the coloured images from 4, e.g. UnknownState 2
             /// gives image 6.
@@ -216,10 +225,30 @@ namespace PelvoLia.TriStateTreeView
             SetStyle(System.Windows.Forms.ControlStyles.ResizeRedraw, true);
             SetStyle(System.Windows.Forms.ControlStyles.OptimizedDoubleBuffer, true);
 
-            // Shrinking by one pixel on each side keeps the drawn box inside the 16 by 16 image;
-            // each bitmap is drawn and added in image-index order.
+            DrawImages();
+            ImageList = m_img;
+            // New plain nodes default to image 1, which is the Unchecked box.
+            ImageIndex = 1;
+            SelectedImageIndex = 1;
+        }
+
+        private int m_check_size_offset = 1;
+        /// <summary>
+        /// Pixels left free on each side of the 16 by 16 check box images.
+        /// </summary>
+        public int CheckSizeOffset
+        {
+            get { return m_check_size_offset; }
+            set { m_check_size_offset = value; DrawImages(); }
+        }
+
+        private void DrawImages()
+        {
+            m_img.Images.Clear();
+            // Shrinking by CheckSizeOffset pixels on each side keeps the drawn box inside the 16
+            // by 16 image; each bitmap is drawn and added in image-index order.
             Rectangle r = new Rectangle(0, 0, m_img.ImageSize.Width, m_img.ImageSize.Height);
-            r.Inflate(-1, -1);
+            r.Inflate(-m_check_size_offset, -m_check_size_offset);
             Bitmap bm; Graphics g;
 
             bm = new Bitmap(m_img.ImageSize.Width, m_img.ImageSize.Height); g = Graphics.FromImage(bm);
@@ -250,10 +279,6 @@ namespace PelvoLia.TriStateTreeView
             bm = new Bitmap(m_img.ImageSize.Width, m_img.ImageSize.Height); g = Graphics.FromImage(bm);
 
             DrawCheckbox2(g, Color.Red, r); m_img.Images.Add(bm);
-            ImageList = m_img;
-            // New plain nodes default to image 1, which is the Unchecked box.
-            ImageIndex = 1;
-            SelectedImageIndex = 1;
         }
 
 

@@ -332,8 +332,8 @@ namespace ProbitBench.Navigator
                     }
 
                     // The enum value is used directly as an array index, so m_num_device_classes
-                    // must have an entry for every eDEVICE_CLASS value read here.
-                    int index = (int)cProbitFramework.cReportFile.eDEVICE_CLASS.NORMAL_LAMP;
+                    // must have an entry for every eReportDevice_Class value read here.
+                    int index = (int)cProbitFramework.cReportFile.eReportDevice_Class.NORMAL_LAMP_CLASS;
                     return this.m_report.m_num_device_classes[index].ToString();
 				}
 				set
@@ -357,7 +357,7 @@ namespace ProbitBench.Navigator
                         return NOT_AVAILABLE_STRING;
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eDEVICE_CLASS.EMERGENCY;
+                    int index = (int)cProbitFramework.cReportFile.eReportDevice_Class.EMERGENCY_CLASS;
                     return this.m_report.m_num_device_classes[index].ToString();
 				}
 				set
@@ -381,7 +381,7 @@ namespace ProbitBench.Navigator
                         return NOT_AVAILABLE_STRING;
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eDEVICE_CLASS.COLOUR;
+                    int index = (int)cProbitFramework.cReportFile.eReportDevice_Class.COLOR_CLASS;
                     return this.m_report.m_num_device_classes[index].ToString();
 				}
 				set
@@ -409,7 +409,7 @@ namespace ProbitBench.Navigator
 
                     // This count is hidden from the grid by Browsable(false), but it is still
                     // computed when read directly.
-                    int index = (int)cProbitFramework.cReportFile.eDEVICE_CLASS.UNSPECIFIC_CONTROL_GEAR;
+                    int index = (int)cProbitFramework.cReportFile.eReportDevice_Class.UNSPECIFIC_CONTROL_GEAR_CLASS;
                     return this.m_report.m_num_device_classes[index].ToString();
 				}
 				set
@@ -434,7 +434,7 @@ namespace ProbitBench.Navigator
                         return NOT_AVAILABLE_STRING;
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eDEVICE_CLASS.BUTTON;
+                    int index = (int)cProbitFramework.cReportFile.eReportDevice_Class.BUTTON_CLASS;
                     return this.m_report.m_num_device_classes[index].ToString();
 				}
 				set
@@ -459,7 +459,7 @@ namespace ProbitBench.Navigator
                         return NOT_AVAILABLE_STRING;
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eDEVICE_CLASS.SENSOR;
+                    int index = (int)cProbitFramework.cReportFile.eReportDevice_Class.SENSOR_CLASS;
                     return this.m_report.m_num_device_classes[index].ToString();
 				}
 				set
@@ -484,7 +484,7 @@ namespace ProbitBench.Navigator
                         return NOT_AVAILABLE_STRING;
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eDEVICE_CLASS.APP_CONTROLLER;
+                    int index = (int)cProbitFramework.cReportFile.eReportDevice_Class.APPLICATION_CONTROLLER_ONLY_CLASS;
                     return this.m_report.m_num_device_classes[index].ToString();
                 }
                 set
@@ -510,7 +510,7 @@ namespace ProbitBench.Navigator
                         return NOT_AVAILABLE_STRING;
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eDEVICE_CLASS.UNSPECIFIC_CONTROL_DEVICE;
+                    int index = (int)cProbitFramework.cReportFile.eReportDevice_Class.UNSPECIFIC_CONTROL_DEVICE_CLASS;
                     return this.m_report.m_num_device_classes[index].ToString();
 				}
 				set
@@ -537,7 +537,7 @@ namespace ProbitBench.Navigator
 
                     // The count of multiple device conflicts is stored in the same device class
                     // array as the lamp and device types.
-                    int index = (int)cProbitFramework.cReportFile.eDEVICE_CLASS.MULTIPLE_DEVICES;
+                    int index = (int)cProbitFramework.cReportFile.eReportDevice_Class.MULTIPLE_DEVICE_CONFLICT_CLASS;
                     return this.m_report.m_num_device_classes[index].ToString();
 				}
 				set
@@ -566,7 +566,7 @@ namespace ProbitBench.Navigator
 
                     // A zero count gives a passing status and any non-zero count a failing one.
                     // None of these counters ever produce a warning.
-                    int index = (int)cProbitFramework.cReportFile.eERROR_CLASS.POSSIBLE_ADDRESS_CONFLICT;
+                    int index = (int)cProbitFramework.cReportFile.eReportError_Class.MULTIPLE_DEVICE_CONFLICT_ERROR_CLASS;
                     uint counter = this.m_report.m_num_error_classes[index];
                     return new cReportStatus(counter == 0, counter.ToString(), false);
 				}
@@ -593,7 +593,7 @@ namespace ProbitBench.Navigator
                         return new cReportStatus(null, NOT_AVAILABLE_STRING, false);
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eERROR_CLASS.DEVICE_ERROR;
+                    int index = (int)cProbitFramework.cReportFile.eReportError_Class.DEVICE_ERROR_CLASS;
                     uint counter = this.m_report.m_num_error_classes[index];
                     return new cReportStatus(counter == 0, counter.ToString(), false);
 				}
@@ -619,7 +619,7 @@ namespace ProbitBench.Navigator
                         return new cReportStatus(null, NOT_AVAILABLE_STRING, false);
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eERROR_CLASS.LAMP_ERROR;
+                    int index = (int)cProbitFramework.cReportFile.eReportError_Class.LAMP_ERROR_CLASS;
                     uint counter = this.m_report.m_num_error_classes[index];
                     return new cReportStatus(counter == 0, counter.ToString(), false);
 				}
@@ -645,7 +645,7 @@ namespace ProbitBench.Navigator
                         return new cReportStatus(null, NOT_AVAILABLE_STRING, false);
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eERROR_CLASS.BATTERY_ERROR;
+                    int index = (int)cProbitFramework.cReportFile.eReportError_Class.BATTERY_ERROR_CLASS;
                     uint counter = this.m_report.m_num_error_classes[index];
                     return new cReportStatus(counter == 0, counter.ToString(), false);
 				}
@@ -671,7 +671,7 @@ namespace ProbitBench.Navigator
                         return new cReportStatus(null, NOT_AVAILABLE_STRING, false);
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eERROR_CLASS.BUTTON_ERROR;
+                    int index = (int)cProbitFramework.cReportFile.eReportError_Class.BUTTON_ERROR_CLASS;
                     uint counter = this.m_report.m_num_error_classes[index];
                     return new cReportStatus(counter == 0, counter.ToString(), false);
 				}
@@ -697,7 +697,7 @@ namespace ProbitBench.Navigator
                         return new cReportStatus(null, NOT_AVAILABLE_STRING, false);
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eERROR_CLASS.SENSOR_ERROR;
+                    int index = (int)cProbitFramework.cReportFile.eReportError_Class.SENSOR_ERROR_CLASS;
                     uint counter = this.m_report.m_num_error_classes[index];
                     return new cReportStatus(counter == 0, counter.ToString(), false);
 				}
@@ -725,7 +725,7 @@ namespace ProbitBench.Navigator
                         return new cReportStatus(null, NOT_AVAILABLE_STRING, false);
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eERROR_CLASS.WEAK_DALI_SIGNAL;
+                    int index = (int)cProbitFramework.cReportFile.eReportError_Class.MISSING_ANSWERS_CLASS;
                     uint counter = this.m_report.m_num_error_classes[index];
                     return new cReportStatus(counter == 0, counter.ToString(), false);
 				}
@@ -750,7 +750,7 @@ namespace ProbitBench.Navigator
                         return new cReportStatus(null, NOT_AVAILABLE_STRING, false);
                     }
 
-                    int index = (int)cProbitFramework.cReportFile.eERROR_CLASS.SIGNAL_WARNING;
+                    int index = (int)cProbitFramework.cReportFile.eReportError_Class.SIGNAL_WARNING_CLASS;
                     uint counter = this.m_report.m_num_error_classes[index];
                     return new cReportStatus(counter == 0, counter.ToString(), false);
 				}
@@ -775,8 +775,8 @@ namespace ProbitBench.Navigator
                         return new cReportStatus(null, NOT_AVAILABLE_STRING, false);
                     }
 
-                    // WEAK_DALI_ERROR is the counter behind the "Signal errors" entry.
-                    int index = (int)cProbitFramework.cReportFile.eERROR_CLASS.WEAK_DALI_ERROR;
+                    // SIGNAL_ERROR_CLASS is the counter behind the "Signal errors" entry.
+                    int index = (int)cProbitFramework.cReportFile.eReportError_Class.SIGNAL_ERROR_CLASS;
                     uint counter = this.m_report.m_num_error_classes[index];
                     return new cReportStatus(counter == 0, counter.ToString(), false);
 				}
@@ -1034,15 +1034,13 @@ namespace ProbitBench.Navigator
 
                         // device class
                         string device_class_string = "";
-                        // Indices from NON_STANDARD upward are not listed. CERTIFIED and
-                        // NORMAL_DEVICE are skipped because they are not class names:
-                        // certification is shown by IsCertfied.
-                        for (int i = 0; i < (int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.NON_STANDARD; i++)
+                        // Indices from UNSPECIFIC_OTHER_CLASS upward are not listed. CERTIFIED_CLASS is
+                        // skipped because it is not a class name: certification is shown by IsCertfied.
+                        for (int i = 0; i < (int)cProbitFramework.cReportFile.eReportDevice_Class.UNSPECIFIC_OTHER_CLASS; i++)
                         {
                             // extract device class
                             if (this.m_dali_report_device.m_device_class[i] &&
-                                (i != (int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.CERTIFIED) &&
-                                (i != (int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.NORMAL_DEVICE))
+                                (i != (int)cProbitFramework.cReportFile.eReportDevice_Class.CERTIFIED_CLASS))
                             {
                                 // spacing
                                 if (device_class_string != "")
@@ -1051,35 +1049,35 @@ namespace ProbitBench.Navigator
                                 }
 
                                 // check for every device class
-                                if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.UNSPECIFIC_CONTROL_GEAR)
+                                if (i == (int)cProbitFramework.cReportFile.eReportDevice_Class.UNSPECIFIC_CONTROL_GEAR_CLASS)
                                 {
                                     device_class_string += "unspecific control gear";
                                 }
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.NORMAL_LAMP)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportDevice_Class.NORMAL_LAMP_CLASS)
                                 {
                                     device_class_string += "normal lamp";
                                 }
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.EMERGENCY)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportDevice_Class.EMERGENCY_CLASS)
                                 {
                                     device_class_string += "emergency";
                                 }
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.COLOUR)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportDevice_Class.COLOR_CLASS)
                                 {
                                     device_class_string += "colour";
                                 }
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.UNSPECIFIC_CONTROL_DEVICE)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportDevice_Class.UNSPECIFIC_CONTROL_DEVICE_CLASS)
                                 {
                                     device_class_string += "unspecific control device";
                                 }
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.APP_CONTROLLER)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportDevice_Class.APPLICATION_CONTROLLER_ONLY_CLASS)
                                 {
                                     device_class_string += "application controller only";
                                 }
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.BUTTON)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportDevice_Class.BUTTON_CLASS)
                                 {
                                     device_class_string += "button";
                                 }
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.SENSOR)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportDevice_Class.SENSOR_CLASS)
                                 {
                                     device_class_string += "sensor";
                                 }
@@ -1128,7 +1126,7 @@ namespace ProbitBench.Navigator
                         }
 
                         // certified
-                        if (this.m_dali_report_device.m_device_class[(int)cProbitFramework.cReportFile.cDALIReportDevice.eDEVICE_CLASS.CERTIFIED])
+                        if (this.m_dali_report_device.m_device_class[(int)cProbitFramework.cReportFile.eReportDevice_Class.CERTIFIED_CLASS])
                         {
                             return "yes";
                         }
@@ -1166,14 +1164,13 @@ namespace ProbitBench.Navigator
 
                         // extract error classes
                         string status_string = "";
-                        // WEAK_DALI_SIGNAL and NORMAL_DEVICE are left out of the per-device error
+                        // MISSING_ANSWERS_CLASS is left out of the per-device error
                         // list. Any other index without its own text is shown as "unknown error".
-                        for (int i = 0; i < (int)cProbitFramework.cReportFile.cDALIReportDevice.eERROR_CLASS.COUNT; i++)
+                        for (int i = 0; i < cProbitFramework.cReportFile.NUM_ERROR_CLASSES; i++)
                         {
                             // extract device class
                             if (this.m_dali_report_device.m_error_class[i] == true &&
-                               (i != (int)cProbitFramework.cReportFile.cDALIReportDevice.eERROR_CLASS.WEAK_DALI_SIGNAL) &&
-                               (i != (int)cProbitFramework.cReportFile.cDALIReportDevice.eERROR_CLASS.NORMAL_DEVICE))
+                               (i != (int)cProbitFramework.cReportFile.eReportError_Class.MISSING_ANSWERS_CLASS))
                             {
                                 // spacing
                                 if (status_string != "")
@@ -1181,31 +1178,31 @@ namespace ProbitBench.Navigator
                                     status_string += " | ";
                                 }
 
-                                if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eERROR_CLASS.POSSIBLE_ADDRESS_CONFLICT)
+                                if (i == (int)cProbitFramework.cReportFile.eReportError_Class.MULTIPLE_DEVICE_CONFLICT_ERROR_CLASS)
                                 {
                                     status_string += "possible address conflict";
                                 }
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eERROR_CLASS.SIGNAL_WARNING)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportError_Class.SIGNAL_WARNING_CLASS)
                                 {
                                     status_string += "signal warning";
                                 }
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eERROR_CLASS.WEAK_DALI_ERROR)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportError_Class.SIGNAL_ERROR_CLASS)
                                 {
                                     status_string += "signal error";
                                 }
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eERROR_CLASS.LAMP_ERROR)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportError_Class.LAMP_ERROR_CLASS)
                                 {
                                     status_string += "lamp error";
                                 }
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eERROR_CLASS.BATTERY_ERROR)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportError_Class.BATTERY_ERROR_CLASS)
                                 {
                                     status_string += "battery error";
                                 }   
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eERROR_CLASS.BUTTON_ERROR)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportError_Class.BUTTON_ERROR_CLASS)
                                 {
                                     status_string += "button error";
                                 }   
-                                else if (i == (int)cProbitFramework.cReportFile.cDALIReportDevice.eERROR_CLASS.SENSOR_ERROR)
+                                else if (i == (int)cProbitFramework.cReportFile.eReportError_Class.SENSOR_ERROR_CLASS)
                                 {
                                     status_string += "sensor error";
                                 }      
@@ -1355,12 +1352,12 @@ namespace ProbitBench.Navigator
                                 if (this.m_dali_device.IsCapable(cProbitFramework.cReportFile.cDALIDevice.ePartCapabilities.PART102))
                                 {
                                     // num logical units available
-                                    if (this.m_dali_device.m_membank0.IsAvailable((int)ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank.eMEMORY_ADDRESS.WIRELESS_102_RADIO_CHANNEL, this.m_dali_device.IsEd1()) &&
-                                        this.m_dali_device.m_membank0.IsAvailable((int)ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank.eMEMORY_ADDRESS.WIRELESS_102_NUM_LOGICAL_UNITS, this.m_dali_device.IsEd1()))
+                                    if (this.m_dali_device.m_membank0.IsAvailable(ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank0.INDEX_OF_UNIT_POS, this.m_dali_device.IsEd1()) &&
+                                        this.m_dali_device.m_membank0.IsAvailable(ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank0.PART102_NUM_UNITS_POS, this.m_dali_device.IsEd1()))
                                     {
                                         // are the values valid?
-                                        if (this.m_dali_device.m_membank0.IsValid((int)ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank.eMEMORY_ADDRESS.WIRELESS_102_RADIO_CHANNEL, this.m_dali_device.IsEd1()) &&
-                                            this.m_dali_device.m_membank0.IsValid((int)ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank.eMEMORY_ADDRESS.WIRELESS_102_NUM_LOGICAL_UNITS, this.m_dali_device.IsEd1()))
+                                        if (this.m_dali_device.m_membank0.IsValid(ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank0.INDEX_OF_UNIT_POS, this.m_dali_device.IsEd1()) &&
+                                            this.m_dali_device.m_membank0.IsValid(ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank0.PART102_NUM_UNITS_POS, this.m_dali_device.IsEd1()))
                                         {
                                             // The stored index is zero-based and is shown
                                             // one-based. For example, index 0 with 2 units gives
@@ -1391,12 +1388,12 @@ namespace ProbitBench.Navigator
                                 else if (this.m_dali_device.IsCapable(cProbitFramework.cReportFile.cDALIDevice.ePartCapabilities.PART103))
                                 {
                                     // num logical units available
-                                    if (this.m_dali_device.m_membank0.IsAvailable((int)ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank.eMEMORY_ADDRESS.WIRELESS_102_RADIO_CHANNEL, this.m_dali_device.IsEd1()) &&
-                                        this.m_dali_device.m_membank0.IsAvailable((int)ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank.eMEMORY_ADDRESS.WIRELESS_103_NUM_LOGICAL_UNITS, this.m_dali_device.IsEd1()))
+                                    if (this.m_dali_device.m_membank0.IsAvailable(ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank0.INDEX_OF_UNIT_POS, this.m_dali_device.IsEd1()) &&
+                                        this.m_dali_device.m_membank0.IsAvailable(ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank0.PART103_NUM_UNITS_POS, this.m_dali_device.IsEd1()))
                                     {
                                         // are the values valid?
-                                        if (this.m_dali_device.m_membank0.IsValid((int)ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank.eMEMORY_ADDRESS.WIRELESS_102_RADIO_CHANNEL, this.m_dali_device.IsEd1()) &&
-                                            this.m_dali_device.m_membank0.IsValid((int)ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank.eMEMORY_ADDRESS.WIRELESS_103_NUM_LOGICAL_UNITS, this.m_dali_device.IsEd1()))
+                                        if (this.m_dali_device.m_membank0.IsValid(ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank0.INDEX_OF_UNIT_POS, this.m_dali_device.IsEd1()) &&
+                                            this.m_dali_device.m_membank0.IsValid(ProbitFramework.cProbitFramework.cReportFile.cDALIMemBank0.PART103_NUM_UNITS_POS, this.m_dali_device.IsEd1()))
                                         {
                                             byte index_of_logical_unit = this.m_dali_device.m_membank0.m_index_of_logical_unit;
                                             byte num_logical_units = this.m_dali_device.m_membank0.m_103_num_logical_units;

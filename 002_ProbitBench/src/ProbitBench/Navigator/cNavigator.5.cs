@@ -197,11 +197,10 @@ namespace ProbitBench.Navigator
 					// An invalid device reports no errors or warnings.
 					if (!IsValid())
 						return false;
-					for (int i = 0; i < (int)cReportFile.cDALIReportDevice.eReadErrorClass.NUMBER_OF_READ_ERROR_CLASS_ENTRIES; i++)
+					for (int i = 0; i < cReportFile.NUM_ERROR_CLASSES; i++)
 					{
-						// REPORT_VERSION_IS_HIGHER and EXECUTION_ERROR are set aside; any other
-						// set class counts.
-						if (m_dali_report_device.m_error_class[i] == true && i != (int)cReportFile.cDALIReportDevice.eReadErrorClass.REPORT_VERSION_IS_HIGHER && i != (int)cReportFile.cDALIReportDevice.eReadErrorClass.EXECUTION_ERROR)
+						// any set error class counts
+						if (m_dali_report_device.m_error_class[i] == true)
 							return true;
 					}
 					return false;

@@ -1873,7 +1873,7 @@ namespace ProbitBench.Simulator
             // 
             // BallastImageList
             // 
-            this.BallastImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("BallastImageList.ImageStream")));
+            this.BallastImageList.Images.Add(new System.Drawing.Bitmap(16, 16)); // blank placeholder for the missing image stream
             this.BallastImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.BallastImageList.Images.SetKeyName(0, "ballast_on.png");
             // 
