@@ -49,7 +49,7 @@ namespace ProbitConstants.DALI
 
             public static eDaliCommand GetCommand(ushort command_number, ref bool valid)
             {
-                valid = Enum.IsDefined(typeof(eDaliCommand), command_number) && command_number < 0x300;
+                valid = Enum.IsDefined(typeof(eDaliCommand), (int)command_number) && command_number < 0x300;
                 return (eDaliCommand)command_number;
             }
 

@@ -6,8 +6,8 @@ namespace SupportLibrary.UpdateLimiter
     /// <summary>
     /// Calls UpdateCallback at most once per UpdateLimiterDuration (ms). An update asked for
     /// within that time is made once when it ends. If delayed, every update waits for the end of
-    /// the time. The callback runs on the thread that created the limiter when that thread has a
-    /// synchronization context (a UI thread).
+    /// the time. The callback runs on the thread that created the limiter (or first asked for an
+    /// update) when that thread has a synchronization context (a UI thread).
     /// </summary>
     public class cUpdateLimiter
     {
@@ -74,6 +74,10 @@ namespace SupportLibrary.UpdateLimiter
 
         private void Block()
         {
+            // A limiter made before its thread had a UI context takes the context of the first
+            // thread that asks for an update with one.
+            if (m_context == null)
+                m_context = SynchronizationContext.Current;
             m_blocked = true;
             m_timer.Change(m_duration, Timeout.Infinite);
         }

@@ -574,7 +574,7 @@ namespace Mediator
 
                     received_frames.Clear();
                     pickup_frame = 0;
-                    if (pickup_result.ff.GetData("Frame", ref pickup_frame))
+                    if (pickup_result.ff.GetData("Frame value", ref pickup_frame))
                     {
                         cDaliCommand frame = new cDaliCommand(pickup_frame);
                         received_frames.Add(frame);
@@ -590,7 +590,7 @@ namespace Mediator
                             // Init obtains the stream before it starts this thread.
                             if (m_frame_stream.GetElementByZeroIndex(pickup_result.ff_index - 1, ref previous_element) && (eDALIFrameTag)previous_element.GetTag() == eDALIFrameTag.CONTENTION)
                             {
-                                previous_element.GetData("Frame", ref pickup_frame);
+                                previous_element.GetData("Frame value", ref pickup_frame);
                                 received_frames.Add(new cDaliCommand(pickup_frame));
                             }
                         }

@@ -134,6 +134,7 @@ namespace ProbitBench {
 			m_navigator_show_device_log_system_events = false;
 
 			m_mediator_trust_third_party_files = null;
+			m_mediator_third_party_exception_message = false;
 			m_mediator_enable_expert_tools = false;
 
 			m_simulator_skip_read_in_at_start = false;

@@ -257,6 +257,7 @@ namespace ProbitBench
 
 			// Init apps.
 			// Every application reads its own settings file of the current profile in Init.
+			cGlobalApplication.m_online_state_changed_notification = delegate { GoOfflineMenuItem_Click(this, EventArgs.Empty); };
 			m_manual_control.Init(cGlobalApplication.m_com_handler, 64, cGlobalApplication.GetCurrentProfileConfigFile("manualcontrol.cfg"));
 
 			// ===============================================
@@ -393,11 +394,6 @@ namespace ProbitBench
 			m_settings.m_app_window_list[10].SetApplication(m_mediator_gear_special, "Special Commands", ShowMediatorGearSpecialMenuItem, CreateMediatorGearSpecialWindow);
 			m_settings.m_app_window_list[11].SetApplication(m_mediator_gear_memory_access, "Memory Access Commands", ShowMediatorGearMemoryAccessMenuItem, CreateMediatorGearMemoryAccessWindow);
 
-			// Tabs are sorted only after every slot has its application, because the saved order
-			// refers to tab ids.
-			m_settings.ReorderTabs();
-			
-			TabPanel.ActiveTab = 0;
 			// The return value is false even on success; ProbitBenchForm_Load ignores it.
 			return false;
 		}
@@ -1437,6 +1433,11 @@ namespace ProbitBench
 
 					// Set app usability.
 					UpdateUsability();
+
+					// Tabs are sorted only once UpdateUsability has created them, because the saved
+					// order refers to tab ids.
+					m_settings.ReorderTabs();
+					TabPanel.ActiveTab = 0;
 
 					// The applications act on their command line options once the bench is ready.
 					if (cGlobalApplication.m_probit_bench_is_ready_event != null)

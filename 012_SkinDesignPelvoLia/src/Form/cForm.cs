@@ -36,7 +36,7 @@ namespace SkinDesign.PelvoLia.Form
 			// HelpButton, ControlBox and DockBox setters dereference them, so none of these may be
 			// set earlier.
 			SetupControlBox();
-			// Reading Handle in SetupSystemMenu creates the window during construction.
+			// Reading Handle in SetupSystemMenu creates the window during construction (on Windows).
 			// CreateParams and OnHandleCreated therefore run here, with the static flags as they
 			// are at this moment.
 			SetupSystemMenu();
@@ -338,7 +338,9 @@ namespace SkinDesign.PelvoLia.Form
 				return false;
 			}
 			cSysContextItem item = new cSysContextItem(id, text, del, this);
-			if (item.AddToMenu(Handle))
+			// Off Windows there is no system menu: the handle is not read, so the window is not
+			// created (and mapped by later property changes) before it is shown.
+			if (item.AddToMenu(IsWindows ? Handle : IntPtr.Zero))
 			{
 				m_sys_context_list.Add(item);
 				return true;

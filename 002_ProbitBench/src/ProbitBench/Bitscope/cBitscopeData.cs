@@ -242,6 +242,16 @@ namespace ProbitBench.Bitscope
 
 
         /// <summary>
+        /// Levels stored outside overflow mode carry FIRST_LOW / FIRST_HIGH; they are the same
+        /// levels as LOW / HIGH.
+        /// </summary>
+        private static eTimingTag GetLevelTag(cTimeElement element)
+        {
+            eTimingTag tag = (eTimingTag)element.GetTag();
+            return tag == eTimingTag.FIRST_LOW ? eTimingTag.LOW : (tag == eTimingTag.FIRST_HIGH ? eTimingTag.HIGH : tag);
+        }
+
+        /// <summary>
         /// Summarises the bus level over [start_time, start_time + duration]. The result is LOW or
         /// HIGH, HIGH_AND_LOW when both occur, OVERFLOW when an overflow tag is met, or UNKNOWN.
         /// Returns false when there is no timing stream, when the range is not fully inside the
@@ -283,7 +293,7 @@ namespace ProbitBench.Bitscope
                     {
                         found = true;
 
-                        eTimingTag tag = (eTimingTag)ref_element.GetTag();
+                        eTimingTag tag = GetLevelTag(ref_element);
                         long time = Convert.ToInt64(ref_element.GetTime());
 
                         // Both branches set the same LOW/HIGH result. They differ only in that an
@@ -361,7 +371,7 @@ namespace ProbitBench.Bitscope
 
                             if (valid_loop)
                             {
-                                tag = (eTimingTag)element.GetTag();
+                                tag = GetLevelTag(element);
 
                                 // Elements inside the window can change the summary. Once two
                                 // distinct levels or an overflow are seen, the answer cannot

@@ -832,7 +832,7 @@ namespace ProbitBench.MeasurementFramework
                         if (apiname.Equals("LightMeasureValue"))
                         {
                             eTriggeredEventTag tag = (eTriggeredEventTag)element.GetTag();
-							if (tag == eTriggeredEventTag.MEASURE_VALUE_SUCCESSFULL)
+							if (tag == eTriggeredEventTag.API_CALL_RETURN_OK)
 							{
                                 if (apiname.Equals("LightMeasureValue"))
                                 {

@@ -388,7 +388,7 @@ namespace ProbitBench.ProbitFramework
                             // from another enum compares unequal to both result and error and is
                             // ignored.
                             eTriggeredEventTag l_current_event_tag = (eTriggeredEventTag)(object)l_data.GetTag();
-                            if (l_current_event_tag == eTriggeredEventTag.EVT_FNAPI_RESULT)
+                            if (l_current_event_tag == eTriggeredEventTag.API_CALL_RETURN_OK)
                             {
                                 if (l_api_name.Equals("RebootDevice") == true)
                                 {
@@ -410,7 +410,7 @@ namespace ProbitBench.ProbitFramework
                                     {
                                         string l_api_name_2 = "";
                                         l_event.GetData("APIName", ref l_api_name_2);
-                                        if (((eTriggeredEventTag)(object)l_event.GetTag()) == eTriggeredEventTag.EVT_FNAPI_CALL_SetDeviceDataValue && l_api_name_2.Equals(l_api_name) == true)
+                                        if (((eTriggeredEventTag)(object)l_event.GetTag()) == eTriggeredEventTag.API_CALL_OK && l_api_name_2.Equals(l_api_name) == true)
                                         {
                                             int l_list_length = 0;
                                             l_event.GetData("Param[0]List length", ref l_list_length);
@@ -437,11 +437,9 @@ namespace ProbitBench.ProbitFramework
                                     {
                                         string l_api_name_2 = "";
                                         l_event.GetData("APIName", ref l_api_name_2);
-                                        // The gear branch checks for the device-data call tag
-                                        // together with the gear API name, so whether gear values
-                                        // are applied depends on what tag the stream stores for
-                                        // that call.
-                                        if (((eTriggeredEventTag)(object)l_event.GetTag()) == eTriggeredEventTag.EVT_FNAPI_CALL_SetDeviceDataValue && l_api_name_2.Equals(l_api_name) == true)
+                                        // As for device data, the values come from the call
+                                        // event of the same API name.
+                                        if (((eTriggeredEventTag)(object)l_event.GetTag()) == eTriggeredEventTag.API_CALL_OK && l_api_name_2.Equals(l_api_name) == true)
                                         {
                                             cGearsAddressMask l_address = null;
                                             l_event.GetData("Param[0]", ref l_address);

@@ -1085,7 +1085,7 @@ namespace ProbitBench.SequenceWrapper
                                                     cTime.GetClockTimeNowString(cGlobalProperties
                                                         .STORE_CLOCK_TIME_FORMAT)));
                             m_sequencestream.AddElement(current_timestamp,
-                                                        eSequenceEventTag.ATAG_STEP,
+                                                        eSequenceEventTag.STEP,
                                                         eCreator.IO, data_to_process);
                             param = m_com_handler.GetCallbackParameters(m_sequencestream);
                         }

@@ -275,7 +275,7 @@ namespace ProbitBench.Sequences
             eSequenceEventTag tag = (eSequenceEventTag)element.GetTag();
             switch (tag)
             {
-                case eSequenceEventTag.START_TEST:
+                case eSequenceEventTag.TEST:
                     {
                         // If a new test starts while the previous one still has no result, the
                         // previous test is closed as UNKNOWN_ABORT. Only the last test in the list
@@ -308,7 +308,7 @@ namespace ProbitBench.Sequences
                             m_last_used_dll_version = null;
                     }
                     break;
-                case eSequenceEventTag.START_STEP:
+                case eSequenceEventTag.TEST_UNIT:
                     {
                         int idx = m_test_infos.Count;
                         // Step events only count while the last test is still open, meaning its
@@ -345,7 +345,7 @@ namespace ProbitBench.Sequences
                         GridView.SetLineMarker(2);
                     }
                     break;
-                case eSequenceEventTag.STOP_STEP:
+                case eSequenceEventTag.TEST_RESULT:
                     {
                         int idx = m_test_infos.Count;
                         if (idx <= 0 || m_test_infos[idx - 1].test_result != eTestResult.UNKNOWN)
@@ -388,7 +388,7 @@ namespace ProbitBench.Sequences
                         GridView.AddLine(0, ref empty_result_line, trim_list);
                     }
                     break;
-                case eSequenceEventTag.STEP_TEXT:
+                case eSequenceEventTag.STEP:
                     {
                         int idx = m_test_infos.Count;
                         if (idx <= 0 || m_test_infos[idx - 1].test_result != eTestResult.UNKNOWN)
@@ -407,7 +407,7 @@ namespace ProbitBench.Sequences
                         GridView.AddLine(0, ref line, trim_list);
                     }
                     break;
-                case eSequenceEventTag.STEP_RES:
+                case eSequenceEventTag.STEP_RESULT:
                     {
                         int value = 0;
                         element.GetData<int>("Result", ref value);
@@ -423,7 +423,7 @@ namespace ProbitBench.Sequences
                         }
                     }
                     break;
-                case eSequenceEventTag.STEP_RES_TEXT:
+                case eSequenceEventTag.STEP_EVALUATION:
                     {
                         int idx = m_test_infos.Count;
                         // The line is added only for an open test, but the marker is set before it

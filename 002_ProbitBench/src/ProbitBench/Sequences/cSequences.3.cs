@@ -892,7 +892,7 @@ namespace ProbitBench.Sequences
 
         private void RaiseSelectNotification(ref cTimeElement element)
         {
-            if (element.GetTag().Equals(eSequenceEventTag.SEQUENCE_STEP_EVENT)) //Step element
+            if (element.GetTag().Equals(eSequenceEventTag.STEP)) //Step element
             {
                 string additional_data = null;
                 // Steps without additional data fall through to a time-select notification instead

@@ -531,9 +531,17 @@ namespace ProbitBench.Simulator
 		{
 			// Get all the types of the currently displayed datagrid
 			m_gear_value_selected_column_meta_data.Clear();
-			DataGridViewColumn current_column = GearDataGridView.Columns.GetFirstColumn(DataGridViewElementStates.None);
-			for (int i = 0; i < GearDataGridView.Columns.Count; i++)
+			// Display order is taken from DisplayIndex; Mono's column collection has no working
+			// GetFirstColumn/GetNextColumn.
+			List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
+			foreach (DataGridViewColumn column in GearDataGridView.Columns)
 			{
+				columns.Add(column);
+			}
+			columns.Sort((a, b) => a.DisplayIndex - b.DisplayIndex);
+			for (int i = 0; i < columns.Count; i++)
+			{
+				DataGridViewColumn current_column = columns[i];
 				if (current_column != null)
 				{
 					if ( current_column.Tag != null)
@@ -551,7 +559,6 @@ namespace ProbitBench.Simulator
 							}
 						}
 					}
-					current_column = GearDataGridView.Columns.GetNextColumn(current_column, DataGridViewElementStates.None, DataGridViewElementStates.None);
 				}
 			}
 		}
@@ -659,9 +666,9 @@ namespace ProbitBench.Simulator
 
 		/// <summary>
 		/// Reads the private fields "gridView", "edit" and "dropDownHolder" of the WinForms
-		/// PropertyGrid by reflection. If a framework build lacks one of them, GetField returns
-		/// null and the call throws. The grid counts as editing while its text box is visible and
-		/// focused, or while a drop-down is open.
+		/// PropertyGrid by reflection. The grid counts as editing while its text box is visible and
+		/// focused, or while a drop-down is open; a framework without the "gridView" field (Mono)
+		/// counts it as editing while it holds the focus.
 		/// </summary>
 		private static bool IsInEditMode(PropertyGrid grid)
 		{
@@ -670,7 +677,12 @@ namespace ProbitBench.Simulator
 				throw new ArgumentNullException("grid");
 			}
 
-			Control gridView = (Control)grid.GetType().GetField("gridView", System.Reflection.BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+			FieldInfo grid_view_field = grid.GetType().GetField("gridView", System.Reflection.BindingFlags.NonPublic | BindingFlags.Instance);
+			if (grid_view_field == null)
+			{
+				return grid.ContainsFocus;
+			}
+			Control gridView = (Control)grid_view_field.GetValue(grid);
 			Control edit = (Control)gridView.GetType().GetField("edit", System.Reflection.BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gridView);
 			Control dropDownHolder = (Control)gridView.GetType().GetField("dropDownHolder", System.Reflection.BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gridView);
 			return ((edit != null && edit.Visible && edit.Focused) || (dropDownHolder != null && dropDownHolder.Visible));

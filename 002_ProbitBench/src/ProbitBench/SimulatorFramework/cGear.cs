@@ -849,8 +849,6 @@ namespace ProbitBench.SimulatorFramework
             m_world = world;
             Init(reset_values);
 
-            // Only this constructor creates an accessor. GetCopy uses the private constructor, so
-            // a copied gear has m_property_access null.
             m_property_access = new cGearPropertyAccessClass(this);
         }
 
@@ -945,7 +943,8 @@ namespace ProbitBench.SimulatorFramework
         /// The new gear is attached to the given world, not to this gear's world. The device blocks
         /// are copied through their own GetCopy, and the timing array is copied element by element.
         /// This gives the copy its own array and its own blocks, so editing the copy does not touch
-        /// this gear. The copy has no property accessor.
+        /// this gear. The copy gets its own property accessor, because a loaded copy becomes the
+        /// world the Simulator window shows.
         /// </summary>
         internal cGear GetCopy(cDALIWorld parent_world)
         {
@@ -980,6 +979,7 @@ namespace ProbitBench.SimulatorFramework
             result.m_209 = m_209.GetCopy();
             result.m_210 = m_210.GetCopy();
             result.m_211 = m_211.GetCopy();
+            result.m_property_access = new cGearPropertyAccessClass(result);
 
             return result;
         }

@@ -159,6 +159,24 @@ namespace ProbitBench.SimulatorFramework
       #endregion //local helper for direct access to the cObject
       #endregion //local helper
 
+    [cID(0)]
+    [DisplayName("Visible")]
+    public bool Visible
+    {
+      get
+      {
+        return m_gear != null && m_gear.Visible;
+      }
+      set
+      {
+        if (m_gear != null)
+        {
+          m_gear.Visible = value;
+          this.Invalidate(); //cobject callback
+        }
+      }
+    }
+
     [DisplayName("Name")]
     public string Name
     {

@@ -739,10 +739,12 @@ namespace ProbitBench.Sniffer
                 else
                 {
                     // The newer format uses an allow list. This list must match the one in
-                    // SnifferDaliCallback, or live rows and reloaded rows will differ.
+                    // SnifferDaliCallback, or live rows and reloaded rows will differ. Frames are
+                    // known by their bit count, whatever tag the frame detection gave them.
                     eDALIEventTag tag = (eDALIEventTag)element.GetTag();
 
-                    if (tag == eDALIEventTag.DALI_PROBIT_SYNC ||
+                    if (cDALIFrameInfo.IsAnyFrameOrFE(element) ||
+                        tag == eDALIEventTag.DALI_PROBIT_SYNC ||
                         tag == eDALIEventTag.DALI_PROBIT_IDLE_AFTER_SYNC ||
                         tag == eDALIEventTag.DALI_PROBIT_BIT_TIME_VIOLATION ||
                         tag == eDALIEventTag.DALI_PROBIT_EVENT_BUS_POWER_DOWN ||
@@ -806,7 +808,8 @@ namespace ProbitBench.Sniffer
 
                         // Same allow list as the newer-format branch of LoadDataElement. Only the
                         // newer tag set is checked here.
-                        if (tag == eDALIEventTag.DALI_PROBIT_SYNC ||
+                        if (cDALIFrameInfo.IsAnyFrameOrFE(element) ||
+                            tag == eDALIEventTag.DALI_PROBIT_SYNC ||
                             tag == eDALIEventTag.DALI_PROBIT_IDLE_AFTER_SYNC ||
                             tag == eDALIEventTag.DALI_PROBIT_BIT_TIME_VIOLATION ||
                             tag == eDALIEventTag.DALI_PROBIT_EVENT_BUS_POWER_DOWN ||

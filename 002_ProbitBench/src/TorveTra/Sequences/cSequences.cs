@@ -50,7 +50,7 @@ namespace ProbitBench.Sequences
 
                     switch ((ProbitConstants.Tag.Defines.eSequenceEventTag)tempElem.GetTag())
                     {
-                        case ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_STARTINFO:
+                        case ProbitConstants.Tag.Defines.eSequenceEventTag.TEST:
                             {
                                 tempElem.GetData("Name", ref text);
                                 tempElem.GetData("Part", ref test_group);
@@ -124,7 +124,7 @@ namespace ProbitBench.Sequences
                                     tested_with_text += " " + dummy;
                             }
                             break;
-                        case ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_UNIT_SET:
+                        case ProbitConstants.Tag.Defines.eSequenceEventTag.TEST_UNIT:
                             {
                                 int cg_unit = -1;
                                 int cd_unit = -1;
@@ -138,7 +138,7 @@ namespace ProbitBench.Sequences
                                 step_result = SequenceWrapper.eStepResult.PASSED;
                             }
                             break;
-                        case ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_TEST_END:
+                        case ProbitConstants.Tag.Defines.eSequenceEventTag.TEST_RESULT:
                             foreach (var test_info in m_test_infos)
                             {
                                 if (test_info.test_result_line_id == line_id)
@@ -149,7 +149,7 @@ namespace ProbitBench.Sequences
                                 }
                             }
                             break;
-                        case ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_STEPINFO:
+                        case ProbitConstants.Tag.Defines.eSequenceEventTag.STEP:
                             // first line
                             {
                                 tempElem.GetData("Name", ref step_text);
@@ -204,7 +204,7 @@ namespace ProbitBench.Sequences
                                     {
                                         switch ((ProbitConstants.Tag.Defines.eSequenceEventTag)step_element.GetTag())
                                         {
-                                            case ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_STEPRESULT:
+                                            case ProbitConstants.Tag.Defines.eSequenceEventTag.STEP_EVALUATION:
                                                 step_info_needed = true;
                                                 evaluate_step_info = false;
                                                 int result_was = 0;
@@ -218,14 +218,14 @@ namespace ProbitBench.Sequences
                                                 // differently.
                                                 triggers_a_warning = comment_text.StartsWith("Warning");
                                                 break;
-                                            case ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_STEPSTATUS:
+                                            case ProbitConstants.Tag.Defines.eSequenceEventTag.STEP_RESULT:
                                                 step_info_needed = false;
                                                 evaluate_step_info = true;
                                                 result_was = 0;
                                                 step_element.GetData("Result", ref result_was);
                                                 step_result = SupportLibrary.Enum.cEnum.GetEnum<SequenceWrapper.eStepResult>(result_was);
                                                 break;
-                                            case ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_TEST_END:
+                                            case ProbitConstants.Tag.Defines.eSequenceEventTag.TEST_RESULT:
                                                 step_info_needed = false;
                                                 evaluate_step_info = false;
                                                 // A test end or other element found directly after
@@ -284,7 +284,7 @@ namespace ProbitBench.Sequences
                                 }
                             }
                             break;
-                        case ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_STEPRESULT:
+                        case ProbitConstants.Tag.Defines.eSequenceEventTag.STEP_EVALUATION:
                             // second line
                             {
                                 tempElem.GetData("Summary", ref summary_text);
@@ -301,14 +301,14 @@ namespace ProbitBench.Sequences
                                 triggers_a_warning = comment_text.Contains("Warning") || comment_text.Contains("warning");
                             }
                             break;
-                        case ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_STEPSTATUS:
+                        case ProbitConstants.Tag.Defines.eSequenceEventTag.STEP_RESULT:
                             break;
                     }
 
                     switch (column)
                     {
                         case 0:
-                            if ((ProbitConstants.Tag.Defines.eSequenceEventTag)tempElem.GetTag() == ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_STARTINFO)
+                            if ((ProbitConstants.Tag.Defines.eSequenceEventTag)tempElem.GetTag() == ProbitConstants.Tag.Defines.eSequenceEventTag.TEST)
                             {
                                 // On the start row UNKNOWN means the test is still running; on the
                                 // end row it falls into the passed colour because it is not in the
@@ -333,7 +333,7 @@ namespace ProbitBench.Sequences
                                 if (cell != null)
                                     cell.cell_override_format = null;
                             }
-                            else if ((ProbitConstants.Tag.Defines.eSequenceEventTag)tempElem.GetTag() == ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_TEST_END)
+                            else if ((ProbitConstants.Tag.Defines.eSequenceEventTag)tempElem.GetTag() == ProbitConstants.Tag.Defines.eSequenceEventTag.TEST_RESULT)
                             {
                                 if (
                                     test_result == SequenceWrapper.eTestResult.FAILED ||
@@ -371,7 +371,7 @@ namespace ProbitBench.Sequences
 
                             return clock_text;
                         case 1:
-                            if ((ProbitConstants.Tag.Defines.eSequenceEventTag)tempElem.GetTag() == ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_STARTINFO)
+                            if ((ProbitConstants.Tag.Defines.eSequenceEventTag)tempElem.GetTag() == ProbitConstants.Tag.Defines.eSequenceEventTag.TEST)
                             {
                                 if (test_result == SequenceWrapper.eTestResult.UNKNOWN)
                                 {
@@ -428,7 +428,7 @@ namespace ProbitBench.Sequences
                                     cell.cell_override_format = null;
                                 return text;
                             }
-                            else if ((ProbitConstants.Tag.Defines.eSequenceEventTag)tempElem.GetTag() == ProbitConstants.Tag.Defines.eSequenceEventTag.P_EVENT_TEST_END)
+                            else if ((ProbitConstants.Tag.Defines.eSequenceEventTag)tempElem.GetTag() == ProbitConstants.Tag.Defines.eSequenceEventTag.TEST_RESULT)
                             {
                                 string text2 = "";
                                 if (

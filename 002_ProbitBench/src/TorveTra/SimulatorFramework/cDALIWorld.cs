@@ -157,7 +157,7 @@ namespace ProbitBench.SimulatorFramework
         }
 
         /// <summary>
-        /// This constructor is used only by GetCopy. It leaves the support arrays null.
+        /// This constructor is used only by GetCopy, which sets the support arrays.
         /// </summary>
         private cDALIWorld()
         {
@@ -168,14 +168,16 @@ namespace ProbitBench.SimulatorFramework
         #region Internal_Methods
 
         /// <summary>
-        /// The copy gets fresh gears that are bound to the new world. The supported device type,
-        /// function block and feature arrays are not set on the copy, so all the Supported
-        /// properties of the copy return false.
+        /// The copy gets fresh gears that are bound to the new world and shares the supported
+        /// device type, function block and feature arrays.
         /// </summary>
         internal cDALIWorld GetCopy()
         {
             cDALIWorld dali_world = new cDALIWorld();
             dali_world.m_local_simulation = m_local_simulation;
+            dali_world.m_supported_device_types = m_supported_device_types;
+            dali_world.m_supported_function_blocks = m_supported_function_blocks;
+            dali_world.m_supported_gear_features = m_supported_gear_features;
             dali_world.m_gears_shared_memory_segments = m_gears_shared_memory_segments.GetCopy();
             for (int i = 0; i < m_gear_list.Count; i++)
             {

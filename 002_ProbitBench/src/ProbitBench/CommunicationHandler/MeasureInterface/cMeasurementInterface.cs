@@ -143,7 +143,7 @@ namespace ProbitBench.CommunicationHandler.MeasureInterface
                                 {
                                     if (name.Equals(cAPIDefines.LightMeasureValue))
                                     {
-                                        if(element.GetTag().Equals(Tag.Defines.eTriggeredEventTag.LIGHT_MEASURE))
+                                        if(element.GetTag().Equals(Tag.Defines.eTriggeredEventTag.API_CALL_RETURN_OK))
                                         {
                                             // successful test, name has already been checked
                                             int measured_channel = 0;
@@ -217,9 +217,9 @@ namespace ProbitBench.CommunicationHandler.MeasureInterface
                                         name.Equals(cAPIDefines.ColourMeasureValue_XY) ||
                                         name.Equals(cAPIDefines.ColourMeasureValue_Flicker))
                                     {
-                                        // The colour answers are checked against the LIGHT_MEASURE
-                                        // tag too, the same as the light path.
-                                        if (element.GetTag().Equals(Tag.Defines.eTriggeredEventTag.LIGHT_MEASURE))
+                                        // The colour answers carry the same answer-OK tag as the
+                                        // light path.
+                                        if (element.GetTag().Equals(Tag.Defines.eTriggeredEventTag.API_CALL_RETURN_OK))
                                         {
                                             // successful test, name has already been checked
                                             if (type == eColourMeasurementType.PHOTOPIC
@@ -332,7 +332,7 @@ namespace ProbitBench.CommunicationHandler.MeasureInterface
                                 {
                                     if (name.Equals(cAPIDefines.ColourMeasureValue_DoReferencing))
                                     {
-                                        if (element.GetTag().Equals(Tag.Defines.eTriggeredEventTag.LIGHT_MEASURE))
+                                        if (element.GetTag().Equals(Tag.Defines.eTriggeredEventTag.API_CALL_RETURN_OK))
                                         {
                                             // successful test, name has already been checked
                                             {

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Mediator;
+using Mediator.IEC_62386_102___Control_Gear.Query_Commands;
+using Mediator.IEC_62386_102___Control_Gear.Query_Commands.Status;
+using ProbitBench.CommunicationHandler;
+using ProbitBench.CommunicationHandler.DRS;
+using ProbitBench.ManualControl;
+using ProbitConstants.Tag.Defines;
+using ProbitConstants.TimeElement;
+using Xunit;
+using static ProbitConstants.DALI.Constants;
+
+namespace ProbitBench.Tests
+{
+    public class MediatorTests
+    {
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        [Fact]
+        public void Query_panel_sends_through_the_program_DRS_and_gets_its_no_answer_back()
+        {
+            // as the main window: the communication handler's DRS, one mediator (app id 32) and the query panels
+            cCommunicationHandler com_handler = new cCommunicationHandler();
+            Assert.True(com_handler.m_drs.Init());
+            cMediator mediator = new cMediator();
+            Query_Commands query = new Query_Commands();
+            query.Init();
+            mediator.Init(com_handler, 32);
+            mediator.SetOnline(true);
+            try
+            {
+                cMR.SetSelectedAddress(eAddressType.BROADCAST, null);
+                Status status = Field<Status>(query, "status1");
+                TextBox answer = Field<TextBox>(status, "TextBoxAnswerStatus");
+
+                // the button's command reaches the DRS; without a device the DRS refuses it
+                Call(status, "ButtonStatus_Click", status, EventArgs.Empty);
+                Assert.False(cMR.send_dali_command(eDaliCommand.QUERY_STATUS, 0x00));
+
+                // the DRS reports the forward frame (as the bench's frame detection stores it) without an answer
+                cTimeElement forward_frame = new cTimeElement(1000, eDALIEventTag.DALI_16BIT_FULL_FRAME, eCreator.PROBITBENCH,
+                    new List<sData> { new sData("Frame number of bits", (sbyte)16), new sData("Frame value", 0xFF90u) });
+                object[] result = (object[])Call(com_handler.m_drs, "GetCallbackParameters",
+                    new object[] { cCommunicationHandler.eCallbackParameterType.TIME_ELEMENT, forward_frame, 0, 0, (byte)32 }, null, null, eDRSResult.ERROR_NO_FRAME);
+                Call(com_handler.m_drs, "DRSEventCallback", new object[] { result });
+
+                Stopwatch watch = Stopwatch.StartNew();
+                while (answer.Text == "" && watch.ElapsedMilliseconds < 3000)
+                {
+                    Application.DoEvents();
+                }
+                Assert.Equal("timeout", answer.Text);
+            }
+            finally
+            {
+                mediator.Uninit();
+                com_handler.m_drs.Uninit();
+            }
+        }
+
+        [Fact]
+        public void Strip_edition_buttons_set_the_bench_edition_mode()
+        {
+            using (Form form = new Form())
+            using (cManualControl manual_control = new cManualControl())
+            {
+                manual_control.InitGUIHook(form, new Point(0, 0), AnchorStyles.Top | AnchorStyles.Left);
+                manual_control.Init(null, 64, Path.Combine(Path.GetTempPath(), "hT6_manualcontrol.cfg"));
+                cManualControlGUIHook hook = (cManualControlGUIHook)form.Controls[0];
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+                try
+                {
+                    Call(hook.Edition1Button, "OnMouseUp", click);
+                    Assert.False(cGlobalProbit.EDITION2_MODE);
+                    Assert.False(hook.Edition2Button.Checked);
+
+                    Call(hook.Edition2Button, "OnMouseUp", click);
+                    Assert.True(cGlobalProbit.EDITION2_MODE);
+                    Assert.False(hook.Edition1Button.Checked);
+                }
+                finally
+                {
+                    cGlobalProbit.EDITION2_MODE = true;
+                    manual_control.Uninit();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using ProbitAPI.Communication;
+using ProbitBench.Bitscope;
+using ProbitBench.CommunicationHandler;
+using ProbitBench.Sniffer;
+using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
+using Xunit;
+using static ProbitAPI.Global.Defines;
+
+namespace ProbitBench.Tests
+{
+    public class SnifferBitscopeTests
+    {
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        // One TIMING_DATA update as the device sends it: status byte, then bus levels in µs.
+        private static void Deliver(cCommunicationHandler com, params cTimingData[] levels)
+        {
+            List<aProbitDataType> data = new List<aProbitDataType>() { new cUChar(0x04) };
+            data.AddRange(levels);
+            cProbitFrame frame = new cProbitFrame((ushort)cProbitFrame.eProbitAnswerAndUpdate.TIMING_DATA, 0, 0, 0, 0, data);
+            Call(com, "ProbitUpdateReceiveEvent", eProbitAnswerResult.BROADCASTMSG_OK, new List<object>() { -1, 0, frame });
+        }
+
+        // A DALI forward frame (start bit + 16 bits, a 1 is low then high) followed by idle.
+        private static void DeliverForwardFrame(cCommunicationHandler com, ushort frame)
+        {
+            List<cTimingData> levels = new List<cTimingData>();
+            Action<bool, int> add = (high, duration) =>
+            {
+                if (levels.Count > 0 && levels[levels.Count - 1].m_high == high)
+                {
+                    duration += levels[levels.Count - 1].m_duration;
+                    levels.RemoveAt(levels.Count - 1);
+                }
+                levels.Add(new cTimingData(duration, high));
+            };
+            uint bits = 0x10000u | frame;
+            for (int bit = 16; bit >= 0; bit--)
+            {
+                bool one = ((bits >> bit) & 1) != 0;
+                add(!one, 417);
+                add(one, 417);
+            }
+            add(true, 20000);
+            Deliver(com, levels.ToArray());
+        }
+
+        [Fact]
+        public void RecordedLogImportsIntoSnifferAndJumpsToBitscopeFrame()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "hT2_sniffer_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            dUInt64Notification saved_notification = cGlobalApplication.m_sniffer_time_select_notification;
+            try
+            {
+                // Sniffer options: record without asking, into the temp folder
+                cSnifferSetting setting = new cSnifferSetting();
+                setting.m_ask_user_for_save_log = false;
+                setting.m_log_path = dir;
+                string cfg = Path.Combine(dir, "sniffer.cfg");
+                setting.StoreSetting(cfg);
+
+                cCommunicationHandler com = new cCommunicationHandler();
+                cSniffer sniffer = new cSniffer();
+                sniffer.Init(com, 16, cfg);
+
+                // Record: two forward frames arrive as bus timings, the frame detection adds them
+                Assert.True((bool)Call(sniffer, "StartRecording"));
+                Deliver(com, new cTimingData(30000, true));
+                DeliverForwardFrame(com, 0xFF05);
+                DeliverForwardFrame(com, 0xFE80);
+                Application.DoEvents();
+                Call(sniffer, "StopRecording");
+                int max;
+                Assert.Equal(2, sniffer.GetNumberOfLines(out max));
+
+                // File > Import as the main window does it: cleared handler and views, then the log
+                com.Clear();
+                sniffer.Clear();
+                Assert.True(new cProgressWindow().Read(com, Path.Combine(dir, "Sniffer.xml"), 0));
+                sniffer.LoadData();
+                Assert.Equal(2, sniffer.GetNumberOfLines(out max));
+                cBitscope bitscope = new cBitscope();
+                bitscope.Init(com, null);
+                bitscope.LoadData();
+
+                // Selecting the first line tells its time; the Bitscope holds that frame and bus levels there
+                ulong selected = 0;
+                cGlobalApplication.m_sniffer_time_select_notification = time => selected = time;
+                sniffer.SelectLine(0, false, true);
+                Assert.NotEqual(0UL, selected);
+                sFrameSegment frame = new sFrameSegment();
+                Assert.True(cBitscopeData.GetFrameSegment((long)selected, 1, ref frame));
+                Assert.Equal(0xFF05u, frame.frame_data);
+                sLevelSegment level = new sLevelSegment();
+                Assert.True(cBitscopeData.GetLevelSegment((long)selected, 1, ref level));
+                Assert.NotEqual(eLevel.UNKNOWN, level.level);
+
+                // Copy puts the selected line, decoded, on the clipboard
+                Call(sniffer, "CopyBtn_Click", null, EventArgs.Empty);
+                Assert.Contains("RECALL MAX LEVEL", Clipboard.GetText());
+            }
+            finally
+            {
+                cGlobalApplication.m_sniffer_time_select_notification = saved_notification;
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
