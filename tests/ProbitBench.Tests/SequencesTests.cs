@@ -1,5 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using PelvoLia.TriStateTreeView;
+using ProbitAPI;
+using ProbitBench.CommunicationHandler;
+using ProbitBench.ProbitFramework;
 using ProbitBench.Sequences;
 using Xunit;
 
@@ -9,6 +17,7 @@ namespace ProbitBench.Tests
     {
         // SolleVel's build output (010_SolleVel writes it there; the solution build makes it)
         private static readonly string SEQUENCES_PATH = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_ProbitBench/bin/Debug/Sequences"));
+        private const string LINK = "/dev/ttyUSB63";
 
         [Fact]
         public void LoaderFindsSolleVelInformationRootAndOptions()
@@ -23,6 +32,78 @@ namespace ProbitBench.Tests
                 Assert.StartsWith("0.7.", testset.m_dll_version);
                 Assert.NotEmpty(testset.m_dll_test_tree.child_nodes);
                 Assert.NotNull(testset.m_generic_options);
+            }
+        }
+
+        /// <summary>
+        /// Online against the device stand-in (root, stubs/ptyfix preloaded, as .ci/run runs): the
+        /// ticked preamble runs through the automatic start, the running notification goes on and
+        /// off, and the test's own log is written with its result in the name. The stand-in is a
+        /// Probit Lab2, which SolleVel does not list as compatible hardware.
+        /// </summary>
+        [Fact]
+        public void TickedSolleVelTestRunsOnlineAndWritesItsLog()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "hT3_sequences_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+            Process device = Process.Start(new ProcessStartInfo("mono", Path.Combine(root, "stubs/ProbitDevice/bin/ProbitDevice.exe") + " " + LINK) { UseShellExecute = false, RedirectStandardOutput = true });
+            device.StandardOutput.ReadLine();   // the link is made
+            cGlobalApplication.m_com_handler = new cCommunicationHandler();
+            string log_path = cGlobalApplication.SEQUENCES_LOG_PATH;
+            List<bool> running = new List<bool>();
+            cGlobalApplication.m_test_running_notification = state => running.Add(state);
+            try
+            {
+                Assert.True(cGlobalApplication.m_com_handler.Init());
+                List<cProbitConnectionInfo> list = new List<cProbitConnectionInfo>();
+                cProbitFramework.Probit_GetList(list);
+                Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == LINK)));
+
+                // the profile's settings: SolleVel selected, logs into dir without asking
+                cGlobalApplication.SEQUENCES_DLL_PATH = SEQUENCES_PATH;
+                cGlobalApplication.SEQUENCES_LOG_PATH = dir;
+                using (cSequences sequences = new cSequences())
+                {
+                    cSequencesSetting setting = new cSequencesSetting();
+                    setting.m_last_selected_dll_set = "BRANELOR Developer 0.7.0.0";
+                    setting.m_ask_user_for_save_log = false;
+                    setting.StoreSetting(Path.Combine(dir, "sequences.cfg"));
+                    sequences.Init(cGlobalApplication.m_com_handler, 48, Path.Combine(dir, "sequences.cfg"));
+                    sequences.SetUsability(true);
+                    sequences.SetOnline(eSystemState.ONLINE_ACTIVE, true);
+
+                    // tick "1 Preamble" (A Prerequisites) as the user does
+                    cTriStateTreeView tree = (cTriStateTreeView)typeof(cSequences).GetField("TestsequencesTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sequences);
+                    TreeNode preamble = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+                    Assert.Equal("1 Preamble", preamble.Text);
+                    tree.SetChecked(preamble, cTriStateTreeView.eCheckState.Checked);
+
+                    cCommandLine.LoadCommandLines(new string[] { "start_selected_tests" });
+                    typeof(cSequences).GetMethod("ProbitBenchReadyCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sequences, null);
+                    Stopwatch clock = Stopwatch.StartNew();
+                    while (running.Count < 2 && clock.ElapsedMilliseconds < 30000)
+                    {
+                        Application.DoEvents();
+                    }
+                    sequences.Uninit(false);
+                }
+                Assert.Equal(new List<bool>() { true, false }, running);
+                string log = Assert.Single(Directory.GetFiles(dir, "*.xml", SearchOption.AllDirectories));
+                Assert.EndsWith(" Sequences 0001 Control gear 1 incompatible hardware.xml", log);
+                Assert.Contains("<DATA name=\"Name\" type=\"System.String\" value=\"Preamble\" />", File.ReadAllText(log));
+            }
+            finally
+            {
+                cCommandLine.LoadCommandLines(new string[0]);
+                cGlobalApplication.SEQUENCES_LOG_PATH = log_path;
+                cGlobalApplication.m_test_running_notification = null;
+                cGlobalApplication.m_com_handler.Uninit();
+                cGlobalApplication.m_com_handler = null;
+                device.Kill();
+                device.WaitForExit();
+                File.Delete(LINK);
+                Directory.Delete(dir, true);
             }
         }
     }

@@ -483,6 +483,7 @@ namespace ProbitBench.ManualControl
                     m_gui_hook.ExternalTriggerPortLinkSelectBox.Text = "";                    
                                         
                     m_gui_hook.SetOnlinePanel(false);
+                    SetConnectionStateText();
                 }
 
                 // Recorded last, so a repeated online call with the same state is skipped next

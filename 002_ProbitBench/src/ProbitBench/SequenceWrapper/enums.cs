@@ -56,13 +56,8 @@ namespace ProbitBench.SequenceWrapper
 		INSUFFICIENT_SPECIFIED_FAILED = 10,
 
 		/// <summary>
-		/// Results a step stream may close a test with; ABORT and INITIAL name existing codes.
+		/// ABORT and INITIAL name existing codes.
 		/// </summary>
-		N_A							= 11,
-		TEST_ERROR					= 12,
-		NOT_EXECUTED				= 13,
-		EVAL_NO_TEST				= 14,
-		UNKNOWN_CANCEL				= 15,
 		ABORT						= ABORTED,
 		INITIAL						= PASSED,
 	}

@@ -364,8 +364,9 @@ namespace ProbitBench.Sequences
                         // UNKNOWN, is stored as UNKNOWN_ABORT. Either way the test no longer reads
                         // UNKNOWN afterwards, so later step events for it are ignored.
                         if (tr == eTestResult.PASSED || tr == eTestResult.FAILED ||
-                            tr == eTestResult.ABORT || tr == eTestResult.N_A | tr == eTestResult.TEST_ERROR ||
-                            tr == eTestResult.NOT_EXECUTED || tr == eTestResult.EVAL_NO_TEST || tr == eTestResult.UNKNOWN_CANCEL)
+                            tr == eTestResult.ABORT || tr == eTestResult.SKIPPED_PASSED || tr == eTestResult.REPLACED_PASSED ||
+                            tr == eTestResult.INSUFFICIENT_SPECIFIED_PASSED || tr == eTestResult.INCOMPATIBLE_HARDWARE || tr == eTestResult.SKIPPED_FAILED ||
+                            tr == eTestResult.REPLACED_FAILED || tr == eTestResult.INSUFFICIENT_SPECIFIED_FAILED)
                         {
                             m_test_infos[idx - 1].test_result = tr;
                         }
