@@ -52,7 +52,6 @@ namespace ProbitBench.Tests
             cGlobalApplication.m_com_handler = new cCommunicationHandler();
             string log_path = cGlobalApplication.SEQUENCES_LOG_PATH;
             List<bool> running = new List<bool>();
-            cGlobalApplication.m_test_running_notification = state => running.Add(state);
             try
             {
                 Assert.True(cGlobalApplication.m_com_handler.Init());
@@ -80,15 +79,16 @@ namespace ProbitBench.Tests
                     tree.SetChecked(preamble, cTriStateTreeView.eCheckState.Checked);
 
                     cCommandLine.LoadCommandLines(new string[] { "start_selected_tests" });
+                    cGlobalApplication.m_test_running_notification = state => running.Add(state);
                     typeof(cSequences).GetMethod("ProbitBenchReadyCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sequences, null);
                     Stopwatch clock = Stopwatch.StartNew();
                     while (running.Count < 2 && clock.ElapsedMilliseconds < 30000)
                     {
                         Application.DoEvents();
                     }
+                    Assert.Equal(new List<bool>() { true, false }, running);
                     sequences.Uninit(false);
                 }
-                Assert.Equal(new List<bool>() { true, false }, running);
                 string log = Assert.Single(Directory.GetFiles(dir, "*.xml", SearchOption.AllDirectories));
                 Assert.EndsWith(" Sequences 0001 Control gear 1 incompatible hardware.xml", log);
                 Assert.Contains("<DATA name=\"Name\" type=\"System.String\" value=\"Preamble\" />", File.ReadAllText(log));
