@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ProbitBench.Dialogs;
+using ProbitBench.FalconFramework;
+using ProbitBench.MeasurementFramework;
+using MeasurementAPI;
+using MeasurementAPI.Global.Defines;
+using Xunit;
+
+namespace ProbitBench.Tests
+{
+    public class KnxMeasurementTests
+    {
+        private static void Call(object target, string method)
+        {
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        [Fact]
+        public void KnxDialogListsConfiguredInterfacesAndTheLicensedConnectionIsRefused()
+        {
+            string interfaces = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "falcon_interfaces.txt");
+            string folder = Path.Combine(Path.GetTempPath(), "knx_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllLines(interfaces, new[] {
+                "USB interface;{0a1b2c3d-0000-4000-8000-00000000a001};usb=1;0",
+                "no guid;{00000000-0000-0000-0000-000000000000};usb=2;0",
+                "Tunnel interface;{0a1b2c3d-0000-4000-8000-00000000a002};tunnel=1;2" });
+            File.WriteAllText(Path.Combine(folder, "falcon_license.txt"), "not a licence key\r\n");
+            try
+            {
+                Assert.True(cFalconFramework.Falcon_LoadAssembly());
+                Assert.True(cFalconFramework.Falcon_Init(true, Path.Combine(folder, "knx.cfg"), Path.Combine(folder, "falcon_license.txt")));
+
+                using (cCommunicationDialog dialog = new cCommunicationDialog())
+                {
+                    string listed = null, test_result = null, scanned = null;
+                    dialog.Shown += (sender, e) =>
+                    {
+                        ComboBox box = Field<ComboBox>(dialog, "InterfaceSelectBox");
+                        listed = string.Join("|", new object[] { box.Items.Count, box.SelectedIndex, box.Items[1] });
+                        box.SelectedIndex = 1;
+                        Call(dialog, "InterfaceTestButton_Click");
+                        test_result = Field<Button>(dialog, "TestResultButton").Text;
+                        Field<TextBox>(dialog, "PhysicalAddressText").Text = "1.1.250";
+                        Call(dialog, "PhysicalAddressScan_Click");
+                        scanned = Field<TextBox>(dialog, "PhysicalAddressText").Text;
+                        Field<TextBox>(dialog, "PhysicalAddressText").Text = "1.1.7";
+                        Call(dialog, "OKBtn_Click");
+                    };
+                    Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+
+                    // the entry without a guid is dropped; the first one is preselected without a stored setting
+                    Assert.Equal("2|0|" + cFalconFramework.Falcon_GetKNXInterfaces()[1].ToString(), listed);
+                    Assert.Equal("failed", test_result);
+                    Assert.Equal("", scanned);
+                }
+
+                // the chosen interface and address are stored and read back on the next init
+                Assert.True(cFalconFramework.Falcon_Init(true, Path.Combine(folder, "knx.cfg"), Path.Combine(folder, "falcon_license.txt")));
+                cFalconFramework.cFalconConnectionSetting stored = cFalconFramework.Falcon_GetCurrentConnectionSetting();
+                Assert.Equal("Tunnel interface", stored.m_knx_interface_setting.m_name);
+                Assert.Equal("1.1.7", stored.m_physical_address);
+            }
+            finally
+            {
+                cFalconFramework.Falcon_Uninit(true);
+                File.Delete(interfaces);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void LightMeterReadingReachesTheFrameworkAndTheWaitingCaller()
+        {
+            using (cTestPty meter = new cTestPty())
+            using (ManualResetEvent updated = new ManualResetEvent(false))
+            {
+                // the program makes one handler for its life and the framework keeps the interface to it;
+                // other tests in this process made their own, so the interface is made anew here
+                typeof(cMeasurementFramework).GetField("m_measurement_interface", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                cGlobalApplication.m_com_handler = new ProbitBench.CommunicationHandler.cCommunicationHandler();
+                Assert.True(cGlobalApplication.m_com_handler.Init());
+                cMeasurementFramework.Measurement_SetUpdateNotification(() => updated.Set());
+                // the meter streams a reading of 123.45 lx (two decimals) on its own
+                System.Threading.Timer stream = new System.Threading.Timer(o => meter.Write(new List<byte>(Encoding.ASCII.GetBytes("\u000241150200012345\r"))), null, 0, 200);
+                try
+                {
+                    // no meter found by a scan: nothing to connect, nothing measured
+                    Assert.False(cMeasurementFramework.LightMeasurement_ConnectToDevice());
+                    Assert.False(cMeasurementFramework.LightMeasurement_Measure());
+
+                    // connecting measures once; the reply is parsed and shown as the current value
+                    Assert.True(cMeasurementFramework.LightMeasurement_ConnectToDevice(new cMeasurementFramework.cMeasurementItem(new cMeasurementConnectionInfo(ePhysicalLayerType.COMPORT, eHardwareDeviceType.LE21, meter.m_port_name, false))));
+                    Assert.True(updated.WaitOne(3000));
+                    Assert.Equal(123.45, cMeasurementFramework.CurrentLightValue);
+
+                    // a caller waiting for a reading (as the mediator asks, channel -1) gets it
+                    double value = 0;
+                    Assert.True(cMeasurementFramework.MeasurementInterface.LightMeasureValueAndWaitForAnswer(cMeasurementFramework.m_app_id, -1, ref value));
+                    Assert.Equal(123.45, value);
+                }
+                finally
+                {
+                    stream.Dispose();
+                    cMeasurementFramework.Measurement_SetUpdateNotification(null);
+                    cGlobalApplication.m_com_handler.Uninit();
+                    cGlobalApplication.m_com_handler = null;
+                }
+            }
+        }
+    }
+}
