@@ -33,7 +33,7 @@ namespace InterfacesEd2
             {
                 // The result is always stored in TICKS: for example 1.5 in a format worth 10000
                 // ticks gives 15000 ticks, with halves rounded away from zero.
-                cTimeValue ret = new cTimeValue((long)Math.Round(time * (int)format, MidpointRounding.AwayFromZero), cTime.eDeltaFormat.TICKS);
+                cTimeValue ret = new cTimeValue((long)Math.Round(time * (long)format, MidpointRounding.AwayFromZero), cTime.eDeltaFormat.TICKS);
 
                 return ret;
             }
@@ -166,7 +166,7 @@ namespace InterfacesEd2
         {
             // Scaling to ticks can overflow a long for very large values in a coarse format, with
             // no check.
-            return (m_time_format == cTime.eDeltaFormat.TICKS ? m_time : (m_time * (int)m_time_format));
+            return (m_time_format == cTime.eDeltaFormat.TICKS ? m_time : (m_time * (long)m_time_format));
         }
 
         /// <summary>Normalize this time value (calculation scale)</summary>
@@ -221,7 +221,7 @@ namespace InterfacesEd2
         {
             // Integer division truncates toward zero: 15000 ticks read in a 10000-tick format
             // gives 1.
-            return (format == cTime.eDeltaFormat.TICKS ? GetNormalizedTime() : GetNormalizedTime() / (int)format);
+            return (format == cTime.eDeltaFormat.TICKS ? GetNormalizedTime() : GetNormalizedTime() / (long)format);
         }
 
         public double GetTimeDouble(cTime.eDeltaFormat format)

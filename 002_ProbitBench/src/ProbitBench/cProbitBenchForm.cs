@@ -896,6 +896,12 @@ namespace ProbitBench
 				m_settings.m_app_window_list[10].SetUsability(true);
 				m_settings.m_app_window_list[11].SetUsability(true);
 			}
+
+			// The tools keep their own usability too (the command-line auto-start and load ask it).
+			m_sniffer.SetUsability(SnifferMenuItem.Available);
+			m_bitscope.SetUsability(BitscopeMenuItem.Available);
+			m_sequences.SetUsability(SequencesMenuItem.Available);
+			m_simulator.SetUsability(SimulatorMenuItem.Available);
 		}
 #region Private Methods
         // Settings related.
