@@ -6,8 +6,8 @@
 // classes. It reports a Probit Lab2 with firmware 4.15 and the development flag off, keeps the device
 // and gear data the bench sets and returns them when asked, streams the bus timing (idle high) so
 // that bench time runs and the bench sees the bus idle, and puts every DALI forward frame the bench
-// sends onto that stream as bus levels. The bus is empty: no gear answers. The device challenge is
-// acknowledged and never signed.
+// sends onto that stream as bus levels, once a session loop. The bus is empty: no gear answers. The
+// device challenge is acknowledged and never signed.
 // Start (root, for the link in /dev):  mono stubs/ProbitDevice/bin/ProbitDevice.exe [/dev/ttyUSB9]
 // The bench opens the pty only with LD_PRELOAD=stubs/ptyfix/libptyfix.so (see stubs/ptyfix).
 using System;
@@ -239,7 +239,7 @@ namespace ProbitDevice
                     {
                         Take<cBool>(payload);
                         cSessionControl session = Take<cSessionControl>(payload);
-                        PutOnBus(session.m_session_id, Take<cBitFrameData>(payload));
+                        PutOnBus(session, Take<cBitFrameData>(payload));
                         break;
                     }
                 case cProbitFrame.eProbitCommand.ADD_SESSION_PIPE_BIT_FRAME:
@@ -247,7 +247,7 @@ namespace ProbitDevice
                         Take<cBool>(payload);
                         Take<cBool>(payload);
                         cSessionControl session = Take<cSessionControl>(payload);
-                        PutOnBus(session.m_session_id, Take<cBitFrameData>(payload));
+                        PutOnBus(session, Take<cBitFrameData>(payload));
                         break;
                     }
                 case cProbitFrame.eProbitCommand.REBOOT_DEVICE:
@@ -330,23 +330,31 @@ namespace ProbitDevice
         }
 
         /// <summary>
-        /// A forward frame as bus levels (Manchester, a 1 is low then high), then its stop bits.
+        /// A forward frame as bus levels (Manchester, a 1 is low then high), then its stop bits; once
+        /// a session loop, the loops apart by the session's idle time before other loops.
         /// </summary>
-        private static void PutOnBus(ushort session_id, cBitFrameData bit_frame)
+        private static void PutOnBus(cSessionControl session, cBitFrameData bit_frame)
         {
             int te_high = bit_frame.m_te_high > 0 ? bit_frame.m_te_high : DALI_TE;
             int te_low = bit_frame.m_te_low > 0 ? bit_frame.m_te_low : DALI_TE;
             List<cTimingData> levels = new List<cTimingData>();
-            for (int bit = bit_frame.m_number_of_bits - 1; bit >= 0; bit--)
+            for (int loop = 0; loop < Math.Max(1, session.m_session_loops); loop++)
             {
-                bool one = ((bit_frame.m_frame >> bit) & 1) != 0;
-                AddLevel(levels, !one, one ? te_low : te_high);
-                AddLevel(levels, one, one ? te_high : te_low);
+                if (loop > 0)
+                {
+                    AddLevel(levels, bit_frame.m_idle_high, (int)(session.m_minimum_idle_time_before_other_session_loops ?? 0));
+                }
+                for (int bit = bit_frame.m_number_of_bits - 1; bit >= 0; bit--)
+                {
+                    bool one = ((bit_frame.m_frame >> bit) & 1) != 0;
+                    AddLevel(levels, !one, one ? te_low : te_high);
+                    AddLevel(levels, one, one ? te_high : te_low);
+                }
+                AddLevel(levels, bit_frame.m_idle_high, Math.Max(1, (int)bit_frame.m_stop_bits) * 2 * te_high);
             }
-            AddLevel(levels, bit_frame.m_idle_high, Math.Max(1, (int)bit_frame.m_stop_bits) * 2 * te_high);
             lock (m_bus_frames)
             {
-                m_bus_frames.Enqueue(new KeyValuePair<ushort, List<cTimingData>>(session_id, levels));
+                m_bus_frames.Enqueue(new KeyValuePair<ushort, List<cTimingData>>(session.m_session_id, levels));
             }
         }
 

@@ -37,8 +37,8 @@ namespace ProbitConstants.DALI.Timings2
         public const double NON_REC_PERIOD_DURATION__MIN = 40000.0;
         /// <summary>More than 500 ms low: system failure or bus power down.</summary>
         public const double BUS_POWERDOWN_DURATION__MIN = 500000.0;
-        /// <summary>A command sent twice counts when the repetition comes within 100 ms.</summary>
-        public const double SEARCH_WAIT_TWICE_MAX_DURATION__MIN = 100000.0;
+        /// <summary>13.5 ms of idle after a frame: no backward frame follows any more (the frame detection's timeout).</summary>
+        public const double SEARCH_WAIT_TWICE_MAX_DURATION__MIN = 13500.0;
 
         /// <summary>A receiver accepts a backward frame from 2.4 ms after the forward frame.</summary>
         public static double Ed2Definition_MinIdleBeforeSniffBackwardFrame = 2400.0;

@@ -1351,8 +1351,11 @@ namespace ProbitBench.CommunicationHandler.DRS
                         sDRSResult.ff_timeindex = (int)ff[3];
                         break;
                     case eDRSResult.FF_SUCCESSFUL:
+                    case eDRSResult.FC_SUCCESSFUL:
                     case eDRSResult.TRANSMITTER_ED1_OK_FF:
+                    case eDRSResult.TRANSMITTER_ED2_OK_FFORFC:
                     case eDRSResult.RESULT_OUTSIDE_TOLERANCES_FF:
+                    case eDRSResult.RESULT_OUTSIDE_TOLERANCES_FFORFC:
                         //calculate the frame result and the bf value
                         uint frame_value = 0;
                         if (ff != null)
@@ -1403,6 +1406,7 @@ namespace ProbitBench.CommunicationHandler.DRS
                         break;
                     case eDRSResult.NORESPONSE_RECEIVED:
                     case eDRSResult.TRANSMITTER_ED1_OK:
+                    case eDRSResult.TRANSMITTER_ED2_OK:
                     case eDRSResult.RESULT_OUTSIDE_TOLERANCES:
                         //calculate the bf value
                         bool bf_there2 = false;
