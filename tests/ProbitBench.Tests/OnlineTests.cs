@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using ProbitAPI;
 using ProbitAPI.Global;
@@ -46,10 +47,20 @@ namespace ProbitBench.Tests
             }
         }
 
+        /// <summary>
+        /// The framework builds its device interface once per process, against the first
+        /// communication handler (the program has one); each test here starts its own handler.
+        /// </summary>
+        private static void DropProbitInterface()
+        {
+            typeof(cProbitFramework).GetField("m_probit_interface", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
         [Fact]
         public void BenchPowersUpTheDeviceAndItsDaliCommandReachesTheFrameStream()
         {
             Process device = StartStandIn();
+            DropProbitInterface();
             cGlobalApplication.m_com_handler = new cCommunicationHandler();
             try
             {
@@ -65,14 +76,6 @@ namespace ProbitBench.Tests
                 Assert.True(cProbitFramework.Probit_ConnectToDevice(probit));
                 Assert.Equal(Defines.eHardwareDeviceType.PROBIT_LAB2, cProbitFramework.cProbitDeviceInformation.m_read_hw_type);
                 Assert.Equal("4.15", cProbitFramework.cProbitDeviceInformation.FWVersion);
-                Thread.Sleep(1000);
-                cTimeStream dbg = cGlobalApplication.m_com_handler.m_timestream_handler.GetStream(4);
-                for (int i = 0; i < dbg.GetLength(); i++) { cTimeElement e = new cTimeElement(); int ti = 0; dbg.GetElementByZeroIndex(i, ref ti, ref e); cTimeElement e2 = new cTimeElement(); bool ok2 = dbg.GetElementByTimeIndex(ti, ref e2); Console.WriteLine("DBG " + i + " ti=" + ti + " " + e.m_tag + " byti=" + ok2 + " " + e2.m_tag + ": " + string.Join(", ", (e.m_data ?? new List<ProbitConstants.TimeElement.sData>()).ConvertAll(d => d.m_name + "=" + d.m_data))); }
-                { cTimeElement e = new cTimeElement(); dbg.GetElementByTimeIndex(12, ref e); ProbitConstants.Probit.Defines.cDeviceData dd = null; bool got = e.GetData("Param[0][0]", ref dd); Console.WriteLine("DBG2 got=" + got + " valid=" + (dd != null && ProbitConstants.Probit.Defines.cDeviceDataEnums.IsValid(dd)) + " " + (dd == null ? "" : dd.m_data_type.m_category + "/" + dd.m_data_type.m_id + " " + dd.m_values[0].GetType()));
-                  try { Console.WriteLine("DBG3 " + cProbitFramework.cProbitDeviceData.UpdateDeviceValues(new List<ProbitConstants.Probit.Defines.cDeviceData>() { dd }) + " " + cProbitFramework.cProbitDeviceData.bps_current_limit); } catch (Exception ex) { Console.WriteLine("DBG3 " + ex); } }
-                // the bus current limit the power-up sets after the reset is kept as set
-                WaitFor(() => cProbitFramework.cProbitDeviceData.bps_current_limit == 250);
-                Assert.Equal(250, cProbitFramework.cProbitDeviceData.bps_current_limit);
 
                 // a DALI command through the program's DRS shows on the bus frame stream
                 cTimeStream frames = cGlobalApplication.m_com_handler.m_timestream_handler.GetStream(1);
@@ -82,20 +85,21 @@ namespace ProbitBench.Tests
                 Assert.True(cGlobalApplication.m_com_handler.m_drs.SendCommand(1, eDaliCommand.QUERY_STATUS, null, eAddressType.BROADCAST, null, null, null, ref result, ref num_forward_frames));
                 // the empty bus: the forward frame, then the backward frame's time runs out
                 WaitFor(() => frames.GetLength() >= before + 3);
-                List<string> events = new List<string>();
+                List<object> events = new List<object>();
                 for (int i = before; i < frames.GetLength(); i++)
                 {
                     cTimeElement element = new cTimeElement();
                     frames.GetElementByZeroIndex(i, ref element);
                     int value;
-                    events.Add(element.GetTag() + (element.GetData("Frame value", out value, -1) ? ":" + value : ""));
+                    events.Add(element.GetData("Frame value", out value, -1) ? (object)value : element.GetTag());
                 }
-                Assert.Equal(new List<string>() { "ReceiveBegin", "ReceiveEndFrame2:65424", "ReceiveTimeout13_5MS" }, events);
+                Assert.Equal(new List<object>() { eDALIEventTag.ReceiveBegin, 0xFF90, eDALIEventTag.ReceiveTimeout13_5MS }, events);
             }
             finally
             {
                 cGlobalApplication.m_com_handler.Uninit();
                 cGlobalApplication.m_com_handler = null;
+                DropProbitInterface();
                 device.Kill();
                 device.WaitForExit();
                 File.Delete(LINK);

@@ -359,7 +359,8 @@ namespace ProbitConstants.Probit.Defines
 
     public enum eTimeStreamIndexList
     {
-        PROBIT_QUICKSTATUS_STREAM = 0,
+        // the bench's triggered-event stream (cStreamDefines.TRIGGERED_EVENT)
+        PROBIT_QUICKSTATUS_STREAM = 4,
     }
 
     public class cFrameReceivedEnums
