@@ -3,12 +3,13 @@
 // as a serial port (default /dev/ttyUSB9) and answers there as the device does: the 8-byte frame
 // envelope with its checksum (001's cProbitFrame), one answer per command carrying the command's frame
 // id, a rising packet index, frames of at most 129 bytes, payloads from the real ProbitConstants
-// classes. It reports a Probit Lab2 with firmware 4.15 and the development flag off, keeps the device
+// classes. It reports a Probit Lab2 (or the type it is started as) with firmware 4.15 and the development flag off, keeps the device
 // and gear data the bench sets and returns them when asked, streams the bus timing (idle high) so
 // that bench time runs and the bench sees the bus idle, and puts every DALI forward frame the bench
 // sends onto that stream as bus levels, once a session loop. The bus is empty: no gear answers. The
 // device challenge is acknowledged and never signed.
-// Start (root, for the link in /dev):  mono stubs/ProbitDevice/bin/ProbitDevice.exe [/dev/ttyUSB9]
+// Start (root, for the link in /dev):  mono stubs/ProbitDevice/bin/ProbitDevice.exe [/dev/ttyUSB9 [lab|lab2|gears]]
+// The hardware type it reports is chosen by the second argument: lab (1), lab2 (5, default), gears (2).
 // The bench opens the pty only with LD_PRELOAD=stubs/ptyfix/libptyfix.so (see stubs/ptyfix).
 using System;
 using System.Collections.Generic;
@@ -44,8 +45,9 @@ namespace ProbitDevice
         private const int DALI_TE = 417;                // half bit in µs (IEC 62386-101)
         private const byte STATUS_MARK = 0x04;          // ready for the next session
 
-        // what the stand-in reports: Probit Lab2 (hw type 5), firmware 0x3F = 4.15
-        private const byte HW_TYPE = 5;
+        // what the stand-in reports: Probit Lab2 (hw type 5) unless started as another type, firmware 0x3F = 4.15
+        private static readonly Dictionary<string, byte> HW_TYPES = new Dictionary<string, byte>() { { "lab", 1 }, { "gears", 2 }, { "lab2", 5 } };
+        private static byte HW_TYPE = 5;
         private const byte FW_VERSION = 0x3F;
 
         private static int m_master;
@@ -58,6 +60,11 @@ namespace ProbitDevice
         private static int Main(string[] args)
         {
             string link = args.Length > 0 ? args[0] : "/dev/ttyUSB9";
+            if (args.Length > 1 && !HW_TYPES.TryGetValue(args[1], out HW_TYPE))
+            {
+                Console.Error.WriteLine("hardware type is one of: " + string.Join(", ", HW_TYPES.Keys));
+                return 1;
+            }
             m_master = posix_openpt(O_RDWR | O_NOCTTY);
             if (m_master < 0 || grantpt(m_master) != 0 || unlockpt(m_master) != 0)
             {
@@ -79,7 +86,7 @@ namespace ProbitDevice
             }
             AppDomain.CurrentDomain.ProcessExit += (sender, e) => unlink(link);
             Console.CancelKeyPress += (sender, e) => unlink(link);
-            Console.WriteLine("Probit stand-in (Lab2, firmware 4.15) on " + link + " -> " + slave_name);
+            Console.WriteLine("Probit stand-in (hardware type " + HW_TYPE + ", firmware 4.15) on " + link + " -> " + slave_name);
 
             new Thread(StreamTiming) { IsBackground = true }.Start();
             Receive();
