@@ -96,6 +96,84 @@ namespace ProbitBench.Tests
         }
 
         /// <summary>
+        /// Splash screen profiles: LabA is created, the bench starts with it and Quit stores its
+        /// tool settings in LabA's own folder; Duplicate LabA to LabB copies them there and leaves
+        /// the bench's probitbench.cfg whole.
+        /// </summary>
+        [Fact]
+        public void CreatedProfile_KeepsItsSettingsApart_AndDuplicateCopiesThem()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "h15_profile_" + Guid.NewGuid().ToString("N"));
+            string config = home + "/ProbitBench/Config/";
+            string old_path = cSystemProperties.m_application_path;
+            string old_config = cGlobalApplication.PROBIT_BENCH_LOCAL_CONFIG_PATH;
+            string old_profile = cGlobalApplication.PROFILE_CONFIG_FILE;
+            cSystemProperties.m_application_path = home;
+            cGlobalApplication.PROBIT_BENCH_LOCAL_CONFIG_PATH = home + "\\ProbitBench\\Config";
+            cGlobalApplication.PROFILE_CONFIG_FILE = home + "\\ProbitBench\\Config\\profile.cfg";
+            Directory.CreateDirectory(config);
+            string name = null;
+            Timer answer = new Timer();
+            answer.Interval = 50;
+            answer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.Text == "Create profile" || open.Text == "Duplicate profile")
+                    {
+                        foreach (Control control in open.Controls)
+                            if (control is TextBox)
+                                control.Text = name;
+                        open.DialogResult = DialogResult.OK;
+                        break;
+                    }
+                }
+            };
+            cProbitBenchForm form = null;
+            try
+            {
+                Action<string, string> profile = (handler, new_name) =>
+                {
+                    name = new_name;
+                    using (Splashscreen.cSplashscreen splash = new Splashscreen.cSplashscreen("", ""))
+                    {
+                        typeof(Splashscreen.cSplashscreen).GetMethod("LoadAndUpdateProfileList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(splash, null);
+                        answer.Start();
+                        typeof(Splashscreen.cSplashscreen).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(splash, new object[] { null, EventArgs.Empty });
+                        answer.Stop();
+                    }
+                };
+                profile("CreateProfileBtn_Click", "LabA");
+                cCommandLine.LoadCommandLines(new[] { "auto_connect_comport=offline", "preselect_profile=LabA" });
+                Start(out form);
+                Assert.Equal("LabA", cGlobalApplication.GetCurrentProfileName());
+                form.Close();
+                form = null;
+                Assert.True(File.Exists(config + "LabA/sniffer.cfg"));
+                Assert.False(File.Exists(config + "sniffer.cfg"));
+
+                string bench = File.ReadAllText(config + "probitbench.cfg");
+                Assert.NotEqual("", bench);
+                profile("DuplicateProfileBtn_Click", "LabB");
+                Assert.Equal(File.ReadAllText(config + "LabA/sniffer.cfg"), File.ReadAllText(config + "LabB/sniffer.cfg"));
+                Assert.Equal(bench, File.ReadAllText(config + "probitbench.cfg"));
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                cCommandLine.LoadCommandLines(null);
+                cProfileSetting.LoadDefaultSetting();
+                cGlobalProperties.SELECTED_PROFILE = "";
+                cSystemProperties.m_application_path = old_path;
+                cGlobalApplication.PROBIT_BENCH_LOCAL_CONFIG_PATH = old_config;
+                cGlobalApplication.PROFILE_CONFIG_FILE = old_profile;
+                if (Directory.Exists(home))
+                    Directory.Delete(home, true);
+            }
+        }
+
+        /// <summary>
         /// Each parse starts from the defaults: an option of an earlier command line is gone.
         /// </summary>
         [Fact]

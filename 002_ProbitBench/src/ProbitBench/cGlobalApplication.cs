@@ -91,26 +91,27 @@ namespace ProbitBench
         };
 
         /// <summary>
-        /// Folder of a profile: the default profile ("") lives in the local config folder, a user
-        /// profile in its own sub folder of the profile configuration path.
+        /// Folder of a profile, created when missing: the default profile ("") lives in the local
+        /// config folder, a user profile in its own sub folder of the profile configuration path,
+        /// or of the local config folder when no profile configuration path is set.
         /// </summary>
         private static string GetProfileConfigPath(string profile_name)
         {
-            if (profile_name == null || profile_name == "" || !cGlobalProperties.IsProfileConfigurationPathValid())
+            string path = PROBIT_BENCH_LOCAL_CONFIG_PATH;
+            if (profile_name != null && profile_name != "")
             {
-                return PROBIT_BENCH_LOCAL_CONFIG_PATH;
+                path = (cGlobalProperties.IsProfileConfigurationPathValid() ? cGlobalProperties.PROFILE_CONFIGURATION_PATH : PROBIT_BENCH_LOCAL_CONFIG_PATH) + "\\" + profile_name;
             }
-            return cGlobalProperties.PROFILE_CONFIGURATION_PATH + "\\" + profile_name;
+            if (!Directory.Exists(path))
+            {
+                try { Directory.CreateDirectory(path); } catch { }
+            }
+            return path;
         }
 
         public static List<string> GetProfileConfigFileList(string profile_name)
         {
             string path = GetProfileConfigPath(profile_name);
-            if (!Directory.Exists(path))
-            {
-                try { Directory.CreateDirectory(path); } catch { }
-            }
-
             List<string> files = new List<string>();
             foreach (string file in PROFILE_FILES)
             {
