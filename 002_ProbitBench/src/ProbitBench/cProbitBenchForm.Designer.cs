@@ -374,11 +374,11 @@ namespace ProbitBench
 			this.TabPanel.BackColor = System.Drawing.Color.Transparent;
 			this.TabPanel.Content = null;
 			this.TabPanel.DrawContentBackgroundEnable = false;
-			this.TabPanel.Location = new System.Drawing.Point(0, 79);
+			this.TabPanel.Location = new System.Drawing.Point(0, 101);
 			this.TabPanel.MinimumSize = new System.Drawing.Size(0, 18);
 			this.TabPanel.Name = "TabPanel";
 			this.TabPanel.PanelOffset = 0;
-			this.TabPanel.Size = new System.Drawing.Size(634, 349);
+			this.TabPanel.Size = new System.Drawing.Size(634, 327);
 			this.TabPanel.TabIndex = 2;
 			this.TabPanel.TabOffset = -1;
 			this.TabPanel.TabWidth = 110;

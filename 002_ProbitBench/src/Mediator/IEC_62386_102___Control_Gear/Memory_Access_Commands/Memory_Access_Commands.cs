@@ -6,7 +6,7 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands
 {
     /// <summary>
     /// Hosts the Generic, Bank 0 and Bank 1 read pages, each wrapped in a collapsible panel and
-    /// stacked by a top-down flow panel.
+    /// placed side by side by a left-to-right flow panel.
     /// </summary>
     public class Memory_Access_Commands : UserControl
     {
@@ -63,8 +63,7 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands
         }
 
         /// <summary>
-        /// Panels are 256 wide at x = 3, 265 and 527, which fits inside the flow panel's 800 by 400
-        /// maximum size.
+        /// Panels are 256 wide at x = 3, 265 and 527; each takes the height of its page.
         /// </summary>
         private void InitializeComponent()
         {
@@ -85,10 +84,9 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands
             this.flowLayoutPanel1.Controls.Add(this.cCollapsablePanel_Generic);
             this.flowLayoutPanel1.Controls.Add(this.cCollapsablePanel_Bank0);
             this.flowLayoutPanel1.Controls.Add(this.cCollapsablePanel_Bank1);
-            this.flowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this.flowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
             this.flowLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             this.flowLayoutPanel1.Margin = new System.Windows.Forms.Padding(0);
-            this.flowLayoutPanel1.MaximumSize = new System.Drawing.Size(800, 400);
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
             this.flowLayoutPanel1.Size = new System.Drawing.Size(786, 325);
             this.flowLayoutPanel1.TabIndex = 8;
@@ -113,7 +111,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands
             this.Generic.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Generic.Location = new System.Drawing.Point(0, 0);
             this.Generic.Name = "Generic";
-            this.Generic.Size = new System.Drawing.Size(256, 302);
             this.Generic.TabIndex = 8;
 
             //
@@ -137,7 +134,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands
             this.Bank0.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Bank0.Location = new System.Drawing.Point(0, 0);
             this.Bank0.Name = "Bank0";
-            this.Bank0.Size = new System.Drawing.Size(256, 302);
             this.Bank0.TabIndex = 8;
             // 
             // cCollapsablePanel_Bank1
@@ -160,7 +156,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Memory_Access_Commands
             this.Bank1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Bank1.Location = new System.Drawing.Point(0, 0);
             this.Bank1.Name = "Bank1";
-            this.Bank1.Size = new System.Drawing.Size(256, 302);
             this.Bank1.TabIndex = 9;
             // 
             // Memory_Access_Commands
