@@ -7,9 +7,10 @@ namespace ProbitConstants.DALI
     public static partial class Constants
     {
         /// <summary>
-        /// Command number: 0-255 the opcode of a command frame (selector bit 1), 0x1xx a special
-        /// command with address byte xx, 0x200 direct arc power (selector bit 0); 0x3xx are bench
-        /// entries without a frame of their own.
+        /// Command number: 0-255 the opcode of a command frame (selector bit 1); a special command
+        /// with address byte b (160-253) is 0x100 + (b >> 1) - 80 for odd b and 303 + (b >> 1) - 80
+        /// for even b; 0xFFFF direct arc power (selector bit 0); 0x3xx are bench entries without a
+        /// frame of their own.
         /// </summary>
         public enum eDaliCommand
         {
@@ -25,8 +26,15 @@ namespace ProbitConstants.DALI
             Enable_DAPC_Sequence = 9,
             RESET = 32,
             ACTUAL_LEVEL_IN_DTR = 33,
+            STORE_DTR_AS_MAX_LEVEL = 42,
+            STORE_DTR_AS_MIN_LEVEL = 43,
+            STORE_DTR_AS_SYSTEM_FAILURE_LEVEL = 44,
+            STORE_DTR_AS_POWER_ON_LEVEL = 45,
+            STORE_DTR_AS_FADE_TIME = 46,
+            STORE_DTR_AS_FADE_RATE = 47,
             STORE_DTR_AS_SCENE_0 = 64,
             REMOVE_FROM_SCENE_0 = 80,
+            STORE_DTR_AS_SHORT_ADDRESS = 128,
             EnableWriteMemory = 129,
             cEnableWriteMemory = EnableWriteMemory,
             QUERY_STATUS = 144,
@@ -95,9 +103,9 @@ namespace ProbitConstants.DALI
             CMD_QUERY_COLOUR_STATUS = 248,
             QUERY_EXTENDED_VERSION_NUMBER = 255,
             QueryExtendedVersionNumber = QUERY_EXTENDED_VERSION_NUMBER,
-            // special commands: 0x100 + address byte, the second byte is the data
-            DALI_TERMINATE_CMD = 0x1A1,
-            DTR0 = 0x1A3,
+            // special commands: numbered from their address byte (see above), the second byte is the data
+            DALI_TERMINATE_CMD = 0x100,
+            DTR0 = 0x101,
             DTR = DTR0,
             CMD_DTR = DTR0,
             CMD_DTR0 = DTR0,
@@ -106,35 +114,34 @@ namespace ProbitConstants.DALI
             SetDataTransferRegister0 = DTR0,
             cDTR0 = DTR0,
             DTR_as_number = DTR0,
-            DALI_INITIALISE_CMD = 0x1A5,
-            DALI_RANDOMISE_CMD = 0x1A7,
-            DALI_COMPARE_CMD = 0x1A9,
-            DALI_WITHDRAW_CMD = 0x1AB,
-            DALI_SEARCHADDRH_CMD = 0x1B1,
-            DALI_SEARCHADDRM_CMD = 0x1B3,
-            DALI_SEARCHADDRL_CMD = 0x1B5,
-            DALI_PROGRAM_SHORT_ADDRESS_CMD = 0x1B7,
-            DALI_VERIFY_SHORT_ADDRESS_CMD = 0x1B9,
-            DALI_QUERY_SHORT_ADDRESS_CMD = 0x1BB,
-            DALI_PHYSICAL_SELECTION_CMD = 0x1BD,
-            ENABLE_DEVICE_TYPE = 0x1C1,
+            DALI_INITIALISE_CMD = 0x102,
+            DALI_RANDOMISE_CMD = 0x103,
+            DALI_COMPARE_CMD = 0x104,
+            DALI_WITHDRAW_CMD = 0x105,
+            DALI_SEARCHADDRH_CMD = 0x108,
+            DALI_SEARCHADDRM_CMD = 0x109,
+            DALI_SEARCHADDRL_CMD = 0x10A,
+            DALI_PROGRAM_SHORT_ADDRESS_CMD = 0x10B,
+            DALI_VERIFY_SHORT_ADDRESS_CMD = 0x10C,
+            DALI_QUERY_SHORT_ADDRESS_CMD = 0x10D,
+            DALI_PHYSICAL_SELECTION_CMD = 0x10E,
+            ENABLE_DEVICE_TYPE = 0x110,
             ENABLE_DEVICE_TYPE_X = ENABLE_DEVICE_TYPE,
             ENABLEDEVICETYPE = ENABLE_DEVICE_TYPE,
             EnableDeviceType = ENABLE_DEVICE_TYPE,
             SELECT_DEVICE_TYPE = ENABLE_DEVICE_TYPE,
             SET_DEVICE_TYPE = ENABLE_DEVICE_TYPE,
-            DTR1 = 0x1C3,
+            DTR1 = 0x111,
             CMD_DTR1 = DTR1,
             SETDTR1 = DTR1,
             cDTR1 = DTR1,
-            DTR2 = 0x1C5,
+            DTR2 = 0x112,
             CMD_DTR2 = DTR2,
             SETDTR2 = DTR2,
-            WriteMemoryLocation = 0x1C7,
+            WriteMemoryLocation = 0x113,
             cWriteMemoryLocation = WriteMemoryLocation,
             // direct arc power control: the second byte is the level
-            DAPC_Arc_Power = 0x200,
-            DIRECT_ARC_LEVEL = DAPC_Arc_Power,
+            DAPC_Arc_Power = 0xFFFF,
             // bench entries (mediator value fields), no frame of their own
             DTR3 = 0x300,
             DTR4,
@@ -153,6 +160,7 @@ namespace ProbitConstants.DALI
             RESET_RESOURCE_MEMORY,
             START_RESOURCE,
             ADDR_DALIBRD,
+            DIRECT_ARC_LEVEL,
         }
 
         public enum eAddressType

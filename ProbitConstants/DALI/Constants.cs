@@ -14,7 +14,12 @@ namespace ProbitConstants.DALI
             public const byte MASK = 0xFF;
             public const byte YES = 0xFF;
 
-            private static bool IsSpecial(ushort number) { return (number & 0xFF00) == 0x100; }
+            private static bool IsSpecial(ushort number) { return number >= 0x100 && number <= 349; }
+
+            /// <summary>Special command number from its address byte 160-253, and back.</summary>
+            private static ushort GetSpecialNumber(byte address_byte) { return (ushort)((address_byte >> 1) - 80 + (((address_byte & 0x01) == 0x01) ? 256 : 303)); }
+
+            private static byte GetSpecialAddressByte(ushort number) { return (byte)((number < 303) ? (((number - 256 + 80) << 1) | 0x01) : ((number - 303 + 80) << 1)); }
 
             private static bool IsDAPC(ushort number) { return number == (ushort)eDaliCommand.DAPC_Arc_Power; }
 
@@ -49,7 +54,7 @@ namespace ProbitConstants.DALI
 
             public static eDaliCommand GetCommand(ushort command_number, ref bool valid)
             {
-                valid = Enum.IsDefined(typeof(eDaliCommand), (int)command_number) && command_number < 0x300;
+                valid = Enum.IsDefined(typeof(eDaliCommand), (int)command_number) && (command_number < 0x300 || IsDAPC(command_number));
                 return (eDaliCommand)command_number;
             }
 
@@ -65,7 +70,7 @@ namespace ProbitConstants.DALI
             public static eDaliCommand ValidateCommand(eDaliCommand command, byte? additional_data, ref bool valid)
             {
                 ushort number = (ushort)command;
-                valid = Enum.IsDefined(typeof(eDaliCommand), command) && number < 0x300 && (!HasAdditionalData(number) || additional_data.HasValue);
+                valid = Enum.IsDefined(typeof(eDaliCommand), command) && (number < 0x300 || IsDAPC(number)) && (!HasAdditionalData(number) || additional_data.HasValue);
                 return command;
             }
 
@@ -83,8 +88,8 @@ namespace ProbitConstants.DALI
                 if (IsDAPC(command_number)) { return true; }
                 switch (command_number)
                 {
-                    case 0x1A3: case 0x1A5: case 0x1B1: case 0x1B3: case 0x1B5: case 0x1B7: case 0x1B9:
-                    case 0x1C1: case 0x1C3: case 0x1C5: case 0x1C7: case 0x1C9:
+                    case 0x101: case 0x102: case 0x108: case 0x109: case 0x10A: case 0x10B: case 0x10C:
+                    case 0x110: case 0x111: case 0x112: case 0x113: case 0x114:
                         return true;
                 }
                 return false;
@@ -100,7 +105,7 @@ namespace ProbitConstants.DALI
             /// <summary>Configuration commands 32-129, INITIALISE and RANDOMISE count only when sent twice within 100 ms.</summary>
             public static bool HasToSendTwice(ushort command_number)
             {
-                return (command_number >= 32 && command_number <= 129) || command_number == 0x1A5 || command_number == 0x1A7;
+                return (command_number >= 32 && command_number <= 129) || command_number == 0x102 || command_number == 0x103;
             }
 
             public static bool GetForwardFrame(eDaliCommand command, byte? additional_data, eAddressType? address_type, byte? address_info, ref ushort frame)
@@ -127,10 +132,10 @@ namespace ProbitConstants.DALI
             {
                 if (IsSpecial(command_number))
                 {
-                    frame = (ushort)(((command_number & 0xFF) << 8) | (additional_data ?? 0));
+                    frame = (ushort)((GetSpecialAddressByte(command_number) << 8) | (additional_data ?? 0));
                     return true;
                 }
-                if (command_number > 0x200) { return false; }
+                if (command_number > 0xFF && !IsDAPC(command_number)) { return false; }
                 if (address_type != eAddressType.BROADCAST && address_type != eAddressType.GROUP && address_type != eAddressType.SHORT_ADDRESS) { return false; }
                 if (address_type != eAddressType.BROADCAST && !address_info.HasValue) { return false; }
                 byte address = GetDaliAddress(address_type.Value, address_info ?? 0);
@@ -161,7 +166,7 @@ namespace ProbitConstants.DALI
                 address = null;
                 if ((address_byte & 0xE1) == 0xA1 || (address_byte & 0xE1) == 0xC1)
                 {
-                    command = (eDaliCommand)(0x100 | address_byte);
+                    command = (eDaliCommand)GetSpecialNumber(address_byte);
                     address_type = eAddressType.NONE;
                     if (HasAdditionalData((ushort)command)) { additional_data = data; }
                     return;
@@ -172,7 +177,7 @@ namespace ProbitConstants.DALI
                 else
                 {
                     address_type = eAddressType.INVALID_NOT_FOUND;
-                    command = (eDaliCommand)(0x100 | address_byte);
+                    command = (eDaliCommand)GetSpecialNumber(address_byte);
                     return;
                 }
                 if ((address_byte & 0x01) == 0)
@@ -194,7 +199,7 @@ namespace ProbitConstants.DALI
                     return (device_type.HasValue ? "DT" + device_type.Value + " " : "") + "APPLICATION EXTENDED COMMAND " + number;
                 }
                 string name = Enum.GetName(typeof(eDaliCommand), command);
-                if (name == null) { return IsSpecial(number) ? "SPECIAL COMMAND 0x" + (number & 0xFF).ToString("X2") : "RESERVED COMMAND " + number; }
+                if (name == null) { return IsSpecial(number) ? "SPECIAL COMMAND 0x" + GetSpecialAddressByte(number).ToString("X2") : "RESERVED COMMAND " + number; }
                 return name.Replace("DALI_", "").Replace("_CMD", "").Replace('_', ' ').ToUpperInvariant();
             }
 
@@ -256,7 +261,7 @@ namespace ProbitConstants.DALI
                 eAddressType address_type = eAddressType.NONE;
                 GetForwardFrameInfo(frame, ref command, ref data, ref address_type, ref address);
                 ushort number = (ushort)command;
-                if (number == 0x1BB) { return true; }
+                if (number == 0x10D) { return true; }
                 if (number > 255 || (number < 144)) { return false; }
                 if (number >= 224) { return device_type.HasValue; }
                 return number == 144 || (number >= 152 && number <= 197 && number != 155);
