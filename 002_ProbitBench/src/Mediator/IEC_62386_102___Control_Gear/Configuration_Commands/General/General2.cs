@@ -172,23 +172,23 @@ namespace Mediator.IEC_62386_102___Control_Gear.Configuration_Commands.General {
 
         #region // "Click" Event
         private void b_Max_Level_Click(object sender, EventArgs e) {
-            command_with_dtr(cb_DTR_Max_Level.Checked, m_dtr_max_level, eDaliCommand.DTR);
+            command_with_dtr(cb_DTR_Max_Level.Checked, m_dtr_max_level, eDaliCommand.STORE_DTR_AS_MAX_LEVEL);
         }
 
         private void b_Min_Level_Click(object sender, EventArgs e) {
-            command_with_dtr(cb_DTR_Min_Level.Checked, m_dtr_min_level, eDaliCommand.DTR1);
+            command_with_dtr(cb_DTR_Min_Level.Checked, m_dtr_min_level, eDaliCommand.STORE_DTR_AS_MIN_LEVEL);
         }
 
         private void b_System_Failure_Level_Click(object sender, EventArgs e) {
-            command_with_dtr(cb_DTR_System_Failure_Level.Checked, m_dtr_system_failure_level, eDaliCommand.DTR2);
+            command_with_dtr(cb_DTR_System_Failure_Level.Checked, m_dtr_system_failure_level, eDaliCommand.STORE_DTR_AS_SYSTEM_FAILURE_LEVEL);
         }
 
         private void b_Power_On_Level_Click(object sender, EventArgs e) {
-            command_with_dtr(cb_DTR_Power_On_Level.Checked, m_dtr_power_on_level, eDaliCommand.DTR3);
+            command_with_dtr(cb_DTR_Power_On_Level.Checked, m_dtr_power_on_level, eDaliCommand.STORE_DTR_AS_POWER_ON_LEVEL);
         }
 
         private void b_Short_Address_Click(object sender, EventArgs e) {
-            command_with_dtr(cb_DTR_Short_Address.Checked, m_dtr_short_address, eDaliCommand.NA_DTR);
+            command_with_dtr(cb_DTR_Short_Address.Checked, m_dtr_short_address, eDaliCommand.STORE_DTR_AS_SHORT_ADDRESS);
         }
 
         /// <summary>
@@ -204,11 +204,11 @@ namespace Mediator.IEC_62386_102___Control_Gear.Configuration_Commands.General {
         }
 
         private void b_Fade_Time_Click(object sender, EventArgs e) {
-            command_with_dtr(cb_DTR_Fade_Time.Checked, m_dtr_fade_time, eDaliCommand.DTR4);
+            command_with_dtr(cb_DTR_Fade_Time.Checked, m_dtr_fade_time, eDaliCommand.STORE_DTR_AS_FADE_TIME);
         }
 
         private void b_Fade_Rate_Click(object sender, EventArgs e) {
-            command_with_dtr(cb_DTR_Fade_Rate.Checked, m_dtr_fade_rate, eDaliCommand.DTR5);
+            command_with_dtr(cb_DTR_Fade_Rate.Checked, m_dtr_fade_rate, eDaliCommand.STORE_DTR_AS_FADE_RATE);
         }
 
         /// <summary>
