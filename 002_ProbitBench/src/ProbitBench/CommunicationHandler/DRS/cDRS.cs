@@ -1749,15 +1749,14 @@ namespace ProbitBench.CommunicationHandler.DRS
             {
                 return this.SendCommand(app_id, command, additional_data, address_type, address_info, device_type, send_twice, ref result, ref num_forward_frames);
             }
-            // A command number that is not a known command is still encoded. It is sent once
-            // unless send_twice is given, because HasToSendTwice is not consulted.
+            // A command number that is not a known command is still encoded.
             ushort frame = 0;
             if (cDALIConstants.GetForwardFrameFromCommandNumber(command_number, additional_data, address_type, address_info, ref frame))
             {
                 bool twice = false;
                 if (!send_twice.HasValue)
                 {
-                    twice = false;
+                    twice = cDALIConstants.HasToSendTwice(command_number);
                 }
                 else
                 {
