@@ -6,13 +6,21 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Mediator;
+using Mediator.IEC_62386_102___Control_Gear.Configuration_Commands.General;
+using Mediator.IEC_62386_102___Control_Gear.Configuration_Commands.Groups;
 using Mediator.IEC_62386_102___Control_Gear.Query_Commands;
+using Mediator.IEC_62386_102___Control_Gear.Special_Commands.Addressing_Commands;
+using ProbitAPI;
 using Mediator.IEC_62386_102___Control_Gear.Query_Commands.Status;
 using ProbitBench.CommunicationHandler;
 using ProbitBench.CommunicationHandler.DRS;
+using ProbitBench.CommunicationHandler.TimeStream;
 using ProbitBench.ManualControl;
+using ProbitBench.ProbitFramework;
 using ProbitConstants.Tag.Defines;
 using ProbitConstants.TimeElement;
+using SkinDesign.PelvoLia.Button;
+using SkinDesign.PelvoLia.CheckBox;
 using Xunit;
 using static ProbitConstants.DALI.Constants;
 
@@ -69,6 +77,70 @@ namespace ProbitBench.Tests
             {
                 mediator.Uninit();
                 com_handler.m_drs.Uninit();
+            }
+        }
+
+        /// <summary>
+        /// Online against the device stand-in (its own link): Store the DTR as Max Level with its
+        /// DTR ticked and Add to Group 5 put their frames on the bus, the store and group commands
+        /// twice; Compare's answer (none on the empty bus) reaches the Special panel's box.
+        /// </summary>
+        [Fact]
+        public void Configuration_buttons_put_their_frames_on_the_bus_and_the_compare_answer_reaches_its_box()
+        {
+            const string LINK = "/dev/ttyUSB71";
+            Process device = OnlineTests.StartStandIn(LINK);
+            OnlineTests.DropProbitInterface();
+            cGlobalApplication.m_com_handler = new cCommunicationHandler();
+            cMediator mediator = new cMediator();
+            try
+            {
+                Assert.True(cGlobalApplication.m_com_handler.Init());
+                List<cProbitConnectionInfo> list = new List<cProbitConnectionInfo>();
+                cProbitFramework.Probit_GetList(list);
+                Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == LINK)));
+                mediator.Init(cGlobalApplication.m_com_handler, 32);
+                mediator.SetOnline(true);
+                cMR.SetSelectedAddress(eAddressType.BROADCAST, null);
+                cTimeStream frames = cGlobalApplication.m_com_handler.m_timestream_handler.GetStream(1);
+                int before = frames.GetLength();
+
+                General2 general = new General2();
+                Field<cCheckBox>(general, "cb_DTR_Max_Level").Checked = true;
+                Call(general, "b_Max_Level_Click", general, EventArgs.Empty);
+                Groups2 groups = new Groups2();
+                Call(groups, "b_Add_Group_Click", Field<cButton>(groups, "b_Add_Group_5"), EventArgs.Empty);
+                Addressing_Commands addressing = new Addressing_Commands();
+                Call(addressing, "b_Compare_Click", addressing, EventArgs.Empty);
+
+                TextBox answer = Field<TextBox>(addressing, "TextBoxAnswerCompare");
+                Stopwatch watch = Stopwatch.StartNew();
+                while (answer.Text == "" && watch.ElapsedMilliseconds < 5000)
+                {
+                    Application.DoEvents();
+                }
+                Assert.Equal("timeout", answer.Text);
+                List<uint> sent = new List<uint>();
+                for (int i = before; i < frames.GetLength(); i++)
+                {
+                    cTimeElement element = new cTimeElement();
+                    uint value = 0;
+                    if (frames.GetElementByZeroIndex(i, ref element) && element.GetData("Frame value", ref value))
+                    {
+                        sent.Add(value);
+                    }
+                }
+                Assert.Equal(new List<uint>() { 0xA3FE, 0xFF2A, 0xFF2A, 0xFF65, 0xFF65, 0xA900 }, sent);
+            }
+            finally
+            {
+                mediator.Uninit();
+                cGlobalApplication.m_com_handler.Uninit();
+                cGlobalApplication.m_com_handler = null;
+                OnlineTests.DropProbitInterface();
+                device.Kill();
+                device.WaitForExit();
+                File.Delete(LINK);
             }
         }
 

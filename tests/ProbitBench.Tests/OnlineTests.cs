@@ -26,19 +26,19 @@ namespace ProbitBench.Tests
     {
         private const string LINK = "/dev/ttyUSB61";
 
-        private static Process StartStandIn()
+        internal static Process StartStandIn(string link = LINK)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs/ProbitDevice/bin/ProbitDevice.exe")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             }
-            Process device = Process.Start(new ProcessStartInfo("mono", Path.Combine(dir, "stubs/ProbitDevice/bin/ProbitDevice.exe") + " " + LINK) { UseShellExecute = false, RedirectStandardOutput = true });
+            Process device = Process.Start(new ProcessStartInfo("mono", Path.Combine(dir, "stubs/ProbitDevice/bin/ProbitDevice.exe") + " " + link) { UseShellExecute = false, RedirectStandardOutput = true });
             device.StandardOutput.ReadLine();   // the link is made
             return device;
         }
 
-        private static void WaitFor(Func<bool> condition)
+        internal static void WaitFor(Func<bool> condition)
         {
             Stopwatch clock = Stopwatch.StartNew();
             while (!condition() && clock.ElapsedMilliseconds < 3000)
@@ -51,7 +51,7 @@ namespace ProbitBench.Tests
         /// The framework builds its device interface once per process, against the first
         /// communication handler (the program has one); each test here starts its own handler.
         /// </summary>
-        private static void DropProbitInterface()
+        internal static void DropProbitInterface()
         {
             typeof(cProbitFramework).GetField("m_probit_interface", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
