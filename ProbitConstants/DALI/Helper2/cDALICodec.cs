@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using ProbitConstants.DALI.Constants2;
 
 namespace ProbitConstants.DALI.Helper2
@@ -121,10 +122,22 @@ namespace ProbitConstants.DALI.Helper2
             return true;
         }
 
+        private Dictionary<TCommand, string> m_command_names;
+
+        /// <summary>Name of the command: of the names a value carries, the one declared first.</summary>
         internal string GetCommandName(TCommand command, long? data)
         {
-            string name = Enum.GetName(typeof(TCommand), command);
-            if (name == null) { return "COMMAND " + Convert.ToInt64(command); }
+            if (m_command_names == null)
+            {
+                Dictionary<TCommand, string> names = new Dictionary<TCommand, string>();
+                foreach (FieldInfo field in typeof(TCommand).GetFields(BindingFlags.Public | BindingFlags.Static))
+                {
+                    if (!names.ContainsKey((TCommand)field.GetValue(null))) { names.Add((TCommand)field.GetValue(null), field.Name); }
+                }
+                m_command_names = names;
+            }
+            string name;
+            if (!m_command_names.TryGetValue(command, out name)) { return "COMMAND " + Convert.ToInt64(command); }
             name = name.Replace('_', ' ');
             if (data.HasValue) { name += " (" + data.Value + ")"; }
             return name;

@@ -101,7 +101,7 @@ namespace ProbitConstants.DALI.Helper2
             {
                 meta.use_enable_device_type = true;
                 meta.device_type = device_type;
-                meta.is_query = Enum.GetName(typeof(eDALICommand2), command).Contains("QUERY");
+                meta.is_query = GetCommandName(command, null).Contains("QUERY");
                 meta.use_yes_no_query_answer = device_type == 6 && opcode >= 242 && opcode <= 251;
                 return;
             }
