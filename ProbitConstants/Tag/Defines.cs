@@ -206,13 +206,14 @@ namespace ProbitConstants.Tag.Defines
         STEP_RES_TEXT,
         STEP_TEXT,
         STOP_STEP,
-        STPS_All_Script_Test,
-        STPS_Test_Results,
         TEST,
         TEST_CLOSING,
         TEST_OPENING,
         TEST_RESULT,
         TEST_UNIT,
+        // The test and its results under the names the Navigator's test matrix reads.
+        STPS_All_Script_Test = TEST,
+        STPS_Test_Results = TEST_RESULT,
     }
 
     public enum eSessionTag
