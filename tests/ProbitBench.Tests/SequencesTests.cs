@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PelvoLia.TriStateTreeView;
 using ProbitAPI;
 using ProbitBench.CommunicationHandler;
+using ProbitBench.Navigator;
 using ProbitBench.ProbitFramework;
 using ProbitBench.Sequences;
 using Xunit;
@@ -38,8 +40,9 @@ namespace ProbitBench.Tests
         /// <summary>
         /// Online against the device stand-in (root, stubs/ptyfix preloaded, as .ci/run runs): the
         /// ticked preamble runs through the automatic start, the running notification goes on and
-        /// off, and the test's own log is written with its result in the name. The stand-in is a
-        /// Probit Lab2, which SolleVel does not list as compatible hardware.
+        /// off, and the test's own log is written with its result in the name and signed; Navigator's
+        /// Verify content reads its test set. The stand-in is a Probit Lab2, which SolleVel does not
+        /// list as compatible hardware.
         /// </summary>
         [Fact]
         public void TickedSolleVelTestRunsOnlineAndWritesItsLog()
@@ -92,6 +95,16 @@ namespace ProbitBench.Tests
                 string log = Assert.Single(Directory.GetFiles(dir, "*.xml", SearchOption.AllDirectories));
                 Assert.EndsWith(" Sequences 0001 Control gear 1 incompatible hardware.xml", log);
                 Assert.Contains("<DATA name=\"Name\" type=\"System.String\" value=\"Preamble\" />", File.ReadAllText(log));
+
+                // the log's signature beside it; Navigator > Verify content on it finds its test set
+                Assert.True(File.Exists(log + ".signature"));
+                using (cVerifyDialog verify = new cVerifyDialog(new List<string>() { log }, dir))
+                {
+                    verify.Show();
+                    cTriStateTreeView sets = (cTriStateTreeView)typeof(cVerifyDialog).GetField("DUTTestSetTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(verify);
+                    TreeNode set = Assert.Single(sets.Nodes.Cast<TreeNode>());
+                    Assert.Contains("Preamble", Assert.Single(set.Nodes.Cast<TreeNode>()).Text);
+                }
             }
             finally
             {

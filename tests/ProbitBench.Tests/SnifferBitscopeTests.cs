@@ -78,17 +78,22 @@ namespace ProbitBench.Tests
                 Deliver(com, new cTimingData(30000, true));
                 DeliverForwardFrame(com, 0xFF05);
                 DeliverForwardFrame(com, 0xFE80);
+                // values that carry several names: each is named by its own command
+                foreach (ushort value in new ushort[] { 0x0B06, 0xFF90, 0xFFA0, 0xFF91 })
+                {
+                    DeliverForwardFrame(com, value);
+                }
                 Application.DoEvents();
                 Call(sniffer, "StopRecording");
                 int max;
-                Assert.Equal(2, sniffer.GetNumberOfLines(out max));
+                Assert.Equal(6, sniffer.GetNumberOfLines(out max));
 
                 // File > Import as the main window does it: cleared handler and views, then the log
                 com.Clear();
                 sniffer.Clear();
                 Assert.True(new cProgressWindow().Read(com, Path.Combine(dir, "Sniffer.xml"), 0));
                 sniffer.LoadData();
-                Assert.Equal(2, sniffer.GetNumberOfLines(out max));
+                Assert.Equal(6, sniffer.GetNumberOfLines(out max));
                 cBitscope bitscope = new cBitscope();
                 bitscope.Init(com, null);
                 bitscope.LoadData();
@@ -108,6 +113,12 @@ namespace ProbitBench.Tests
                 // Copy puts the selected line, decoded, on the clipboard
                 Call(sniffer, "CopyBtn_Click", null, EventArgs.Empty);
                 Assert.Contains("RECALL MAX LEVEL", Clipboard.GetText());
+                Call(sniffer, "cSniffer_KeyUp", null, new KeyEventArgs(Keys.A | Keys.Control));
+                Call(sniffer, "CopyBtn_Click", null, EventArgs.Empty);
+                foreach (string name in new string[] { "RECALL MIN LEVEL", "QUERY STATUS", "QUERY ACTUAL LEVEL", "QUERY CONTROL GEAR PRESENT" })
+                {
+                    Assert.Contains("\"" + name + "\"", Clipboard.GetText());
+                }
             }
             finally
             {
