@@ -25,7 +25,7 @@ namespace MeasurementAPI.GigahertzOptik
 			try
 			{
 				// The path is relative, so the check depends on the process working directory.
-				FileInfo file_info = new FileInfo("External\\GOMDBTS256DOTNET.dll");
+				FileInfo file_info = new FileInfo(Path.Combine("External", "GOMDBTS256DOTNET.dll"));
 				return (file_info.Exists);
 			}
 			catch (Exception)
@@ -53,7 +53,7 @@ namespace MeasurementAPI.GigahertzOptik
 		{
 			try
 			{
-				FileInfo file_info = new FileInfo("External\\GOMDBTS256DOTNET.dll");
+				FileInfo file_info = new FileInfo(Path.Combine("External", "GOMDBTS256DOTNET.dll"));
 				m_GOMDBTS256DOTNET = Assembly.LoadFile(file_info.FullName);
 			}
 			catch (Exception)

@@ -23,7 +23,7 @@ namespace MeasurementAPI.GigahertzOptik
 			try
 			{
 				// The path is relative to the process working directory.
-				FileInfo file_info = new FileInfo("External\\GOMDMSC15DOTNET.dll");
+				FileInfo file_info = new FileInfo(Path.Combine("External", "GOMDMSC15DOTNET.dll"));
 				return (file_info.Exists);
 			}
 			catch (Exception)
@@ -51,7 +51,7 @@ namespace MeasurementAPI.GigahertzOptik
 		{
 			try
 			{
-				FileInfo file_info = new FileInfo("External\\GOMDMSC15DOTNET.dll");
+				FileInfo file_info = new FileInfo(Path.Combine("External", "GOMDMSC15DOTNET.dll"));
 				m_GOMDMSC15DOTNET = Assembly.LoadFile(file_info.FullName);
 			}
 			catch (Exception)

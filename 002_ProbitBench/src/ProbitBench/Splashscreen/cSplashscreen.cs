@@ -162,6 +162,10 @@ namespace ProbitBench.Splashscreen {
             cProbitFramework.Probit_GetList(this.m_probit_device_list, null, true);
 
             MeasurementFramework.cMeasurementFramework.Measurement_UpdateDeviceList(true, cGlobalProperties.SCAN_FOR_COLOUR);
+            if (cGlobalProperties.SCAN_FOR_COLOUR) {
+                // A colour meter found by the scan is connected; one already connected stays.
+                MeasurementFramework.cMeasurementFramework.ColourMeasurement_ConnectToDevice();
+            }
 
             try {
                 // Invoke moves the result handling onto the UI thread. It throws if the form's

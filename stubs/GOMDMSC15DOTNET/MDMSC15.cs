@@ -1,0 +1,84 @@
+// Stand-in for GOMDMSC15DOTNET.dll, the vendor's .NET library of the Gigahertz-Optik MSC15 colour
+// meter, which cannot be had here (not part of the program). It holds only the members 011
+// MeasurementAPI calls by reflection. The meter measures the light described in GOMDMSC15DOTNET.txt
+// beside it (see ../GOMDBTS256DOTNET/cLight.cs); every call returns 0 when it succeeds, else a
+// negative error.
+using GigahertzOptikStandIn;
+
+namespace Gigahertz_Optik
+{
+    public class MDMSC15
+    {
+        private readonly string m_device;
+        private bool m_disposed = false;
+        private bool m_dark_reference = false;
+        private cLight m_measured = null;
+
+        public MDMSC15(string device)
+        {
+            m_device = device;
+        }
+
+        private cLight Attached()
+        {
+            return m_disposed ? null : cLight.Read(typeof(MDMSC15));
+        }
+
+        public int GetSerial(char[] serial)
+        {
+            cLight light = Attached();
+            return light == null ? cLight.NO_METER : light.WriteSerial(serial);
+        }
+
+        public int MeasureDark()
+        {
+            if (Attached() == null)
+            {
+                return cLight.NO_METER;
+            }
+            m_dark_reference = true;
+            return cLight.OK;
+        }
+
+        /// <summary>Takes the light falling on the meter now; needs a dark reference first.</summary>
+        public int Measure()
+        {
+            cLight light = Attached();
+            if (light == null)
+            {
+                return cLight.NO_METER;
+            }
+            if (!m_dark_reference)
+            {
+                return cLight.NO_DARK_REFERENCE;
+            }
+            m_measured = light;
+            return cLight.OK;
+        }
+
+        public int GetPhotopic(out double lux)
+        {
+            lux = m_measured == null ? 0 : m_measured.m_lux;
+            return m_measured == null ? cLight.NOT_MEASURED : cLight.OK;
+        }
+
+        public int GetCCT(out double CCT)
+        {
+            CCT = m_measured == null ? 0 : m_measured.GetCCT();
+            return m_measured == null ? cLight.NOT_MEASURED : cLight.OK;
+        }
+
+        public int GetColourCIE1931(out double x, out double y)
+        {
+            x = m_measured == null ? 0 : m_measured.m_x;
+            y = m_measured == null ? 0 : m_measured.m_y;
+            return m_measured == null ? cLight.NOT_MEASURED : cLight.OK;
+        }
+
+        public void Dispose()
+        {
+            m_disposed = true;
+            m_measured = null;
+        }
+    }
+}
