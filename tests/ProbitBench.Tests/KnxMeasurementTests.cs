@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ProbitBench.Dialogs;
 using ProbitBench.FalconFramework;
 using ProbitBench.MeasurementFramework;
+using ProbitBench.CommunicationHandler.MeasureInterface;
 using MeasurementAPI;
 using MeasurementAPI.Global.Defines;
 using Xunit;
@@ -80,28 +81,39 @@ namespace ProbitBench.Tests
             }
         }
 
-        [Fact]
-        public void LightMeterReadingReachesTheFrameworkAndTheWaitingCaller()
+        /// <summary>
+        /// The program's handler made anew with its measurement interface (the program makes one
+        /// for its life; other tests in this process made their own).
+        /// </summary>
+        private static void InitMeasurement()
         {
-            using (cTestPty meter = new cTestPty())
+            typeof(cMeasurementFramework).GetField("m_measurement_interface", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            cGlobalApplication.m_com_handler = new ProbitBench.CommunicationHandler.cCommunicationHandler();
+            Assert.True(cGlobalApplication.m_com_handler.Init());
+        }
+
+        [Fact]
+        public void LightMeterFoundByTheScanAndItsReadingReachesTheFrameworkAndTheWaitingCaller()
+        {
+            using (cTestPty meter = new cTestPty("/dev/ttyUSB80"))
             using (ManualResetEvent updated = new ManualResetEvent(false))
             {
-                // the program makes one handler for its life and the framework keeps the interface to it;
-                // other tests in this process made their own, so the interface is made anew here
-                typeof(cMeasurementFramework).GetField("m_measurement_interface", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-                cGlobalApplication.m_com_handler = new ProbitBench.CommunicationHandler.cCommunicationHandler();
-                Assert.True(cGlobalApplication.m_com_handler.Init());
+                InitMeasurement();
                 cMeasurementFramework.Measurement_SetUpdateNotification(() => updated.Set());
-                // the meter streams a reading of 123.45 lx (two decimals) on its own
-                System.Threading.Timer stream = new System.Threading.Timer(o => meter.Write(new List<byte>(Encoding.ASCII.GetBytes("\u000241150200012345\r"))), null, 0, 200);
+                System.Threading.Timer stream = null;
                 try
                 {
-                    // no meter found by a scan: nothing to connect, nothing measured
+                    // a silent port is no meter: the scan finds nothing to connect, nothing is measured
+                    cMeasurementFramework.LightMeasurement_UpdateDeviceList();
                     Assert.False(cMeasurementFramework.LightMeasurement_ConnectToDevice());
                     Assert.False(cMeasurementFramework.LightMeasurement_Measure());
 
-                    // connecting measures once; the reply is parsed and shown as the current value
-                    Assert.True(cMeasurementFramework.LightMeasurement_ConnectToDevice(new cMeasurementFramework.cMeasurementItem(new cMeasurementConnectionInfo(ePhysicalLayerType.COMPORT, eHardwareDeviceType.LE21, meter.m_port_name, false))));
+                    // the meter streams a reading of 123.45 lx (two decimals) on its own; the scan (as
+                    // the light meter button runs it) finds it, connecting measures once and the reply
+                    // is shown as the current value
+                    stream = new System.Threading.Timer(o => meter.Write(new List<byte>(Encoding.ASCII.GetBytes("\u000241150200012345\r"))), null, 0, 200);
+                    cMeasurementFramework.LightMeasurement_UpdateDeviceList();
+                    Assert.True(cMeasurementFramework.LightMeasurement_ConnectToDevice());
                     Assert.True(updated.WaitOne(3000));
                     Assert.Equal(123.45, cMeasurementFramework.CurrentLightValue);
 
@@ -112,11 +124,51 @@ namespace ProbitBench.Tests
                 }
                 finally
                 {
-                    stream.Dispose();
+                    if (stream != null)
+                        stream.Dispose();
                     cMeasurementFramework.Measurement_SetUpdateNotification(null);
                     cGlobalApplication.m_com_handler.Uninit();
                     cGlobalApplication.m_com_handler = null;
                 }
+            }
+        }
+
+        /// <summary>
+        /// With the colour meter's library in External\ beside the program and a meter attached, the
+        /// splash screen's scan connects it, and its readings reach a waiting caller.
+        /// </summary>
+        [Fact]
+        public void ColourMeterFoundByTheSplashScanIsConnected()
+        {
+            string program = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_ProbitBench/bin/Debug"));
+            string readings = Path.Combine(program, "External", "GOMDBTS256DOTNET.txt");
+            string old_directory = Environment.CurrentDirectory;
+            File.WriteAllLines(readings, new[] { "serial=25601", "lux=480.5", "x=0.4476", "y=0.4074" });
+            Environment.CurrentDirectory = program;
+            InitMeasurement();
+            try
+            {
+                Assert.True(cMeasurementFramework.ColoureMeasurement_IsAPIAvailable());
+                using (ProbitBench.Splashscreen.cSplashscreen splash = new ProbitBench.Splashscreen.cSplashscreen("", ""))
+                {
+                    splash.GetType().GetMethod("ScanningThread", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(splash, null);
+                }
+                Assert.True(cMeasurementFramework.ColourMeasurement_IsConnected());
+                string name = null;
+                int? serial = null;
+                Assert.True(cMeasurementFramework.ColoureMeasurement_GetInfo(ref name, ref serial));
+                Assert.Equal(25601, serial);
+
+                cMeasurementInterface.cColourMeasurementValue value = new cMeasurementInterface.cColourMeasurementValue();
+                Assert.True(cMeasurementFramework.MeasurementInterface.ColourMeasureValueAndWaitForAnswer(cMeasurementFramework.m_app_id, cMeasurementInterface.eColourMeasurementType.XY, true, ref value));
+                Assert.Equal(new[] { 0.4476, 0.4074 }, new[] { value.x, value.y });
+            }
+            finally
+            {
+                cGlobalApplication.m_com_handler.Uninit();
+                cGlobalApplication.m_com_handler = null;
+                Environment.CurrentDirectory = old_directory;
+                File.Delete(readings);
             }
         }
     }
