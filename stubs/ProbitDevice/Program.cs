@@ -6,10 +6,13 @@
 // classes. It reports a Probit Lab2 (or the type it is started as) with firmware 4.15 and the development flag off, keeps the device
 // and gear data the bench sets and returns them when asked, streams the bus timing (idle high) so
 // that bench time runs and the bench sees the bus idle, and puts every DALI forward frame the bench
-// sends onto that stream as bus levels, once a session loop. The bus is empty: no gear answers. The
-// device challenge is acknowledged and never signed.
-// Start (root, for the link in /dev):  mono stubs/ProbitDevice/bin/ProbitDevice.exe [/dev/ttyUSB9 [lab|lab2|gears]]
+// sends onto that stream as bus levels, once a session loop. The bus is empty: no gear answers (the
+// simulated gears of a Probit Gears hold their data only). The device challenge is acknowledged and
+// never signed.
+// Start (root, for the link in /dev):  mono stubs/ProbitDevice/bin/ProbitDevice.exe [/dev/ttyUSB9 [lab|lab2|gears [GEARS]]]
 // The hardware type it reports is chosen by the second argument: lab (1), lab2 (5, default), gears (2).
+// As a Probit Gears it simulates GEARS gears (default 4, at most 64): it keeps their data and reports
+// each change of it (GEAR_DATA_VALUE_CHANGE); a gear reset forgets the gear's data.
 // The bench opens the pty only with LD_PRELOAD=stubs/ptyfix/libptyfix.so (see stubs/ptyfix).
 using System;
 using System.Collections.Generic;
@@ -49,6 +52,10 @@ namespace ProbitDevice
         private static readonly Dictionary<string, byte> HW_TYPES = new Dictionary<string, byte>() { { "lab", 1 }, { "gears", 2 }, { "lab2", 5 } };
         private static byte HW_TYPE = 5;
         private const byte FW_VERSION = 0x3F;
+        // a Probit Gears simulates gears on the bus: how many (4 unless started with another number;
+        // 0: none, the bench reads out the bus), and their device types (bits 6 and 8: LED, colour)
+        private static byte GEARS_SIMULATED = 4;
+        private const ulong GEARS_DEVICE_TYPES = (1UL << 6) | (1UL << 8);
 
         private static int m_master;
         private static readonly object m_write_lock = new object();
@@ -56,6 +63,7 @@ namespace ProbitDevice
         private static readonly Dictionary<string, cDeviceData> m_device_data = new Dictionary<string, cDeviceData>();
         private static readonly Dictionary<string, cGearData> m_gear_data = new Dictionary<string, cGearData>();
         private static readonly Queue<KeyValuePair<ushort, List<cTimingData>>> m_bus_frames = new Queue<KeyValuePair<ushort, List<cTimingData>>>();
+        private static long m_bus_time = 0;             // µs of bus levels streamed so far: the device's clock
 
         private static int Main(string[] args)
         {
@@ -63,6 +71,11 @@ namespace ProbitDevice
             if (args.Length > 1 && !HW_TYPES.TryGetValue(args[1], out HW_TYPE))
             {
                 Console.Error.WriteLine("hardware type is one of: " + string.Join(", ", HW_TYPES.Keys));
+                return 1;
+            }
+            if (args.Length > 2 && (!byte.TryParse(args[2], out GEARS_SIMULATED) || GEARS_SIMULATED > cGearsAddressMask.MAX_GEARS))
+            {
+                Console.Error.WriteLine("simulated gears are 0 to " + cGearsAddressMask.MAX_GEARS);
                 return 1;
             }
             m_master = posix_openpt(O_RDWR | O_NOCTTY);
@@ -212,17 +225,37 @@ namespace ProbitDevice
                     {
                         Take<cUShort>(payload);
                         cGearsAddressMask gears = Take<cGearsAddressMask>(payload);
-                        StoreGearData(gears, TakeList<cGearData>(payload));
-                        break;
+                        List<KeyValuePair<int, cGearData>> changes = StoreGearData(gears, TakeList<cGearData>(payload));
+                        Send(cProbitFrame.eProbitAnswerAndUpdate.ACKNOWLEDGE, frame_id);
+                        ReportGearData(changes);
+                        return;
                     }
                 case cProbitFrame.eProbitCommand.SET_GEAR_DATA_MEMORY:
                     {
                         Take<cUShort>(payload);
                         cGearsAddressMask gears = Take<cGearsAddressMask>(payload);
                         Take<cULongLong>(payload);
-                        StoreGearData(gears, new List<cGearData>() { Take<cGearData>(payload) });
-                        break;
+                        List<KeyValuePair<int, cGearData>> changes = StoreGearData(gears, new List<cGearData>() { Take<cGearData>(payload) });
+                        Send(cProbitFrame.eProbitAnswerAndUpdate.ACKNOWLEDGE, frame_id);
+                        ReportGearData(changes);
+                        return;
                     }
+                case cProbitFrame.eProbitCommand.RESET_GEAR:
+                    // the gears start again from their power-on state, with no value set
+                    lock (m_gear_data)
+                    {
+                        foreach (int gear in Take<cGearsAddressMask>(payload).GetAddressList())
+                        {
+                            foreach (string key in new List<string>(m_gear_data.Keys))
+                            {
+                                if (key.StartsWith(GearKey(gear, null)))
+                                {
+                                    m_gear_data.Remove(key);
+                                }
+                            }
+                        }
+                    }
+                    break;
                 case cProbitFrame.eProbitCommand.GET_GEAR_DATA_VALUE:
                     {
                         cUChar gear = Take<cUChar>(payload);
@@ -266,24 +299,52 @@ namespace ProbitDevice
             Send(cProbitFrame.eProbitAnswerAndUpdate.ACKNOWLEDGE, frame_id);
         }
 
+        /// <summary>
+        /// The gear number, then the data type (none: the prefix of all the gear's data).
+        /// </summary>
         private static string GearKey(int gear, cGearDataType data_type)
         {
             List<byte> bytes = new List<byte>() { (byte)gear };
-            data_type.ToBytes(bytes);
-            return BitConverter.ToString(bytes.ToArray());
+            if (data_type != null)
+            {
+                data_type.ToBytes(bytes);
+            }
+            return BitConverter.ToString(bytes.ToArray()) + "-";
         }
 
-        private static void StoreGearData(cGearsAddressMask gears, List<cGearData> gear_data_list)
+        /// <summary>
+        /// Keeps the gear data and returns what changed, gear by gear.
+        /// </summary>
+        private static List<KeyValuePair<int, cGearData>> StoreGearData(cGearsAddressMask gears, List<cGearData> gear_data_list)
         {
+            List<KeyValuePair<int, cGearData>> changes = new List<KeyValuePair<int, cGearData>>();
             lock (m_gear_data)
             {
                 foreach (int gear in gears.GetAddressList())
                 {
                     foreach (cGearData gear_data in gear_data_list)
                     {
+                        cGearData stored;
+                        if (!m_gear_data.TryGetValue(GearKey(gear, gear_data.m_data_type), out stored) || gear_data.Compare(stored) != 0)
+                        {
+                            changes.Add(new KeyValuePair<int, cGearData>(gear, gear_data));
+                        }
                         m_gear_data[GearKey(gear, gear_data.m_data_type)] = gear_data;
                     }
                 }
+            }
+            return changes;
+        }
+
+        /// <summary>
+        /// A changed gear value is reported as the device does: GEAR_DATA_VALUE_CHANGE with the
+        /// device's time, the gear and its data, one value a frame.
+        /// </summary>
+        private static void ReportGearData(List<KeyValuePair<int, cGearData>> changes)
+        {
+            foreach (KeyValuePair<int, cGearData> change in changes)
+            {
+                Send(cProbitFrame.eProbitAnswerAndUpdate.GEAR_DATA_VALUE_CHANGE, 0, new cULongLong((ulong)Interlocked.Read(ref m_bus_time)), new cUChar((byte)change.Key), change.Value);
             }
         }
 
@@ -301,8 +362,9 @@ namespace ProbitDevice
             }
             if (requested == eInformationType.DE_INFO_GET_HW_CAPABILITIES)
             {
-                // no simulated gears, nothing beyond the bus interface
-                return new cInformationData(requested, new cUChar(0), new cULongLong(0), new cULongLong(0), new cULongLong(0));
+                // simulated gears only on a Probit Gears, nothing beyond the bus interface
+                bool gears = HW_TYPE == HW_TYPES["gears"];
+                return new cInformationData(requested, new cUChar(gears ? GEARS_SIMULATED : (byte)0), new cULongLong(gears ? GEARS_DEVICE_TYPES : 0), new cULongLong(0), new cULongLong(0));
             }
             if (requested == eInformationType.DE_INFO_GET_INFORMATION_DATA)
             {
@@ -393,15 +455,14 @@ namespace ProbitDevice
         private static void StreamTiming()
         {
             Stopwatch clock = Stopwatch.StartNew();
-            long bus_time = 0;
             while (true)
             {
                 Thread.Sleep(TIMING_PERIOD_MS);
                 long now = clock.ElapsedTicks * 1000000 / Stopwatch.Frequency;
                 List<cTimingData> idle = new List<cTimingData>();
-                for (; now - bus_time > 0; bus_time += idle[idle.Count - 1].m_duration)
+                for (; now - m_bus_time > 0; Interlocked.Add(ref m_bus_time, idle[idle.Count - 1].m_duration))
                 {
-                    idle.Add(new cTimingData((int)Math.Min(now - bus_time, 0x7FFF), true));
+                    idle.Add(new cTimingData((int)Math.Min(now - m_bus_time, 0x7FFF), true));
                 }
                 SendTiming(0, STATUS_MARK, idle);
                 KeyValuePair<ushort, List<cTimingData>> bus_frame;
@@ -416,7 +477,7 @@ namespace ProbitDevice
                 SendTiming(bus_frame.Key, 0, bus_frame.Value);
                 foreach (cTimingData level in bus_frame.Value)
                 {
-                    bus_time += level.m_duration;
+                    Interlocked.Add(ref m_bus_time, level.m_duration);
                 }
             }
         }
