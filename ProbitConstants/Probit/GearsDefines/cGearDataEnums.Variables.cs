@@ -494,7 +494,8 @@ namespace ProbitConstants.Probit.GearsDefines
             {
                 private const ePartSelection PART = ePartSelection.PART_101_102__GENERAL;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.INTERNAL;
-                private const int SEGMENT = 6;
+                // segment 0 of the part, as the simulator model writes and reads it
+                private const int SEGMENT = 0;
 
                 public enum eVariables
                 {
@@ -509,7 +510,8 @@ namespace ProbitConstants.Probit.GearsDefines
                     CurrentProtectorTripInfoA = 8,
                     CurrentProtectorTripsA = 9,
                     DALIBusConnectedA = 10,
-                    DeviceConfigurationA = 11,
+                    // the whole configuration record is the whole segment
+                    DeviceConfigurationA = 0,
                     DeviceType10ModusA = 12,
                     DeviceType11ModusA = 13,
                     DeviceType12ModusA = 14,
@@ -600,7 +602,8 @@ namespace ProbitConstants.Probit.GearsDefines
                 {
                     ALL = 0,
                     GearPowered = 1,
-                    GearPoweredA = 2,
+                    // the whole segment holds gear powered only
+                    GearPoweredA = 0,
                     Invalid = 255,
                 }
 

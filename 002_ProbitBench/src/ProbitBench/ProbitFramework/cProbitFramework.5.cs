@@ -610,9 +610,9 @@ namespace ProbitBench.ProbitFramework
 
                 if (l_index >= 0)
                 {
-                    // The tag is cast without a type check. Only gear-status changes are applied,
+                    // The tag is cast without a type check. Only gear value changes are applied,
                     // with the same address-first layout as the gear results.
-                    if ((eGearDataValueChangeTag)(object)l_data.GetTag() == eGearDataValueChangeTag.GEAR_STATUS)
+                    if ((eGearDataValueChangeTag)(object)l_data.GetTag() == eGearDataValueChangeTag.VALUE_CHANGE)
                     {
                         int l_list_length = 0;
                         l_data.GetData("Param[0]List length", ref l_list_length);
