@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ProbitBench.CommunicationHandler;
 using ProbitBench.Simulator;
 using ProbitBench.SimulatorFramework;
 using ProbitConstants.Probit.Defines;
+using ProbitConstants.Probit.GearsDefines;
 using Xunit;
 
 namespace ProbitBench.Tests
@@ -58,6 +61,51 @@ namespace ProbitBench.Tests
             finally
             {
                 simulator.Dispose();
+                cSimulatorFramework.Uninit(true);
+                cGlobalApplication.m_com_handler = com_handler;
+                File.Delete(file);
+            }
+        }
+
+        // The Simulator with a Gears device's gears: what the device has not reported is not
+        // known (n.a.); Save writes the gears' known values only, and they load back.
+        [Fact]
+        public void SaveWithUnknownGearValuesWritesTheKnownOnes()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "h19_gears_" + Guid.NewGuid().ToString("N") + ".xml");
+            cCommunicationHandler com_handler = cGlobalApplication.m_com_handler;
+            cGlobalApplication.m_com_handler = new cCommunicationHandler();
+            cSimulatorFramework.Init(true);
+            try
+            {
+                // the device reports two gears: their values are not known yet
+                cSimulatorFramework.UpdateInformationData(new cInformationData(cInformationDataEnums.eInformationType.ePeriodicUpdateValues,
+                    new cUChar(2), new cULongLong(0), new cULongLong(0), new cULongLong(0)));
+                Assert.False(cSimulatorFramework.m_simulator.UseLocalSimulation);
+
+                // gear 0 reports its general and control gear data, as a device's value change does
+                cSimulatorObject reported = new cSimulatorObject();
+                reported.Init(true, false);
+                reported.World.m_gear_list[0].m_property_access.PowerOnLevel = 77;
+                reported.World.m_gear_list[0].m_gear_powered = true;
+                List<cGearData> values = null;
+                reported.GetDataMemories(0, ref values);
+                cSimulatorFramework.UpdateGearDataValues(0, values.FindAll(value => value.m_data_type.m_part == cGearDataEnums.ePartSelection.GENERAL
+                    || value.m_data_type.m_part == cGearDataEnums.ePartSelection.CONTROL_GEAR), false);
+                Assert.Equal((byte)77, cSimulatorFramework.m_simulator.World.m_gear_list[0].m_property_access.PowerOnLevel);
+                Assert.True(cSimulatorFramework.m_simulator.World.m_gear_list[0].m_gear_powered);
+
+                cSimulatorLoader.ExportSimulator(cSimulatorFramework.m_simulator, file);
+
+                // only gear 0 has known values to write
+                Assert.Single(Regex.Matches(File.ReadAllText(file), "<SIMULATOR_SAVE "));
+                cDALIWorld world = cSimulatorLoader.ImportSimulator(cSimulatorFramework.m_simulator.m_simulator_preset, file).World;
+                Assert.Equal((byte)77, world.m_gear_list[0].m_property_access.PowerOnLevel);
+                Assert.True(world.m_gear_list[0].m_gear_powered);
+            }
+            finally
+            {
+                cSimulatorFramework.m_simulator.Uninit();
                 cSimulatorFramework.Uninit(true);
                 cGlobalApplication.m_com_handler = com_handler;
                 File.Delete(file);

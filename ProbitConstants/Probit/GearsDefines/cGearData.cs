@@ -102,11 +102,18 @@ namespace ProbitConstants.Probit.GearsDefines
             m_values = values;
         }
 
+        /// <summary>
+        /// Null when a value of the variable is not known (null), so the record is skipped.
+        /// </summary>
         public static cGearData CreateFromVariable(aGearDataValue variable)
         {
             List<aProbitDataType> values = new List<aProbitDataType>();
             foreach (object value in variable.m_values)
             {
+                if (value == null)
+                {
+                    return null;
+                }
                 values.Add(FromValue(value));
             }
             cGearDataType data_type = variable.m_data_type;
