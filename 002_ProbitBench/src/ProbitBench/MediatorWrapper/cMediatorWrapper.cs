@@ -982,9 +982,10 @@ namespace ProbitBench.MediatorWrapper
                             macro_result = GetMacroResultData(transceived_frames);
                             Boolean send_frame = false;
                             // Frames go out only when the DUT is connected to the bus terminal or
-                            // the device is a diagnostic device. Otherwise the list counts as not
-                            // sent.
-                            if (cProbitFramework.cProbitDeviceData.dali_terminal_dut_connected || cProbitFramework.cProbitDeviceInformation.IsProbitDiagnostic())
+                            // the device has no bus terminal switch (a diagnostic device, or a
+                            // gears device whose gears are on its own bus). Otherwise the list
+                            // counts as not sent.
+                            if (cProbitFramework.cProbitDeviceData.dali_terminal_dut_connected || cProbitFramework.cProbitDeviceInformation.IsProbitDiagnostic() || cProbitFramework.cProbitDeviceInformation.IsProbitGears())
                             {
                                 if (m_com_handler != null)
                                 {
