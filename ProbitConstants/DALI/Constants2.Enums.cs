@@ -255,7 +255,8 @@ namespace ProbitConstants.DALI.Constants2
             DALI2_QUERY_SCENE_LEVEL_7 = QUERY_SCENE_LEVEL_7,
             DALI2_QUERY_SCENE_LEVEL_8 = QUERY_SCENE_LEVEL_8,
             DALI2_QUERY_SCENE_LEVEL_9 = QUERY_SCENE_LEVEL_9,
-            DALI2_QUERY_SHORT_ADDRESS = QUERY_SHORT_ADDRESS,
+            // sent to one short address: is a gear there (the special command carries no address)
+            DALI2_QUERY_SHORT_ADDRESS = QUERY_CONTROL_GEAR_PRESENT,
             DALI2_QUERY_STATUS = QUERY_STATUS,
             DALI2_QUERY_SYSTEM_FAILURE_LEVEL = QUERY_SYSTEM_FAILURE_LEVEL,
             DALI2_QUERY_VERSION_NUMBER = QUERY_VERSION_NUMBER,

@@ -183,6 +183,9 @@ namespace ProbitBench.Simulator
 			m_update_gear_blobs_limiter.UpdateCallback += new dVoidMethod(UpdateGearBlobList);
 			m_update_after_edit_limiter.UpdateCallback += new dVoidMethod(UpdateAfterEdit);
 
+			// Bus answers drive the readout
+			m_answer_callback = new MediatorWrapper.cMediatorWrapper.dAnswerCallback(ReturnBackwardFrameCallback);
+
 			// Build defaults
 			m_datagrid_builded_once = false;
 			m_settings = new cSimulatorSettings();
