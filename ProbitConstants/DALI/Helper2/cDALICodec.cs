@@ -263,6 +263,7 @@ namespace ProbitConstants.DALI.Helper2
                     if (!value.HasValue || value.Value < 0 || value.Value > 15) { return false; }
                     address = (byte)(0x80 | (value.Value << 1));
                     return true;
+                case eDeviceAddressType.None:   // no address set (a preamble's default): all gear on the bus
                 case eDeviceAddressType.BROADCAST:
                 case eDeviceAddressType.BROADCAST_DIRECT:
                     address = 0xFE;

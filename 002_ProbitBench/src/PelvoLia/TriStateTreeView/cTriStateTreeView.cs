@@ -478,15 +478,13 @@ namespace PelvoLia.TriStateTreeView
         protected override void OnClick(System.EventArgs e)
         {
             base.OnClick(e);
-            TV_HITTESTINFO tvht = new TV_HITTESTINFO();
-            tvht.pt = this.PointToClient(Control.MousePosition);
-            SendMessage(this.Handle, TreeViewMessages.TVM_HITTEST, 0, ref tvht);
+            TreeViewHitTestInfo tvht = HitTest(this.PointToClient(Control.MousePosition));
             // Only a click on the item icon toggles the node; clicks on the label or elsewhere are
             // ignored.
-            if ((tvht.flags & TVHit.OnItemIcon) == TVHit.OnItemIcon)
+            if ((tvht.Location & TreeViewHitTestLocations.Image) == TreeViewHitTestLocations.Image)
             {
                 
-                TreeNode node = GetNodeAt(tvht.pt);
+                TreeNode node = tvht.Node;
                 if (node != null)
                 {
                     
