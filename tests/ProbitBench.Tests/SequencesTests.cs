@@ -11,6 +11,7 @@ using ProbitBench.CommunicationHandler;
 using ProbitBench.Navigator;
 using ProbitBench.ProbitFramework;
 using ProbitBench.Sequences;
+using ProbitConstants.DALI.Constants2;
 using Xunit;
 
 namespace ProbitBench.Tests
@@ -41,17 +42,22 @@ namespace ProbitBench.Tests
         /// Online against the device stand-in (root, stubs/ptyfix preloaded, as .ci/run runs): the
         /// ticked preamble runs through the automatic start, the running notification goes on and
         /// off, and the test's own log is written with its result in the name and signed; Navigator's
-        /// Verify content reads its test set. The stand-in is a Probit Lab2, which SolleVel does not
-        /// list as compatible hardware.
+        /// Verify content reads its test set. SolleVel does not list a Probit Lab2 as compatible
+        /// hardware; on a ProbitLab with the Probit interface the steps run (the operator answers
+        /// questions No and confirms prompts) and the bus is empty: the broadcast QUERY CONTROL GEAR
+        /// PRESENT goes out unanswered and the preamble fails.
         /// </summary>
-        [Fact]
-        public void TickedSolleVelTestRunsOnlineAndWritesItsLog()
+        [Theory]
+        [InlineData("lab2", "incompatible hardware", false)]
+        [InlineData("lab", "failed", true)]
+        public void TickedSolleVelTestRunsOnlineAndWritesItsLog(string hardware, string result, bool steps_executed)
         {
             string dir = Path.Combine(Path.GetTempPath(), "hT3_sequences_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-            Process device = Process.Start(new ProcessStartInfo("mono", Path.Combine(root, "stubs/ProbitDevice/bin/ProbitDevice.exe") + " " + LINK) { UseShellExecute = false, RedirectStandardOutput = true });
+            Process device = Process.Start(new ProcessStartInfo("mono", Path.Combine(root, "stubs/ProbitDevice/bin/ProbitDevice.exe") + " " + LINK + " " + hardware) { UseShellExecute = false, RedirectStandardOutput = true });
             device.StandardOutput.ReadLine();   // the link is made
+            OnlineTests.DropProbitInterface();
             cGlobalApplication.m_com_handler = new cCommunicationHandler();
             string log_path = cGlobalApplication.SEQUENCES_LOG_PATH;
             List<bool> running = new List<bool>();
@@ -70,6 +76,7 @@ namespace ProbitBench.Tests
                     cSequencesSetting setting = new cSequencesSetting();
                     setting.m_last_selected_dll_set = "BRANELOR Developer 0.7.0.0";
                     setting.m_ask_user_for_save_log = false;
+                    setting.m_test_system_options.m_used_dali_interface_type = eDALIInterfaceType.ED2_PROBIT64;
                     setting.StoreSetting(Path.Combine(dir, "sequences.cfg"));
                     sequences.Init(cGlobalApplication.m_com_handler, 48, Path.Combine(dir, "sequences.cfg"));
                     sequences.SetUsability(true);
@@ -83,18 +90,35 @@ namespace ProbitBench.Tests
 
                     cCommandLine.LoadCommandLines(new string[] { "start_selected_tests" });
                     cGlobalApplication.m_test_running_notification = state => running.Add(state);
+                    // the operator: a question is answered No, any other prompt confirmed, a value asked for is 1
+                    System.Threading.Timer operator_hand = new System.Threading.Timer(state =>
+                    {
+                        foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+                        {
+                            form.BeginInvoke((MethodInvoker)(() =>
+                            {
+                                foreach (TextBox text_box in form.Controls.OfType<TextBox>().Where(text_box => text_box.Text == ""))
+                                {
+                                    text_box.Text = "1";
+                                }
+                                (form.Controls.OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "No") ?? (Button)form.AcceptButton)?.PerformClick();
+                            }));
+                        }
+                    }, null, 500, 500);
                     typeof(cSequences).GetMethod("ProbitBenchReadyCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sequences, null);
                     Stopwatch clock = Stopwatch.StartNew();
-                    while (running.Count < 2 && clock.ElapsedMilliseconds < 30000)
+                    while (running.Count < 2 && clock.ElapsedMilliseconds < 120000)
                     {
                         Application.DoEvents();
                     }
+                    operator_hand.Dispose();
                     Assert.Equal(new List<bool>() { true, false }, running);
                     sequences.Uninit(false);
                 }
                 string log = Assert.Single(Directory.GetFiles(dir, "*.xml", SearchOption.AllDirectories));
-                Assert.EndsWith(" Sequences 0001 Control gear 1 incompatible hardware.xml", log);
+                Assert.EndsWith(" Sequences 0001 Control gear 1 " + result + ".xml", log);
                 Assert.Contains("<DATA name=\"Name\" type=\"System.String\" value=\"Preamble\" />", File.ReadAllText(log));
+                Assert.Equal(steps_executed, File.ReadAllText(log).Contains("<DATA name=\"Frame name\" type=\"System.String\" value=\"0xFF91\" />"));
 
                 // the log's signature beside it; Navigator > Verify content on it finds its test set
                 Assert.True(File.Exists(log + ".signature"));
@@ -113,6 +137,7 @@ namespace ProbitBench.Tests
                 cGlobalApplication.m_test_running_notification = null;
                 cGlobalApplication.m_com_handler.Uninit();
                 cGlobalApplication.m_com_handler = null;
+                OnlineTests.DropProbitInterface();
                 device.Kill();
                 device.WaitForExit();
                 File.Delete(LINK);
