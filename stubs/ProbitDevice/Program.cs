@@ -3,7 +3,8 @@
 // as a serial port (default /dev/ttyUSB9) and answers there as the device does: the 8-byte frame
 // envelope with its checksum (001's cProbitFrame), one answer per command carrying the command's frame
 // id, a rising packet index, frames of at most 129 bytes, payloads from the real ProbitConstants
-// classes. It reports a Probit Lab2 (or the type it is started as) with firmware 4.15 and the development flag off, keeps the device
+// classes. It reports a Probit Lab2 (or the type it is started as, also named in the port's
+// /dev/serial/by-id link as udev names a USB device) with firmware 4.15 and the development flag off, keeps the device
 // and gear data the bench sets and returns them when asked, streams the bus timing (idle high) so
 // that bench time runs and the bench sees the bus idle, and puts every DALI forward frame the bench
 // sends onto that stream as bus levels, once a session loop. The bus is empty: no gear answers (the
@@ -97,8 +98,14 @@ namespace ProbitDevice
                 Console.Error.WriteLine("cannot link " + link + " to " + slave_name);
                 return 1;
             }
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) => unlink(link);
-            Console.CancelKeyPress += (sender, e) => unlink(link);
+            // udev also links a USB serial port under its product name, where the port scan reads it
+            string by_id = "/dev/serial/by-id/usb-Probit_" + ProbitAPI.cProbitConnectionInfo.GetHardwareName((ProbitAPI.Global.Defines.eHardwareDeviceType)HW_TYPE)
+                + "_" + System.IO.Path.GetFileName(link) + "-if00-port0";
+            System.IO.Directory.CreateDirectory("/dev/serial/by-id");
+            unlink(by_id);
+            symlink(link, by_id);
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => { unlink(link); unlink(by_id); };
+            Console.CancelKeyPress += (sender, e) => { unlink(link); unlink(by_id); };
             Console.WriteLine("Probit stand-in (hardware type " + HW_TYPE + ", firmware 4.15) on " + link + " -> " + slave_name);
 
             new Thread(StreamTiming) { IsBackground = true }.Start();

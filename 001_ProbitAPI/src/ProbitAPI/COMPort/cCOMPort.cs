@@ -674,6 +674,33 @@ namespace ProbitAPI.COMPort
             return false;
         }
 
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern IntPtr realpath(string path, System.Text.StringBuilder resolved_path);
+
+        /// <summary>
+        /// udev links a USB serial port under /dev/serial/by-id by its product string
+        /// (usb-maker_ProbitLab_serial-if00-port0, the name the Device Manager caption shows);
+        /// the product's ID prefix, or the current product's for a port without such a link.
+        /// </summary>
+        private static string GetProductID(string port_name)
+        {
+            string[] product_ids = { cProbitConnectionInfo.basic_pbl_id, cProbitConnectionInfo.basic_pbg_id, cProbitConnectionInfo.basic_pbd_id, cProbitConnectionInfo.basic_pbs_id,
+                                     cProbitConnectionInfo.basic_pbl2_id, cProbitConnectionInfo.basic_pbsite_id, cProbitConnectionInfo.basic_pbdongle_id };
+            System.Text.StringBuilder port = new System.Text.StringBuilder(4096), link = new System.Text.StringBuilder(4096);
+            foreach (string link_name in Directory.Exists("/dev/serial/by-id") ? Directory.GetFiles("/dev/serial/by-id") : new string[0])
+            {
+                if (realpath(port_name, port) != IntPtr.Zero && realpath(link_name, link) != IntPtr.Zero && port.ToString() == link.ToString())
+                {
+                    for (int type = 1; type <= product_ids.Length; type++)
+                    {
+                        if (Path.GetFileName(link_name).Contains("_" + cProbitConnectionInfo.GetHardwareName((eHardwareDeviceType)type) + "_"))
+                            return product_ids[type - 1];
+                    }
+                }
+            }
+            return cProbitConnectionInfo.basic_pbl2_id;
+        }
+
         /// <summary>
         /// Each probed port costs about CHECKING_DURATION, so a scan can take several seconds.
         /// Errors in either query are swallowed and give a partial or empty list.
@@ -765,13 +792,14 @@ namespace ProbitAPI.COMPort
             }
             catch (NotImplementedException)
             {
-                // Without WMI (Mono) the platform's port names are probed as the current product
-                // (its instance name carrying the port in place of the serial number), and only
-                // ports on which the device is found streaming are taken.
+                // Without WMI (Mono) the platform's port names are probed as the product udev names
+                // them after, else as the current product (the instance name carrying the port in
+                // place of the serial number), and only ports on which the device is found streaming
+                // are taken.
                 foreach (string port_name in SerialPort.GetPortNames())
                 {
                     cCOMPortDeviceInfo comport_device_info = new cCOMPortDeviceInfo();
-                    if (CheckCOMPortForProbit2(comport_device_info, cProbitConnectionInfo.basic_pbl2_id + Path.GetFileName(port_name) + "_0", port_name, filter)
+                    if (CheckCOMPortForProbit2(comport_device_info, GetProductID(port_name) + Path.GetFileName(port_name) + "_0", port_name, filter)
                         && comport_device_info.m_device_is_active)
                     {
                         comport_index_list.Add(comport_device_info);
