@@ -72,7 +72,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands
             this.direct_Arc_Power_Control1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.direct_Arc_Power_Control1.Location = new System.Drawing.Point(0, 0);
             this.direct_Arc_Power_Control1.Name = "direct_Arc_Power_Control1";
-            this.direct_Arc_Power_Control1.Size = new System.Drawing.Size(316, 63);
             this.direct_Arc_Power_Control1.TabIndex = 3;
             // 
             // cCollapsablePanel_IndirectArcPower
@@ -95,7 +94,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands
             this.indirect_Arc_Power_Control1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.indirect_Arc_Power_Control1.Location = new System.Drawing.Point(0, 0);
             this.indirect_Arc_Power_Control1.Name = "indirect_Arc_Power_Control1";
-            this.indirect_Arc_Power_Control1.Size = new System.Drawing.Size(316, 145);
             this.indirect_Arc_Power_Control1.TabIndex = 4;
             // 
             // cCollapsablePanel_GotoScene
@@ -118,7 +116,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands
             this.GotoScene.Dock = System.Windows.Forms.DockStyle.Fill;
             this.GotoScene.Location = new System.Drawing.Point(0, 0);
             this.GotoScene.Name = "GotoScene";
-            this.GotoScene.Size = new System.Drawing.Size(316, 82);
             this.GotoScene.TabIndex = 5;
             // 
             // Arc_Power_Commands

@@ -72,7 +72,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Configuration_Commands
             this.general2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.general2.Location = new System.Drawing.Point(0, 0);
             this.general2.Name = "general2";
-            this.general2.Size = new System.Drawing.Size(368, 146);
             this.general2.TabIndex = 1;
             // 
             // cCollapsablePanel_Groups2
@@ -95,7 +94,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Configuration_Commands
             this.groups2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groups2.Location = new System.Drawing.Point(0, 0);
             this.groups2.Name = "groups2";
-            this.groups2.Size = new System.Drawing.Size(368, 205);
             this.groups2.TabIndex = 2;
             // 
             // cCollapsablePanel_Scenes2
@@ -118,7 +116,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Configuration_Commands
             this.scenes2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.scenes2.Location = new System.Drawing.Point(0, 0);
             this.scenes2.Name = "scenes2";
-            this.scenes2.Size = new System.Drawing.Size(368, 224);
             this.scenes2.TabIndex = 3;
             // 
             // Configuration_Commands_2

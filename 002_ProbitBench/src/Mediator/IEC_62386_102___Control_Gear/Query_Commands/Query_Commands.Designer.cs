@@ -64,7 +64,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands
             this.status1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.status1.Location = new System.Drawing.Point(0, 0);
             this.status1.Name = "status1";
-            this.status1.Size = new System.Drawing.Size(352, 174);
             this.status1.TabIndex = 4;
             // 
             // cCollapsablePanel_Configuration
@@ -87,7 +86,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands
             this.configuration1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.configuration1.Location = new System.Drawing.Point(0, 0);
             this.configuration1.Name = "configuration1";
-            this.configuration1.Size = new System.Drawing.Size(352, 230);
             this.configuration1.TabIndex = 5;
             // 
             // cCollapsablePanel_Groups
@@ -110,7 +108,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands
             this.groups1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groups1.Location = new System.Drawing.Point(0, 0);
             this.groups1.Name = "groups1";
-            this.groups1.Size = new System.Drawing.Size(352, 62);
             this.groups1.TabIndex = 6;
             // 
             // cCollapsablePanel_Scenes
@@ -133,7 +130,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands
             this.scenes1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.scenes1.Location = new System.Drawing.Point(0, 0);
             this.scenes1.Name = "scenes1";
-            this.scenes1.Size = new System.Drawing.Size(352, 118);
             this.scenes1.TabIndex = 7;
             // 
             // Query_Commands

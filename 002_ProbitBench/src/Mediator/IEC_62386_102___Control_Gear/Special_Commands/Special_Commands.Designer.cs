@@ -56,7 +56,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Special_Commands
             this.addressing_Commands1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.addressing_Commands1.Location = new System.Drawing.Point(0, 0);
             this.addressing_Commands1.Name = "addressing_Commands1";
-            this.addressing_Commands1.Size = new System.Drawing.Size(249, 351);
             this.addressing_Commands1.TabIndex = 3;
             // 
             // cCollapsablePanel_DTR
@@ -79,7 +78,6 @@ namespace Mediator.IEC_62386_102___Control_Gear.Special_Commands
             this.dtr1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dtr1.Location = new System.Drawing.Point(0, 0);
             this.dtr1.Name = "dtr1";
-            this.dtr1.Size = new System.Drawing.Size(249, 122);
             this.dtr1.TabIndex = 2;
             // 
             // flowLayoutPanel1
