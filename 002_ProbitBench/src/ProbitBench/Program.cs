@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ProbitBench.Tests")]
@@ -12,6 +13,9 @@ namespace ProbitBench
 		[STAThread]
 		static void Main(string[] args)
 		{
+			// This thread's UI context comes first: under Mono every UI context posts through the
+			// control made by the first thread that makes one, and the loading window's thread ends.
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			// The loading window runs on its own thread until InitSystem stops it.
 			cLoadingWindow.StartThread(null);
 

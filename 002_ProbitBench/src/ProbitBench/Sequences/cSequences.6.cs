@@ -275,8 +275,10 @@ namespace ProbitBench.Sequences
 
                 if (grid != null)
                 {
-                    // Assigning SelectedObject makes the grid show the new values.
+                    // Under Mono assigning the same SelectedObject again leaves the grid as it is;
+                    // Refresh shows the new values.
                     grid.SelectedObject = this;
+                    grid.Refresh();
                 }
             }
 
@@ -322,6 +324,7 @@ namespace ProbitBench.Sequences
                 if (grid != null)
                 {
                     grid.SelectedObject = this;
+                    grid.Refresh();
                 }
             }
         }

@@ -519,7 +519,7 @@ namespace ProbitBench.Navigator
                m_file_list.Sort(NavigatorFileSortByResultDesc);
 
             UpdateFileList(((SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton)ShowFailedOnlyCheck).Checked);
-            m_file_status.UpdateProperty(m_folder_path, m_file_list, false);
+            m_file_status.UpdateProperty(m_folder_path, m_file_list, true);
          }
          else
          {
@@ -530,7 +530,7 @@ namespace ProbitBench.Navigator
                //refresh file list and update result
                m_file_list.Clear();
                UpdateFileList(((SkinDesign.PelvoLia.MediaCheckButton.cMediaCheckButton)ShowFailedOnlyCheck).Checked);
-               m_file_status.UpdateProperty(m_folder_path, m_file_list, false);
+               m_file_status.UpdateProperty(m_folder_path, m_file_list, true);
             }
 
             if (show_failure_message)
