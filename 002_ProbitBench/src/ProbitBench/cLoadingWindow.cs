@@ -17,6 +17,7 @@ namespace ProbitBench
 
 		static bool m_loading = false;
 		static Thread m_thread;
+		static AutoResetEvent m_shown = new AutoResetEvent( false );
 		int cnt;
 		System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer();
 
@@ -83,13 +84,16 @@ namespace ProbitBench
 				m_thread.Priority = ThreadPriority.AboveNormal;
 				m_thread.Start();
 
-				Thread.Sleep( 100 );
+				// Waits until the window is shown: under Mono both threads measure text on one shared
+				// graphics context while they build their windows, which crashes when it happens at once.
+				m_shown.WaitOne();
 			}
 		}
 		
 		private static void LoadingThread()
 		{
 			cLoadingWindow lw = new cLoadingWindow();
+			lw.Shown += delegate { m_shown.Set(); };
 			lw.ShowDialog();
 		}
 
