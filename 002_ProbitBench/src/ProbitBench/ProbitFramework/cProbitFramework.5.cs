@@ -523,10 +523,11 @@ namespace ProbitBench.ProbitFramework
                                     }
                                 }
                             }
-                            else if (l_current_event_tag == eTriggeredEventTag.EVT_FNAPI_ERROR)
+                            else if (l_current_event_tag == eTriggeredEventTag.API_CALL_FUNCTION_RETURN_OK)
                             {
-                                // For errors the entries are still applied, so the local data
-                                // shows whatever state the error result carries.
+                                // Answers to calls that waited for none (fast sessions, e.g. the
+                                // power-up reads) come named by their answer header; their
+                                // entries are applied as well.
                                 if (l_api_name.Equals("GetDeviceDataValue") == true)
                                 {
                                     int l_list_length = 0;
