@@ -52,7 +52,7 @@ namespace ProbitConstants.Probit.DSSDefines
                     part = cGearDataEnums.ePartSelection.PART_0102_DEVICE_TYPE_2;
                     return true;
                 case DALI_DEVICE_TYPE.SWICH_ACTUATOR:
-                    part = cGearDataEnums.ePartSelection.PART_DT8_COLOUR;
+                    part = cGearDataEnums.ePartSelection.DEVICE_TYPE_8;
                     return true;
             }
             part = cGearDataEnums.ePartSelection.PART_101_102__GENERAL;

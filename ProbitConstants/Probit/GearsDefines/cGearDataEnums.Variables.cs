@@ -1628,7 +1628,7 @@ namespace ProbitConstants.Probit.GearsDefines
         {
             public static class cColour
             {
-                private const ePartSelection PART = ePartSelection.PART_DT8_COLOUR;
+                private const ePartSelection PART = ePartSelection.DEVICE_TYPE_8;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.RUNTIME;
                 private const int SEGMENT = 2;
 
@@ -1648,7 +1648,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
             public static class cInternal
             {
-                private const ePartSelection PART = ePartSelection.PART_DT8_COLOUR;
+                private const ePartSelection PART = ePartSelection.DEVICE_TYPE_8;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.INTERNAL;
                 private const int SEGMENT = 10;
 
@@ -1669,7 +1669,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
             public static class cNVM
             {
-                private const ePartSelection PART = ePartSelection.PART_DT8_COLOUR;
+                private const ePartSelection PART = ePartSelection.DEVICE_TYPE_8;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.PERMANENT;
                 private const int SEGMENT = 4;
 
@@ -1689,7 +1689,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
             public static class cNVMLimits
             {
-                private const ePartSelection PART = ePartSelection.PART_DT8_COLOUR;
+                private const ePartSelection PART = ePartSelection.DEVICE_TYPE_8;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.PERMANENT;
                 private const int SEGMENT = 9;
 
@@ -1735,7 +1735,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
             public static class cNVMScenes0_3
             {
-                private const ePartSelection PART = ePartSelection.PART_DT8_COLOUR;
+                private const ePartSelection PART = ePartSelection.DEVICE_TYPE_8;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.PERMANENT;
                 private const int SEGMENT = 5;
 
@@ -1757,7 +1757,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
             public static class cNVMScenes12_15
             {
-                private const ePartSelection PART = ePartSelection.PART_DT8_COLOUR;
+                private const ePartSelection PART = ePartSelection.DEVICE_TYPE_8;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.PERMANENT;
                 private const int SEGMENT = 8;
 
@@ -1779,7 +1779,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
             public static class cNVMScenes4_7
             {
-                private const ePartSelection PART = ePartSelection.PART_DT8_COLOUR;
+                private const ePartSelection PART = ePartSelection.DEVICE_TYPE_8;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.PERMANENT;
                 private const int SEGMENT = 6;
 
@@ -1801,7 +1801,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
             public static class cNVMScenes8_11
             {
-                private const ePartSelection PART = ePartSelection.PART_DT8_COLOUR;
+                private const ePartSelection PART = ePartSelection.DEVICE_TYPE_8;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.PERMANENT;
                 private const int SEGMENT = 7;
 
@@ -1823,7 +1823,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
             public static class cRAM
             {
-                private const ePartSelection PART = ePartSelection.PART_DT8_COLOUR;
+                private const ePartSelection PART = ePartSelection.DEVICE_TYPE_8;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.TEMPORARY;
                 private const int SEGMENT = 3;
 
@@ -1843,7 +1843,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
             public static class cROM
             {
-                private const ePartSelection PART = ePartSelection.PART_DT8_COLOUR;
+                private const ePartSelection PART = ePartSelection.DEVICE_TYPE_8;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.ROM;
                 private const int SEGMENT = 0;
 
@@ -1873,7 +1873,7 @@ namespace ProbitConstants.Probit.GearsDefines
 
             public static class cStatus
             {
-                private const ePartSelection PART = ePartSelection.PART_DT8_COLOUR;
+                private const ePartSelection PART = ePartSelection.DEVICE_TYPE_8;
                 private const eGearDataCategory CATEGORY = eGearDataCategory.STATUS;
                 private const int SEGMENT = 1;
 

@@ -20,7 +20,7 @@ namespace ProbitBench.SimulatorFramework
             // The && chain short-circuits left to right, so gear_data.m_data_type is read only
             // after gear_data is known to be non-null. Keep the null checks ahead of the m_part
             // test. Data for any other part is ignored and the method returns false.
-            if (gear != null && gear_data != null && gear_data.m_data_type != null && gear_data.m_data_type.m_part == cGearDataEnums.ePartSelection.PART_DT8_COLOUR)
+            if (gear != null && gear_data != null && gear_data.m_data_type != null && gear_data.m_data_type.m_part == cGearDataEnums.ePartSelection.DEVICE_TYPE_8)
             {
                 // Each segment number has its own eVariables enum, so the same m_variable_index
                 // means a different field in each segment. A segment number with no case below
