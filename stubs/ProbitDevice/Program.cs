@@ -271,8 +271,12 @@ namespace ProbitDevice
                         {
                             foreach (cGearDataType data_type in TakeList<cGearDataType>(payload))
                             {
+                                // data it holds no value of is left out of the answer
                                 cGearData gear_data;
-                                answer.Add(m_gear_data.TryGetValue(GearKey(gear.m_value, data_type), out gear_data) ? gear_data : new cGearData(data_type, new List<aProbitDataType>()));
+                                if (m_gear_data.TryGetValue(GearKey(gear.m_value, data_type), out gear_data))
+                                {
+                                    answer.Add(gear_data);
+                                }
                             }
                         }
                         Send(cProbitFrame.eProbitAnswerAndUpdate.GEAR_DATA_VALUE, frame_id, answer.ToArray());
@@ -307,14 +311,16 @@ namespace ProbitDevice
         }
 
         /// <summary>
-        /// The gear number, then the data type (none: the prefix of all the gear's data).
+        /// The gear number, then where the data lies: part, segment, variable (none: the prefix of
+        /// all the gear's data). The category names the segment's kind only: the bench reads a
+        /// segment by its number, whatever category it was written with.
         /// </summary>
         private static string GearKey(int gear, cGearDataType data_type)
         {
             List<byte> bytes = new List<byte>() { (byte)gear };
             if (data_type != null)
             {
-                data_type.ToBytes(bytes);
+                bytes.AddRange(new byte[] { (byte)data_type.m_part, data_type.m_segment, data_type.m_variable_index });
             }
             return BitConverter.ToString(bytes.ToArray()) + "-";
         }
