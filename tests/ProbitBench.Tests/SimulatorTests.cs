@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using ProbitAPI;
 using ProbitBench.CommunicationHandler;
+using ProbitBench.CommunicationHandler.ApplicationSession;
+using ProbitBench.ProbitFramework;
 using ProbitBench.Simulator;
 using ProbitBench.SimulatorFramework;
 using ProbitConstants.Probit.Defines;
@@ -15,6 +19,8 @@ namespace ProbitBench.Tests
 {
     public class SimulatorTests
     {
+        private const string LINK = "/dev/ttyUSB65";
+
         // The Simulator window offline (local simulation): gears edited, Save (ExportSimulator),
         // then Load (reset, ImportSimulator, Merge into a copy whose world the window takes over).
         [Fact]
@@ -67,31 +73,42 @@ namespace ProbitBench.Tests
             }
         }
 
-        // The Simulator with a Gears device's gears: what the device has not reported is not
-        // known (n.a.); Save writes the gears' known values only, and they load back.
+        // The Simulator with a Gears device's gears (the stand-in as a Probit Gears with 2 gears):
+        // what the device has not reported is not known (n.a.); values set into the device are
+        // read back at its power-up; Save writes the gears' known values only, and they load back.
         [Fact]
         public void SaveWithUnknownGearValuesWritesTheKnownOnes()
         {
             string file = Path.Combine(Path.GetTempPath(), "h19_gears_" + Guid.NewGuid().ToString("N") + ".xml");
             cCommunicationHandler com_handler = cGlobalApplication.m_com_handler;
+            Process device = OnlineTests.StartStandIn(LINK + " gears 2");
+            OnlineTests.DropProbitInterface();
             cGlobalApplication.m_com_handler = new cCommunicationHandler();
             cSimulatorFramework.Init(true);
             try
             {
-                // the device reports two gears: their values are not known yet
-                cSimulatorFramework.UpdateInformationData(new cInformationData(cInformationDataEnums.eInformationType.ePeriodicUpdateValues,
-                    new cUChar(2), new cULongLong(0), new cULongLong(0), new cULongLong(0)));
-                Assert.False(cSimulatorFramework.m_simulator.UseLocalSimulation);
+                Assert.True(cGlobalApplication.m_com_handler.Init());
+                List<cProbitConnectionInfo> list = new List<cProbitConnectionInfo>();
+                cProbitFramework.Probit_GetList(list);
+                Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == LINK)));
+                OnlineTests.WaitFor(() => !cSimulatorFramework.m_simulator.UseLocalSimulation);
+                Assert.Equal(2, cSimulatorFramework.m_simulator.World.m_gear_list.Count);
 
-                // gear 0 reports its general and control gear data, as a device's value change does
+                // gear 0's general and control gear data set into the device; it reports the change
                 cSimulatorObject reported = new cSimulatorObject();
                 reported.Init(true, false);
                 reported.World.m_gear_list[0].m_property_access.PowerOnLevel = 77;
                 reported.World.m_gear_list[0].m_gear_powered = true;
                 List<cGearData> values = null;
                 reported.GetDataMemories(0, ref values);
-                cSimulatorFramework.UpdateGearDataValues(0, values.FindAll(value => value.m_data_type.m_part == cGearDataEnums.ePartSelection.GENERAL
-                    || value.m_data_type.m_part == cGearDataEnums.ePartSelection.CONTROL_GEAR), false);
+                cSessionResult result = null;
+                Assert.True(cSimulatorFramework.Simulator_SetValue(0, values.FindAll(value => value.m_data_type.m_part == cGearDataEnums.ePartSelection.GENERAL
+                    || value.m_data_type.m_part == cGearDataEnums.ePartSelection.CONTROL_GEAR), ref result));
+                result.WaitOne();
+                OnlineTests.WaitFor(() => cSimulatorFramework.m_simulator.World.m_gear_list[0].m_gear_powered == true);
+
+                // power-up (the Simulator going online): a new model without values reads the device's
+                cSimulatorFramework.Simulator_PowerUp(false);
                 Assert.Equal((byte)77, cSimulatorFramework.m_simulator.World.m_gear_list[0].m_property_access.PowerOnLevel);
                 Assert.True(cSimulatorFramework.m_simulator.World.m_gear_list[0].m_gear_powered);
 
@@ -105,6 +122,11 @@ namespace ProbitBench.Tests
             }
             finally
             {
+                cGlobalApplication.m_com_handler.Uninit();
+                OnlineTests.DropProbitInterface();
+                device.Kill();
+                device.WaitForExit();
+                File.Delete(LINK);
                 cSimulatorFramework.m_simulator.Uninit();
                 cSimulatorFramework.Uninit(true);
                 cGlobalApplication.m_com_handler = com_handler;
