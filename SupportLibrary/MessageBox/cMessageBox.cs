@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace SupportLibrary.MessageBox
@@ -13,11 +14,16 @@ namespace SupportLibrary.MessageBox
 
         public static DialogResult Show(string text, string caption)
         {
-            return System.Windows.Forms.MessageBox.Show(text, caption);
+            return Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.None);
         }
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
+            // asked for from a thread without forms: the program's own box, shown on the forms' thread (see ShowForm)
+            if (GetFormsThreadForm() != null)
+            {
+                return Show(text, caption, buttons, icon, 0);
+            }
             return System.Windows.Forms.MessageBox.Show(text, caption, buttons, icon);
         }
 
@@ -29,7 +35,7 @@ namespace SupportLibrary.MessageBox
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, int default_button, int width = 0, params string[] button_texts)
         {
             DialogResult[] results = GetResults(buttons);
-            using (Form form = CreateForm(caption))
+            return ShowForm(caption, delegate (Form form)
             {
                 Label label = new Label();
                 label.Text = text;
@@ -70,8 +76,7 @@ namespace SupportLibrary.MessageBox
                     }
                 }
                 form.ClientSize = new Size(client_width, label_height + 59);
-                return form.ShowDialog();
-            }
+            });
         }
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, IWin32Window owner, int width)
@@ -92,7 +97,8 @@ namespace SupportLibrary.MessageBox
         /// <summary>Asks for a text; input holds the preset and, after OK, the answer.</summary>
         public static DialogResult ShowInput(string text, string caption, ref string input)
         {
-            using (Form form = CreateForm(caption))
+            string answer = input;
+            DialogResult result = ShowForm(caption, delegate (Form form)
             {
                 Label label = new Label();
                 TextBox text_box = new TextBox();
@@ -102,7 +108,7 @@ namespace SupportLibrary.MessageBox
                 label.Text = text;
                 label.TextAlign = LABEL_PREFERRED_ALIGNMENT;
                 label.SetBounds(12, 12, LABEL_PREFERRED_WIDTH, 40);
-                text_box.Text = input;
+                text_box.Text = answer;
                 text_box.SetBounds(12, 58, LABEL_PREFERRED_WIDTH, 20);
                 ok_button.Text = "OK";
                 ok_button.DialogResult = DialogResult.OK;
@@ -115,11 +121,65 @@ namespace SupportLibrary.MessageBox
                 form.Controls.AddRange(new System.Windows.Forms.Control[] { label, text_box, ok_button, cancel_button });
                 form.AcceptButton = ok_button;
                 form.CancelButton = cancel_button;
+                form.FormClosing += delegate { answer = text_box.Text; };
+            });
+            if (result == DialogResult.OK)
+                input = answer;
+            return result;
+        }
 
-                DialogResult result = form.ShowDialog();
-                if (result == DialogResult.OK)
-                    input = text_box.Text;
-                return result;
+        /// <summary>
+        /// Makes a box with build on a new form, shows it and returns its result. Mono's forms are not
+        /// safe on a second thread: asked for from a thread without forms while another thread runs
+        /// them, the box is made and shown on that thread, not modal, as a box of a thread of its own
+        /// is (the program's windows stay usable, e.g. Abort in Sequences), and the calling thread
+        /// waits for the answer. A button closes the box with its result, the close box with Cancel.
+        /// </summary>
+        private static DialogResult ShowForm(string caption, Action<Form> build)
+        {
+            Form forms_thread_form = GetFormsThreadForm();
+            if (forms_thread_form == null)
+            {
+                using (Form form = CreateForm(caption))
+                {
+                    build(form);
+                    return form.ShowDialog();
+                }
+            }
+
+            DialogResult result = DialogResult.Cancel;
+            ManualResetEvent answered = new ManualResetEvent(false);
+            forms_thread_form.BeginInvoke((MethodInvoker)delegate
+            {
+                Form form = CreateForm(caption);
+                build(form);
+                foreach (System.Windows.Forms.Control control in form.Controls)
+                {
+                    if (control is Button)
+                        control.Click += delegate { form.Close(); };
+                }
+                form.FormClosed += delegate
+                {
+                    result = (form.DialogResult == DialogResult.None) ? DialogResult.Cancel : form.DialogResult;
+                    answered.Set();
+                };
+                form.Show(forms_thread_form);
+            });
+            answered.WaitOne();
+            return result;
+        }
+
+        /// <summary>A form of the thread that runs the program's forms when the calling thread runs none, else null.</summary>
+        private static Form GetFormsThreadForm()
+        {
+            lock (Application.OpenForms)
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (!form.InvokeRequired)
+                        return null;
+                }
+                return (Application.OpenForms.Count > 0) ? Application.OpenForms[0] : null;
             }
         }
 

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using PelvoLia.TriStateTreeView;
 using ProbitAPI;
@@ -61,6 +62,7 @@ namespace ProbitBench.Tests
             cGlobalApplication.m_com_handler = new cCommunicationHandler();
             string log_path = cGlobalApplication.SEQUENCES_LOG_PATH;
             List<bool> running = new List<bool>();
+            List<int> prompt_threads = new List<int>();
             try
             {
                 Assert.True(cGlobalApplication.m_com_handler.Init());
@@ -71,8 +73,12 @@ namespace ProbitBench.Tests
                 // the profile's settings: SolleVel selected, logs into dir without asking
                 cGlobalApplication.SEQUENCES_DLL_PATH = SEQUENCES_PATH;
                 cGlobalApplication.SEQUENCES_LOG_PATH = dir;
+                // hosted in a window of this (UI) thread, as the main window hosts it
+                using (Form window = new Form())
                 using (cSequences sequences = new cSequences())
                 {
+                    window.Controls.Add(sequences);
+                    window.Show();
                     cSequencesSetting setting = new cSequencesSetting();
                     setting.m_last_selected_dll_set = "BRANELOR Developer 0.7.0.0";
                     setting.m_ask_user_for_save_log = false;
@@ -90,13 +96,15 @@ namespace ProbitBench.Tests
 
                     cCommandLine.LoadCommandLines(new string[] { "start_selected_tests" });
                     cGlobalApplication.m_test_running_notification = state => running.Add(state);
-                    // the operator: a question is answered No, any other prompt confirmed, a value asked for is 1
+                    // the operator: a question is answered No, any other prompt confirmed, a value asked for is 1;
+                    // each prompt is a window of the UI thread (Mono's forms are not safe on the test's thread)
                     System.Threading.Timer operator_hand = new System.Threading.Timer(state =>
                     {
-                        foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+                        foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()).Where(form => form != window))
                         {
                             form.BeginInvoke((MethodInvoker)(() =>
                             {
+                                prompt_threads.Add(Thread.CurrentThread.ManagedThreadId);
                                 foreach (TextBox text_box in form.Controls.OfType<TextBox>().Where(text_box => text_box.Text == ""))
                                 {
                                     text_box.Text = "1";
@@ -113,6 +121,8 @@ namespace ProbitBench.Tests
                     }
                     operator_hand.Dispose();
                     Assert.Equal(new List<bool>() { true, false }, running);
+                    Assert.Equal(steps_executed, prompt_threads.Count > 0);
+                    Assert.All(prompt_threads, thread => Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread));
                     sequences.Uninit(false);
                 }
                 string log = Assert.Single(Directory.GetFiles(dir, "*.xml", SearchOption.AllDirectories));
