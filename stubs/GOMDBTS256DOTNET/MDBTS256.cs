@@ -1,34 +1,21 @@
 // Stand-in for GOMDBTS256DOTNET.dll, the vendor's .NET library of the Gigahertz-Optik BTS256 colour
 // meter, which cannot be had here (not part of the program). It holds only the members 011
 // MeasurementAPI calls by reflection. The meter measures the light described in GOMDBTS256DOTNET.txt
-// beside it (see cLight.cs); every call returns 0 when it succeeds, else a negative error.
+// beside it (see cLight.cs, which also holds what both meters do alike); every call returns 0 when it
+// succeeds, else a negative error.
 using GigahertzOptikStandIn;
 
 namespace Gigahertz_Optik_BTS256
 {
-    public class MDBTS256
+    public class MDBTS256 : aColourMeter
     {
         private readonly string m_device;
-        private bool m_disposed = false;
-        private bool m_dark_reference = false;
-        private cLight m_measured = null;
         private int m_integral_time_ms = 0, m_spectral_time_ms = 0, m_spectral_time_max_ms = 0;
         private bool m_spectral_enabled = false;
 
         public MDBTS256(string device)
         {
             m_device = device;
-        }
-
-        private cLight Attached()
-        {
-            return m_disposed ? null : cLight.Read(typeof(MDBTS256));
-        }
-
-        public int GetSerial(char[] serial)
-        {
-            cLight light = Attached();
-            return light == null ? cLight.NO_METER : light.WriteSerial(serial);
         }
 
         public int IntegralSetIntegrationTimeInMs(int time_ms)
@@ -53,32 +40,6 @@ namespace Gigahertz_Optik_BTS256
         {
             m_spectral_time_max_ms = time_ms;
             return Attached() == null ? cLight.NO_METER : cLight.OK;
-        }
-
-        public int MeasureDark()
-        {
-            if (Attached() == null)
-            {
-                return cLight.NO_METER;
-            }
-            m_dark_reference = true;
-            return cLight.OK;
-        }
-
-        /// <summary>Takes the light falling on the meter now; needs a dark reference first.</summary>
-        public int Measure()
-        {
-            cLight light = Attached();
-            if (light == null)
-            {
-                return cLight.NO_METER;
-            }
-            if (!m_dark_reference)
-            {
-                return cLight.NO_DARK_REFERENCE;
-            }
-            m_measured = light;
-            return cLight.OK;
         }
 
         public int GetCWValue(out double lux)
@@ -113,12 +74,6 @@ namespace Gigahertz_Optik_BTS256
             }
             m_measured.GetFlicker(out Emax, out Emin, out percent, out index, out frequency);
             return cLight.OK;
-        }
-
-        public void Dispose()
-        {
-            m_disposed = true;
-            m_measured = null;
         }
     }
 }

@@ -1,6 +1,6 @@
-// Part of the colour meter stand-ins (GOMDBTS256DOTNET, GOMDMSC15DOTNET; not part of the program): the
-// light that falls on the meter, read from a small text file beside the library, named after it
-// (e.g. External/GOMDMSC15DOTNET.txt), one "key=value" a line:
+// Part of the colour meter stand-ins (GOMDBTS256DOTNET, GOMDMSC15DOTNET; not part of the program):
+// their common base, and the light that falls on the meter, read from a small text file beside the
+// library, named after it (e.g. External/GOMDMSC15DOTNET.txt), one "key=value" a line:
 //   serial=<digits>      the meter's serial number (no file: no meter attached)
 //   lux=<illuminance>    photopic illuminance (CIE Y) in lux
 //   x=<x> y=<y>          CIE 1931 chromaticity of the light
@@ -102,6 +102,60 @@ namespace GigahertzOptikStandIn
             percent = 100 * (Emax - Emin) / (Emax + Emin);
             index = percent / 100 / Math.PI;
             frequency = m_frequency;
+        }
+    }
+
+    /// <summary>
+    /// What both meters do alike: a meter is attached while its light file names a serial number,
+    /// measures only after a dark reference, and keeps the light of its last measurement.
+    /// </summary>
+    public abstract class aColourMeter
+    {
+        private bool m_disposed = false;
+        private bool m_dark_reference = false;
+        internal cLight m_measured = null;
+
+        internal cLight Attached()
+        {
+            return m_disposed ? null : cLight.Read(GetType());
+        }
+
+        public int GetSerial(char[] serial)
+        {
+            cLight light = Attached();
+            return light == null ? cLight.NO_METER : light.WriteSerial(serial);
+        }
+
+        public int MeasureDark()
+        {
+            if (Attached() == null)
+            {
+                return cLight.NO_METER;
+            }
+            m_dark_reference = true;
+            return cLight.OK;
+        }
+
+        /// <summary>Takes the light falling on the meter now; needs a dark reference first.</summary>
+        public int Measure()
+        {
+            cLight light = Attached();
+            if (light == null)
+            {
+                return cLight.NO_METER;
+            }
+            if (!m_dark_reference)
+            {
+                return cLight.NO_DARK_REFERENCE;
+            }
+            m_measured = light;
+            return cLight.OK;
+        }
+
+        public void Dispose()
+        {
+            m_disposed = true;
+            m_measured = null;
         }
     }
 }

@@ -7,53 +7,13 @@ using GigahertzOptikStandIn;
 
 namespace Gigahertz_Optik
 {
-    public class MDMSC15
+    public class MDMSC15 : aColourMeter
     {
         private readonly string m_device;
-        private bool m_disposed = false;
-        private bool m_dark_reference = false;
-        private cLight m_measured = null;
 
         public MDMSC15(string device)
         {
             m_device = device;
-        }
-
-        private cLight Attached()
-        {
-            return m_disposed ? null : cLight.Read(typeof(MDMSC15));
-        }
-
-        public int GetSerial(char[] serial)
-        {
-            cLight light = Attached();
-            return light == null ? cLight.NO_METER : light.WriteSerial(serial);
-        }
-
-        public int MeasureDark()
-        {
-            if (Attached() == null)
-            {
-                return cLight.NO_METER;
-            }
-            m_dark_reference = true;
-            return cLight.OK;
-        }
-
-        /// <summary>Takes the light falling on the meter now; needs a dark reference first.</summary>
-        public int Measure()
-        {
-            cLight light = Attached();
-            if (light == null)
-            {
-                return cLight.NO_METER;
-            }
-            if (!m_dark_reference)
-            {
-                return cLight.NO_DARK_REFERENCE;
-            }
-            m_measured = light;
-            return cLight.OK;
         }
 
         public int GetPhotopic(out double lux)
@@ -73,12 +33,6 @@ namespace Gigahertz_Optik
             x = m_measured == null ? 0 : m_measured.m_x;
             y = m_measured == null ? 0 : m_measured.m_y;
             return m_measured == null ? cLight.NOT_MEASURED : cLight.OK;
-        }
-
-        public void Dispose()
-        {
-            m_disposed = true;
-            m_measured = null;
         }
     }
 }
