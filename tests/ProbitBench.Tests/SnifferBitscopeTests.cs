@@ -54,6 +54,40 @@ namespace ProbitBench.Tests
             Deliver(com, levels.ToArray());
         }
 
+        // Records the forward frames in the Sniffer, then imports its log as File > Import does
+        private static cCommunicationHandler RecordAndImport(string dir, cSniffer sniffer, params ushort[] frames)
+        {
+            // Sniffer options: record without asking, into the temp folder
+            cSnifferSetting setting = new cSnifferSetting();
+            setting.m_ask_user_for_save_log = false;
+            setting.m_log_path = dir;
+            string cfg = Path.Combine(dir, "sniffer.cfg");
+            setting.StoreSetting(cfg);
+
+            cCommunicationHandler com = new cCommunicationHandler();
+            sniffer.Init(com, 16, cfg);
+
+            // Record: the forward frames arrive as bus timings, the frame detection adds them
+            Assert.True((bool)Call(sniffer, "StartRecording"));
+            Deliver(com, new cTimingData(30000, true));
+            foreach (ushort value in frames)
+            {
+                DeliverForwardFrame(com, value);
+            }
+            Application.DoEvents();
+            Call(sniffer, "StopRecording");
+            int max;
+            Assert.Equal(frames.Length, sniffer.GetNumberOfLines(out max));
+
+            // File > Import as the main window does it: cleared handler and views, then the log
+            com.Clear();
+            sniffer.Clear();
+            Assert.True(new cProgressWindow().Read(com, Path.Combine(dir, "Sniffer.xml"), 0));
+            sniffer.LoadData();
+            Assert.Equal(frames.Length, sniffer.GetNumberOfLines(out max));
+            return com;
+        }
+
         [Fact]
         public void RecordedLogImportsIntoSnifferAndJumpsToBitscopeFrame()
         {
@@ -62,38 +96,9 @@ namespace ProbitBench.Tests
             dUInt64Notification saved_notification = cGlobalApplication.m_sniffer_time_select_notification;
             try
             {
-                // Sniffer options: record without asking, into the temp folder
-                cSnifferSetting setting = new cSnifferSetting();
-                setting.m_ask_user_for_save_log = false;
-                setting.m_log_path = dir;
-                string cfg = Path.Combine(dir, "sniffer.cfg");
-                setting.StoreSetting(cfg);
-
-                cCommunicationHandler com = new cCommunicationHandler();
+                // two frames, then values that carry several names: each is named by its own command
                 cSniffer sniffer = new cSniffer();
-                sniffer.Init(com, 16, cfg);
-
-                // Record: two forward frames arrive as bus timings, the frame detection adds them
-                Assert.True((bool)Call(sniffer, "StartRecording"));
-                Deliver(com, new cTimingData(30000, true));
-                DeliverForwardFrame(com, 0xFF05);
-                DeliverForwardFrame(com, 0xFE80);
-                // values that carry several names: each is named by its own command
-                foreach (ushort value in new ushort[] { 0x0B06, 0xFF90, 0xFFA0, 0xFF91 })
-                {
-                    DeliverForwardFrame(com, value);
-                }
-                Application.DoEvents();
-                Call(sniffer, "StopRecording");
-                int max;
-                Assert.Equal(6, sniffer.GetNumberOfLines(out max));
-
-                // File > Import as the main window does it: cleared handler and views, then the log
-                com.Clear();
-                sniffer.Clear();
-                Assert.True(new cProgressWindow().Read(com, Path.Combine(dir, "Sniffer.xml"), 0));
-                sniffer.LoadData();
-                Assert.Equal(6, sniffer.GetNumberOfLines(out max));
+                cCommunicationHandler com = RecordAndImport(dir, sniffer, 0xFF05, 0xFE80, 0x0B06, 0xFF90, 0xFFA0, 0xFF91);
                 cBitscope bitscope = new cBitscope();
                 bitscope.Init(com, null);
                 bitscope.LoadData();
@@ -123,6 +128,37 @@ namespace ProbitBench.Tests
             finally
             {
                 cGlobalApplication.m_sniffer_time_select_notification = saved_notification;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void SceneAndGroupCommandsAreNamedWithTheirNumberInBothEditions()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "hT2_sniffer_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                // to A5: go to scene 3, add to group 2, remove from scene 9; read in Ed1, then in Ed2
+                cSniffer sniffer = new cSniffer();
+                RecordAndImport(dir, sniffer, 0x0B13, 0x0B62, 0x0B59);
+                string[][] names = new string[][] { new string[] { "GO TO SCENE 3", "ADD TO GROUP 2", "REMOVE FROM SCENE 9" },
+                                                    new string[] { "GOTO SCENE 3", "ADD TO GROUP N 02", "REMOVE FROM SCENE N 09" } };
+                for (int edition = 0; edition < 2; edition++)
+                {
+                    cGlobalProbit.EDITION2_MODE = edition == 1;
+                    sniffer.LoadData();
+                    Call(sniffer, "cSniffer_KeyUp", null, new KeyEventArgs(Keys.A | Keys.Control));
+                    Call(sniffer, "CopyBtn_Click", null, EventArgs.Empty);
+                    foreach (string name in names[edition])
+                    {
+                        Assert.Contains("\"A5\"\t\"" + name + "\"", Clipboard.GetText());
+                    }
+                }
+            }
+            finally
+            {
+                cGlobalProbit.EDITION2_MODE = true;
                 Directory.Delete(dir, true);
             }
         }
