@@ -24,6 +24,9 @@ namespace ProbitBench
 			// System settings the main window applies in InitSystem.
 			cSystemSetting.LoadDefaultSetting();
 			cSystemSetting.LoadSetting(cSystemProperties.m_application_path + cSystemProperties.m_probit_bench_system_config_file);
+			// Global settings (the splash screen's among them), from the file the splash stores them in.
+			cGlobalSetting.LoadDefaultSetting();
+			cGlobalSetting.LoadSetting(cGlobalApplication.SYSTEM_CONFIG_FILE);
 
 			Application.Run(new cProbitBenchForm());
 		}
