@@ -242,6 +242,10 @@ namespace ProbitBench.MeasurementFramework
             {
                 status &= m_colour_measurement_api.Uninit();
             }
+            // The APIs' Uninit closed both meters (e.g. going offline): they count as disconnected,
+            // so the next scan connects them again.
+            m_light_measurement_connected = false;
+            m_colour_measurement_connected = false;
             return status;
 		}
 
