@@ -133,6 +133,45 @@ namespace ProbitBench.Tests
             }
         }
 
+        [Fact]
+        public void LightMeterReadingAfterGoingOfflineAndOnlineAgain()
+        {
+            using (cTestPty meter = new cTestPty("/dev/ttyUSB81"))
+            using (ManualResetEvent updated = new ManualResetEvent(false))
+            {
+                InitMeasurement();
+                cMeasurementFramework.Measurement_SetUpdateNotification(() => updated.Set());
+                string frame = "\u000241150200120000\r";
+                System.Threading.Timer stream = new System.Threading.Timer(o => meter.Write(new List<byte>(Encoding.ASCII.GetBytes(frame))), null, 0, 200);
+                try
+                {
+                    cMeasurementFramework.LightMeasurement_UpdateDeviceList();
+                    Assert.True(cMeasurementFramework.LightMeasurement_ConnectToDevice());
+                    Assert.True(updated.WaitOne(3000));
+                    Assert.Equal(1200, cMeasurementFramework.CurrentLightValue);
+
+                    // going offline closes the meter; online again, the scan (as the light meter button
+                    // runs it while not connected) connects it again and its new reading is shown
+                    cGlobalApplication.m_com_handler.GoOffline();
+                    cGlobalApplication.m_com_handler.GoOnline();
+                    frame = "\u000241150200250000\r";
+                    updated.Reset();
+                    Assert.False(cMeasurementFramework.LightMeasurement_IsConnected());
+                    cMeasurementFramework.LightMeasurement_UpdateDeviceList();
+                    Assert.True(cMeasurementFramework.LightMeasurement_ConnectToDevice());
+                    Assert.True(updated.WaitOne(3000));
+                    Assert.Equal(2500, cMeasurementFramework.CurrentLightValue);
+                }
+                finally
+                {
+                    stream.Dispose();
+                    cMeasurementFramework.Measurement_SetUpdateNotification(null);
+                    cGlobalApplication.m_com_handler.Uninit();
+                    cGlobalApplication.m_com_handler = null;
+                }
+            }
+        }
+
         /// <summary>
         /// With the colour meter's library in External\ beside the program and a meter attached, the
         /// splash screen's scan connects it, and its readings reach a waiting caller.
