@@ -41,7 +41,7 @@ namespace InterfacesEd2
     public bool BuildDefaultMinimumIdleToSession(int? priority, bool clear_buffer_before_build, string msg)
     {
       // This is the same gate as the other build methods: session building exists only for
-      // interface type NONE. Other types return false without a halt.
+      // interface type NONE (= ED2_PROBIT64, the bench's own). Other types return false without a halt.
       if (DALIInterfaceType != eDALIInterfaceType.NONE)
       {
         return false;
@@ -125,7 +125,7 @@ namespace InterfacesEd2
                                    List<cExpectedTransmitFrames> expected_transmit_frames,
                                    cSessionControl session_control, string msg)
     {
-      // Only interface type NONE is handled here. Other types halt and report an interface error
+      // Only interface type NONE (= ED2_PROBIT64) is handled here. Other types halt and report an interface error
       // instead of sending anything.
       if (DALIInterfaceType != eDALIInterfaceType.NONE)
       {

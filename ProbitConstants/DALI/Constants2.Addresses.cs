@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Globalization;
 
 namespace ProbitConstants.DALI.Constants2
@@ -332,7 +333,7 @@ namespace ProbitConstants.DALI.Constants2
 
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            return new StandardValuesCollection(Array.ConvertAll((eDALIInterfaceType[])Enum.GetValues(typeof(eDALIInterfaceType)), t => GetItem(t)));
+            return new StandardValuesCollection(Array.ConvertAll((eDALIInterfaceType[])Enum.GetValues(typeof(eDALIInterfaceType)), t => GetItem(t)).Distinct().ToArray());
         }
     }
 

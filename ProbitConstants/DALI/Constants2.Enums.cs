@@ -721,12 +721,13 @@ namespace ProbitConstants.DALI.Constants2
 
     public enum eDALIInterfaceType
     {
-        NONE,
+        // The bench's own Probit interface: ED2_PROBIT64 and NONE name the one default type.
+        ED2_PROBIT64,
+        NONE = ED2_PROBIT64,
         DALI_1,
         DALI_BOX,
         DALIInterfaceUSB,
-        ED2_PROBIT64,
-        Wired,
+        Wired = 5,
     }
 
     public enum eCallbackNames

@@ -82,7 +82,6 @@ namespace ProbitBench.Tests
                     cSequencesSetting setting = new cSequencesSetting();
                     setting.m_last_selected_dll_set = "BRANELOR Developer 0.7.0.0";
                     setting.m_ask_user_for_save_log = false;
-                    setting.m_test_system_options.m_used_dali_interface_type = eDALIInterfaceType.ED2_PROBIT64;
                     setting.StoreSetting(Path.Combine(dir, "sequences.cfg"));
                     sequences.Init(cGlobalApplication.m_com_handler, 48, Path.Combine(dir, "sequences.cfg"));
                     sequences.SetUsability(true);
