@@ -46,11 +46,9 @@ namespace SolleVel.Testsequences.Prerequisites
                 foreach (int type in deviceType)
                 {
                     current_test_sequence.SendCommand(eDALICommand2.SELECT_DEVICE_TYPE, type, null, null);
-                    // (address << 1) + 1 turns a short address into the address byte with its low
-                    // selector bit set. For example, short address 5 becomes 11.
                     // SELECT_DEVICE_TYPE must come directly before this query so that the query is
                     // answered for that device type.
-                    int? temp = current_test_sequence.SendCommand(eDALICommand2.QUERY_EXTENDED_VERSION_NUMBER, null, new cAddressInformation2(eDeviceAddressType.SHORT, (address << 1) + 1), null);
+                    int? temp = current_test_sequence.SendCommand(eDALICommand2.QUERY_EXTENDED_VERSION_NUMBER, null, new cAddressInformation2(eDeviceAddressType.SHORT, address), null);
                     double value;
                     if(temp != null && ((int)temp) > 3)
                     {
@@ -96,7 +94,7 @@ namespace SolleVel.Testsequences.Prerequisites
         /// <returns>Supported device types</returns>
         public static int[] GetSupportedDeviceTypes(int address)
         {
-            int? tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_DEVICE_TYPE, null, new cAddressInformation2(eDeviceAddressType.SHORT, (address << 1) + 1), null);
+            int? tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_DEVICE_TYPE, null, new cAddressInformation2(eDeviceAddressType.SHORT, address), null);
             int i = 0;
             List<int> return_value = cList<int>.CreateList(-1);
             // A reply of 254 means no Part 2xx type is supported, and the result stays { -1 }. A
@@ -110,7 +108,7 @@ namespace SolleVel.Testsequences.Prerequisites
             {
                 do
                 {
-                    tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_NEXT_DEVICE_TYPE, null, new cAddressInformation2(eDeviceAddressType.SHORT, (address << 1) + 1), null);
+                    tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_NEXT_DEVICE_TYPE, null, new cAddressInformation2(eDeviceAddressType.SHORT, address), null);
                     if(tempValue == null || (int)tempValue == 255)
                     {
                         current_test_sequence.Error("answer == NO OR answer == 255?", "Yes", 1, "LogicalUnit " + address + ": Wrong answer to QUERY NEXT DEVICE TYPE. Actual: " + current_test_sequence.ValueStr(tempValue) + ". Expected: [0,254].", "No");
@@ -166,7 +164,7 @@ namespace SolleVel.Testsequences.Prerequisites
             for(int i = 0; i < 11; i++)
             {
                 current_test_sequence.SendCommand(eDALICommand2.SELECT_DEVICE_TYPE, i, null, null);
-                int? answer = current_test_sequence.SendCommand(eDALICommand2.QUERY_EXTENDED_VERSION_NUMBER, null, new cAddressInformation2(eDeviceAddressType.SHORT, (address << 1) + 1), null);
+                int? answer = current_test_sequence.SendCommand(eDALICommand2.QUERY_EXTENDED_VERSION_NUMBER, null, new cAddressInformation2(eDeviceAddressType.SHORT, address), null);
                 if(current_test_sequence.EqualsValidFrame(answer))
                 {
                     if(first_valid_found)
@@ -197,12 +195,12 @@ namespace SolleVel.Testsequences.Prerequisites
                 -1,
                 -1
             };
-            int? tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_LIGHT_SOURCE_TYPE, null, new cAddressInformation2(eDeviceAddressType.SHORT, (address << 1) + 1), null);
+            int? tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_LIGHT_SOURCE_TYPE, null, new cAddressInformation2(eDeviceAddressType.SHORT, address), null);
             // A reply of 255 means several light sources. The types are then read from DTR0, DTR1
             // and DTR2, in that order, from the same device.
             if(tempValue != null && ((int)tempValue) == 255)
             {
-                tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_CONTENT_DTR0, null, new cAddressInformation2(eDeviceAddressType.SHORT, (address << 1) + 1), null);
+                tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_CONTENT_DTR0, null, new cAddressInformation2(eDeviceAddressType.SHORT, address), null);
                 if(tempValue == null || ((int)tempValue != 0 && (int)tempValue != 2 && (int)tempValue != 3 && (int)tempValue != 4 && (int)tempValue != 6 && (int)tempValue != 7 && (int)tempValue != 252 && (int)tempValue != 253))
                 {
                     current_test_sequence.Error("answer == 0 OR answer == 2 OR answer == 3 OR answer == 4 OR answer == 6 OR answer == 7 OR answer == 252 OR answer == 253?", "No", 1, "LogicalUnit " + address + ": Incorrect light source 1 reported. Actual: " + current_test_sequence.ValueStr(tempValue) + ". Expected: 0, 2, 3, 4, 6, 7, 252 or 253.", "Yes");
@@ -212,7 +210,7 @@ namespace SolleVel.Testsequences.Prerequisites
                     return_value[0] = (int)tempValue;
                 }
                 
-                tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_CONTENT_DTR1, null, new cAddressInformation2(eDeviceAddressType.SHORT, (address << 1) + 1), null);
+                tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_CONTENT_DTR1, null, new cAddressInformation2(eDeviceAddressType.SHORT, address), null);
                 if(tempValue == null || ((int)tempValue != 0 && (int)tempValue != 2 && (int)tempValue != 3 && (int)tempValue != 4 && (int)tempValue != 6 && (int)tempValue != 7 && (int)tempValue != 252 && (int)tempValue != 253))
                 {
                     current_test_sequence.Error("answer == 0 OR answer == 2 OR answer == 3 OR answer == 4 OR answer == 6 OR answer == 7 OR answer == 252 OR answer == 253?", "No", 2, "LogicalUnit " + address + ": Incorrect light source 2 reported. Actual: " + current_test_sequence.ValueStr(tempValue) + ". Expected: 0, 2, 3, 4, 6, 7, 252 or 253.", "Yes");
@@ -222,7 +220,7 @@ namespace SolleVel.Testsequences.Prerequisites
                     return_value[1] = (int)tempValue;
                 }
                 
-                tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_CONTENT_DTR2, null, new cAddressInformation2(eDeviceAddressType.SHORT, (address << 1) + 1), null);
+                tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_CONTENT_DTR2, null, new cAddressInformation2(eDeviceAddressType.SHORT, address), null);
                 switch (tempValue)
                 {
                     case 0:
@@ -425,10 +423,10 @@ namespace SolleVel.Testsequences.Prerequisites
                 {
                     // The presence check makes sure that fromAddress really answers. Otherwise
                     // SET_SHORT_ADDRESS would address no gear and pass silently.
-                    tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_CONTROL_GEAR_PRESENT, null, new cAddressInformation2(eDeviceAddressType.SHORT, (fromAddress << 1) + 1), null);
+                    tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_CONTROL_GEAR_PRESENT, null, new cAddressInformation2(eDeviceAddressType.SHORT, fromAddress), null);
                     if(current_test_sequence.EqualsYes(tempValue))
                     {
-                        current_test_sequence.SendCommand(eDALICommand2.SET_SHORT_ADDRESS, null, new cAddressInformation2(eDeviceAddressType.SHORT, (fromAddress << 1) + 1), null);
+                        current_test_sequence.SendCommand(eDALICommand2.SET_SHORT_ADDRESS, null, new cAddressInformation2(eDeviceAddressType.SHORT, fromAddress), null);
                     }
                     else
                     {
@@ -697,7 +695,7 @@ namespace SolleVel.Testsequences.Prerequisites
             current_test_sequence.SendCommand(eDALICommand2.DTR1, 0);
             // Bank 0 location 26 (0x1A) holds the index of the addressed logical unit.
             current_test_sequence.SendCommand(eDALICommand2.DTR0, 26);
-            int? answer = current_test_sequence.SendCommand(eDALICommand2.READ_MEMORY_LOCATION, null, new cAddressInformation2(eDeviceAddressType.SHORT, (address << 1) + 1));
+            int? answer = current_test_sequence.SendCommand(eDALICommand2.READ_MEMORY_LOCATION, null, new cAddressInformation2(eDeviceAddressType.SHORT, address));
             if(answer != null)
             {
                 return(int)answer;
