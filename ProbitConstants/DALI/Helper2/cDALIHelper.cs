@@ -126,8 +126,14 @@ namespace ProbitConstants.DALI.Helper2
             return value.ToString() + " (0x" + value.ToString("X2") + ")";
         }
 
+        /// <summary>A negative answer code (cDALIAnswer: DALI_NO, DALI_FRAMING_ERROR, ...) as its name (ON_OFF: OFF).</summary>
         public static string GetStringByValue(int? value, eStrFormat format)
         {
+            if (value < 0)
+            {
+                System.Reflection.FieldInfo code = Array.Find(typeof(cDALIAnswer).GetFields(), f => f.IsLiteral && (int)f.GetRawConstantValue() == value);
+                return (format == eStrFormat.ON_OFF) ? "OFF" : (code != null ? code.Name : value.ToString());
+            }
             return GetStringByValueUInt(value.HasValue ? (uint?)(uint)value.Value : null, format);
         }
 
