@@ -133,7 +133,8 @@ namespace SupportLibrary.MessageBox
         /// safe on a second thread: asked for from a thread without forms while another thread runs
         /// them, the box is made and shown on that thread, not modal, as a box of a thread of its own
         /// is (the program's windows stay usable, e.g. Abort in Sequences), and the calling thread
-        /// waits for the answer. A button closes the box with its result, the close box with Cancel.
+        /// waits for the answer. A button closes the box with its result, the close box with Cancel;
+        /// a wait ended without an answer (thread aborted) closes the box.
         /// </summary>
         private static DialogResult ShowForm(string caption, Action<Form> build)
         {
@@ -149,14 +150,16 @@ namespace SupportLibrary.MessageBox
 
             DialogResult result = DialogResult.Cancel;
             ManualResetEvent answered = new ManualResetEvent(false);
+            Form shown_form = null;
             forms_thread_form.BeginInvoke((MethodInvoker)delegate
             {
                 Form form = CreateForm(caption);
+                shown_form = form;
                 build(form);
                 foreach (System.Windows.Forms.Control control in form.Controls)
                 {
                     if (control is Button)
-                        control.Click += delegate { form.Close(); };
+                        control.Click += delegate { shown_form.Close(); };
                 }
                 form.FormClosed += delegate
                 {
@@ -165,7 +168,16 @@ namespace SupportLibrary.MessageBox
                 };
                 form.Show(forms_thread_form);
             });
-            answered.WaitOne();
+            try
+            {
+                answered.WaitOne();
+            }
+            finally
+            {
+                // the wait ended without an answer (the test thread is aborted): the box goes too
+                if (!answered.WaitOne(0))
+                    forms_thread_form.BeginInvoke((MethodInvoker)delegate { shown_form.Close(); });
+            }
             return result;
         }
 
