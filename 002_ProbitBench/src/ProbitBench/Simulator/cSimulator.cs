@@ -605,6 +605,9 @@ namespace ProbitBench.Simulator
 					/*
 					 * Make sure that nothing else has access to the data
 					 */
+					// The loading window closes first: under Mono its thread's message loop takes
+					// this window's expose events while the blobs and the table are rebuilt (crash).
+					cLoadingHandler.SetLoadingComplete(load_uid);
 					CloseAllBlobs();
 					Thread.Sleep(1000);
 
@@ -630,6 +633,8 @@ namespace ProbitBench.Simulator
 						Thread.Sleep(3000);
 					}
 
+					// Closes before the gears' visibility moves their blobs (see above).
+					cLoadingHandler.SetLoadingComplete(load_uid);
 					for (int i = 0; i < simulator_preset_data.World.m_gear_list.Count && i < m_world.m_gear_list.Count; i++)
 					{
 						m_world.m_gear_list[i].Name = simulator_preset_data.World.m_gear_list[i].Name;
