@@ -133,5 +133,58 @@ namespace ProbitBench.Tests
                 File.Delete(file);
             }
         }
+
+        // A fresh Gears device (the stand-in with 2 gears): three values of gear 2 set one at a
+        // time in the property list (the rest of their segments not known), Save, Reset, Load:
+        // the values are back in the model and in the device (its power-up reads them).
+        [Fact]
+        public void SaveWithValuesSetOneAtATimeLoadsThemBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "h24_gears_" + Guid.NewGuid().ToString("N") + ".xml");
+            cCommunicationHandler com_handler = cGlobalApplication.m_com_handler;
+            Process device = OnlineTests.StartStandIn(LINK + " gears 2");
+            OnlineTests.DropProbitInterface();
+            cGlobalApplication.m_com_handler = new cCommunicationHandler();
+            cSimulatorFramework.Init(true);
+            try
+            {
+                Assert.True(cGlobalApplication.m_com_handler.Init());
+                List<cProbitConnectionInfo> list = new List<cProbitConnectionInfo>();
+                cProbitFramework.Probit_GetList(list);
+                Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == LINK)));
+                OnlineTests.WaitFor(() => !cSimulatorFramework.m_simulator.UseLocalSimulation);
+
+                cGearPropertyAccessClass gear = cSimulatorFramework.m_simulator.World.m_gear_list[1].m_property_access;
+                gear.ArcPowerLevel = 100;
+                gear.MaximumLevel = 200;
+                gear.Group0_7 = 5;
+                cSimulatorLoader.ExportSimulator(cSimulatorFramework.m_simulator, file);
+
+                cSimulatorFramework.Simulator_Reset(false, false);
+                Assert.Null(cSimulatorFramework.m_simulator.World.m_gear_list[1].m_property_access.MaximumLevel);
+                cSessionResult result = null;
+                Assert.True(cSimulatorLoader.UpdateHardwareSimulator(cSimulatorLoader.ImportSimulator(cSimulatorFramework.m_simulator.m_simulator_preset, file), ref result));
+                result.WaitOne();
+                OnlineTests.WaitFor(() => cSimulatorFramework.m_simulator.World.m_gear_list[1].m_property_access.Group0_7 == 5);
+
+                cSimulatorFramework.Simulator_PowerUp(false);
+                gear = cSimulatorFramework.m_simulator.World.m_gear_list[1].m_property_access;
+                Assert.Equal((byte?)100, gear.ArcPowerLevel);
+                Assert.Equal((byte?)200, gear.MaximumLevel);
+                Assert.Equal((byte?)5, gear.Group0_7);
+            }
+            finally
+            {
+                cGlobalApplication.m_com_handler.Uninit();
+                OnlineTests.DropProbitInterface();
+                device.Kill();
+                device.WaitForExit();
+                File.Delete(LINK);
+                cSimulatorFramework.m_simulator.Uninit();
+                cSimulatorFramework.Uninit(true);
+                cGlobalApplication.m_com_handler = com_handler;
+                File.Delete(file);
+            }
+        }
     }
 }

@@ -161,7 +161,8 @@ namespace ProbitConstants.Probit.GearsDefines
         }
 
         /// <summary>
-        /// Values of compound types: a count byte, then each value as type code and bytes.
+        /// Values of compound types: a count byte, then each value as type code and bytes; a value
+        /// not known (null) as type code 0 alone.
         /// </summary>
         protected static void AddValues(List<byte> list, IList<aProbitDataType> values)
         {
@@ -169,6 +170,11 @@ namespace ProbitConstants.Probit.GearsDefines
             list.Add((byte)count);
             for (int i = 0; i < count; i++)
             {
+                if (values[i] == null)
+                {
+                    list.Add(0);
+                    continue;
+                }
                 list.Add((byte)(m_value_types.IndexOf(values[i].GetType()) + 1));
                 values[i].ToBytes(list);
             }
@@ -185,9 +191,14 @@ namespace ProbitConstants.Probit.GearsDefines
             for (ulong i = 0; i < count; i++)
             {
                 ulong code;
-                if (!GetNumber(list, ref index, 1, out code) || code < 1 || (int)code > m_value_types.Count)
+                if (!GetNumber(list, ref index, 1, out code) || (int)code > m_value_types.Count)
                 {
                     return false;
+                }
+                if (code == 0)
+                {
+                    values.Add(null);
+                    continue;
                 }
                 aProbitDataType value = Create(m_value_types[(int)code - 1]);
                 if (!value.Parse(list, ref index))

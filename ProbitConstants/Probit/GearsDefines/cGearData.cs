@@ -103,18 +103,19 @@ namespace ProbitConstants.Probit.GearsDefines
         }
 
         /// <summary>
-        /// Null when a value of the variable is not known (null), so the record is skipped.
+        /// A value that is not known (null) stays null in its place, so the known values of a
+        /// segment keep theirs; null when no value of the variable is known, so the record is skipped.
         /// </summary>
         public static cGearData CreateFromVariable(aGearDataValue variable)
         {
             List<aProbitDataType> values = new List<aProbitDataType>();
             foreach (object value in variable.m_values)
             {
-                if (value == null)
-                {
-                    return null;
-                }
-                values.Add(FromValue(value));
+                values.Add(value == null ? null : FromValue(value));
+            }
+            if (values.TrueForAll(value => value == null))
+            {
+                return null;
             }
             cGearDataType data_type = variable.m_data_type;
             return new cGearData(new cGearDataType(data_type.m_part, data_type.m_category, data_type.m_segment, data_type.m_variable_index), values);
@@ -156,14 +157,15 @@ namespace ProbitConstants.Probit.GearsDefines
             }
             for (int i = 0; i < m_values.Count; i++)
             {
-                if (m_values[i].GetType() != gear_data.m_values[i].GetType())
+                if ((m_values[i] == null ? null : m_values[i].GetType()) != (gear_data.m_values[i] == null ? null : gear_data.m_values[i].GetType()))
                 {
                     return -2;
                 }
             }
             for (int i = 0; i < m_values.Count; i++)
             {
-                int compare = GetNumber(m_values[i]).CompareTo(GetNumber(gear_data.m_values[i]));
+                // values not known in both are equal
+                int compare = m_values[i] == null ? 0 : GetNumber(m_values[i]).CompareTo(GetNumber(gear_data.m_values[i]));
                 if (compare != 0)
                 {
                     return Math.Sign(compare);
