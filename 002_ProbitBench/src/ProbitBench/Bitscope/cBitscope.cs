@@ -280,6 +280,11 @@ namespace ProbitBench.Bitscope {
       }
 
       private void UpdateRefreshButton() {
+         // Under Mono the button has its window before the panel has one; hidden until then, it
+         // would stay out of the panel's window when that is made.
+         if (!this.IsHandleCreated) {
+            return;
+         }
          RefreshBtn.Enabled = IsRefreshNeeded();
          // The button is shown only while it can be used, so it is visible only when new data is
          // waiting.
