@@ -46,12 +46,15 @@ namespace ProbitBench.Tests
         /// Verify content reads its test set. SolleVel does not list a Probit Lab2 as compatible
         /// hardware; on a ProbitLab with the Probit interface the steps run (the operator answers
         /// questions No and confirms prompts) and the bus is empty: the broadcast QUERY CONTROL GEAR
-        /// PRESENT goes out unanswered and the preamble fails.
+        /// PRESENT goes out unanswered and the preamble fails. The profile keeps the default DALI
+        /// interface type. The simplified preamble gives the gear short address 0 and queries it
+        /// there: QUERY DEVICE TYPE to A0 (0x0199).
         /// </summary>
         [Theory]
-        [InlineData("lab2", "incompatible hardware", false)]
-        [InlineData("lab", "failed", true)]
-        public void TickedSolleVelTestRunsOnlineAndWritesItsLog(string hardware, string result, bool steps_executed)
+        [InlineData("lab2", 1, "Preamble", "incompatible hardware", false, "0xFF91")]
+        [InlineData("lab", 1, "Preamble", "failed", true, "0xFF91")]
+        [InlineData("lab", 2, "Simplified preamble for single logical unit DUT", "failed", true, "0x0199")]
+        public void TickedSolleVelTestRunsOnlineAndWritesItsLog(string hardware, int chapter, string name, string result, bool steps_executed, string frame)
         {
             string dir = Path.Combine(Path.GetTempPath(), "hT3_sequences_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -87,10 +90,10 @@ namespace ProbitBench.Tests
                     sequences.SetUsability(true);
                     sequences.SetOnline(eSystemState.ONLINE_ACTIVE, true);
 
-                    // tick "1 Preamble" (A Prerequisites) as the user does
+                    // tick e.g. "1 Preamble" (A Prerequisites) as the user does
                     cTriStateTreeView tree = (cTriStateTreeView)typeof(cSequences).GetField("TestsequencesTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sequences);
-                    TreeNode preamble = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
-                    Assert.Equal("1 Preamble", preamble.Text);
+                    TreeNode preamble = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[chapter - 1];
+                    Assert.Equal(chapter + " " + name, preamble.Text);
                     tree.SetChecked(preamble, cTriStateTreeView.eCheckState.Checked);
 
                     cCommandLine.LoadCommandLines(new string[] { "start_selected_tests" });
@@ -125,9 +128,9 @@ namespace ProbitBench.Tests
                     sequences.Uninit(false);
                 }
                 string log = Assert.Single(Directory.GetFiles(dir, "*.xml", SearchOption.AllDirectories));
-                Assert.EndsWith(" Sequences 0001 Control gear 1 " + result + ".xml", log);
-                Assert.Contains("<DATA name=\"Name\" type=\"System.String\" value=\"Preamble\" />", File.ReadAllText(log));
-                Assert.Equal(steps_executed, File.ReadAllText(log).Contains("<DATA name=\"Frame name\" type=\"System.String\" value=\"0xFF91\" />"));
+                Assert.EndsWith(" Sequences 0001 Control gear " + chapter + " " + result + ".xml", log);
+                Assert.Contains("<DATA name=\"Name\" type=\"System.String\" value=\"" + name + "\" />", File.ReadAllText(log));
+                Assert.Equal(steps_executed, File.ReadAllText(log).Contains("<DATA name=\"Frame name\" type=\"System.String\" value=\"" + frame + "\" />"));
 
                 // the log's signature beside it; Navigator > Verify content on it finds its test set
                 Assert.True(File.Exists(log + ".signature"));
@@ -136,7 +139,7 @@ namespace ProbitBench.Tests
                     verify.Show();
                     cTriStateTreeView sets = (cTriStateTreeView)typeof(cVerifyDialog).GetField("DUTTestSetTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(verify);
                     TreeNode set = Assert.Single(sets.Nodes.Cast<TreeNode>());
-                    Assert.Contains("Preamble", Assert.Single(set.Nodes.Cast<TreeNode>()).Text);
+                    Assert.Contains(name, Assert.Single(set.Nodes.Cast<TreeNode>()).Text);
                 }
             }
             finally
