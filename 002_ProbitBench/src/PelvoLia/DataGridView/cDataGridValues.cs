@@ -624,9 +624,10 @@ namespace PelvoLia.DataGridView
         public override DataGridViewCell GetCellElement()
         {
             DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
-            // The Tag links the grid cell back to this model object.
+            // The Tag links the grid cell back to this model object. The value is not stored in
+            // the cell: the grids run in virtual mode, and Mono's cell shows a stored value
+            // instead of asking CellValueNeeded, so the grid would keep the value of the build.
             cell.Tag = this;
-            cell.Value = Value;
             cell.Style.Alignment = m_content_alignment ?? DataGridViewContentAlignment.TopCenter;
 
             return cell;
@@ -654,7 +655,6 @@ namespace PelvoLia.DataGridView
         {
             DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
             cell.Tag = this;
-            cell.Value = Value; 
             cell.Style.Alignment = m_content_alignment ?? DataGridViewContentAlignment.TopCenter;
             // Differs from the text box only in being read-only.
             cell.ReadOnly = true;
@@ -689,17 +689,6 @@ namespace PelvoLia.DataGridView
             cell.Tag = this;
             // Passing a null value list throws here.
             cell.Items.AddRange(m_value_list.ToArray());
-            object value;
-            foreach (object item in cell.Items)
-            {
-                if (item != null)
-                {
-                    value = Value;
-                    // The value is set only when it matches one of the items. Without a match the
-                    // cell stays empty rather than holding a value the combo would reject.
-                    if (item.Equals(value)) cell.Value = value;
-                }
-            }
             cell.Style.Alignment = m_content_alignment ?? DataGridViewContentAlignment.TopLeft;
 
             return cell;
@@ -708,8 +697,7 @@ namespace PelvoLia.DataGridView
         public override void UpdateCellElement(DataGridViewCell cell)
         {
             cell.Tag = this;
-            // Unlike GetCellElement, this sets the value without checking it against the item
-            // list.
+            // Sets the value without checking it against the item list.
             cell.Value = Value;
         }
     }
@@ -771,7 +759,6 @@ namespace PelvoLia.DataGridView
         {
             DataGridViewCheckBoxCell cell = new DataGridViewCheckBoxCell();
             cell.Tag = this;
-            cell.Value = Value;
             cell.Style.Alignment = m_content_alignment ?? DataGridViewContentAlignment.TopCenter;
 
             return cell;
