@@ -1215,6 +1215,9 @@ namespace ProbitBench.Simulator
 				m_gear_blob_list[i].Left = this.m_gear_blob_location_list[i].X;
 				m_gear_blob_list[i].Top = this.m_gear_blob_location_list[i].Y;
 				m_gear_blob_list[i].m_gear.SetVisibleCallback(new cGear.dSetVisible(SetVisibilityBlob2), true);
+				// A property set refreshes as the property list's change does: Mono's list raises no
+				// PropertyValueChanged when the property shows its value otherwise than typed (Group 0-7).
+				m_gear_blob_list[i].m_gear.m_property_access.m_property_changed_callback = delegate { RefreshSafe(true, true, true); };
 			}
 		}
 
