@@ -43,10 +43,10 @@ namespace ProbitConstants.DALI
             public static bool GetFrameMultiTransmitterEd2OK(cTimeElement element, ref bool value) { return Get(element, ref value, "Multi Master Transmitter Ed2 bit timings ok"); }
             public static bool GetFrameMultiTransmitterEd2OK(cTimeElement element, out bool value, bool unused = false) { return Get(element, out value, "Multi Master Transmitter Ed2 bit timings ok"); }
 
-            /// <summary>gears: the receiver limits of control gear instead of those of the bench.</summary>
+            /// <summary>gears: the receiver limits of control gear instead of those of the bench (the bench's where the frame tells none, as the frame detection's).</summary>
             public static bool GetFrameReceiverEd1OK(cTimeElement element, ref bool value, bool gears = false)
             {
-                return gears ? Get(element, ref value, "Gears Receiver Ed1 bit timings ok") : Get(element, ref value, "Receiver Ed1 bit timings ok");
+                return gears ? Get(element, ref value, "Gears Receiver Ed1 bit timings ok", "Receiver Ed1 bit timings ok") : Get(element, ref value, "Receiver Ed1 bit timings ok");
             }
 
             public static bool GetFrameReceiverEd1OK(cTimeElement element, out bool value, bool gears = false, bool unused = false)

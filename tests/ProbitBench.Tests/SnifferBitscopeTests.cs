@@ -154,6 +154,8 @@ namespace ProbitBench.Tests
                     {
                         Assert.Contains("\"A5\"\t\"" + name + "\"", Clipboard.GetText());
                     }
+                    // frames within the bus timings carry no error mark in either edition
+                    Assert.DoesNotContain("*", Clipboard.GetText());
                 }
             }
             finally
