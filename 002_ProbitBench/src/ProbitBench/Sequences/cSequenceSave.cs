@@ -5,7 +5,8 @@ namespace ProbitBench.Sequences
 {
     /// <summary>
     /// Dialog asking where the log of a test run is saved. OK keeps the entered folder and name,
-    /// Ignore runs the tests without a log, Cancel does not start the run.
+    /// Cancel does not start the run. It offers no Ignore: the start takes Ignore as an invalid
+    /// folder (error box, run not started), a run always writes its log.
     /// </summary>
     internal class cSequenceSave : Form
     {
@@ -21,7 +22,6 @@ namespace ProbitBench.Sequences
         private TextBox NameText;
         private Label InfoLabel;
         private Button OKBtn;
-        private Button IgnoreBtn;
         private Button CancelBtn;
 
         public cSequenceSave()
@@ -51,7 +51,7 @@ namespace ProbitBench.Sequences
 
         private void CloseBtn_Click(object sender, EventArgs e)
         {
-            // OK and Ignore both keep what was typed; Cancel drops it.
+            // OK keeps what was typed; Cancel drops it.
             if (sender != CancelBtn)
             {
                 m_log_file_path = PathText.Text;
@@ -68,7 +68,6 @@ namespace ProbitBench.Sequences
             NameText = new TextBox();
             InfoLabel = new Label();
             OKBtn = new Button();
-            IgnoreBtn = new Button();
             CancelBtn = new Button();
             SuspendLayout();
 
@@ -89,15 +88,10 @@ namespace ProbitBench.Sequences
             InfoLabel.Location = new System.Drawing.Point(12, 72);
             InfoLabel.Size = new System.Drawing.Size(404, 20);
             OKBtn.DialogResult = DialogResult.OK;
-            OKBtn.Location = new System.Drawing.Point(174, 100);
+            OKBtn.Location = new System.Drawing.Point(258, 100);
             OKBtn.Size = new System.Drawing.Size(75, 23);
             OKBtn.Text = "OK";
             OKBtn.Click += new EventHandler(CloseBtn_Click);
-            IgnoreBtn.DialogResult = DialogResult.Ignore;
-            IgnoreBtn.Location = new System.Drawing.Point(258, 100);
-            IgnoreBtn.Size = new System.Drawing.Size(75, 23);
-            IgnoreBtn.Text = "No log";
-            IgnoreBtn.Click += new EventHandler(CloseBtn_Click);
             CancelBtn.DialogResult = DialogResult.Cancel;
             CancelBtn.Location = new System.Drawing.Point(341, 100);
             CancelBtn.Size = new System.Drawing.Size(75, 23);
@@ -114,7 +108,6 @@ namespace ProbitBench.Sequences
             Controls.Add(NameText);
             Controls.Add(InfoLabel);
             Controls.Add(OKBtn);
-            Controls.Add(IgnoreBtn);
             Controls.Add(CancelBtn);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
