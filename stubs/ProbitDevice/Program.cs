@@ -8,12 +8,16 @@
 // and gear data the bench sets and returns them when asked, streams the bus timing (idle high) so
 // that bench time runs and the bench sees the bus idle, and puts every DALI forward frame the bench
 // sends onto that stream as bus levels, once a session loop. The bus is empty: no gear answers (the
-// simulated gears of a Probit Gears hold their data only). The device challenge is acknowledged and
-// never signed.
-// Start (root, for the link in /dev):  mono stubs/ProbitDevice/bin/ProbitDevice.exe [/dev/ttyUSB9 [lab|lab2|gears [GEARS]]]
+// simulated gears of a Probit Gears hold their data only), unless started with `gear` last: then one
+// DALI gear (the device under test, outside the program) is on the bus and answers there, a backward
+// frame after the forward frame. The device challenge is acknowledged and never signed.
+// Start (root, for the link in /dev):  mono stubs/ProbitDevice/bin/ProbitDevice.exe [/dev/ttyUSB9 [lab|lab2|gears [GEARS]] [gear]]
 // The hardware type it reports is chosen by the second argument: lab (1), lab2 (5, default), gears (2).
 // As a Probit Gears it simulates GEARS gears (default 4, at most 64): it keeps their data and reports
 // each change of it (GEAR_DATA_VALUE_CHANGE); a gear reset forgets the gear's data.
+// The gear on the bus (IEC 62386-102) keeps DTR0, takes its short address from DTR0 by SET SHORT
+// ADDRESS sent twice, and answers QUERY CONTROL GEAR PRESENT, QUERY CONTENT DTR0 and QUERY DEVICE TYPE
+// (254: no part 2xx) sent to it: what a preamble and a BitLayer test's DTR0 read-back ask; nothing else.
 // The bench opens the pty only with LD_PRELOAD=stubs/ptyfix/libptyfix.so (see stubs/ptyfix).
 using System;
 using System.Collections.Generic;
@@ -21,6 +25,7 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Threading;
 using ProbitAPI.Communication;
+using ProbitConstants.DALI.Constants2;
 using ProbitConstants.Probit.Defines;
 using ProbitConstants.Probit.GearsDefines;
 using static ProbitConstants.Probit.Defines.cInformationDataEnums;
@@ -57,6 +62,12 @@ namespace ProbitDevice
         // 0: none, the bench reads out the bus), and their device types (bits 6 and 8: LED, colour)
         private static byte GEARS_SIMULATED = 4;
         private const ulong GEARS_DEVICE_TYPES = (1UL << 6) | (1UL << 8);
+        // the gear on the bus, if started with `gear`: its DTR0 and short address (0xFF: none yet); it
+        // answers 7 ms after the forward frame's last edge (the bench takes 5.5 ms to 10.5 ms)
+        private static bool m_gear_on_bus = false;
+        private static byte m_gear_dtr0 = 0;
+        private static byte m_gear_short_address = 0xFF;
+        private const int BACKWARD_SETTLING_TIME = 7000;
 
         private static int m_master;
         private static readonly object m_write_lock = new object();
@@ -68,6 +79,11 @@ namespace ProbitDevice
 
         private static int Main(string[] args)
         {
+            if (args.Length > 2 && args[args.Length - 1] == "gear")
+            {
+                m_gear_on_bus = true;
+                Array.Resize(ref args, args.Length - 1);
+            }
             string link = args.Length > 0 ? args[0] : "/dev/ttyUSB9";
             if (args.Length > 1 && !HW_TYPES.TryGetValue(args[1], out HW_TYPE))
             {
@@ -106,7 +122,7 @@ namespace ProbitDevice
             symlink(link, by_id);
             AppDomain.CurrentDomain.ProcessExit += (sender, e) => { unlink(link); unlink(by_id); };
             Console.CancelKeyPress += (sender, e) => { unlink(link); unlink(by_id); };
-            Console.WriteLine("Probit stand-in (hardware type " + HW_TYPE + ", firmware 4.15) on " + link + " -> " + slave_name);
+            Console.WriteLine("Probit stand-in (hardware type " + HW_TYPE + ", firmware 4.15" + (m_gear_on_bus ? ", a gear on the bus" : "") + ") on " + link + " -> " + slave_name);
 
             new Thread(StreamTiming) { IsBackground = true }.Start();
             Receive();
@@ -413,7 +429,8 @@ namespace ProbitDevice
 
         /// <summary>
         /// A forward frame as bus levels (Manchester, a 1 is low then high), then its stop bits; once
-        /// a session loop, the loops apart by the session's idle time before other loops.
+        /// a session loop, the loops apart by the session's idle time before other loops. The gear's
+        /// answer follows as a backward frame: start bit and 8 bits, then two stop bits.
         /// </summary>
         private static void PutOnBus(cSessionControl session, cBitFrameData bit_frame)
         {
@@ -426,18 +443,71 @@ namespace ProbitDevice
                 {
                     AddLevel(levels, bit_frame.m_idle_high, (int)(session.m_minimum_idle_time_before_other_session_loops ?? 0));
                 }
-                for (int bit = bit_frame.m_number_of_bits - 1; bit >= 0; bit--)
-                {
-                    bool one = ((bit_frame.m_frame >> bit) & 1) != 0;
-                    AddLevel(levels, !one, one ? te_low : te_high);
-                    AddLevel(levels, one, one ? te_high : te_low);
-                }
+                AddBits(levels, bit_frame.m_frame, bit_frame.m_number_of_bits, te_high, te_low);
                 AddLevel(levels, bit_frame.m_idle_high, Math.Max(1, (int)bit_frame.m_stop_bits) * 2 * te_high);
+            }
+            byte? answer = GearAnswer(bit_frame, session.m_session_loops);
+            if (answer.HasValue)
+            {
+                AddLevel(levels, true, Math.Max(0, BACKWARD_SETTLING_TIME - levels[levels.Count - 1].m_duration));
+                AddBits(levels, 0x100UL | answer.Value, 9, DALI_TE, DALI_TE);
+                AddLevel(levels, true, 4 * DALI_TE);
             }
             lock (m_bus_frames)
             {
                 m_bus_frames.Enqueue(new KeyValuePair<ushort, List<cTimingData>>(session.m_session_id, levels));
             }
+        }
+
+        private static void AddBits(List<cTimingData> levels, ulong frame, int number_of_bits, int te_high, int te_low)
+        {
+            for (int bit = number_of_bits - 1; bit >= 0; bit--)
+            {
+                bool one = ((frame >> bit) & 1) != 0;
+                AddLevel(levels, !one, one ? te_low : te_high);
+                AddLevel(levels, one, one ? te_high : te_low);
+            }
+        }
+
+        /// <summary>
+        /// The gear on the bus takes a forward frame of start bit and 16 bits, as a gear does: DTR0
+        /// (special command), then the commands sent to it (broadcast, unaddressed broadcast while
+        /// it has no short address, or its short address; no groups). Its answer, or null.
+        /// </summary>
+        private static byte? GearAnswer(cBitFrameData bit_frame, int loops)
+        {
+            if (!m_gear_on_bus || bit_frame.m_number_of_bits != 17)
+            {
+                return null;
+            }
+            byte address = (byte)(bit_frame.m_frame >> 8);
+            byte opcode = (byte)bit_frame.m_frame;
+            if ((eDALICommand2)(0x100 | address) == eDALICommand2.DTR0)
+            {
+                m_gear_dtr0 = opcode;
+                return null;
+            }
+            if ((address & 1) == 0 || (address != 0xFF && !(address == 0xFD && m_gear_short_address == 0xFF) && address >> 1 != m_gear_short_address))
+            {
+                return null;
+            }
+            switch ((eDALICommand2)opcode)
+            {
+                case eDALICommand2.SET_SHORT_ADDRESS:
+                    // a configuration command counts only when sent twice; DTR0 is 0AAAAAA1, or 0xFF (none)
+                    if (loops > 1 && (m_gear_dtr0 == 0xFF || (m_gear_dtr0 & 0x81) == 0x01))
+                    {
+                        m_gear_short_address = m_gear_dtr0 == 0xFF ? (byte)0xFF : (byte)(m_gear_dtr0 >> 1);
+                    }
+                    return null;
+                case eDALICommand2.QUERY_CONTROL_GEAR_PRESENT:
+                    return 0xFF;
+                case eDALICommand2.QUERY_CONTENT_DTR0:
+                    return m_gear_dtr0;
+                case eDALICommand2.QUERY_DEVICE_TYPE:
+                    return 254;
+            }
+            return null;
         }
 
         private static void AddLevel(List<cTimingData> levels, bool high, int duration)

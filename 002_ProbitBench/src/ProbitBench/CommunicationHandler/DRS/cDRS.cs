@@ -906,7 +906,9 @@ namespace ProbitBench.CommunicationHandler.DRS
                         }
                         break;
                     case eAnalyseState.WAIT_FOR_SECOND_FRAME:
-                        if (!drs_analyze_helper.HasSecondFrameBegun())
+                        // The frame detection reports a backward frame once it has ended, with no
+                        // event of its own before it: it is graded at once.
+                        if (!drs_analyze_helper.HasSecondFrameBegun() && current_tag != eDALIEventTag.BACKWARD_FRAME)
                         {
                             switch (current_tag)
                             {
