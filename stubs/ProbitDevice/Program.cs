@@ -7,7 +7,8 @@
 // /dev/serial/by-id link as udev names a USB device) with firmware 4.15 and the development flag off, keeps the device
 // and gear data the bench sets and returns them when asked, streams the bus timing (idle high) so
 // that bench time runs and the bench sees the bus idle, and puts every DALI forward frame the bench
-// sends onto that stream as bus levels, once a session loop. The bus is empty: no gear answers (the
+// sends onto that stream as bus levels, once a session loop (a session's timing blocks too, before
+// its next forward frame). The bus is empty: no gear answers (the
 // simulated gears of a Probit Gears hold their data only), unless started with `gear` last: then one
 // DALI gear (the device under test, outside the program) is on the bus and answers there, a backward
 // frame after the forward frame. The device challenge is acknowledged and never signed.
@@ -76,6 +77,7 @@ namespace ProbitDevice
         private static readonly Dictionary<string, cGearData> m_gear_data = new Dictionary<string, cGearData>();
         private static readonly Queue<KeyValuePair<ushort, List<cTimingData>>> m_bus_frames = new Queue<KeyValuePair<ushort, List<cTimingData>>>();
         private static long m_bus_time = 0;             // µs of bus levels streamed so far: the device's clock
+        private static readonly List<cTimingData> m_session_timing = new List<cTimingData>();
 
         private static int Main(string[] args)
         {
@@ -302,6 +304,13 @@ namespace ProbitDevice
                     // no storage
                     Send(cProbitFrame.eProbitAnswerAndUpdate.STORAGE_INFORMATION, frame_id, new cStorageInformationData());
                     return;
+                case cProbitFrame.eProbitCommand.BUILD_SESSION_BUFFER_TIMING:
+                    {
+                        bool clear_buffer = Take<cBool>(payload).m_value;
+                        cSessionControl session = Take<cSessionControl>(payload);
+                        PutTimingOnBus(clear_buffer, session, TakeList<cTimingData>(payload));
+                        break;
+                    }
                 case cProbitFrame.eProbitCommand.BUILD_SESSION_BUFFER_BIT_FRAME:
                     {
                         Take<cBool>(payload);
@@ -428,6 +437,27 @@ namespace ProbitDevice
         }
 
         /// <summary>
+        /// A session's timing blocks, bus levels as the bench gives them: they go on the bus before
+        /// the session's next forward frame, or with the block that carries the session loops.
+        /// </summary>
+        private static void PutTimingOnBus(bool clear_buffer, cSessionControl session, List<cTimingData> timings)
+        {
+            if (clear_buffer)
+            {
+                m_session_timing.Clear();
+            }
+            m_session_timing.AddRange(timings);
+            if (session.m_session_loops > 0)
+            {
+                lock (m_bus_frames)
+                {
+                    m_bus_frames.Enqueue(new KeyValuePair<ushort, List<cTimingData>>(session.m_session_id, new List<cTimingData>(m_session_timing)));
+                }
+                m_session_timing.Clear();
+            }
+        }
+
+        /// <summary>
         /// A forward frame as bus levels (Manchester, a 1 is low then high), then its stop bits; once
         /// a session loop, the loops apart by the session's idle time before other loops. The gear's
         /// answer follows as a backward frame: start bit and 8 bits, then two stop bits.
@@ -436,7 +466,8 @@ namespace ProbitDevice
         {
             int te_high = bit_frame.m_te_high > 0 ? bit_frame.m_te_high : DALI_TE;
             int te_low = bit_frame.m_te_low > 0 ? bit_frame.m_te_low : DALI_TE;
-            List<cTimingData> levels = new List<cTimingData>();
+            List<cTimingData> levels = new List<cTimingData>(m_session_timing);
+            m_session_timing.Clear();
             for (int loop = 0; loop < Math.Max(1, session.m_session_loops); loop++)
             {
                 if (loop > 0)
