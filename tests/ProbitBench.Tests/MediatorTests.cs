@@ -144,6 +144,58 @@ namespace ProbitBench.Tests
             }
         }
 
+        /// <summary>
+        /// Online against the device stand-in with a gear on its bus (it answers 7 ms after the
+        /// forward frame): Query Control Gear Present gets the gear's YES in its box, and the
+        /// program's DRS grades the answer an edition 2 transmitter within the timings.
+        /// </summary>
+        [Fact]
+        public void Query_answered_by_the_gear_on_the_bus_gets_its_answer_in_its_box_graded_ok()
+        {
+            const string LINK = "/dev/ttyUSB72";
+            Process device = OnlineTests.StartStandIn(LINK + " lab2 gear");
+            OnlineTests.DropProbitInterface();
+            cGlobalApplication.m_com_handler = new cCommunicationHandler();
+            cMediator mediator = new cMediator();
+            Queue<sDRSResult> results = new Queue<sDRSResult>();
+            try
+            {
+                Assert.True(cGlobalApplication.m_com_handler.Init());
+                List<cProbitConnectionInfo> list = new List<cProbitConnectionInfo>();
+                cProbitFramework.Probit_GetList(list);
+                Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == LINK)));
+                mediator.Init(cGlobalApplication.m_com_handler, 32);
+                mediator.SetOnline(true);
+                cGlobalApplication.m_com_handler.m_drs.AddDRSQueue(results);
+                cMR.SetSelectedAddress(eAddressType.BROADCAST, null);
+
+                Status status = Field<Status>(new Query_Commands(), "status1");
+                Call(status, "ButtonControlGear_Click", status, EventArgs.Empty);
+                TextBox answer = Field<TextBox>(status, "TextBoxAnswerControlGear");
+                Stopwatch watch = Stopwatch.StartNew();
+                while (answer.Text == "" && watch.ElapsedMilliseconds < 5000)
+                {
+                    Application.DoEvents();
+                }
+                Assert.Equal("YES", answer.Text);
+                // the answer to a forward frame within the edition 2 timings (_FFORFC: its first frame is a forward frame)
+                lock (results)
+                {
+                    Assert.Contains(results, result => result.IsAnswer() && result.GetResult() == eDRSResult.TRANSMITTER_ED2_OK_FFORFC);
+                }
+            }
+            finally
+            {
+                mediator.Uninit();
+                cGlobalApplication.m_com_handler.Uninit();
+                cGlobalApplication.m_com_handler = null;
+                OnlineTests.DropProbitInterface();
+                device.Kill();
+                device.WaitForExit();
+                File.Delete(LINK);
+            }
+        }
+
         [Fact]
         public void Strip_edition_buttons_set_the_bench_edition_mode()
         {

@@ -42,11 +42,11 @@ namespace ProbitConstants.DALI.Timings2
 
         /// <summary>A receiver accepts a backward frame from 2.4 ms after the forward frame.</summary>
         public static double Ed2Definition_MinIdleBeforeSniffBackwardFrame = 2400.0;
-        /// <summary>After 12.4 ms the next frame is no backward frame.</summary>
-        public static double Ed2Tolerance_DRSIsAFCFrameMinIdleTime = 12400.0;
-        /// <summary>An 8 bit frame: start bit, 8 bits and stop condition.</summary>
-        public static double Ed2Tolerance_MaxAdditionalTimeIfFCFrameIs8Bit = 9.0 * 2.0 * TE + STOP_CONDITION_ED2_TRA_DURATION__MIN;
-        public static double Ed2Tolerance_MaxTotalTimeToRegisterADRSResultIfFCFrameIs8Bit = 12400.0 + 9.0 * 2.0 * TE + STOP_CONDITION_ED2_TRA_DURATION__MIN;
+        /// <summary>A backward frame sent earlier than 5.5 ms after the forward frame is too early.</summary>
+        public static double Ed2Tolerance_DRSIsAFCFrameMinIdleTime = BF_IDLE_TIME_AFTER_NF_MIN_IN_US;
+        /// <summary>A backward frame sent later than 10.5 ms is too late; after 12.4 ms the next frame is no backward frame.</summary>
+        public static double Ed2Tolerance_MaxAdditionalTimeIfFCFrameIs8Bit = BF_IDLE_TIME_AFTER_NF_MAX_IN_US;
+        public static double Ed2Tolerance_MaxTotalTimeToRegisterADRSResultIfFCFrameIs8Bit = 12400.0;
 
         /// <summary>Edition 2 multi-master settling time windows (us) of priority 1 ... 5.</summary>
         private static readonly double[] SETTLING_TIME_MIN = { 13500.0, 14900.0, 16300.0, 17900.0, 19500.0 };
@@ -80,14 +80,14 @@ namespace ProbitConstants.DALI.Timings2
         public static double GetRecommendedAbsoluteMinSettlingTime() { return SETTLING_TIME_MIN[0]; }
 
         /// <summary>Wait for a backward frame: a receiver accepts one up to 12.4 ms.</summary>
-        public static double GetRecommendedLoopMinTimeout() { return Ed2Tolerance_DRSIsAFCFrameMinIdleTime; }
+        public static double GetRecommendedLoopMinTimeout() { return Ed2Tolerance_MaxTotalTimeToRegisterADRSResultIfFCFrameIs8Bit; }
 
         /// <summary>End of the transmitter window of a backward frame.</summary>
         public static double GetRecommendedMinTimeout() { return BF_IDLE_TIME_AFTER_NF_MAX_IN_US; }
 
         public static uint Ed2Max_MaxForwardFrameIdleTime() { return (uint)BF_IDLE_TIME_AFTER_NF_MAX_IN_US; }
 
-        public static uint Ed2Max_MaxTimeoutForwardFrameIdleTime() { return (uint)Ed2Tolerance_DRSIsAFCFrameMinIdleTime; }
+        public static uint Ed2Max_MaxTimeoutForwardFrameIdleTime() { return (uint)Ed2Tolerance_MaxTotalTimeToRegisterADRSResultIfFCFrameIs8Bit; }
 
         /// <summary>Te more when the previous frame is known and its last bit is 1 (its last edge is mid-bit).</summary>
         private static double LastBitExtra(bool previous_found, uint previous_frame)
