@@ -95,10 +95,7 @@ namespace ProbitBench.Tests
             cMediator mediator = new cMediator();
             try
             {
-                Assert.True(cGlobalApplication.m_com_handler.Init());
-                List<cProbitConnectionInfo> list = new List<cProbitConnectionInfo>();
-                cProbitFramework.Probit_GetList(list);
-                Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == LINK)));
+                OnlineTests.Connect(LINK);
                 mediator.Init(cGlobalApplication.m_com_handler, 32);
                 mediator.SetOnline(true);
                 cMR.SetSelectedAddress(eAddressType.BROADCAST, null);
@@ -160,10 +157,7 @@ namespace ProbitBench.Tests
             Queue<sDRSResult> results = new Queue<sDRSResult>();
             try
             {
-                Assert.True(cGlobalApplication.m_com_handler.Init());
-                List<cProbitConnectionInfo> list = new List<cProbitConnectionInfo>();
-                cProbitFramework.Probit_GetList(list);
-                Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == LINK)));
+                OnlineTests.Connect(LINK);
                 mediator.Init(cGlobalApplication.m_com_handler, 32);
                 mediator.SetOnline(true);
                 cGlobalApplication.m_com_handler.m_drs.AddDRSQueue(results);

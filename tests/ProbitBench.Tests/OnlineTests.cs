@@ -47,6 +47,15 @@ namespace ProbitBench.Tests
             }
         }
 
+        /// <summary>The splash screen's Connect: the handler started, the port scan's entry of the link connected.</summary>
+        internal static void Connect(string link)
+        {
+            Assert.True(cGlobalApplication.m_com_handler.Init());
+            List<cProbitConnectionInfo> list = new List<cProbitConnectionInfo>();
+            cProbitFramework.Probit_GetList(list);
+            Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == link)));
+        }
+
         /// <summary>
         /// The framework builds its device interface once per process, against the first
         /// communication handler (the program has one); each test here starts its own handler.

@@ -68,10 +68,7 @@ namespace ProbitBench.Tests
             List<int> prompt_threads = new List<int>();
             try
             {
-                Assert.True(cGlobalApplication.m_com_handler.Init());
-                List<cProbitConnectionInfo> list = new List<cProbitConnectionInfo>();
-                cProbitFramework.Probit_GetList(list);
-                Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == LINK)));
+                OnlineTests.Connect(LINK);
 
                 // the profile's settings: SolleVel selected, logs into dir without asking
                 cGlobalApplication.SEQUENCES_DLL_PATH = SEQUENCES_PATH;

@@ -87,10 +87,7 @@ namespace ProbitBench.Tests
             cSimulatorFramework.Init(true);
             try
             {
-                Assert.True(cGlobalApplication.m_com_handler.Init());
-                List<cProbitConnectionInfo> list = new List<cProbitConnectionInfo>();
-                cProbitFramework.Probit_GetList(list);
-                Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == LINK)));
+                OnlineTests.Connect(LINK);
                 OnlineTests.WaitFor(() => !cSimulatorFramework.m_simulator.UseLocalSimulation);
                 Assert.Equal(2, cSimulatorFramework.m_simulator.World.m_gear_list.Count);
 
@@ -148,10 +145,7 @@ namespace ProbitBench.Tests
             cSimulatorFramework.Init(true);
             try
             {
-                Assert.True(cGlobalApplication.m_com_handler.Init());
-                List<cProbitConnectionInfo> list = new List<cProbitConnectionInfo>();
-                cProbitFramework.Probit_GetList(list);
-                Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == LINK)));
+                OnlineTests.Connect(LINK);
                 OnlineTests.WaitFor(() => !cSimulatorFramework.m_simulator.UseLocalSimulation);
 
                 cGearPropertyAccessClass gear = cSimulatorFramework.m_simulator.World.m_gear_list[1].m_property_access;
