@@ -66,17 +66,48 @@ namespace ProbitBench.Tests
                     new object[] { cCommunicationHandler.eCallbackParameterType.TIME_ELEMENT, forward_frame, 0, 0, (byte)32 }, null, null, eDRSResult.ERROR_NO_FRAME);
                 Call(com_handler.m_drs, "DRSEventCallback", new object[] { result });
 
-                Stopwatch watch = Stopwatch.StartNew();
-                while (answer.Text == "" && watch.ElapsedMilliseconds < 3000)
-                {
-                    Application.DoEvents();
-                }
+                WaitForAnswer(answer);
                 Assert.Equal("timeout", answer.Text);
             }
             finally
             {
                 mediator.Uninit();
                 com_handler.m_drs.Uninit();
+            }
+        }
+
+        /// <summary>Online against the device stand-in (its link and arguments): the Mediator on the
+        /// program's handler, as the main window joins it, broadcast selected.</summary>
+        private static void OnlineMediator(string standin, Action body)
+        {
+            string link = standin.Split(' ')[0];
+            Process device = OnlineTests.StartStandIn(standin);
+            OnlineTests.DropProbitInterface();
+            cGlobalApplication.m_com_handler = new cCommunicationHandler();
+            cMediator mediator = new cMediator();
+            try
+            {
+                OnlineTests.Connect(link);
+                mediator.Init(cGlobalApplication.m_com_handler, 32);
+                mediator.SetOnline(true);
+                cMR.SetSelectedAddress(eAddressType.BROADCAST, null);
+                body();
+            }
+            finally
+            {
+                mediator.Uninit();
+                OnlineTests.Disconnect(device, link);
+                cGlobalApplication.m_com_handler = null;
+            }
+        }
+
+        /// <summary>Lets the forms run until an answer box shows its answer (at most 5 s).</summary>
+        private static void WaitForAnswer(TextBox answer)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (answer.Text == "" && watch.ElapsedMilliseconds < 5000)
+            {
+                Application.DoEvents();
             }
         }
 
@@ -88,17 +119,8 @@ namespace ProbitBench.Tests
         [Fact]
         public void Configuration_buttons_put_their_frames_on_the_bus_and_the_compare_answer_reaches_its_box()
         {
-            const string LINK = "/dev/ttyUSB71";
-            Process device = OnlineTests.StartStandIn(LINK);
-            OnlineTests.DropProbitInterface();
-            cGlobalApplication.m_com_handler = new cCommunicationHandler();
-            cMediator mediator = new cMediator();
-            try
+            OnlineMediator("/dev/ttyUSB71", () =>
             {
-                OnlineTests.Connect(LINK);
-                mediator.Init(cGlobalApplication.m_com_handler, 32);
-                mediator.SetOnline(true);
-                cMR.SetSelectedAddress(eAddressType.BROADCAST, null);
                 cTimeStream frames = cGlobalApplication.m_com_handler.m_timestream_handler.GetStream(1);
                 int before = frames.GetLength();
 
@@ -111,11 +133,7 @@ namespace ProbitBench.Tests
                 Call(addressing, "b_Compare_Click", addressing, EventArgs.Empty);
 
                 TextBox answer = Field<TextBox>(addressing, "TextBoxAnswerCompare");
-                Stopwatch watch = Stopwatch.StartNew();
-                while (answer.Text == "" && watch.ElapsedMilliseconds < 5000)
-                {
-                    Application.DoEvents();
-                }
+                WaitForAnswer(answer);
                 Assert.Equal("timeout", answer.Text);
                 List<uint> sent = new List<uint>();
                 for (int i = before; i < frames.GetLength(); i++)
@@ -128,17 +146,7 @@ namespace ProbitBench.Tests
                     }
                 }
                 Assert.Equal(new List<uint>() { 0xA3FE, 0xFF2A, 0xFF2A, 0xFF65, 0xFF65, 0xA900 }, sent);
-            }
-            finally
-            {
-                mediator.Uninit();
-                cGlobalApplication.m_com_handler.Uninit();
-                cGlobalApplication.m_com_handler = null;
-                OnlineTests.DropProbitInterface();
-                device.Kill();
-                device.WaitForExit();
-                File.Delete(LINK);
-            }
+            });
         }
 
         /// <summary>
@@ -149,45 +157,22 @@ namespace ProbitBench.Tests
         [Fact]
         public void Query_answered_by_the_gear_on_the_bus_gets_its_answer_in_its_box_graded_ok()
         {
-            const string LINK = "/dev/ttyUSB72";
-            Process device = OnlineTests.StartStandIn(LINK + " lab2 gear");
-            OnlineTests.DropProbitInterface();
-            cGlobalApplication.m_com_handler = new cCommunicationHandler();
-            cMediator mediator = new cMediator();
             Queue<sDRSResult> results = new Queue<sDRSResult>();
-            try
+            OnlineMediator("/dev/ttyUSB72 lab2 gear", () =>
             {
-                OnlineTests.Connect(LINK);
-                mediator.Init(cGlobalApplication.m_com_handler, 32);
-                mediator.SetOnline(true);
                 cGlobalApplication.m_com_handler.m_drs.AddDRSQueue(results);
-                cMR.SetSelectedAddress(eAddressType.BROADCAST, null);
 
                 Status status = Field<Status>(new Query_Commands(), "status1");
                 Call(status, "ButtonControlGear_Click", status, EventArgs.Empty);
                 TextBox answer = Field<TextBox>(status, "TextBoxAnswerControlGear");
-                Stopwatch watch = Stopwatch.StartNew();
-                while (answer.Text == "" && watch.ElapsedMilliseconds < 5000)
-                {
-                    Application.DoEvents();
-                }
+                WaitForAnswer(answer);
                 Assert.Equal("YES", answer.Text);
                 // the answer to a forward frame within the edition 2 timings (_FFORFC: its first frame is a forward frame)
                 lock (results)
                 {
                     Assert.Contains(results, result => result.IsAnswer() && result.GetResult() == eDRSResult.TRANSMITTER_ED2_OK_FFORFC);
                 }
-            }
-            finally
-            {
-                mediator.Uninit();
-                cGlobalApplication.m_com_handler.Uninit();
-                cGlobalApplication.m_com_handler = null;
-                OnlineTests.DropProbitInterface();
-                device.Kill();
-                device.WaitForExit();
-                File.Delete(LINK);
-            }
+            });
         }
 
         [Fact]

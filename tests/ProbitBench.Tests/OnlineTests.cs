@@ -56,6 +56,16 @@ namespace ProbitBench.Tests
             Assert.True(cProbitFramework.Probit_ConnectToDevice(list.Find(info => info.m_device_comport_name == link)));
         }
 
+        /// <summary>Off the stand-in: the handler stopped, the device interface dropped, the stand-in and its link gone.</summary>
+        internal static void Disconnect(Process device, string link)
+        {
+            cGlobalApplication.m_com_handler.Uninit();
+            DropProbitInterface();
+            device.Kill();
+            device.WaitForExit();
+            File.Delete(link);
+        }
+
         /// <summary>
         /// The framework builds its device interface once per process, against the first
         /// communication handler (the program has one); each test here starts its own handler.
@@ -106,12 +116,8 @@ namespace ProbitBench.Tests
             }
             finally
             {
-                cGlobalApplication.m_com_handler.Uninit();
+                Disconnect(device, LINK);
                 cGlobalApplication.m_com_handler = null;
-                DropProbitInterface();
-                device.Kill();
-                device.WaitForExit();
-                File.Delete(LINK);
             }
         }
     }

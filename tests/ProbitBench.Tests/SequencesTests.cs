@@ -58,9 +58,7 @@ namespace ProbitBench.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "hT3_sequences_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-            Process device = Process.Start(new ProcessStartInfo("mono", Path.Combine(root, "stubs/ProbitDevice/bin/ProbitDevice.exe") + " " + LINK + " " + hardware) { UseShellExecute = false, RedirectStandardOutput = true });
-            device.StandardOutput.ReadLine();   // the link is made
+            Process device = OnlineTests.StartStandIn(LINK + " " + hardware);
             OnlineTests.DropProbitInterface();
             cGlobalApplication.m_com_handler = new cCommunicationHandler();
             string log_path = cGlobalApplication.SEQUENCES_LOG_PATH;
@@ -144,12 +142,8 @@ namespace ProbitBench.Tests
                 cCommandLine.LoadCommandLines(new string[0]);
                 cGlobalApplication.SEQUENCES_LOG_PATH = log_path;
                 cGlobalApplication.m_test_running_notification = null;
-                cGlobalApplication.m_com_handler.Uninit();
+                OnlineTests.Disconnect(device, LINK);
                 cGlobalApplication.m_com_handler = null;
-                OnlineTests.DropProbitInterface();
-                device.Kill();
-                device.WaitForExit();
-                File.Delete(LINK);
                 Directory.Delete(dir, true);
             }
         }

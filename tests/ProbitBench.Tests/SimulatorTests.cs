@@ -73,13 +73,11 @@ namespace ProbitBench.Tests
             }
         }
 
-        // The Simulator with a Gears device's gears (the stand-in as a Probit Gears with 2 gears):
-        // what the device has not reported is not known (n.a.); values set into the device are
-        // read back at its power-up; Save writes the gears' known values only, and they load back.
-        [Fact]
-        public void SaveWithUnknownGearValuesWritesTheKnownOnes()
+        // The Simulator online on the stand-in as a Probit Gears with 2 gears (its gears listed);
+        // body gets a file to save to.
+        private static void OnGearsDevice(string name, Action<string> body)
         {
-            string file = Path.Combine(Path.GetTempPath(), "h19_gears_" + Guid.NewGuid().ToString("N") + ".xml");
+            string file = Path.Combine(Path.GetTempPath(), name + Guid.NewGuid().ToString("N") + ".xml");
             cCommunicationHandler com_handler = cGlobalApplication.m_com_handler;
             Process device = OnlineTests.StartStandIn(LINK + " gears 2");
             OnlineTests.DropProbitInterface();
@@ -89,6 +87,26 @@ namespace ProbitBench.Tests
             {
                 OnlineTests.Connect(LINK);
                 OnlineTests.WaitFor(() => !cSimulatorFramework.m_simulator.UseLocalSimulation);
+                body(file);
+            }
+            finally
+            {
+                OnlineTests.Disconnect(device, LINK);
+                cSimulatorFramework.m_simulator.Uninit();
+                cSimulatorFramework.Uninit(true);
+                cGlobalApplication.m_com_handler = com_handler;
+                File.Delete(file);
+            }
+        }
+
+        // The Simulator with a Gears device's gears (the stand-in as a Probit Gears with 2 gears):
+        // what the device has not reported is not known (n.a.); values set into the device are
+        // read back at its power-up; Save writes the gears' known values only, and they load back.
+        [Fact]
+        public void SaveWithUnknownGearValuesWritesTheKnownOnes()
+        {
+            OnGearsDevice("h19_gears_", file =>
+            {
                 Assert.Equal(2, cSimulatorFramework.m_simulator.World.m_gear_list.Count);
 
                 // gear 0's general and control gear data set into the device; it reports the change
@@ -116,19 +134,7 @@ namespace ProbitBench.Tests
                 cDALIWorld world = cSimulatorLoader.ImportSimulator(cSimulatorFramework.m_simulator.m_simulator_preset, file).World;
                 Assert.Equal((byte)77, world.m_gear_list[0].m_property_access.PowerOnLevel);
                 Assert.True(world.m_gear_list[0].m_gear_powered);
-            }
-            finally
-            {
-                cGlobalApplication.m_com_handler.Uninit();
-                OnlineTests.DropProbitInterface();
-                device.Kill();
-                device.WaitForExit();
-                File.Delete(LINK);
-                cSimulatorFramework.m_simulator.Uninit();
-                cSimulatorFramework.Uninit(true);
-                cGlobalApplication.m_com_handler = com_handler;
-                File.Delete(file);
-            }
+            });
         }
 
         // A fresh Gears device (the stand-in with 2 gears): three values of gear 2 set one at a
@@ -137,17 +143,8 @@ namespace ProbitBench.Tests
         [Fact]
         public void SaveWithValuesSetOneAtATimeLoadsThemBack()
         {
-            string file = Path.Combine(Path.GetTempPath(), "h24_gears_" + Guid.NewGuid().ToString("N") + ".xml");
-            cCommunicationHandler com_handler = cGlobalApplication.m_com_handler;
-            Process device = OnlineTests.StartStandIn(LINK + " gears 2");
-            OnlineTests.DropProbitInterface();
-            cGlobalApplication.m_com_handler = new cCommunicationHandler();
-            cSimulatorFramework.Init(true);
-            try
+            OnGearsDevice("h24_gears_", file =>
             {
-                OnlineTests.Connect(LINK);
-                OnlineTests.WaitFor(() => !cSimulatorFramework.m_simulator.UseLocalSimulation);
-
                 cGearPropertyAccessClass gear = cSimulatorFramework.m_simulator.World.m_gear_list[1].m_property_access;
                 gear.ArcPowerLevel = 100;
                 gear.MaximumLevel = 200;
@@ -166,19 +163,7 @@ namespace ProbitBench.Tests
                 Assert.Equal((byte?)100, gear.ArcPowerLevel);
                 Assert.Equal((byte?)200, gear.MaximumLevel);
                 Assert.Equal((byte?)5, gear.Group0_7);
-            }
-            finally
-            {
-                cGlobalApplication.m_com_handler.Uninit();
-                OnlineTests.DropProbitInterface();
-                device.Kill();
-                device.WaitForExit();
-                File.Delete(LINK);
-                cSimulatorFramework.m_simulator.Uninit();
-                cSimulatorFramework.Uninit(true);
-                cGlobalApplication.m_com_handler = com_handler;
-                File.Delete(file);
-            }
+            });
         }
     }
 }
