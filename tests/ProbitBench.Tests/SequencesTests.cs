@@ -40,6 +40,25 @@ namespace ProbitBench.Tests
         }
 
         /// <summary>
+        /// C.1.1 (C Bit Layer, 1 Receiver Bit Timing Limits) as the loader builds it from SolleVel
+        /// counts the phases of the DTR0 frame its modification checks send (0xA3AA: start bit and
+        /// 16 bits, 23 phases), one modified frame per phase.
+        /// </summary>
+        [Fact]
+        public void BitTimingLimitsTestCountsThePhasesOfTheModifiedDTR0Frame()
+        {
+            cGlobalApplication.SEQUENCES_DLL_PATH = SEQUENCES_PATH;
+            cGlobalApplication.SEQUENCES_DLL_ARCHIVE_PATH = Path.Combine(SEQUENCES_PATH, "Archive");
+            using (cSequences sequences = new cSequences())
+            {
+                cSequences.cDLLTestset testset = Assert.Single(cSequences.m_dll_testsets);
+                Type general = testset.m_dll_assembly.GetType("SolleVel.Testsequences.BitLayer.cGeneralSubTestsequences");
+                general.GetField("current_test_sequence").SetValue(null, testset.m_dll_test_tree.GetTreeNode(new int[] { 1, 1, 3, 1, 1 }).content[0]);
+                Assert.Equal(23, general.GetMethod("GetNumberOfTotalPhases", new Type[] { typeof(cCommandElement2) }).Invoke(null, new object[] { new cCommandElement2(eDALICommand2.Power, 170) }));
+            }
+        }
+
+        /// <summary>
         /// Online against the device stand-in (root, stubs/ptyfix preloaded, as .ci/run runs): the
         /// ticked preamble runs through the automatic start, the running notification goes on and
         /// off, and the test's own log is written with its result in the name and signed; Navigator's
