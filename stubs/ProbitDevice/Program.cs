@@ -14,7 +14,8 @@
 // frame after the forward frame. The device challenge is acknowledged and never signed.
 // Start (root, for the link in /dev):  mono stubs/ProbitDevice/bin/ProbitDevice.exe [/dev/ttyUSB9 [lab|lab2|gears [GEARS]] [gear]]
 // The hardware type it reports is chosen by the second argument: lab (1), lab2 (5, default), gears (2).
-// As a Probit Gears it simulates GEARS gears (default 4, at most 64): it keeps their data and reports
+// As a Probit Gears it simulates GEARS gears (default 4, at most 64): it keeps their data, one memory
+// per gear segment (variable k is value k - 1 of it, a value not known empty in its place), and reports
 // each change of it (GEAR_DATA_VALUE_CHANGE); a gear reset forgets the gear's data.
 // The gear on the bus (IEC 62386-102) keeps DTR0, takes its short address from DTR0 by SET SHORT
 // ADDRESS sent twice, and answers QUERY CONTROL GEAR PRESENT, QUERY CONTENT DTR0 and QUERY DEVICE TYPE
@@ -74,7 +75,14 @@ namespace ProbitDevice
         private static readonly object m_write_lock = new object();
         private static byte m_packet_index = 0;
         private static readonly Dictionary<string, cDeviceData> m_device_data = new Dictionary<string, cDeviceData>();
-        private static readonly Dictionary<string, cGearData> m_gear_data = new Dictionary<string, cGearData>();
+        // one memory per gear segment: its values in the segment's order (variable k is value k - 1)
+        private static readonly Dictionary<string, List<aProbitDataType>> m_gear_data = new Dictionary<string, List<aProbitDataType>>();
+        // the values a segment holds, segment by segment of the parts the bench reads whole (general,
+        // control gear, device types 201, 202, 207 and 209, memory banks, memory data)
+        private static readonly Dictionary<int, int[]> SEGMENT_LENGTHS = new Dictionary<int, int[]>() {
+            { 0, new int[] { 38, 1 } }, { 2, new int[] { 3, 8, 2, 6, 28 } }, { 4, new int[] { 1 } }, { 5, new int[] { 12, 27, 9, 7 } },
+            { 6, new int[] { 27, 14, 5, 3 } }, { 7, new int[] { 12, 9, 2, 2, 2, 4, 4, 4, 4, 28, 3 } }, { 8, new int[] { 6 } },
+            { 9, new int[] { 32, 32, 32, 32, 32, 32, 32, 32, 32, 32, 32 } } };
         private static readonly Queue<KeyValuePair<ushort, List<cTimingData>>> m_bus_frames = new Queue<KeyValuePair<ushort, List<cTimingData>>>();
         private static long m_bus_time = 0;             // µs of bus levels streamed so far: the device's clock
         private static readonly List<cTimingData> m_session_timing = new List<cTimingData>();
@@ -290,8 +298,8 @@ namespace ProbitDevice
                             foreach (cGearDataType data_type in TakeList<cGearDataType>(payload))
                             {
                                 // data it holds no value of is left out of the answer
-                                cGearData gear_data;
-                                if (m_gear_data.TryGetValue(GearKey(gear.m_value, data_type), out gear_data))
+                                cGearData gear_data = ReadGearData(gear.m_value, data_type);
+                                if (gear_data != null)
                                 {
                                     answer.Add(gear_data);
                                 }
@@ -336,7 +344,7 @@ namespace ProbitDevice
         }
 
         /// <summary>
-        /// The gear number, then where the data lies: part, segment, variable (none: the prefix of
+        /// The gear number, then the segment the data lies in: part, segment (none: the prefix of
         /// all the gear's data). The category names the segment's kind only: the bench reads a
         /// segment by its number, whatever category it was written with.
         /// </summary>
@@ -345,13 +353,14 @@ namespace ProbitDevice
             List<byte> bytes = new List<byte>() { (byte)gear };
             if (data_type != null)
             {
-                bytes.AddRange(new byte[] { (byte)data_type.m_part, data_type.m_segment, data_type.m_variable_index });
+                bytes.AddRange(new byte[] { (byte)data_type.m_part, data_type.m_segment });
             }
             return BitConverter.ToString(bytes.ToArray()) + "-";
         }
 
         /// <summary>
-        /// Keeps the gear data and returns what changed, gear by gear.
+        /// Keeps the gear data in the gear's segment: a write of the whole segment (variable 0) sets
+        /// it, a write of variable k its value k - 1. Returns what changed, gear by gear.
         /// </summary>
         private static List<KeyValuePair<int, cGearData>> StoreGearData(cGearsAddressMask gears, List<cGearData> gear_data_list)
         {
@@ -362,16 +371,58 @@ namespace ProbitDevice
                 {
                     foreach (cGearData gear_data in gear_data_list)
                     {
-                        cGearData stored;
-                        if (!m_gear_data.TryGetValue(GearKey(gear, gear_data.m_data_type), out stored) || gear_data.Compare(stored) != 0)
+                        cGearData stored = ReadGearData(gear, gear_data.m_data_type);
+                        if (stored == null || gear_data.Compare(stored) != 0)
                         {
                             changes.Add(new KeyValuePair<int, cGearData>(gear, gear_data));
                         }
-                        m_gear_data[GearKey(gear, gear_data.m_data_type)] = gear_data;
+                        string key = GearKey(gear, gear_data.m_data_type);
+                        int variable = gear_data.m_data_type.m_variable_index;
+                        if (variable == 0 || !m_gear_data.ContainsKey(key))
+                        {
+                            m_gear_data[key] = variable == 0 ? new List<aProbitDataType>(gear_data.m_values) : new List<aProbitDataType>();
+                        }
+                        while (m_gear_data[key].Count < variable)
+                        {
+                            m_gear_data[key].Add(null);
+                        }
+                        if (variable > 0)
+                        {
+                            m_gear_data[key][variable - 1] = gear_data.m_values[0];
+                        }
                     }
                 }
             }
             return changes;
+        }
+
+        /// <summary>
+        /// A gear's data as the device answers it: the whole segment (variable 0) with the values
+        /// it holds, a value not known empty in its place; variable k its value k - 1. Null when it
+        /// holds no value of it.
+        /// </summary>
+        private static cGearData ReadGearData(int gear, cGearDataType data_type)
+        {
+            List<aProbitDataType> segment;
+            int variable = data_type.m_variable_index;
+            if (!m_gear_data.TryGetValue(GearKey(gear, data_type), out segment) || variable > segment.Count || (variable > 0 && segment[variable - 1] == null))
+            {
+                return null;
+            }
+            if (variable > 0)
+            {
+                return new cGearData(data_type, new List<aProbitDataType>() { segment[variable - 1] });
+            }
+            List<aProbitDataType> values = new List<aProbitDataType>(segment);
+            int[] lengths;
+            if (SEGMENT_LENGTHS.TryGetValue((int)data_type.m_part, out lengths) && data_type.m_segment < lengths.Length)
+            {
+                while (values.Count < lengths[data_type.m_segment])
+                {
+                    values.Add(null);
+                }
+            }
+            return new cGearData(data_type, values);
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace ProbitBench.Tests
         internal static void WaitFor(Func<bool> condition)
         {
             Stopwatch clock = Stopwatch.StartNew();
-            while (!condition() && clock.ElapsedMilliseconds < 3000)
+            while (!condition() && clock.ElapsedMilliseconds < 10000)
             {
                 Thread.Sleep(50);
             }

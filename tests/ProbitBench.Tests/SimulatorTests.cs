@@ -165,5 +165,38 @@ namespace ProbitBench.Tests
                 Assert.Equal((byte?)5, gear.Group0_7);
             });
         }
+
+        // Gear 2 of a Gears device (the stand-in with 2 gears): arc level, maximum level and
+        // groups 0-7 set by hand one at a time; offline, online and Connect again: the Simulator's
+        // power-up reads the three values back from the device.
+        [Fact]
+        public void ValuesSetByHandAreReadBackAfterGoingOnlineAgain()
+        {
+            OnGearsDevice("h29_gears_", file =>
+            {
+                cGearPropertyAccessClass gear = cSimulatorFramework.m_simulator.World.m_gear_list[1].m_property_access;
+                gear.ArcPowerLevel = 100;
+                gear.MaximumLevel = 220;
+                gear.Group0_7 = 5;
+                // the Simulator's readout, queued behind the three values: once it is sent, they are in the device
+                cSimulatorFramework.Simulator_PowerUp(false);
+
+                // offline (no device's gears), online and Connect: the power-up reads the device's
+                cGlobalApplication.m_com_handler.Uninit();
+                OnlineTests.DropProbitInterface();
+                cSimulatorFramework.m_simulator.Uninit();
+                cGlobalApplication.m_com_handler = new cCommunicationHandler();
+                cSimulatorFramework.Init(true);
+                OnlineTests.Connect(LINK);
+                OnlineTests.WaitFor(() => !cSimulatorFramework.m_simulator.UseLocalSimulation);
+                cSimulatorFramework.Simulator_PowerUp(false);
+
+                gear = cSimulatorFramework.m_simulator.World.m_gear_list[1].m_property_access;
+                OnlineTests.WaitFor(() => gear.Group0_7 == 5);
+                Assert.Equal((byte?)100, gear.ArcPowerLevel);
+                Assert.Equal((byte?)220, gear.MaximumLevel);
+                Assert.Equal((byte?)5, gear.Group0_7);
+            });
+        }
     }
 }

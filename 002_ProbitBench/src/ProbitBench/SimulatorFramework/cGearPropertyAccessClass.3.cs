@@ -597,10 +597,10 @@ namespace ProbitBench.SimulatorFramework
                     {
                         cSessionResult mResult = null;
                         Byte l_value = m_gear.m_102.m_most_recent_arc_power_level.Value;
-                        // This writes through the NVM group (cNVM) of the control-gear data, while
-                        // ArcPowerLevel below writes through the RAM group (cRAM). The two
-                        // properties are stored and sent separately.
-                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cNVM.MOST_RECENT_ARC_POWER_LEVEL(l_value), ref mResult);
+                        // This and ArcPowerLevel below write through the level segment (cLevel) of
+                        // the control-gear data, where the model reads both. The two properties are
+                        // stored and sent separately.
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cLevel.MOST_RECENT_ARC_POWER_LEVEL(l_value), ref mResult);
                         Invalidate();
                     }
             }
@@ -612,7 +612,7 @@ namespace ProbitBench.SimulatorFramework
         /// The cID attribute here has no conversion argument, unlike the timing properties, which
         /// pass CONVERT_TO_MICRO_SECONDS.
         /// </summary>
-        [PelvoLia.DataGridView.cID(typeof(cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.ARC_POWER_LEVEL)), System.ComponentModel.DisplayName("Arc power level")]
+        [PelvoLia.DataGridView.cID(typeof(cGearDataEnums.c101_102__CONTROL_GEAR.cLevel.ARC_POWER_LEVEL)), System.ComponentModel.DisplayName("Arc power level")]
         public byte? ArcPowerLevel
         {
             get
@@ -631,7 +631,7 @@ namespace ProbitBench.SimulatorFramework
                         // Reading the value back after the write means the device gets the byte
                         // that SetPropertyValue actually stored.
                         Byte l_value = m_gear.m_102.m_arc_power_level.Value;
-                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cRAM.ARC_POWER_LEVEL(l_value), ref mResult);
+                        cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cGearDataEnums.c101_102__CONTROL_GEAR.cLevel.ARC_POWER_LEVEL(l_value), ref mResult);
                         Invalidate();
                     }
             }
