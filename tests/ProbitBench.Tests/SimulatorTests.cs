@@ -124,6 +124,7 @@ namespace ProbitBench.Tests
 
                 // power-up (the Simulator going online): a new model without values reads the device's
                 cSimulatorFramework.Simulator_PowerUp(false);
+                OnlineTests.WaitFor(() => cSimulatorFramework.m_simulator.World.m_gear_list[0].m_property_access.PowerOnLevel == 77);
                 Assert.Equal((byte)77, cSimulatorFramework.m_simulator.World.m_gear_list[0].m_property_access.PowerOnLevel);
                 Assert.True(cSimulatorFramework.m_simulator.World.m_gear_list[0].m_gear_powered);
 
@@ -160,6 +161,7 @@ namespace ProbitBench.Tests
 
                 cSimulatorFramework.Simulator_PowerUp(false);
                 gear = cSimulatorFramework.m_simulator.World.m_gear_list[1].m_property_access;
+                OnlineTests.WaitFor(() => gear.Group0_7 == 5);
                 Assert.Equal((byte?)100, gear.ArcPowerLevel);
                 Assert.Equal((byte?)200, gear.MaximumLevel);
                 Assert.Equal((byte?)5, gear.Group0_7);
