@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Mediator;
 using Mediator.IEC_62386_102___Control_Gear.Configuration_Commands.General;
@@ -68,6 +69,40 @@ namespace ProbitBench.Tests
 
                 WaitForAnswer(answer);
                 Assert.Equal("timeout", answer.Text);
+            }
+            finally
+            {
+                mediator.Uninit();
+                com_handler.m_drs.Uninit();
+            }
+        }
+
+        /// <summary>
+        /// The main window's Mediator with its receive thread running and nothing to pick up: the
+        /// queue it registered with the DRS is free for the DRS to enqueue (the thread's wait does
+        /// not hold it), so a gear's answer is not held back behind it.
+        /// </summary>
+        [Fact]
+        public void Idle_receive_thread_leaves_its_DRS_queue_free_for_the_DRS()
+        {
+            cCommunicationHandler com_handler = new cCommunicationHandler();
+            Assert.True(com_handler.m_drs.Init());
+            cMediator mediator = new cMediator();
+            mediator.Init(com_handler, 32);
+            try
+            {
+                Queue<sDRSResult> queue = Field<Queue<sDRSResult>>(mediator, "m_frame_result_queue");
+                int free = 0;
+                for (int i = 0; i < 20; i++)
+                {
+                    Thread.Sleep(3);
+                    if (Monitor.TryEnter(queue))
+                    {
+                        free++;
+                        Monitor.Exit(queue);
+                    }
+                }
+                Assert.True(free >= 15, free + " of 20 tries found the queue free");
             }
             finally
             {

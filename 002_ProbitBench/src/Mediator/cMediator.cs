@@ -550,19 +550,18 @@ namespace Mediator
             while (m_frame_result_thread_active)
             {
                 object_result = null;
-                // The sleep runs while the queue lock is held, so the DRS can wait up to
-                // DEFAULT_CHECK_TIMEOUT ms to enqueue; the dequeue and the count check must stay
-                // under the same lock as Enqueue.
+                // The dequeue and the count check stay under the same lock as Enqueue; the sleep
+                // runs after the lock is let go, so the DRS never waits for it to enqueue.
                 lock (m_frame_result_queue)
                 {
-                    if (m_frame_result_queue.Count == 0)
-                    {
-                        Thread.Sleep(DEFAULT_CHECK_TIMEOUT);
-                    }
-                    else
+                    if (m_frame_result_queue.Count != 0)
                     {
                         object_result = m_frame_result_queue.Dequeue();
                     }
+                }
+                if (object_result == null)
+                {
+                    Thread.Sleep(DEFAULT_CHECK_TIMEOUT);
                 }
                 // The active flag is checked again after the dequeue so a frame taken just as
                 // StopReceiveThread runs is not handed to the UI.
