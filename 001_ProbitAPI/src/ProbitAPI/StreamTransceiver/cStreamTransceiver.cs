@@ -439,7 +439,11 @@ namespace ProbitAPI.StreamTransceiver
                         && data.Count > 0
                     )
                     {
-                        this.m_receive_notification.Invoke(data);
+                        try
+                        {
+                            this.m_receive_notification.Invoke(data);
+                        }
+                        catch { }
                     }
                 }
 
