@@ -801,6 +801,11 @@ namespace ProbitAPI {
                 lock (this.m_send_lock) {
                     if (m_current_command != null && m_num_current_commands > 0) {
                         retry_data = (m_current_command.m_retries_left > 0 && m_current_command.m_acknowledges == 1);
+                        // A command that is given up must leave the slot, however many
+                        // acknowledges were still expected.
+                        if (retry_data == false) {
+                            m_current_command.m_acknowledges_left = 1;
+                        }
                         // The count drops even when no retry is made. That is how GetUsedRetries
                         // ends up at or above the configured total.
                         --m_current_command.m_retries_left;
