@@ -455,6 +455,13 @@ namespace Bitscope
             {
                 this.components.Dispose();
             }
+            if (disposing && (this.m_refresh_check_timer != null))
+            {
+                this.m_refresh_check_timer.Stop();
+                this.m_refresh_check_timer.Tick -= new System.EventHandler(RefreshCheckTimer);
+                this.m_refresh_check_timer.Dispose();
+                this.m_refresh_check_timer = null;
+            }
             base.Dispose(disposing);
         }
 
