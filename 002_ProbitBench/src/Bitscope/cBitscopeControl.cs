@@ -909,9 +909,9 @@ namespace Bitscope
                                     {
                                         // After a box zoom every scale is recomputed from the
                                         // actual durations, so later scroll and drag steps start
-                                        // from the real zoom. This uses integer division before
-                                        // the conversion to double.
-                                        v.scale = v.view_control.m_max_view_duration / v.view_control.m_view_duration;
+                                        // from the real zoom. This uses floating-point division,
+                                        // so fractional zoom factors are kept.
+                                        v.scale = (double)v.view_control.m_max_view_duration / v.view_control.m_view_duration;
                                     }
                                     else
                                     {
