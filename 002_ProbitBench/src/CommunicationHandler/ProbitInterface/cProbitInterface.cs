@@ -468,7 +468,7 @@ namespace CommunicationHandler.ProbitInterface
         {
             if (o != null && o.Length == 1)
             {
-                cTriggerSource condition = (cTriggerSource)o[0];
+                cTriggerCondition condition = (cTriggerCondition)o[0];
                 frame_id = m_handler.SetFrameID(id);
                 retries = m_handler.GetRetries();
                 return m_handler.GetAPICallResult(m_probit.SetSoftTriggerCondition(condition));
