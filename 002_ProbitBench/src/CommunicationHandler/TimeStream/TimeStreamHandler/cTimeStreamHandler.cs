@@ -72,18 +72,21 @@ namespace CommunicationHandler.TimeStream.TimeStreamHandler
         }
 
         /// <summary>
-        /// Reads the list without taking the lock, so a concurrent AddStream or RemoveStream can
+        /// Reads the list under its lock, so a concurrent AddStream or RemoveStream cannot
         /// change it during the loop.
         /// </summary>
         public cTimeStream GetStream(int stream_id)
         {
-            foreach (cTimeStream timestream in m_timestream_list)
-            {
-				if (timestream.GetStreamID() == stream_id)
+			lock (m_timestream_list)
+			{
+				foreach (cTimeStream timestream in m_timestream_list)
 				{
-					return timestream;
+					if (timestream.GetStreamID() == stream_id)
+					{
+						return timestream;
+					}
 				}
-            }
+			}
             return null;
         }
 
@@ -175,7 +178,10 @@ namespace CommunicationHandler.TimeStream.TimeStreamHandler
 
                 if (stream_writer != null)
                 {
-                    m_filestream_list.Add(stream_writer);
+                    lock (m_logger_lock)
+                    {
+                        m_filestream_list.Add(stream_writer);
+                    }
                     return true;
                 }
             }
@@ -235,7 +241,10 @@ namespace CommunicationHandler.TimeStream.TimeStreamHandler
             {
                 // The writer is removed from the list before disposing, so later WriteElement
                 // calls skip it even if disposing throws.
-                m_filestream_list.Remove(stream_writer);
+                lock (m_logger_lock)
+                {
+                    m_filestream_list.Remove(stream_writer);
+                }
 
 				if (stream_writer.m_filestream != null)
 				{
@@ -260,7 +269,10 @@ namespace CommunicationHandler.TimeStream.TimeStreamHandler
             if (stream_writer != null)
             {
                 string orig_filename = stream_writer.m_filename;
-                m_filestream_list.Remove(stream_writer);
+                lock (m_logger_lock)
+                {
+                    m_filestream_list.Remove(stream_writer);
+                }
 
 				if (stream_writer.m_filestream != null)
 				{
