@@ -217,6 +217,7 @@ namespace CommunicationHandler
 				try
 				{
 					Monitor.Enter(m_timestamp_lock, ref timestampLockTaken);
+					m_current_timestamp = 0uL;
 				}
 				finally
 				{
@@ -427,6 +428,7 @@ namespace CommunicationHandler
 			if (probit_frame != null)
 			{
 				list.Add(new sData("Timestamp", ((cULongLong)probit_frame.m_frame_data[0]).m_ulong));
+				timestamp = ((cULongLong)probit_frame.m_frame_data[0]).m_ulong;
 				list.Add(new sData("Gear number", (cUChar)probit_frame.m_frame_data[1]));
 				list.Add(new sData("List length", probit_frame.m_frame_data.Count - 2));
 				for (int i = 0; i < probit_frame.m_frame_data.Count - 2; i++)
