@@ -535,7 +535,10 @@ namespace DRS
             this.m_drs_receive_thread = null;
 
             // clear the frame buffer
-            this.m_dali_event_queue.Clear();
+            lock (this.m_dali_event_queue)
+            {
+                this.m_dali_event_queue.Clear();
+            }
         }
 
         /// <summary>
@@ -1904,7 +1907,7 @@ namespace DRS
                         // The caller's list is extended here and shortened again at the end. The
                         // list must therefore not be read or changed by another thread during this
                         // call.
-                        data.Add((ushort)(0x8000 & send_wait));
+                        data.Add((ushort)(0x8000 | send_wait));
                     }
 
                     List<cTimingData> vtp_data = new List<cTimingData>();
