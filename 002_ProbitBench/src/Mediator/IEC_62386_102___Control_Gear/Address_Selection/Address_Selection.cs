@@ -101,8 +101,8 @@ namespace Mediator.IEC_62386_102___Control_Gear.Address_Selection
         private cCheckBox cCheckBox80;
         private cCheckBox cCheckBox9;
         /// <summary>
-        /// Static, so the flag is shared by every Address_Selection instance. A programmatic change
-        /// in one panel is consumed by whichever instance's handler runs next.
+        /// Static, so the flag is shared by every Address_Selection instance. It is cleared after
+        /// each modify_dali_address call, also when that call raised no ValueChanged.
         /// </summary>
         private static bool m_self_modified;
         private cGroupBox groupBox1;
@@ -170,6 +170,7 @@ namespace Mediator.IEC_62386_102___Control_Gear.Address_Selection
                         // stay checked and the newly clicked one would be unchecked instead. When
                         // the old and new boxes are the same, that box is unchecked here.
                         this.modify_dali_address(cMR.GetSelectedAddressType(), cMR.GetSelectedAddressNumber(), false);
+                        m_self_modified = false;
                         byte number = 0;
                         // The number comes from the box caption. Short address boxes show 0..63
                         // and group boxes show 0..15, so cCheckBox64 ("0") stands for group 0, not
@@ -270,6 +271,7 @@ namespace Mediator.IEC_62386_102___Control_Gear.Address_Selection
             // Only the current box is checked here. Boxes already checked are not cleared, so Init
             // assumes the panel shows no selection yet.
             this.modify_dali_address(type, nullable, true);
+            m_self_modified = false;
         }
 
         /// <summary>
