@@ -112,6 +112,11 @@ namespace Mediator.IEC_62386_102___Control_Gear.Arc_Power_Commands.Direct_Arc_Po
         private void timeout_execute()
         {
             m_dapc_sending = false;
+            if (m_dapc_send)
+            {
+                m_dapc_send = false;
+                send_arc_power_level(true, true);
+            }
         }
 
         private void b_Level0_Click(
