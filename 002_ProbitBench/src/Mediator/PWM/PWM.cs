@@ -68,6 +68,7 @@ namespace Mediator.PWM
          TextBoxDivisor.Text = m_value_divisor.ToString();
          TextBoxSteps.Text = m_value_steps.ToString();
          TextBoxValue.Text = m_value_value.ToString();
+         TextBoxIncDec.Text = m_value_inc_dec.ToString();
 
          // Fills the read-only frequency box from the starting divisor and steps.
          calc_pwm_frequency();
