@@ -272,15 +272,16 @@ namespace Mediator
         }
         public bool send_dali_command_list(List<cDaliCommand> dali_commands)
         {
-            // The result of each send is overwritten by the next one, and the method returns false
-            // in every case; an empty list sends nothing.
+            // Every command is sent and the method returns true only when all sends succeed; an
+            // empty list sends nothing and returns false.
             if (dali_commands.Count > 0)
             {
                 bool result = true;
                 foreach (cDaliCommand command in dali_commands)
                 {
-                    result = send_dali_command(command.m_dali_command_number, command.m_dali_command_value);
+                    result = send_dali_command(command.m_dali_command_number, command.m_dali_command_value) && result;
                 }
+                return result;
             }
             return false;
         }
