@@ -324,7 +324,8 @@ namespace Navigator
 			if(success)
 			{
 				//update file list
-				m_file_list = Directory.GetFiles(m_folder_path, "*" + DEFAULT_OPEN_RAW_EXTENSION);
+				try { m_file_list = Directory.GetFiles(m_folder_path, "*" + DEFAULT_OPEN_RAW_EXTENSION); }
+				catch(UnauthorizedAccessException) { m_file_list = new string[0]; }
 
 				//update file result list
 				m_file_result = new Wrapper.eTestResult[m_file_list.Length];
