@@ -13,6 +13,7 @@ namespace PelvoLia.AbstractControl
     {
         private BufferedGraphicsContext m_control_graphic_manager = BufferedGraphicsManager.Current;
         protected List<BufferedGraphics> m_control_images = new List<BufferedGraphics>();
+        private List<Graphics> m_buffer_targets = new List<Graphics>();
 
         public aAbstractControl()
             : base()
@@ -32,6 +33,11 @@ namespace PelvoLia.AbstractControl
                     }
                     m_control_images.Clear();
                 }
+                foreach (Graphics target in m_buffer_targets)
+                {
+                    target.Dispose();
+                }
+                m_buffer_targets.Clear();
             }
             // Buffers are disposed only on explicit disposal; on finalization just the base runs.
             base.Dispose(disposing);            
@@ -88,6 +94,11 @@ namespace PelvoLia.AbstractControl
                 el.Dispose();
             }
             m_control_images.Clear();
+            foreach (Graphics target in m_buffer_targets)
+            {
+                target.Dispose();
+            }
+            m_buffer_targets.Clear();
         }
 
         protected void AllocateBuffer()
@@ -112,7 +123,9 @@ namespace PelvoLia.AbstractControl
             }
             for(int i=0;i<num_buffers;i++)
             {
-                m_control_images.Add(m_control_graphic_manager.Allocate(CreateGraphics(), bounds));
+                Graphics target = CreateGraphics();
+                m_buffer_targets.Add(target);
+                m_control_images.Add(m_control_graphic_manager.Allocate(target, bounds));
             }
         }
 
