@@ -196,7 +196,10 @@ namespace PelvoLia.CollapsablePanel
 				// 
 				else
 				{
+					int rate = m_animation_rate;
+					m_animation_rate = this.Height + m_full_height;
 					Collapse_Tick(null, null);
+					m_animation_rate = rate;
 				}
 			}
 		}
@@ -448,6 +451,10 @@ namespace PelvoLia.CollapsablePanel
 					else
 					{
 						m_animation_rate = 5;
+					}
+					if(m_animation_rate < 1)
+					{
+						m_animation_rate = 1;
 					}
 				}
 			}
