@@ -140,7 +140,7 @@ namespace PelvoLia.ScrollBar
         {
             get
             {
-                return true;
+                return m_horizontal_mode;
             }
             set
             {
@@ -245,10 +245,9 @@ namespace PelvoLia.ScrollBar
                     new Rectangle(ClientRectangle.X, ClientRectangle.Y, arrowWidth, ClientRectangle.Height);
                 rightArrowRectangle =
                     new Rectangle(ClientRectangle.Right - arrowWidth, ClientRectangle.Y, arrowWidth, ClientRectangle.Height);
-                // The track spans exactly the space between the arrows, so its width equals
-                // GetGripScrollWidth().
+                // The track spans exactly the space between the arrows.
                 clickedBarRectangle =
-                    new Rectangle(ClientRectangle.Left + arrowWidth, ClientRectangle.Top, GetGripScrollWidth(), ClientRectangle.Height);
+                    new Rectangle(ClientRectangle.Left + arrowWidth, ClientRectangle.Top, Math.Max(0, ClientRectangle.Width - 2*arrowWidth), ClientRectangle.Height);
                 // The grip is placed last because it is positioned relative to the track just
                 // computed.
                 UpdatePosition();
@@ -695,8 +694,8 @@ namespace PelvoLia.ScrollBar
         }
 
         /// <summary>
-        /// Converts the grip's pixel offset into a value. With a 200 px control the track is 166
-        /// px, so with range 0 to 100 an offset of 83 gives 0 + 83 * 100 / 166 = 50.
+        /// Converts the grip's pixel offset into a value. With a 200 px control the grip moves over
+        /// 151 px, so with range 0 to 100 an offset of 151 gives 0 + 151 * 100 / 151 = 100.
         /// </summary>
         private void UpdateValue()
         {
@@ -743,8 +742,8 @@ namespace PelvoLia.ScrollBar
         }
 
         /// <summary>
-        /// This is the inverse of UpdateValue. Value 50 in 0 to 100 on a 166 px track gives 50 *
-        /// 166 / 100 = 83 px. Integer division rounds toward zero.
+        /// This is the inverse of UpdateValue. Value 50 in 0 to 100 on 151 px gives 50 * 151 / 100
+        /// = 75 px. Integer division rounds toward zero.
         /// </summary>
         private int GetGripPosition()
         {
@@ -761,9 +760,9 @@ namespace PelvoLia.ScrollBar
 
         private int GetGripScrollWidth()
         {
-            // The track is the client width minus both arrows, for example 200 - 34 = 166. A
-            // control narrower than 34 px gives 0, not a negative width.
-            int width = ClientRectangle.Width - 2*arrowWidth;
+            // The grip's left edge moves over the track minus the grip, for example 200 - 34 - 15
+            // = 151. A control narrower than 49 px gives 0, not a negative width.
+            int width = ClientRectangle.Width - 2*arrowWidth - gripWidth;
             if (width < 0)
             {
                 return 0;
