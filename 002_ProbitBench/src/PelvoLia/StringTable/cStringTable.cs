@@ -476,7 +476,7 @@ namespace PelvoLia.StringTable
                         // the tallest of its sub-rows. So the full height is rewound to that
                         // line's start and the line is laid out again.
                         m_fullheight = line_zero_column.m_start_pos;
-                        m_fullheight += SetHeightRecursive(ref line_zero_column, m_fullheight, null);
+                        m_fullheight += SetHeightRecursive(ref line_zero_column, m_fullheight + m_clearedheight, null);
 
                         CalculateScrollBars();
 
@@ -554,7 +554,7 @@ namespace PelvoLia.StringTable
 
                                 if (line != null)
                                 {
-                                    fullheight += SetHeightRecursive(ref line, fullheight, null);
+                                    fullheight += SetHeightRecursive(ref line, fullheight + m_clearedheight, null);
                                 }
                             }
                             m_fullheight = fullheight;
@@ -679,8 +679,10 @@ namespace PelvoLia.StringTable
         public void SnapToEnd(int column)
         {
             // Scrolling to VScroll.Maximum with BOTTOM alignment shows the newest content.
-            // Selecting that position highlights the newest line in the given column.
-            ScrollToPosition(VScroll.Maximum, eScrollAlignment.BOTTOM, true, column);
+            // Selecting the pixel above it highlights the newest line in the given column.
+            m_selected_index = VScroll.Maximum - 1;
+            m_selected_column = column;
+            ScrollToPosition(VScroll.Maximum, eScrollAlignment.BOTTOM, false, column);
         }
 
         private long GetOffset()
