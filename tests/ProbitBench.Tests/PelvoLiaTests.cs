@@ -1,3 +1,4 @@
+using PelvoLia.StringTable2;
 using SkinDesign.PelvoLia.ProgressBar;
 using SkinDesign.PelvoLia.ScrollBar;
 using Xunit;
@@ -44,6 +45,25 @@ namespace ProbitBench.Tests
                 Assert.Equal(2, changes);
                 bar.Value = -3;
                 Assert.Equal(0, bar.Value);
+            }
+        }
+
+        [Fact]
+        public void StringTable2KeepsFirstRowAtTopAfterClearingPushedOutRows()
+        {
+            using (cStringTable2 table = new cStringTable2())
+            {
+                table.InitGrid(3);
+                for (int id = 0; id < 5; id++)
+                {
+                    table.AddRow(new cStringTable2.cRow(null, null, null, null, id));
+                }
+                int first_row_id;
+                table.ClearRowsUpToRowID(3, out first_row_id);
+                cStringTable2.cRow row;
+                Assert.True(table.GetRow(0, out row));
+                Assert.Equal(3, row.m_row_id);
+                Assert.Equal(0, row.m_start_pos);
             }
         }
     }

@@ -369,6 +369,7 @@ namespace PelvoLia.StringTable2
 						// After a bulk removal, the remaining lines are laid out again from pixel
 						// 0 in buffer order.
 						int new_real_height = 0;
+						m_clearedheight = 0;
 						int num_lines = m_string_table.GetLength();
 						for (int c = 0; c < num_lines; c++) {
 							cStringLine2 line = null;
@@ -473,6 +474,7 @@ namespace PelvoLia.StringTable2
 						break;
 					}
 				}
+				line = null;
 			}
 			if (line != null) {
 				ScrollToPosition(line.m_start_pos, sa, select_row, selected_column);
@@ -483,7 +485,9 @@ namespace PelvoLia.StringTable2
 		{
 			// Scrolling the bottom of the window to the content end also selects the last pixel
 			// row, which is the newest line.
-			ScrollToPosition(VScroll.Maximum, eScrollAlignment2.BOTTOM, true, column);
+			m_selected_index = VScroll.Maximum - 1;
+			m_selected_column = column;
+			ScrollToPosition(VScroll.Maximum, eScrollAlignment2.BOTTOM, false, column);
 		}
 
 		private long GetOffset()
