@@ -1,4 +1,6 @@
+using System.Windows.Forms;
 using PelvoLia.StringTable2;
+using PelvoLia.TabPanel;
 using SkinDesign.PelvoLia.ProgressBar;
 using SkinDesign.PelvoLia.ScrollBar;
 using Xunit;
@@ -64,6 +66,20 @@ namespace ProbitBench.Tests
                 Assert.True(table.GetRow(0, out row));
                 Assert.Equal(3, row.m_row_id);
                 Assert.Equal(0, row.m_start_pos);
+            }
+        }
+
+        [Fact]
+        public void TabPanelHidingActiveTabSelectsVisibleTab()
+        {
+            using (cTabPanel panel = new cTabPanel())
+            {
+                panel.AddTab(0, "A", new Panel(), true);
+                panel.AddTab(1, "B", new Panel(), true);
+                panel.AddTab(2, "C", new Panel(), true);
+                panel.SetTabVisibility(1, false);
+                panel.SetTabVisibility(2, false);
+                Assert.Equal(0, panel.ActiveTab);
             }
         }
     }

@@ -618,30 +618,35 @@ namespace PelvoLia.TabPanel
                 else
                 {
 
-                    // When the active tab changes visibility, a neighbour is chosen by position:
-                    // the next at index 0, the previous at the end, otherwise the previous one.
-                    // The neighbour's own visibility is not checked.
-                    if (tab_index == m_active_tab)
+                    // When the active tab is hidden, the nearest visible previous tab is chosen,
+                    // otherwise the nearest visible next one; with none, the active index is -1
+                    // and the content is cleared until a tab is shown again.
+                    if (tab_index == m_active_tab && !visible)
                     {
                         //previous tab was active, needs to select new
-                        if (m_active_tab <= 0)
+                        int new_tab = -1;
+                        for (int c = m_active_tab - 1; c >= 0 && new_tab < 0; c--)
                         {
-                            //there was no previous available, select the next one
-                            m_active_tab = 1;
+                            if (m_tab_list[c].m_visible) new_tab = c;
                         }
-                        else if (m_active_tab >= m_tab_list.Count - 1)
+                        for (int c = m_active_tab + 1; c < m_tab_list.Count && new_tab < 0; c++)
                         {
-                            //there was no next available, select previous
-                            m_active_tab = m_tab_list.Count - 2;
+                            if (m_tab_list[c].m_visible) new_tab = c;
                         }
-                        else
-                        {
-                            //select previous
-                            m_active_tab--;
-                        }
+                        m_active_tab = new_tab;
 
                     }
+                    else if (m_active_tab < 0 && visible)
+                    {
+                        m_active_tab = tab_index;
+                    }
                     SwitchTab(m_active_tab);
+                    if (m_active_tab < 0)
+                    {
+                        this.Content = null;
+                        ReorderTabs();
+                        Invalidate();
+                    }
                 }
                 return true;
             }
