@@ -121,7 +121,7 @@ namespace PelvoLia.TriStateTreeView
         /// Laid out to match the native hit-test record: a point, the hit flags, then the handle of
         /// the item found.
         /// </summary>
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential)]
         public struct TV_HITTESTINFO
         {
             public Point pt;
