@@ -350,6 +350,12 @@ namespace ProbitBench.Bitscope {
          if (disposing && (components != null)) {
             components.Dispose();
          }
+         if (disposing && (m_refresh_check_timer != null)) {
+            m_refresh_check_timer.Stop();
+            m_refresh_check_timer.Tick -= RefreshCheckTimer;
+            m_refresh_check_timer.Dispose();
+            m_refresh_check_timer = null;
+         }
          base.Dispose(disposing);
       }
 
