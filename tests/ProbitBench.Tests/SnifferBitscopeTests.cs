@@ -9,6 +9,7 @@ using ProbitBench.CommunicationHandler;
 using ProbitBench.Sniffer;
 using ProbitConstants.Probit.Defines;
 using ProbitConstants.Probit.GearsDefines;
+using ProbitConstants.TimeElement;
 using Xunit;
 using static ProbitAPI.Global.Defines;
 
@@ -130,6 +131,20 @@ namespace ProbitBench.Tests
                 cGlobalApplication.m_sniffer_time_select_notification = saved_notification;
                 Directory.Delete(dir, true);
             }
+        }
+
+        // A view widened by ResizeWindow (the control resized), then clicked near its right
+        // edge before the resize timer runs: the element lookup stays within its pixels
+        [Fact]
+        public void WidenedViewFindsNoElementPastItsPixels()
+        {
+            cBitscopeView view = new cBitscopeView(null, new System.Drawing.Point(0, 0), new System.Drawing.Size(200, 100), 0, 0);
+            view.m_level_layer.m_show = true;
+            view.ResizeWindow(new System.Drawing.Point(0, 0), new System.Drawing.Size(400, 100));
+            cTimeElement element = new cTimeElement();
+            eLayer layer = eLayer.NONE;
+            view.GetElementAt(390, 50, ref element, ref layer);
+            Assert.Equal(eLayer.LEVEL, layer);
         }
 
         [Fact]

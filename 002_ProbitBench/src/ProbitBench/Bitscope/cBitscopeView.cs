@@ -256,8 +256,8 @@ namespace ProbitBench.Bitscope
         }
 
         /// <summary>
-        /// Moves or resizes the window without touching the time range. m_pixel is not rebuilt
-        /// here, so its length can differ from the new inner width until the next time Resize.
+        /// Moves or resizes the window without touching the time range. m_pixel is rebuilt
+        /// here, so its length matches the new inner width.
         /// Paint stops at whichever is smaller.
         /// </summary>
         public void ResizeWindow(Point location, Size size)
@@ -265,6 +265,8 @@ namespace ProbitBench.Bitscope
             Resize(location, size);
             // resize window
             CalculateWindowSize();
+            // resize segments
+            CalculateWindowSegments();
         }
 
         /// <summary>
@@ -1184,8 +1186,7 @@ namespace ProbitBench.Bitscope
                 {
                     //Calculation and draw
                     eLevel old_level = eLevel.UNKNOWN;
-                    // Bounded by both m_pixel.Count and width, because ResizeWindow can change the
-                    // width without rebuilding m_pixel.
+                    // Bounded by both m_pixel.Count and width.
                     for (int x = 0; x < m_pixel.Count && x < width; x++)
                     {
                         if (m_time_event_layer.m_show == true)
