@@ -382,7 +382,10 @@ namespace ProbitBench.CommunicationHandler.DRS2
         {
             if(queue != null)
             {
-                this.m_drs_result_queues.Add(queue);
+                lock (this.m_drs_result_queues)
+                {
+                    this.m_drs_result_queues.Add(queue);
+                }
             }
         }
 
@@ -390,7 +393,10 @@ namespace ProbitBench.CommunicationHandler.DRS2
         {
             if (queue != null)
             {
-                this.m_drs_result_queues.Remove(queue);
+                lock (this.m_drs_result_queues)
+                {
+                    this.m_drs_result_queues.Remove(queue);
+                }
             }
         }
 
@@ -681,11 +687,14 @@ namespace ProbitBench.CommunicationHandler.DRS2
         /// </summary>
         private void DRSEventCallback(object[] o)
         {
-            foreach(var queue in this.m_drs_result_queues)
+            lock (this.m_drs_result_queues)
             {
-                lock (queue)
+                foreach(var queue in this.m_drs_result_queues)
                 {
-                    queue.Enqueue((sDRSResult)o[0]);
+                    lock (queue)
+                    {
+                        queue.Enqueue((sDRSResult)o[0]);
+                    }
                 }
             }
 
@@ -740,8 +749,11 @@ namespace ProbitBench.CommunicationHandler.DRS2
                 }
             }
             this.m_drs_receive_thread = null;
-            // Cleared without taking the queue lock.
-            this.m_dali_queue.Clear();
+            // Cleared under the queue lock.
+            lock (this.m_dali_queue)
+            {
+                this.m_dali_queue.Clear();
+            }
         }
         
         /// <summary>
@@ -1111,11 +1123,11 @@ namespace ProbitBench.CommunicationHandler.DRS2
                                                 }
                                                 else
                                                 {
-                                                    // In edition 2 the test is whether the idle exceeds
+                                                    // In edition 2 the test is whether the idle lies outside
                                                     // either bound with its margin. Only the upper bound
                                                     // also counts as a break-through, which
                                                     // real_break_trough records on its own.
-                                                    if (cDALITimings2.CheckDurationMore(idle_time, cDALITimings2.BF_IDLE_TIME_AFTER_NF_MAX_IN_US + cDRS2.EXTRA_SECURE_VARIATION) || cDALITimings2.CheckDurationMore(idle_time, cDALITimings2.BF_IDLE_TIME_AFTER_NF_MIN_IN_US - cDRS2.EXTRA_SECURE_VARIATION))
+                                                    if (cDALITimings2.CheckDurationMore(idle_time, cDALITimings2.BF_IDLE_TIME_AFTER_NF_MAX_IN_US + cDRS2.EXTRA_SECURE_VARIATION) || cDALITimings2.CheckDurationLess(idle_time, cDALITimings2.BF_IDLE_TIME_AFTER_NF_MIN_IN_US - cDRS2.EXTRA_SECURE_VARIATION))
                                                     {
                                                         bool real_break_trough = cDALITimings2.CheckDurationMore(idle_time, cDALITimings2.BF_IDLE_TIME_AFTER_NF_MAX_IN_US + cDRS2.EXTRA_SECURE_VARIATION);
 
@@ -1623,7 +1635,7 @@ namespace ProbitBench.CommunicationHandler.DRS2
 
                     if(add_timeout_time)
                     {
-                        data.Add(Convert.ToUInt16(0x8000 & min_timeout_in_us));                        
+                        data.Add(Convert.ToUInt16(0x8000 | Math.Min(min_timeout_in_us, 32767)));                        
                     }
 
                     List<cTimingData> timing_data_list = new List<cTimingData>();
