@@ -126,13 +126,16 @@ namespace ProbitBench.CommunicationHandler.TimeStream.TimeStreamHandler
         /// <param name="stream_id">to be used stream id</param>
         public cTimeStream? GetStream(int stream_id)
         {
-            // The lookup runs without the lock, so a concurrent add or remove can make the foreach
-            // throw.
-            foreach (cTimeStream? tm in m_timestream_list)
+            // The lookup runs under the list lock, so a concurrent add or remove cannot disturb
+            // the foreach.
+            lock (m_timestream_list)
             {
-                if (tm!.GetStreamID() == stream_id)
+                foreach (cTimeStream? tm in m_timestream_list)
                 {
-                    return tm;
+                    if (tm!.GetStreamID() == stream_id)
+                    {
+                        return tm;
+                    }
                 }
             }
             return null;
@@ -182,14 +185,17 @@ namespace ProbitBench.CommunicationHandler.TimeStream.TimeStreamHandler
             // capacity is reset before summing. A stream_id below zero sums across all streams.
             capacity = 0;
             int length = 0;
-            foreach (cTimeStream? tm in m_timestream_list)
+            lock (m_timestream_list)
             {
-                if (tm != null)
+                foreach (cTimeStream? tm in m_timestream_list)
                 {
-                    if (stream_id < 0 || tm!.GetStreamID() == stream_id)
+                    if (tm != null)
                     {
-                        length += tm!.GetLength();
-                        capacity += tm!.GetCapacity();
+                        if (stream_id < 0 || tm!.GetStreamID() == stream_id)
+                        {
+                            length += tm!.GetLength();
+                            capacity += tm!.GetCapacity();
+                        }
                     }
                 }
             }
