@@ -240,7 +240,7 @@ namespace ProbitBench.CommunicationHandler.TimeStreamHandler
                 lock (this.m_filestream)
                 {
                     //We only want to write, if active, paused or final creation;
-                    if ( this.CanWrite() && !this.IsPaused() )
+                    if ( this.CanWrite() && ( !this.IsPaused() || final_index_creation ) )
                     {
                         successful  = this.WriteIndexXML( time );
                         // Runs even if the index write failed, so the file is still closed and
