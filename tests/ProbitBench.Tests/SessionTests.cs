@@ -76,5 +76,23 @@ namespace ProbitBench.Tests
                 typeof(cCommunicationHandler).GetField("m_transmit_thread_active", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(com, false);
             }
         }
+
+        [Fact]
+        public void Gear_value_change_moves_the_handler_clock_to_its_frame_time()
+        {
+            cCommunicationHandler com = new cCommunicationHandler();
+            try
+            {
+                // a push-pull value change as the device sends it: its time, then the gear number
+                cProbitFrame frame = new cProbitFrame((ushort)cProbitFrame.eProbitAnswerAndUpdate.GEAR_DATA_VALUE_CHANGE, 0, 0, 0, 0, new List<aProbitDataType>() { new cULongLong(5000000), new cUChar(0) });
+                typeof(cCommunicationHandler).GetMethod("ProbitUpdateReceiveEvent", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(com, new object[] { eProbitAnswerResult.BROADCASTMSG_OK, new List<object>() { -1, (int)APP_ID, frame } });
+                Assert.Equal(5000000UL, com.GetCurrentTimestamp());
+            }
+            finally
+            {
+                typeof(cCommunicationHandler).GetField("m_transmit_thread_active", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(com, false);
+            }
+        }
     }
 }

@@ -1038,6 +1038,7 @@ namespace ProbitBench.CommunicationHandler
             if (probit_frame != null)
             {
                 result.Add(new sData("Timestamp", ((cULongLong)probit_frame.m_frame_data[0]).m_value));
+                timestamp = ((cULongLong)probit_frame.m_frame_data[0]).m_value;
                 result.Add(new sData("Param[0]List length", probit_frame.m_frame_data.Count - 1));
 
                 for (int i = 0; i < probit_frame.m_frame_data.Count - 1; i++)
