@@ -185,7 +185,13 @@ namespace ProbitBench.Mediator2.Controls
 
                         // Queries run one at a time, from 0 upward. Each reply triggers the next
                         // query, so the scan advances only on replies, and the timer ends it if
-                        // replies stop.
+                        // replies stop. After the last short address the scan ends without a count.
+                        if (m_current_check_address >= 63)
+                        {
+                            ExitFromAnyMode();
+                            return;
+                        }
+
                         m_current_check_address++;
                         send_single_command_addressed(eDALICommand3.QUERYCONTROLGEARPRESENT, null, new cAddressInformation3(eDeviceAddressType.SHORT, m_current_check_address));
                     }
@@ -280,6 +286,13 @@ namespace ProbitBench.Mediator2.Controls
                                         return;
                                     }
 
+
+                                    // After the last short address the check ends without an assignment.
+                                    if (m_current_check_address >= 63)
+                                    {
+                                        ExitFromAnyMode();
+                                        return;
+                                    }
 
                                     m_current_check_address++;
                                     send_single_command_addressed(eDALICommand3.QUERYCONTROLGEARPRESENT, null, new cAddressInformation3(eDeviceAddressType.SHORT, m_current_check_address));
