@@ -92,8 +92,8 @@ namespace ProbitBench.Mediator2
                 m_com_handler = com_handler;
                 m_app_id = app_id;
 
-                // The callback is added on every Init with a handler. Nothing shown removes it, so
-                // repeated Init calls may register it more than once.
+                // The callback is added on every Init with a handler. Uninit, called above, removes
+                // it, so repeated Init calls register it only once.
                 cWrapperFramework.m_mediator_wrapper.AddAnswerCallback(m_answer_callback);
 
                 m_macro_interface = cWrapperFramework.m_mediator_wrapper;
@@ -114,6 +114,7 @@ namespace ProbitBench.Mediator2
 
         public void Uninit()
         {
+            cWrapperFramework.m_mediator_wrapper.RemoveAnswerCallback(m_answer_callback);
             m_com_handler = null;
 
             m_macro_interface = null;

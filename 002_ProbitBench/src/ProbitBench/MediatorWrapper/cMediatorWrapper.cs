@@ -480,8 +480,12 @@ namespace ProbitBench.MediatorWrapper
         }
         public void AddAnswerCallback(dAnswerCallback answer_callback)
         {
-            // Multicast: each call adds another handler. Only Uninit or Init removes them.
+            // Multicast: each call adds another handler. Uninit, Init or RemoveAnswerCallback removes them.
             m_answer_callback += answer_callback;
+        }
+        public void RemoveAnswerCallback(dAnswerCallback answer_callback)
+        {
+            m_answer_callback -= answer_callback;
         }
         /// <summary>
         /// Values are copied into instances owned here, so later changes to the caller's option
