@@ -1450,6 +1450,7 @@ namespace ProbitBench.MediatorWrapper
             cMacroResultData macro_result_data = new cMacroResultData();
 
             macro_result_data.Init();
+            Boolean result_attached = false;
             if (macro != null && macro.Count > 0)
             {
                 Int32 index = macro.Count - 1;
@@ -1457,18 +1458,19 @@ namespace ProbitBench.MediatorWrapper
                 {
                     // Only the last command carries the result object, and the result reflects
                     // only that command's answer. A null last element leaves nothing to release,
-                    // so the wait then depends on the flush path.
+                    // so no wait is made then.
                     macro[index].Tag = macro_result_data;
+                    result_attached = true;
                 }
             }
             if (SendCommandSequence(macro))
             {
-                if (macro_result_data.WaitOne())
+                if (result_attached && macro_result_data.WaitOne())
                 {
                     return macro_result_data.m_macro_result;
                 }
             }
-            // Reached when nothing could be queued.
+            // Reached when nothing could be queued or no command carried the result object.
             return new cMacroResult() { m_result = eMacroResult.UNDEFINED_ERROR };
         }
 
@@ -1536,10 +1538,10 @@ namespace ProbitBench.MediatorWrapper
                             if (output_state.GetType() == typeof(Boolean))
                             {
                                 Int32 digital_roe_index = -1;
-                                // The index is the last character of the enum name, for example
-                                // DIGITAL_OUT_ROE_4 gives 4. It is used only when below 6 on a Lab
-                                // device or below 4 on a Lab2 device.
-                                try { digital_roe_index = Convert.ToInt32(output_target.ToString().Substring(output_target.ToString().Length - 1)); }
+                                // The index is the last character of the enum name minus one, for
+                                // example DIGITAL_OUT_ROE_4 gives 3. It is used only when below 6 on
+                                // a Lab device or below 4 on a Lab2 device.
+                                try { digital_roe_index = Convert.ToInt32(output_target.ToString().Substring(output_target.ToString().Length - 1)) - 1; }
                                 catch { digital_roe_index = -1; }
                                 if (digital_roe_index >= 0)
                                 {
@@ -1562,7 +1564,7 @@ namespace ProbitBench.MediatorWrapper
                                 Int32 digital_hel_index = -1;
                                 // Same mapping from the last character of the name, accepted only
                                 // below 4 and only on a Lab2 device.
-                                try { digital_hel_index = Convert.ToInt32(output_target.ToString().Substring(output_target.ToString().Length - 1)); }
+                                try { digital_hel_index = Convert.ToInt32(output_target.ToString().Substring(output_target.ToString().Length - 1)) - 1; }
                                 catch { digital_hel_index = -1; }
                                 if (digital_hel_index >= 0)
                                 {
