@@ -460,11 +460,11 @@ namespace ProbitBench.Navigator
 							// gives 2 full blocks, which is 24 elements.
 							int num_blocks = dali_end_ref.GetBlockID()- dali_start_ref.GetBlockID() - 1;
 							num_dali_elements = num_blocks * 12;
-							// The remainder of the start block and the part of the end block after
+							// The remainder of the start block and the part of the end block up to
 							// the end reference are each divided by 41 separately, so the two
 							// roundings down do not combine.
 							num_dali_elements += (512 - dali_start_ref.GetInBlockAddress()) / 41;
-							num_dali_elements += ((512 - (dali_end_ref.GetInBlockAddress() + (int)dali_end_ref.GetReferenceSize())) / 41);
+							num_dali_elements += ((dali_end_ref.GetInBlockAddress() + (int)dali_end_ref.GetReferenceSize() - 20) / 41);
 						}
 
 						return num_dali_elements;
