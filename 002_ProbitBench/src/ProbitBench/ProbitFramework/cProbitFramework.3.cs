@@ -259,13 +259,14 @@ namespace ProbitBench.ProbitFramework
                                                      eSessionResult.FINISHED_OK);
                             }
 
-                            // Reports m_transfer__ok, which the receive path may already have
-                            // cleared.
-                            return m_transfer__ok;
+                            // When the session finished ok, reports m_transfer__ok, which the
+                            // receive path may already have cleared.
+                            if (session_config_ok)
+                                return m_transfer__ok;
                         }
                     }
                     
-                    // full_abort is false because the request never reached the device, so no stop
+                    // full_abort is false because the device never accepted the request, so no stop
                     // command is queued.
                     AbortProcess_DownloadTransfer(full_abort: false);
                     return false;
