@@ -351,7 +351,7 @@ namespace ProbitBench.ProbitFramework
 									} 
 									else if (current_block == m_transfer__start_block_address)
 									{
-										start_ok = load_to_stream.UpdateFromMemoryBlock(m_transfer__received_storage_block, storage_address_of_end_stream_table, null, null, true, skip_start_element_when_exist, stop_on_date_time);
+										start_ok = load_to_stream.UpdateFromMemoryBlock(m_transfer__received_storage_block, null, storage_address_of_end_stream_table, null, true, skip_start_element_when_exist, stop_on_date_time);
 									}
 									else if (current_block == m_transfer__end_block_address)
 									{
