@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using PelvoLia.StringTable;
 using ProbitBench.CommunicationHandler.TimeStreamHandler;
 using ProbitBench.Navigator;
+using ProbitBench.ProbitFramework;
 using Xunit;
 
 namespace ProbitBench.Tests
@@ -74,6 +75,21 @@ namespace ProbitBench.Tests
             {
                 Directory.Delete(dir, true);
             }
+        }
+
+        /// <summary>
+        /// A device log's signal quality (format 6) with only the no-DALI-bus flag set reads back
+        /// with that flag, which the Device logs tab shows as a physical error.
+        /// </summary>
+        [Fact]
+        public void DeviceLogSignalQuality_KeepsTheNoDaliBusFlag()
+        {
+            // three 16-byte statistics, 6 bit timings, 5 counters and the supply byte: the physical flags at 75
+            byte[] data = new byte[cProbitFramework.cReportFile.cDALIWorldSignalQuality.SIZE];
+            data[75] = (byte)cProbitFramework.cReportFile.cDALIWorldSignalQuality.PHYSICAL_ERROR__NO_DALI_BUS_FLAG;
+            cProbitFramework.cReportFile.cDALIWorldSignalQuality quality = new cProbitFramework.cReportFile.cDALIWorldSignalQuality();
+            quality.Unpack(6, 0, new cProbitFramework.cMemoryBlock((uint)data.Length, data));
+            Assert.True(quality.m_physical_error_occured__no_dali_bus);
         }
     }
 }

@@ -387,7 +387,6 @@ namespace ProbitBench.ProbitFramework
                     this.m_physical_error_occured__wire_length = (flags_physical_all & PHYSICAL_ERROR__WIRE_LENGTH_FLAG)         != 0;
                     this.m_physical_error_occured__connection_lost = (flags_physical_all & PHYSICAL_ERROR__CONNECTION_LOST_FLAG)     != 0;
                     this.m_physical_error_occured__no_dali_bus = (flags_physical_all & PHYSICAL_ERROR__NO_DALI_BUS_FLAG)         != 0;
-                    this.m_physical_error_occured__no_dali_bus = (flags_physical_all & PHYSICAL_ERROR__INTERNAL_BPS_FAILED_FLAG) != 0;
                     base_act += sizeof(ushort);
                     ushort flags_signal_all = block.GetUInt16(base_act);
                     this.m_signal_error_occured__bus_traffic = (flags_signal_all & SIGNAL_ERROR__BUS_TRAFFIC_FLAG)             != 0;
