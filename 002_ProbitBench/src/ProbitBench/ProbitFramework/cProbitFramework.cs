@@ -337,7 +337,7 @@ namespace ProbitBench.ProbitFramework
                     // set finish trigger for powerup
                     m_wait_for_trigger_event = null;
                     // The parser compares this string with the query type of each answer; renaming
-                    // the parser's QueryType breaks the wait and leaves the caller blocked.
+                    // the parser's QueryType breaks the wait and leaves the caller waiting for the timeout.
                     m_wait_for_trigger = "ResetDevice"; // need to be the same as QueryType string in parser
 
 
@@ -383,8 +383,8 @@ namespace ProbitBench.ProbitFramework
                         m_com_handler.InitPercentageForLoading(true);
                         cLoadingHandler.SetPreloadComplete(loadingid);
                         
-                        // wait for trigger
-                        m_wait_for_trigger_event.WaitOne();
+                        // wait for trigger, but 20s timeout maximum
+                        m_wait_for_trigger_event.WaitOne(20000);
 
                         // update file stream info
                         m_com_handler.m_timestream_handler.SetInfoInsertRequestToAllFilestreams();
@@ -675,7 +675,7 @@ namespace ProbitBench.ProbitFramework
                     // set finish trigger for development info
                     m_wait_for_trigger_event = null;
                     // Must match the parser's QueryType string for the information request,
-                    // otherwise the wait above never ends.
+                    // otherwise the wait below only ends by its timeout.
                     m_wait_for_trigger = "GetDeviceInformation"; //need to be the same as QueryType string in parser
                 }
 
@@ -689,8 +689,8 @@ namespace ProbitBench.ProbitFramework
                     success = m_com_handler.StartApplicationSession(m_app_id, MEDIUM_SESSION_PRIO);
                     if (success)
                     {
-                        // wait for trigger
-                        m_wait_for_trigger_event.WaitOne();
+                        // wait for trigger, but 20s timeout maximum
+                        m_wait_for_trigger_event.WaitOne(20000);
                     }
 
                     // remove waiting function call
