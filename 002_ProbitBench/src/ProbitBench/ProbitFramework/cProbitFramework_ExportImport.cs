@@ -134,8 +134,8 @@ namespace ProbitBench.ProbitFramework
                 {
                     cTimeElement element = time_elements[x];
 
-                    // GetTag() is called without a null check. The import overload below checks
-                    // for a null tag, but this one does not.
+                    // An element without a tag cannot be written, so the export returns false.
+                    if (element.GetTag() == null) { return false; }
                     if (element.GetTag().GetType() == typeof(eSystemEventTag)) { export_xml_content += element.ToString(10, "", "   ") + "\r\n"; }
                     else if (element.GetTag().GetType() == typeof(eDALIEventTag)) { export_xml_content += element.ToString(1, "", "   ") + "\r\n"; }
                 }
@@ -171,6 +171,7 @@ namespace ProbitBench.ProbitFramework
                 {
                     cTimeElement element = time_elements[x];
 
+                    if (element.GetTag() == null) { return false; }
                     if (element.GetTag().GetType() == typeof(eSystemEventTag))
                     {
                         try { export_filestream.Write(element.ToString(10, "", "   ") + "\r\n"); }
