@@ -289,9 +289,9 @@ namespace ProbitBench.ProbitFramework
 
         /// <summary>
         /// Reads all device information, resets the device and applies edition and DC-mode settings
-        /// in one session. It then blocks until the ResetDevice call completes. This is a blocking
+        /// in one session. It then blocks until the ResetDevice call completes or 20 s pass. This is a blocking
         /// call, so it must not run on the thread that delivers the function-call callback, or the
-        /// wait never ends.
+        /// wait only ends after the 20 s.
         /// </summary>
         private static bool Probit_PowerUp()
         {
@@ -353,9 +353,9 @@ namespace ProbitBench.ProbitFramework
 
                         cLoadingHandler.SetPreloadComplete(preload_id);
 
-                        // Waits with no timeout. If no ResetDevice completion is ever reported,
-                        // power-up hangs.
-                        m_wait_for_trigger_event.WaitOne();
+                        // Gives up after 20 s, like power-down, so power-up cannot hang when no
+                        // ResetDevice completion is ever reported.
+                        m_wait_for_trigger_event.WaitOne(20000);
 
                         // Request everything on first cycle
                         m_com_handler.m_timestream_handler.SetInfoInsertRequestToAllFilestreams();
@@ -415,7 +415,7 @@ namespace ProbitBench.ProbitFramework
 
                         cLoadingHandler.SetPreloadComplete(preload_id);
 
-                        // Unlike power-up, this wait gives up after 20 s, so disconnecting cannot
+                        // As in power-up, this wait gives up after 20 s, so disconnecting cannot
                         // hang on a device that no longer answers.
                         m_wait_for_trigger_event.WaitOne(20000);
                     }
@@ -775,7 +775,7 @@ namespace ProbitBench.ProbitFramework
                                 {
                                     // Repeats the full power-up and data request after a device
                                     // restart. The power-up blocks until the ResetDevice
-                                    // completion arrives.
+                                    // completion arrives or 20 s pass.
                                     Probit_PowerUp();
                                     Probit_RequestDeviceDataUpdates();
                                     Probit_RequestGearDataUpdates(true);
