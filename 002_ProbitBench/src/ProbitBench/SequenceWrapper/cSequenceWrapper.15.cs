@@ -233,7 +233,7 @@ namespace ProbitBench.SequenceWrapper
                     // This blocks the sequence thread until the reset session completes. Any
                     // timeout is handled by the session, not here.
                     session_result.WaitOne();
-
+                    ok = false;
                     if (session_result.GetResult() == eSessionResult.FINISHED_OK)
                     {
                         ok = true;
