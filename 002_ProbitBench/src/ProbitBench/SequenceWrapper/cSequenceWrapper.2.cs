@@ -441,11 +441,11 @@ namespace ProbitBench.SequenceWrapper
                             // After a break or timeout, data that keeps arriving is not recorded.
                             // It only pushes out the final wake-up until the bus has been quiet
                             // for loop delay plus timeout.
-                            if (data_available && !break_result_check)
+                            if (data_available)
                             {
                                 task_ed1.m_task_last_updated_time = cTime.GetNow();
-                                // This is always true here, because the enclosing condition
-                                // already requires !break_result_check.
+                                // Answers are recorded only before a break or timeout. While
+                                // draining they only refresh the timestamp above.
                                 if (!break_result_check)
                                 {
                                     task_ed1.m_dali_result.command_results.Add(receive_result);
@@ -500,9 +500,9 @@ namespace ProbitBench.SequenceWrapper
                                 }
                                 else
                                 {
-                                    // This check is unreachable, because this else belongs to the
-                                    // inner !break_result_check test. The drain wake-up actually
-                                    // happens in the no-data branch further down.
+                                    // While draining, the timestamp was just refreshed, so this
+                                    // check does not wake the test. The drain wake-up happens in
+                                    // the no-data branch further down.
                                     if (cTime.GetDelta(task_ed1.m_task_last_updated_time) >
                                         task_ed1.m_loop_delay_in_ms + task_ed1.m_task_timeout)
                                     {
