@@ -215,10 +215,11 @@ public bool ExternalSupplyOnDALI(GeneralInterfaces.eQool on, string test_name = 
    ret = Primary_PBInterface.SetSupplyOnDALI(m_app_id,
                                                    GeneralInterfaces.cBasicTestsequenceParameters.m_current_external_supply_on_dali,
                                                    ref sr);
-   // Only the send and the wait decide this result. The session result is not checked, unlike the
-   // other steps.
+   // The send, the wait and the session result decide this result, as in the other steps.
    if (ret)
     sr.WaitOne();
+   if (ret)
+    ret = sr.GetResult() == ProbitBench.CommunicationHandler.ApplicationSession.eSessionResult.FINISHED_OK;
   }
   if (m_suppress_messages_low_priority == false)
    MessageEventStepResult(ret);
