@@ -185,9 +185,9 @@ namespace ProbitBench.SequenceWrapper
             {
                 try
                 {
-                    // The wait is limited to DEFAULT_THREAD_JOIN_TIMEOUT (2000 ms). If the thread
-                    // is still running after that, the reference is dropped anyway.
-                    m_testsequence_receive_thread.Join(DEFAULT_THREAD_JOIN_TIMEOUT);
+                    // The wait lasts until the thread has left its loop, so the reference is
+                    // never dropped while it is still running.
+                    m_testsequence_receive_thread.Join();
                 }
                 catch
                 {
