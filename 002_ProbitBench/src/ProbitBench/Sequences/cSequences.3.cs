@@ -522,7 +522,7 @@ namespace ProbitBench.Sequences
                 // ShowResult knows to stop recording and, for an automatic run, close the main
                 // form. So the flags below must not be reset before this call.
                 IAsyncResult result = status_update_handler.BeginInvoke(null, null, null);
-                if (result.AsyncWaitHandle.WaitOne(5000))
+                if (result.AsyncWaitHandle.WaitOne())
                 {
                     status_update_handler.EndInvoke(result);
                 }
