@@ -438,8 +438,8 @@ namespace ProbitBench.Sequences
                 Int32 data_start_index = m_sequencestream.GetZeroIndexOfTime(Convert.ToUInt64(start_time));
                 Int32 data_end_index = m_sequencestream.GetZeroIndexOfTime(Convert.ToUInt64(start_time + duration));
 
-                // Both indices are clamped to 0..length-1. With an empty stream the start index
-                // becomes -1, the end index stays 0 and no elements are read.
+                // Both indices are clamped to 0..length-1. With an empty stream both indices
+                // become -1; the one pass at -1 reads no element and adds no line.
                 if(data_start_index < 0)
                 {
                     data_start_index = 0;
