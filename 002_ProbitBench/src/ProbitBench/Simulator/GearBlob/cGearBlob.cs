@@ -295,11 +295,11 @@ namespace ProbitBench.Simulator.GearBlob
             int new_wnd_x = (this.Left + this.mouse_down_x) / wnd_width;
             int new_wnd_y = (this.Top + this.mouse_down_y) / wnd_height;
 
-            // Integer division rounds toward zero, so a negative position needs one step down to
-            // reach the cell on its left. For -50 the division gives 0 and the decrement gives -1,
-            // so Left becomes -120.
-            if (new_wnd_x < 0) new_wnd_x--;
-            if (new_wnd_y < 0) new_wnd_y--;
+            // Integer division rounds toward zero, so a negative position that is not a whole
+            // multiple of the cell needs one step down to reach the cell on its left. For -50 the
+            // division gives 0 and the decrement gives -1, so Left becomes -120.
+            if ((this.Left + this.mouse_down_x) < 0 && (this.Left + this.mouse_down_x) % wnd_width != 0) new_wnd_x--;
+            if ((this.Top + this.mouse_down_y) < 0 && (this.Top + this.mouse_down_y) % wnd_height != 0) new_wnd_y--;
 
             this.Left = new_wnd_x * wnd_width;
             this.Top  = new_wnd_y * wnd_height;
@@ -382,7 +382,9 @@ namespace ProbitBench.Simulator.GearBlob
             Rectangle rectangle = new Rectangle(0, 0, this.back_bmp.Size.Width, this.back_bmp.Size.Height);
             // Every redraw works on a fresh clone of the background. This keeps the placeholder
             // colours in back_bmp untouched so ReplaceColor can find them again next time.
+            Bitmap old_bitmap = bitmap;
             bitmap = this.back_bmp.Clone(rectangle, this.back_bmp.PixelFormat);
+            if (old_bitmap != null) old_bitmap.Dispose();
 
             Graphics g = Graphics.FromImage(bitmap);
             g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
@@ -390,7 +392,8 @@ namespace ProbitBench.Simulator.GearBlob
 
             if (this.m_mouse_hover)
             {
-                g.DrawString(number.ToString(), new Font("Arial", 20, FontStyle.Bold), this.text_color, this.r_level_text_number, this.strf);
+                using (Font font = new Font("Arial", 20, FontStyle.Bold))
+                    g.DrawString(number.ToString(), font, this.text_color, this.r_level_text_number, this.strf);
             }
             else
             {
@@ -406,11 +409,13 @@ namespace ProbitBench.Simulator.GearBlob
 
                 if (value)
                 {
-                    g.DrawString(level_text, new Font("Arial", 12, FontStyle.Bold), this.text_color, this.r_level_text, this.strf);
+                    using (Font font = new Font("Arial", 12, FontStyle.Bold))
+                        g.DrawString(level_text, font, this.text_color, this.r_level_text, this.strf);
                 }
                 else
                 {
-                    g.DrawString("off", new Font("Arial", 14, FontStyle.Bold), this.text_color, this.r_level_text_off, this.strf);
+                    using (Font font = new Font("Arial", 14, FontStyle.Bold))
+                        g.DrawString("off", font, this.text_color, this.r_level_text_off, this.strf);
                 }
             }
 
@@ -421,8 +426,10 @@ namespace ProbitBench.Simulator.GearBlob
                 // status fills below, so it picks up the r_1 status_ok colour rather than staying
                 // red.
                 Color disabled_color = Color.FromArgb(blend_step, 0, 0);
-                g.FillRectangle(new SolidBrush(disabled_color), this.r_battery);
+                using (SolidBrush disabled_brush = new SolidBrush(disabled_color))
+                    g.FillRectangle(disabled_brush, this.r_battery);
             }
+            g.Dispose();
 
 
             // Each quadrant of the template has pure red (255,0,0) placeholder pixels, which are
