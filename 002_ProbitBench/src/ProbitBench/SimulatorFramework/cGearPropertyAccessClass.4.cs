@@ -301,7 +301,7 @@ namespace ProbitBench.SimulatorFramework
             }
             set
             {
-                if (m_gear != null)
+                if (m_gear != null && value.HasValue)
                 {
                     // The mask keeps eight bits for each part, so anything above 0xFFFFFF is
                     // dropped: 0x01ABCDEF splits into 0xAB, 0xCD and 0xEF, and the leading 0x01 is
