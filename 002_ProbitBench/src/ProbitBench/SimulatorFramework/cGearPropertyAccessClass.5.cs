@@ -367,11 +367,8 @@ namespace ProbitBench.SimulatorFramework
             }
             set
             {
-                if (m_gear != null)
+                if (m_gear != null && SetPropertyValue(ref m_gear.m_201.m_extended_version_number, value, 0, 255))
                 {
-                    if (SetPropertyValue(ref m_gear.m_201.m_extended_version_number, value, 0, 255))
-                        Invalidate();
-
                     cSessionResult result = null;
                     byte temp = m_gear.m_201.m_extended_version_number.Value;
                     cSimulatorFramework.Simulator_SetValue(m_gear.Number, new cDeviceTypes__201.cROM.EXTENDED_VERSION_NUMBER(temp), ref result);
