@@ -64,14 +64,14 @@ namespace ProbitBench.SimulatorFramework
                 // send, so the row redraws even when the send gives no result.
                 if (m_gear != null)
                 {
-                    if (SetPropertyValue(ref m_gear.m_202.m_extended_version_number, value, 0, 0xFF))
+                    if (!SetPropertyValue(ref m_gear.m_202.m_extended_version_number, value, 0, 0xFF))
                     {
-                        Invalidate();
+                        return;
                     }
+                    Invalidate();
 
-                    // Unlike the setters that check SetPropertyValue first, this send runs on
-                    // every assignment, even when the stored value did not change. Only m_gear is
-                    // checked. If the stored value is null, .Value throws
+                    // Like the setters that check SetPropertyValue first, this send runs only
+                    // when the stored value changed. If the stored value is null, .Value throws
                     // InvalidOperationException before anything is sent.
                     cSessionResult session_result = null;
                     byte val = m_gear.m_202.m_extended_version_number.Value;
@@ -90,14 +90,14 @@ namespace ProbitBench.SimulatorFramework
             {
                 if (m_gear != null)
                 {
-                    if (SetPropertyValue(ref m_gear.m_202.m_function_test_interval, value, 0, 0xFF))
+                    if (!SetPropertyValue(ref m_gear.m_202.m_function_test_interval, value, 0, 0xFF))
                     {
-                        Invalidate();
+                        return;
                     }
+                    Invalidate();
 
-                    // Unlike the setters that check SetPropertyValue first, this send runs on
-                    // every assignment, even when the stored value did not change. Only m_gear is
-                    // checked. If the stored value is null, .Value throws
+                    // Like the setters that check SetPropertyValue first, this send runs only
+                    // when the stored value changed. If the stored value is null, .Value throws
                     // InvalidOperationException before anything is sent.
                     cSessionResult session_result = null;
                     byte val = m_gear.m_202.m_function_test_interval.Value;
@@ -116,14 +116,14 @@ namespace ProbitBench.SimulatorFramework
             {
                 if (m_gear != null)
                 {
-                    if (SetPropertyValue(ref m_gear.m_202.m_duration_test_interval, value, 0, 0xFF))
+                    if (!SetPropertyValue(ref m_gear.m_202.m_duration_test_interval, value, 0, 0xFF))
                     {
-                        Invalidate();
+                        return;
                     }
+                    Invalidate();
 
-                    // Unlike the setters that check SetPropertyValue first, this send runs on
-                    // every assignment, even when the stored value did not change. Only m_gear is
-                    // checked. If the stored value is null, .Value throws
+                    // Like the setters that check SetPropertyValue first, this send runs only
+                    // when the stored value changed. If the stored value is null, .Value throws
                     // InvalidOperationException before anything is sent.
                     cSessionResult session_result = null;
                     byte val = m_gear.m_202.m_duration_test_interval.Value;
