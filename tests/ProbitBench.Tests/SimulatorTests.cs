@@ -73,6 +73,16 @@ namespace ProbitBench.Tests
             }
         }
 
+        // Save into a folder that does not exist: the failure reaches the caller
+        [Fact]
+        public void SaveThatCannotWriteItsFileFails()
+        {
+            cSimulatorObject simulator = new cSimulatorObject();
+            simulator.Init(true, false);
+            string file = Path.Combine(Path.GetTempPath(), "hE_missing_" + Guid.NewGuid().ToString("N"), "gears.xml");
+            Assert.ThrowsAny<Exception>(() => cSimulatorLoader.ExportSimulator(simulator, file));
+        }
+
         // The Simulator online on the stand-in as a Probit Gears with 2 gears (its gears listed);
         // body gets a file to save to.
         private static void OnGearsDevice(string name, Action<string> body)

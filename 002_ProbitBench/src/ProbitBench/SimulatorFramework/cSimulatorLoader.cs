@@ -73,7 +73,7 @@ namespace ProbitBench.SimulatorFramework
                 }
             }
             // Cleanup runs whether or not anything was written. Any exception here, including one
-            // from a null stream, is swallowed.
+            // from a null stream, is passed on to the caller.
             try
             {
                 timestream.Clear();
@@ -83,6 +83,7 @@ namespace ProbitBench.SimulatorFramework
             }
             catch
             {
+                throw;
             }
         }
 
