@@ -42,6 +42,8 @@ namespace ProbitBench
 		{
 			if( !m_loading )
 			{
+				if( !IsHandleCreated )
+					return;
 				m_timer.Stop();
 				Close();
 				return;
