@@ -1687,22 +1687,25 @@ namespace ProbitBench
         {
             if (m_main_special_invoke != null)
             {
+                cProbitBenchForm gui;
+
                 lock (m_main_special_invoke_lock)
                 {
-                    try
+                    gui = m_main_gui;
+                }
+
+                try
+                {
+                    if (gui != null)
                     {
-                        if (m_main_gui != null)
-                        {
-                            // Invoke blocks until the GUI thread has run the handler. Holding the
-                            // lock makes Probit_Uninit wait before clearing m_main_gui, so the
-                            // form is not used after uninit. Exceptions, e.g. from a closed form,
-                            // are swallowed.
-                            m_main_gui.Invoke(m_main_special_invoke);
-                        }
+                        // Invoke blocks until the GUI thread has run the handler. The lock is
+                        // released first, so Probit_Uninit on the GUI thread is not kept
+                        // waiting. Exceptions, e.g. from a closed form, are swallowed.
+                        gui.Invoke(m_main_special_invoke);
                     }
-                    catch
-                    {
-                    }
+                }
+                catch
+                {
                 }
             }
         }
