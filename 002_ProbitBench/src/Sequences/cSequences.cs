@@ -1073,6 +1073,18 @@ namespace Sequences
             // Any run is aborted first, before the wrapper and stream are released, because the
             // worker uses m_com_handler and m_wrapper.
             AbortTestsAndWait(10000);
+            if (m_test_running_thread != null && m_test_running_thread.IsAlive)
+            {
+                m_try_abort = true;
+                try
+                {
+                    m_test_running_thread.Abort();
+                    m_test_running_thread.Join();
+                }
+                catch
+                {
+                }
+            }
 
             if (m_com_handler != null)
             {
@@ -1345,9 +1357,11 @@ namespace Sequences
             catch
             {
                 dll_exist = false;
+                dll_is_compatible = false;
+                m_testsequences_dll = null;
             }
-            // dll_is_compatible is reset only when the load succeeded. After a failed load, the
-            // value from the previous file is left in place.
+            // dll_is_compatible is reset when the load succeeded. After a failed load, it is
+            // already false and no assembly is kept.
             if (dll_exist)
             {
                 dll_is_compatible = false;
@@ -2216,7 +2230,7 @@ namespace Sequences
             try
             {
                 IAsyncResult ar = showresult.BeginInvoke(null, null, null);
-                if (ar.AsyncWaitHandle.WaitOne(5000))
+                if (ar.AsyncWaitHandle.WaitOne())
                 {
                     showresult.EndInvoke(ar);
                 }
