@@ -175,7 +175,7 @@ namespace ProbitBench.Mediator2.Controls {
 							return;
 						} else {
 							// issue next verify
-							++m_current_check_address;
+							if (++m_current_check_address < 64)
 							// Queries are chained one per answer, so only one query is pending at
 							// a time. A query that never gets a clean answer or a timeout leaves
 							// its slot null, and the watchdog then ends the run.
@@ -273,7 +273,7 @@ namespace ProbitBench.Mediator2.Controls {
 									}
 								} else {
 									// issue next verify
-									++m_current_check_address;
+									if (++m_current_check_address < 64)
 									send_single_command_addressed(
 										eDALICommand2.QUERY_SHORT_ADDRESS,
 										incoming_only: null,
