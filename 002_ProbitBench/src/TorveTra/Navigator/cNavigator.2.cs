@@ -930,7 +930,7 @@ namespace ProbitBench.Navigator
                     // Each sample is a 3-byte record: a little-endian signed 16-bit voltage in mV,
                     // then an event flag byte. The loop also stops at the end of the buffer, in
                     // case m_num_elements claims more samples than the buffer holds.
-                    for (int i = 0; (i < m_scope_data.m_num_elements) && (((i * 3) + 1) < m_scope_data.m_data_buffer.Length); i++)
+                    for (int i = 0; (i < m_scope_data.m_num_elements) && (((i * 3) + 2) < m_scope_data.m_data_buffer.Length); i++)
                     {
                         int i3 = i * 3;
                         short v_mV = (short)(m_scope_data.m_data_buffer[i3 + 0] | (m_scope_data.m_data_buffer[i3 + 1] << 8));
