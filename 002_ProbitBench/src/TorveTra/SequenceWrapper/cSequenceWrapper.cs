@@ -324,7 +324,7 @@ namespace ProbitBench.SequenceWrapper
                         {
                             new_voltage = cBasicTestsequenceParameters.m_standard_bps_voltage;
                         }
-                        result = SetWaveformTransmitterHigh(new_voltage);
+                        result = SetWaveformTransmitterLow(new_voltage);
                     }
                     else
                     {
