@@ -21,9 +21,9 @@ namespace ProbitBench.SimulatorFramework
         // Compare objects
         private static bool IsEqual(Object a, Object b)
         {
-            // The casts make this the string == operator, which compares contents rather than
-            // references; null equals only null.
-            if (((String)a) == ((String)b))
+            // Object.Equals compares strings by contents rather than references; null equals
+            // only null.
+            if (Object.Equals(a, b))
                 return true;
 
             return false;
