@@ -568,6 +568,9 @@ namespace Wrapper
         success = m_com_handler.m_probit_interface.SetSupplyOnDALISelect(m_app_id, cTestparameters.m_current_supply_on_dali, ref sresult);
         if (success)
           sresult.WaitOne();
+
+        if (success)
+          success = sresult.GetResult() == CommunicationHandler.ApplicationSession.Defines.eSessionResult.FINISHED_OK;
       }
 
       if (!m_suppress_auto_messages)
