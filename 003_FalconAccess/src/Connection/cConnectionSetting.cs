@@ -61,9 +61,8 @@ namespace FalconAccess.Connection
 
         public override int GetHashCode()
         {
-            // Reference-based hash while Equals compares name and guid, so equal settings may hash
-            // differently in dictionaries and sets.
-            return base.GetHashCode();
+            // Hash is based on name and guid, matching the fields that Equals compares.
+            return (m_name == null ? 0 : m_name.GetHashCode()) ^ m_guidEdi.GetHashCode();
         }
 
         public override bool Equals(object obj)
