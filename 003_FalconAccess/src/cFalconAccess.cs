@@ -287,10 +287,10 @@ namespace FalconAccess
         /// <returns>true if successfull</returns>
         public static bool TestKNXInterface(cConnectionSetting setting)
         {
-            // The test is refused while a connection-oriented link is open. Only the
+            // The test is refused while either link is open. Only the
             // connection-less link is opened, with a null address, and then closed again. The
             // non-short-circuit & makes sure the close runs even when the open fails.
-            return (m_p_active_connection == null) && (OpenKNXInterface(setting, null, true) & CloseKNXInterface(true));
+            return (m_p_active_connection == null) && (m_p_active_connection_connection_less == null) && (OpenKNXInterface(setting, null, true) & CloseKNXInterface(true));
         }
 
         /// <summary>
