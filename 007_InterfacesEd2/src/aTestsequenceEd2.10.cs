@@ -280,11 +280,11 @@ namespace InterfacesEd2
                     myMessageControl.MessageEventStepEvaluate(exception_passed, result, comment_str, expected);
                 }
                 // if more commands than results exist, we can use the last command in combination with the last result as evaluation source
-                else
+                else if ((command_list.Count > 0) && (command_results.Count > 0))
                 {
                     // The counts differ here, so only the last command is paired with the last
-                    // result; earlier results are not evaluated. Both lists must be non-empty or
-                    // the index is -1.
+                    // result; earlier results are not evaluated. Both lists must be non-empty for
+                    // this pairing.
                     DoCommandEvaluation(exception_passed, command_list[command_list.Count - 1], command_results[command_results.Count - 1], comment_str);
                 }
             }
