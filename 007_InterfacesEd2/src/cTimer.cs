@@ -7,8 +7,8 @@ namespace InterfacesEd2
     public class cTimer
     {
         /// <summary>
-        /// Both stamps stay null until start or stop runs; GetRunTime before either would
-        /// dereference null.
+        /// Both stamps stay null until start or stop runs; GetRunTime before either returns
+        /// a zero span.
         /// </summary>
         public cTimeValue m_start_timestamp;
         public cTimeValue m_stop_timestamp;
@@ -57,6 +57,11 @@ namespace InterfacesEd2
                 cTimeValue tmp = new cTimeValue(cTime.GetNow(m_timer_format), m_timer_format);
 
                 return tmp.Subtract(m_start_timestamp);
+            }
+            else if (m_stop_timestamp == null)
+            {
+                cTimeValue now = new cTimeValue(cTime.GetNow(m_timer_format), m_timer_format);
+                return now.Subtract(now);
             }
             else
                 return m_stop_timestamp.Subtract(m_start_timestamp);
