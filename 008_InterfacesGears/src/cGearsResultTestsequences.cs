@@ -145,7 +145,7 @@ namespace InterfacesGears
                                     // per value.
                                     object[] field = new object[data[i].m_values.Count];
                                     for (int j = 0; j < data[i].m_values.Count; j++)
-                                        field[j] = GetSimpleValue(data[i].m_values[j]);
+                                        field[j] = (data[i].m_values[j] != null) ? GetSimpleValue(data[i].m_values[j]) : null;
                                     ret_val[i] = field;
                                 }
                             }
