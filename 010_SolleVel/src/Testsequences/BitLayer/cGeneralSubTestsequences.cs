@@ -263,12 +263,12 @@ namespace SolleVel.Testsequences.BitLayer
                         if (post_stop_low_time > 0)
                         {
                             timings.Add((ushort)(phase_0_half_bit | sample_high));
-                            // These split words use sample_low, which is the high level, while the
-                            // remainder uses sample_high, which is low. A low time above 32767 µs
-                            // therefore gets high chunks inside the pulse.
+                            // These split words use sample_high, which is the low level, like the
+                            // remainder, so a low time above 32767 µs stays low throughout the
+                            // pulse.
                             while (post_stop_low_time > 32767)
                             {
-                                timings.Add((ushort)(32767 | sample_low));
+                                timings.Add((ushort)(32767 | sample_high));
                                 post_stop_low_time -= 32767;
                             }
                             
@@ -441,7 +441,7 @@ namespace SolleVel.Testsequences.BitLayer
                             timings.Add((ushort)(phase_last_half_bit | sample_high));
                             while (back_to_normal_low_time > 32767)
                             {
-                                timings.Add((ushort)(32767 | sample_low));
+                                timings.Add((ushort)(32767 | sample_high));
                                 back_to_normal_low_time -= 32767;
                             }
                             cNumbers.Clip(ref back_to_normal_low_time, 32767, 1);
