@@ -25,7 +25,7 @@ namespace SolleVel.Testsequences.LVDebugging
             cGeneralSubTestsequences.current_test_sequence = this;
 
 			//Run only if DUT or used equipment is not incompatible with selected device(s)
-			if (m_global_102.internalBPS && (HardwareType == eHardwareType.Probit))
+			if (m_global_102.internalBPS && (HardwareType == eHardwareType.ProbitLab))
 			{
 				UnexpectedHalt("DUT has internal BPS and is used with ProbitLab?", "Yes", "DUT's with internal BPS can not be tested with this test system");
 				return;
