@@ -31,10 +31,10 @@ namespace SolleVel.Testsequences.PhysicalLayer
             // Only the first setting is strict; the others pass warning_only, so an edition 2+
             // time below 3µs there is a warning rather than an error.
             CheckSlopes_10_90(20.5, cGlobal.MaxAllowedBPSCurrent, false, ref next_msg_index);
-            CheckSlopes_10_90(20.5, cGlobal.MaxAllowedBPSCurrent, true, ref next_msg_index);
+            CheckSlopes_10_90(20.5, cGlobal.MinRequiredBPSCurrent, true, ref next_msg_index);
             CheckSlopes_10_90(16, cGlobal.GetAllowedBPSCurrent(200), true, ref next_msg_index); // 200mA => 16V
             CheckSlopes_10_90(10, cGlobal.MaxAllowedBPSCurrent, true, ref next_msg_index);
-            CheckSlopes_10_90(10, cGlobal.MaxAllowedBPSCurrent, true, ref next_msg_index);
+            CheckSlopes_10_90(10, cGlobal.MinRequiredBPSCurrent, true, ref next_msg_index);
 
             // Each call advances the index by 3 when it runs; for editions below 2 these calls do
             // nothing and leave the index unchanged.
