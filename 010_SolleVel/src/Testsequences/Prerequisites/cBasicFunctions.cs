@@ -9,7 +9,7 @@ namespace SolleVel.Testsequences.Prerequisites
 	{
 		public static double RoundDown(double v)
 		{
-			double truncated = Math.Truncate(v);
+			double truncated = Math.Floor(v);
 			// Always strictly below v for whole numbers: 5.0 gives 4, 5.3 gives 5.
 			return (truncated == v) ? truncated - 1 : truncated;
 		}
@@ -26,7 +26,7 @@ namespace SolleVel.Testsequences.Prerequisites
 		public static double? RoundDown(double? v)
 		{
 			if (v == null) return null;
-			double truncated = Math.Truncate((double)v);
+			double truncated = Math.Floor((double)v);
 			return (truncated == v) ? truncated - 1 : truncated;
 		}
 		public static double? RoundUp(double? v)
