@@ -79,7 +79,14 @@ namespace SolleVel.Testsequences.Prerequisites
                         }
                     }
                     
-                    return_value.Add(value);
+                    if (i == 0)
+                    {
+                        return_value[0] = value;
+                    }
+                    else
+                    {
+                        return_value.Add(value);
+                    }
                     i++;
                 }
             }
