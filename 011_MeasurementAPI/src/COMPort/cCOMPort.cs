@@ -270,11 +270,15 @@ namespace MeasurementAPI.COMPort
         /// <returns></returns>
         public Boolean ExceptionDisconnect()
         {
-            // The old port is dropped without calling Close, so no I/O happens on a link that just
-            // faulted, and its finalizer is suppressed.
+            // The old port is disposed, ignoring any error from the link that just faulted, so its
+            // handle is released.
             if (m_comport_client != null)
             {
-                GC.SuppressFinalize(m_comport_client);
+                try
+                {
+                    m_comport_client.Dispose();
+                }
+                catch { }
             }
 
             if (m_comport_client != null)
