@@ -419,14 +419,14 @@ namespace MeasurementAPI.GigahertzOptik
         }
 
         /// <summary>
-        /// Requires exactly two parameters, but the execution thread answers DO_REFERENCING with a
-        /// single one, so that answer yields false here.
+        /// Requires at least one parameter; the execution thread answers DO_REFERENCING with the
+        /// command as its single parameter.
         /// </summary>
         public bool GetReferencingResult()
         {
             if (m_command == eGigahertzOptikCommand.ACK_MEASURE)
             {
-                if (m_parameters.Length == 2)
+                if (m_parameters.Length >= 1)
                 {
                     try
                     {
@@ -756,15 +756,16 @@ namespace MeasurementAPI.GigahertzOptik
         {
             Thread.CurrentThread.Name = "Gigahertz Execution Thread";
 
+            Thread self = Thread.CurrentThread;
             bool queue_empty = false;
             List<byte> data = null;
-            while (m_execution_thread_active)
+            while (m_execution_thread_active && m_execution_thread == self)
             {
                 queue_empty = false;
                 data = null;
 
                 // COPY BYTE PACKET TO LOCAL MEMORY SPACE AND REMOVE IT DIRECTLY AFTERWARDS
-                while (queue_empty == false && m_execution_thread_active)
+                while (queue_empty == false && m_execution_thread_active && m_execution_thread == self)
                 {
                     lock (m_execution_queue)
                     {
@@ -1007,8 +1008,9 @@ namespace MeasurementAPI.GigahertzOptik
                         // later queued commands wait.
                         cGigahertzOptikFrame answer_frame = cGigahertzOptikFrame.CreateCommand(answer_status, answer_params);
 
-                        if (m_api_frame_receive_callback != null)
-                            m_api_frame_receive_callback(answer_frame);
+                        dMeasurementFrameReceive callback = m_api_frame_receive_callback;
+                        if (callback != null)
+                            callback(answer_frame);
                     }
                 }
 
