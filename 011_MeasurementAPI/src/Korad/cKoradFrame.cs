@@ -292,7 +292,7 @@ namespace MeasurementAPI.Korad
 
                         try
                         {
-                            value = System.Convert.ToDouble(answer_string);
+                            value = System.Convert.ToDouble(answer_string, System.Globalization.CultureInfo.InvariantCulture);
                             valid_convert = true;
                         }
                         catch
