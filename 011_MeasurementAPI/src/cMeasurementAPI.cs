@@ -1063,8 +1063,8 @@ namespace MeasurementAPI
 
         private Boolean SendData(List<Byte> data, int? transmit_timeout_in_ms)
         {
-            // If data is null or the API is not initialized, this returns true at the end, which
-            // reads as a successful send.
+            // If data is null or the API is not initialized, this returns false at the end, so
+            // nothing reads as a successful send.
             if ((data != null) && (m_is_initialized == true))
             {
                 List<Byte> copy_data = cList<byte>.CopyList(data);
@@ -1094,7 +1094,7 @@ namespace MeasurementAPI
                 return return_value;
             }
 
-            return true;
+            return false;
         }
         private Boolean SendDataWithRetry(cAPICommand command)
         {
