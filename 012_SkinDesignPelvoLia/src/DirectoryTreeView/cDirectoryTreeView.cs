@@ -64,6 +64,11 @@ namespace SkinDesign.PelvoLia.DirectoryTreeView
             {
                 // This also drops the placeholder and any children loaded before, so every expand
                 // reloads subfolders from the shell item.
+                foreach (TreeNode child in parent_node.Nodes)
+                {
+                    ClearTreeTags(child);
+                }
+
                 parent_node.Nodes.Clear();
 
                 cShellItem parent_folder = null;
