@@ -1,6 +1,8 @@
+using System.Drawing;
 using System.Windows.Forms;
 using PelvoLia.StringTable2;
 using PelvoLia.TabPanel;
+using SkinDesign.PelvoLia.Form;
 using SkinDesign.PelvoLia.ProgressBar;
 using SkinDesign.PelvoLia.ScrollBar;
 using Xunit;
@@ -80,6 +82,19 @@ namespace ProbitBench.Tests
                 panel.SetTabVisibility(1, false);
                 panel.SetTabVisibility(2, false);
                 Assert.Equal(0, panel.ActiveTab);
+            }
+        }
+
+        [Fact]
+        public void FormWithoutSkinFrameSizesLikePlainForm()
+        {
+            using (cForm form = new cForm())
+            using (Form plain = new Form())
+            {
+                form.NCAreaPaintEnable = false;
+                form.ClientSize = new Size(300, 200);
+                plain.ClientSize = new Size(300, 200);
+                Assert.Equal(plain.Size, form.Size);
             }
         }
     }

@@ -638,6 +638,7 @@ namespace SkinDesign.PelvoLia.Form
 			if (!NCAreaPaintEnable || m_force_old_style)
 			{
 				base.SetClientSizeCore(x, y);
+				return;
 			}
 			// The outer size is the client size plus the fixed frame, and UpdateBounds records the
 			// requested client size directly.
@@ -1364,9 +1365,10 @@ namespace SkinDesign.PelvoLia.Form
 			{
 				IntPtr destdc = NativeMethods.CreateCompatibleDC(hdc);
 				IntPtr membmp = NativeMethods.CreateCompatibleBitmap(hdc, wndRect.Width, wndRect.Height);
+				IntPtr oldbmp = IntPtr.Zero;
 				try
 				{
-					NativeMethods.SelectObject(destdc, membmp);
+					oldbmp = NativeMethods.SelectObject(destdc, membmp);
 					// The current window pixels are copied into the memory bitmap first, so areas
 					// the skin doesn't paint, like the client area, are written back unchanged.
 					NativeMethods.BitBlt(destdc, 0, 0, wndRect.Width, wndRect.Height, hdc, 0, 0, NativeMethods.TernaryRasterOperations.SRCCOPY);
@@ -1378,6 +1380,7 @@ namespace SkinDesign.PelvoLia.Form
 				}
 				finally
 				{
+					if (oldbmp != IntPtr.Zero) NativeMethods.SelectObject(destdc, oldbmp);
 					NativeMethods.DeleteObject(membmp);
 					NativeMethods.DeleteDC(destdc);
 				}
@@ -1573,7 +1576,7 @@ namespace SkinDesign.PelvoLia.Form
 
 
 		private Size m_last_size_before_not_normal = new Size(0, 0);
-        bool m_last_state_was_not_normal = false;
+        bool m_last_state_was_not_normal = true;
         /// <summary>
         /// The flag is true while the previous resize happened in Normal state. The first Normal
         /// resize after a Maximized or Minimized one puts back the size saved by the last Normal
