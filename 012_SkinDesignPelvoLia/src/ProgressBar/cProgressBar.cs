@@ -311,7 +311,7 @@ namespace SkinDesign.PelvoLia.ProgressBar
             // a negative Min, a filled part may therefore get no glow.
             if (m_pos > 0)
             {
-                cSkinDesign.DrawGlow(g, r, d, 255, false, false);
+                cSkinDesign.DrawGlow(g, r, bd, 255, false, false);
             }
 
             if (mShowProgressStatus)
