@@ -67,9 +67,7 @@ namespace SkinDesign.PelvoLia.ScrollBar
 
       public bool HorizontalMode
       {
-         // The getter always reports horizontal whatever was set, while the setter still stores
-         // and acts on the new value.
-         get { return true; }
+         get { return m_horizontal_mode; }
          set
          {
             if (m_horizontal_mode != value)
@@ -277,7 +275,7 @@ namespace SkinDesign.PelvoLia.ScrollBar
             rightArrowRectangle = new Rectangle(ClientRectangle.Right - arrowWidth, ClientRectangle.Y, arrowWidth, ClientRectangle.Height);
             // The track width is the client width minus both arrows. For a 200 px bar it is 200 -
             // 2*17 = 166.
-            clickedBarRectangle = new Rectangle(ClientRectangle.Left + arrowWidth, ClientRectangle.Top, GetGripScrollWidth(), ClientRectangle.Height);
+            clickedBarRectangle = new Rectangle(ClientRectangle.Left + arrowWidth, ClientRectangle.Top, Math.Max(0, ClientRectangle.Width - (2 * arrowWidth)), ClientRectangle.Height);
 
             // Must run after clickedBarRectangle is set, because the grip is placed relative to
             // it.
@@ -681,15 +679,15 @@ namespace SkinDesign.PelvoLia.ScrollBar
 
       private void UpdateValue()
       {
-         // Converts the grip's pixel offset into a value in proportion to the range. For track
-         // 166, range 0..100 and offset 83, the value is 83*100/166 = 50.
+         // Converts the grip's pixel offset into a value in proportion to the range. For scroll
+         // width 166, range 0..100 and offset 83, the value is 83*100/166 = 50.
          int offset = gripRectangle.Left - clickedBarRectangle.Left;
          int new_value = 0;
          try
          {
             // The catch covers division by zero when the track has no width, in which case the
             // value becomes 0 and is then clamped to the range.
-            new_value = offset * (m_maximum - m_minimum) / GetGripScrollWidth();
+            new_value = m_minimum + offset * (m_maximum - m_minimum) / GetGripScrollWidth();
          }
          catch { }
          if (new_value < m_minimum)
@@ -730,7 +728,7 @@ namespace SkinDesign.PelvoLia.ScrollBar
          }
          else
          {
-            // Inverse of UpdateValue: value 50 in 0..100 on a 166 px track gives 50*166/100 = 83
+            // Inverse of UpdateValue: value 50 in 0..100 on a 166 px scroll width gives 50*166/100 = 83
             // px. The guard avoids division by zero when Maximum equals Minimum.
             grip_position = (m_value - m_minimum) * GetGripScrollWidth() / (m_maximum - m_minimum);
          }
@@ -739,11 +737,11 @@ namespace SkinDesign.PelvoLia.ScrollBar
 
       /// <summary>
       /// Width available to the grip's left edge, floored at 0 for bars narrower than both arrows
-      /// together.
+      /// and the grip together.
       /// </summary>
       private int GetGripScrollWidth()
       {
-         int scroll_width = ClientRectangle.Width - (2 * arrowWidth);
+         int scroll_width = ClientRectangle.Width - (2 * arrowWidth) - gripWidth;
          if (scroll_width < 0)
          {
             return 0;
