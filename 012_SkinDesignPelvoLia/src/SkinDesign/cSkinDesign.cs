@@ -682,7 +682,9 @@ namespace SkinDesign
                 }
                 // If font_scale is not 1.0, the scaled font created here is not kept by this
                 // method.
-                g.DrawString(text, GetFontWithScaleSize(font_override, font_scale), colour_design.TextColor, ClientRectangle, format);
+                Font draw_font = GetFontWithScaleSize(font_override, font_scale);
+                g.DrawString(text, draw_font, colour_design.TextColor, ClientRectangle, format);
+                if (!ReferenceEquals(draw_font, font_override)) { draw_font.Dispose(); }
                 format.Dispose();
             }
         }
