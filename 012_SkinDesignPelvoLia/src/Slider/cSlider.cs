@@ -567,22 +567,22 @@ namespace SkinDesign.PelvoLia.Slider
 		private void Glow_Tick(object sender, EventArgs e)
 		{
 			// Each tick moves the glow start a quarter of the remaining gap toward the thumb.
-			// Example: a gap of 40 px closes by 10, 7, 5 ... px. Once the gap is under 4 px the
-			// quarter becomes 0, so the timer keeps running until the button is released or the
-			// positions meet exactly.
+			// Example: a gap of 40 px closes by 10, 8, 6 ... px. The quarter is rounded up, so a
+			// small gap still closes and the timer stops once the button is released and the
+			// positions meet.
 			if(mButtonState==SliderState.Pressed || m_strafe_pos_x!=m_pos_x)
 			{
 				//glow tick
 				if(m_strafe_pos_x<m_pos_x)
 				{
 					glowbar=new Rectangle(m_strafe_pos_x,0,m_pos_x-m_strafe_pos_x,ClientRectangle.Height);
-					m_strafe_pos_x=m_strafe_pos_x+glowbar.Width/4;
+					m_strafe_pos_x=m_strafe_pos_x+(glowbar.Width+3)/4;
 					leftright=true;
 				}
 				else
 				{
 					glowbar=new Rectangle(m_pos_x,0,m_strafe_pos_x-m_pos_x,ClientRectangle.Height);
-					m_strafe_pos_x=m_strafe_pos_x-glowbar.Width/4;
+					m_strafe_pos_x=m_strafe_pos_x-(glowbar.Width+3)/4;
 					leftright=false;
 				}
 			}
