@@ -195,7 +195,7 @@ internal partial class cMediatorToolbox : UserControl
             m_com_handler = com_handler;
             m_app_id = app_id;
 
-            // Each call registers the callback again.
+            // Each call registers the callback again; Uninit, called above, removed it.
             cWrapperFramework.m_mediator_wrapper.AddAnswerCallback(m_answer_callback);
 
             m_macro_interface = cWrapperFramework.m_mediator_wrapper;
@@ -222,6 +222,7 @@ internal partial class cMediatorToolbox : UserControl
     /// </summary>
     public void Uninit()
     {
+        cWrapperFramework.m_mediator_wrapper.RemoveAnswerCallback(m_answer_callback);
         if (m_com_handler != null)
         {
             m_com_handler = null;
