@@ -247,8 +247,8 @@ namespace ProbitBench.Mediator2
                 m_com_handler = com_handler;
                 m_app_id = app_id;
 
-                // This registers the callback on every Init with a non-null handler, and Uninit
-                // does not remove it.
+                // This registers the callback on every Init with a non-null handler; Uninit,
+                // called above, removed it.
                 ProbitBench.WrapperFramework.cWrapperFramework.m_mediator_wrapper.AddAnswerCallback(m_answer_callback);
 
                 // init address handler
@@ -271,6 +271,7 @@ namespace ProbitBench.Mediator2
 
         public void Uninit()
         {
+            ProbitBench.WrapperFramework.cWrapperFramework.m_mediator_wrapper.RemoveAnswerCallback(m_answer_callback);
             if (m_com_handler != null)
             {
                 m_com_handler = null;
