@@ -1483,9 +1483,9 @@ namespace ProbitBench
                     if (power_up_success)
                     {
                         cLoadingHandler.SetTrigger(true);
-                        // Blocks with no timeout until PowerUpEventCallback sets the event. If the
-                        // ResetDevice response never arrives, this call does not return.
-                        m_startup_event.WaitOne();
+                        // Blocks until PowerUpEventCallback sets the event, but 20 s at most, so
+                        // power-up does not hang when the ResetDevice response never arrives.
+                        m_startup_event.WaitOne(20000);
                     }
 
                     cLoadingHandler.StopLoading();
