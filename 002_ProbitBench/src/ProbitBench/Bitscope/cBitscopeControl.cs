@@ -955,7 +955,7 @@ namespace ProbitBench.Bitscope
                                         // After a box the zooms are no longer factors of 4, so
                                         // each scale is recomputed as max duration / shown
                                         // duration to keep later drags consistent.
-                                        tmp_container.scale = tmp_container.view_control.m_max_view_duration / tmp_container.view_control.m_view_duration;
+                                        tmp_container.scale = (double)tmp_container.view_control.m_max_view_duration / tmp_container.view_control.m_view_duration;
                                     }
                                     else
                                     {
