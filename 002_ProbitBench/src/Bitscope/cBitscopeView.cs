@@ -95,6 +95,7 @@ namespace Bitscope
             Resize(location, size);
 
             CalculateWindowSize();
+            CalculateWindowSegments();
         }
         public void Resize(Point location, Size size)
         {            
@@ -485,8 +486,7 @@ namespace Bitscope
                     int current_highlight_reference = -1;
                     eLevel last_level = eLevel.UNKNOWN;
                     bool highlight_item = false;
-                    // The loop is limited by both the list length and the current width, because a
-                    // window resize changes the width before the segments are recomputed.
+                    // The loop is limited by both the list length and the current width.
                     for (int i = 0; (i < m_pixel.Count) && (i < main_width); ++i)
                     {
                         switch (m_selected_hightlight_layer)
