@@ -644,7 +644,7 @@ namespace ProbitAPI {
 
         /// <summary>
         /// A null timeout means no acknowledge is awaited. Null data or an uninitialized API
-        /// returns true, even though nothing is sent.
+        /// returns false, as nothing is sent.
         /// </summary>
         private bool SendData(List<byte> data, int? transmit_timeout_in_ms) {
             if (data != null && m_is_initialized == true) {
@@ -669,7 +669,7 @@ namespace ProbitAPI {
 
                 return send_data_reval;
             } else {
-                return true;
+                return false;
             }
         }
 
