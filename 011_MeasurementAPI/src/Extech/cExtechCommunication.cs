@@ -284,9 +284,10 @@ namespace MeasurementAPI.Extech
                 cExtechFrame frame = cExtechFrame.FromBytes(data, true, out sync_error, out checksum_error);
                 if (frame != null)
                 {
-                    if (this.m_api_frame_receive_callback != null)
+                    dMeasurementFrameReceive callback = this.m_api_frame_receive_callback;
+                    if (callback != null)
                     {
-                        return this.m_api_frame_receive_callback(frame);
+                        return callback(frame);
                     }
                     // With no frame callback registered, a decoded frame still counts as handled.
                     return true; //emulated success
