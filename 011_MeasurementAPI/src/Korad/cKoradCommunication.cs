@@ -202,8 +202,9 @@ namespace MeasurementAPI.Korad
                 cKoradFrame frame = cKoradFrame.FromBytes(data, true, ref enough, ref checksum_error);
                 if (frame != null)
                 {
-                    if (this.m_api_frame_receive_callback != null)
-                        return this.m_api_frame_receive_callback(frame);
+                    Defines.dMeasurementFrameReceive callback = this.m_api_frame_receive_callback;
+                    if (callback != null)
+                        return callback(frame);
 
                     return true;
                 }
