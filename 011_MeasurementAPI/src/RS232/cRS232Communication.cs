@@ -199,8 +199,9 @@ namespace MeasurementAPI.RS232
                 cRS232Frame frame = cRS232Frame.FromBytes(data, true, ref enough, ref checksum_error);
                 if (frame != null)
                 {
-                    if (this.m_api_frame_receive_callback != null)
-                        return this.m_api_frame_receive_callback(frame);
+                    Defines.dMeasurementFrameReceive callback = this.m_api_frame_receive_callback;
+                    if (callback != null)
+                        return callback(frame);
 
                     return true;
                 }
