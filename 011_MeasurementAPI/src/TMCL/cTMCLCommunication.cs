@@ -203,9 +203,10 @@ namespace MeasurementAPI.TMCL
 				cTMCLFrame frame = cTMCLFrame.FromBytes(data, true, ref isResponse, ref checksumError);
 				if (frame != null)
 				{
-					if (m_api_frame_receive_callback != null)
+					dMeasurementFrameReceive callback = m_api_frame_receive_callback;
+					if (callback != null)
 					{
-						return m_api_frame_receive_callback(frame);
+						return callback(frame);
 					}
 					return true;
 				}
