@@ -264,9 +264,10 @@ namespace MeasurementAPI.Tektronix
                     {      
                         // (hier wird in der Liste nach der Framesync gesucht und ein Frame gewonnen)
 
-                        if (null != this.m_api_frame_receive_callback)
+                        MeasurementAPI.Global.Defines.dMeasurementFrameReceive callback = this.m_api_frame_receive_callback;
+                        if (null != callback)
                         {
-                            return this.m_api_frame_receive_callback(frame);
+                            return callback(frame);
                         }
 
                         return true; // Frame wurde bearbeitet
