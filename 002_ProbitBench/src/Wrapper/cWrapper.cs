@@ -225,19 +225,19 @@ namespace Wrapper
 
         private void StopTransceive()
         {
-            // The flag is cleared before Join, so the loop can see it and exit. Join waits at most
-            // DEFAULT_THREAD_JOIN_TIMEOUT (2000 ms), and any exception from it is ignored.
+            // The flag is cleared before Join, so the loop can see it and exit. Join waits until
+            // the loop has ended, and any exception from it is ignored.
             m_testsequence_receive_thread_active = false;
             if (m_testsequence_receive_thread != null)
             {
                 try
                 {
-                    m_testsequence_receive_thread.Join(DEFAULT_THREAD_JOIN_TIMEOUT);
+                    m_testsequence_receive_thread.Join();
                 }
                 catch { }
             }
-            // The reference is cleared whether or not the thread finished within the timeout. A
-            // later StartTransceive then creates a new thread.
+            // The reference is cleared only after the thread has finished. A later
+            // StartTransceive then creates a new thread.
             m_testsequence_receive_thread = null;
 
             // Both queues are emptied so a restart does not serve tasks or results left over from
