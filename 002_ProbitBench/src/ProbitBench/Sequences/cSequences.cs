@@ -286,12 +286,16 @@ namespace ProbitBench.Sequences
         }
 
         /// <summary>
-        /// Waits up to 10000 ms for running tests to stop before the handler and stream are
-        /// dropped, so a worker does not see them vanish mid-test.
+        /// Waits up to 10000 ms for running tests to stop and then aborts a worker still running,
+        /// before the handler and stream are dropped, so a worker does not see them vanish mid-test.
         /// </summary>
         public void Uninit(bool clear)
         {
             AbortTestsAndWait(10000);
+            if ((m_all_tests_thread != null) && (m_all_tests_thread.IsAlive))
+            {
+                try { m_all_tests_thread.Abort(); m_all_tests_thread.Join(); } catch {; }
+            }
 
             m_com_handler = null;
             m_sequencestream = null;
