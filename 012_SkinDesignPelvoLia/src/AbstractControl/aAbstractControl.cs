@@ -11,6 +11,7 @@ namespace SkinDesign.PelvoLia.AbstractControl
 
         BufferedGraphicsContext m_control_graphic_manager = System.Drawing.BufferedGraphicsManager.Current;
         protected List<BufferedGraphics> m_control_images = new List<BufferedGraphics>();
+        List<Graphics> m_buffer_targets = new List<Graphics>();
 
         public aAbstractControl()
         {
@@ -39,6 +40,11 @@ namespace SkinDesign.PelvoLia.AbstractControl
                     }
                     m_control_images.Clear();
                 }
+                foreach (Graphics target in m_buffer_targets)
+                {
+                    target.Dispose();
+                }
+                m_buffer_targets.Clear();
             }
 
             // need to call finally
@@ -98,6 +104,11 @@ namespace SkinDesign.PelvoLia.AbstractControl
                 buffer.Dispose();
             }
             m_control_images.Clear();
+            foreach (Graphics target in m_buffer_targets)
+            {
+                target.Dispose();
+            }
+            m_buffer_targets.Clear();
         }
 
         protected void AllocateBuffer()
@@ -115,7 +126,9 @@ namespace SkinDesign.PelvoLia.AbstractControl
             {
                 try
                 {
-                    m_control_images.Add(m_control_graphic_manager.Allocate(this.CreateGraphics(), control_rect));
+                    Graphics target = this.CreateGraphics();
+                    m_buffer_targets.Add(target);
+                    m_control_images.Add(m_control_graphic_manager.Allocate(target, control_rect));
                 }
                 catch
                 {
