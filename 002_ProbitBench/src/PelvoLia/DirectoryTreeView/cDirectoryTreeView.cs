@@ -74,6 +74,10 @@ namespace PelvoLia.DirectoryTreeView
         {
             // Children are rebuilt on every expand, so each expand reads the current folder
             // contents.
+            foreach (TreeNode child in e.Node.Nodes)
+            {
+                this.ClearTreeTags(child);
+            }
             e.Node.Nodes.Clear();
             cShellItem folder = (cShellItem)e.Node.Tag;
             ArrayList Folders = folder.GetSubFolders();
