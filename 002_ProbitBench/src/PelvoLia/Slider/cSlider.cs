@@ -712,9 +712,9 @@ namespace PelvoLia.Slider
 
         /// <summary>
         /// Moves the glow trailing point a quarter of the remaining gap toward the button on each
-        /// 20 ms tick. Example: a gap of 40 px steps by 10, then 7, then 5, and so on. Once the
-        /// quarter rounds to 0 the gap stops shrinking, so the timer keeps running until the button
-        /// moves or the next resize or Position set makes the two points equal.
+        /// 20 ms tick. Example: a gap of 40 px steps by 10, then 8, then 6, and so on. The quarter
+        /// is rounded up, so a small gap still closes and the timer stops once the button is
+        /// released and the two points meet.
         /// </summary>
         private void Glow_Tick(object sender, EventArgs e)
         {
@@ -728,13 +728,13 @@ namespace PelvoLia.Slider
                     // Glows lying to the left of the button are drawn from the left half of a
                     // doubled ellipse that is clipped to the bar, so the bright centre sits at the
                     // button side.
-                    m_strafe_pos_x += glowbar.Width / 4;
+                    m_strafe_pos_x += (glowbar.Width + 3) / 4;
                     leftright = true;
                 }
                 else
                 {
                     glowbar = new Rectangle(m_pos_x, 0, m_strafe_pos_x - m_pos_x, this.ClientRectangle.Height);
-                    m_strafe_pos_x -= glowbar.Width / 4;
+                    m_strafe_pos_x -= (glowbar.Width + 3) / 4;
                     leftright = false;
                 }
             }
