@@ -453,7 +453,11 @@ namespace MeasurementAPI.StreamTransceiver
 
                     if (do_loop == false && data != null && m_receive_notification != null && m_receive_thread_active == true && data.Count > 0)
                     {
-                        m_receive_notification.Invoke(data);
+                        try
+                        {
+                            m_receive_notification.Invoke(data);
+                        }
+                        catch { }
                     }
                 }
 
