@@ -58,16 +58,19 @@ namespace ProbitBench.CommunicationHandler.TimeStreamHandler
         }
 
         /// <summary>
-        /// Iterates without taking the list lock, so a concurrent AddStream or RemoveStream can
-        /// make the enumeration throw.
+        /// Iterates under the list lock, so a concurrent AddStream or RemoveStream cannot make
+        /// the enumeration throw.
         /// </summary>
         public cTimeStream GetStream(int stream_id)
         {
-            foreach (cTimeStream ts in m_timestream_list)
+            lock (m_timestream_list)
             {
-                if (ts.GetStreamID() == stream_id)
+                foreach (cTimeStream ts in m_timestream_list)
                 {
-                    return ts;
+                    if (ts.GetStreamID() == stream_id)
+                    {
+                        return ts;
+                    }
                 }
             }
             return null;
@@ -103,14 +106,17 @@ namespace ProbitBench.CommunicationHandler.TimeStreamHandler
         {
             capacity = 0;
             int ret = 0;
-            foreach (cTimeStream ts in m_timestream_list)
+            lock (m_timestream_list)
             {
-                if (ts != null)
+                foreach (cTimeStream ts in m_timestream_list)
                 {
-                    if (stream_id < 0 || ts.GetStreamID() == stream_id)
+                    if (ts != null)
                     {
-                        ret += ts.GetLength();
-                        capacity += ts.GetCapacity();
+                        if (stream_id < 0 || ts.GetStreamID() == stream_id)
+                        {
+                            ret += ts.GetLength();
+                            capacity += ts.GetCapacity();
+                        }
                     }
                 }
             }
