@@ -206,7 +206,10 @@ namespace ProbitBench.CommunicationHandler.DRS
         {
             if(queue != null)
             {
-                m_drs_result_queues.Add(queue);
+                lock (m_drs_result_queues)
+                {
+                    m_drs_result_queues.Add(queue);
+                }
             }
         }
         /// <summary>
@@ -218,7 +221,10 @@ namespace ProbitBench.CommunicationHandler.DRS
         {
             if (queue != null)
             {
-                m_drs_result_queues.Remove(queue);
+                lock (m_drs_result_queues)
+                {
+                    m_drs_result_queues.Remove(queue);
+                }
             }
         }
         /// <summary>
@@ -714,13 +720,16 @@ namespace ProbitBench.CommunicationHandler.DRS
         }
         private void DRSEventCallback(object[] o)
         {
-            foreach (Queue<sDRSResult> queue in this.m_drs_result_queues)
+            lock (this.m_drs_result_queues)
             {
-                lock (queue)
+                foreach (Queue<sDRSResult> queue in this.m_drs_result_queues)
                 {
-                    // Every registered queue gets the same result object. Each queue is locked
-                    // individually, so consumers must lock their queue while dequeuing.
-                    queue.Enqueue((sDRSResult)o[0]);
+                    lock (queue)
+                    {
+                        // Every registered queue gets the same result object. Each queue is locked
+                        // individually, so consumers must lock their queue while dequeuing.
+                        queue.Enqueue((sDRSResult)o[0]);
+                    }
                 }
             }
             if (cCommandLine.m_probitbench_drs_log)
@@ -769,7 +778,10 @@ namespace ProbitBench.CommunicationHandler.DRS
             }
             this.m_drs_receive_thread = null;
             // Frames still queued at stop are discarded, not analysed.
-            this.m_dali_queue.Clear();
+            lock (this.m_dali_queue)
+            {
+                this.m_dali_queue.Clear();
+            }
         }
 
 
