@@ -195,7 +195,7 @@ namespace ProbitBench.CommunicationHandler.TimeStream.TimeStreamHandler
             {
                 lock (m_filestream)
                 {
-                    if (CanWrite() == true && IsPaused() == false)
+                    if (CanWrite() == true && (IsPaused() == false || final_index_creation == true))
                     {
                         ret_val = WriteIndexXML(time);
                         // WriteFinalIndexXML returns true even if hashing or appending fails, so
