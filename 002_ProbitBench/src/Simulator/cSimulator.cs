@@ -737,7 +737,7 @@ namespace Simulator
 			value_list = new List<cDataGridCell>();
 			// Column 0 uses the int tag 0 as its ID. This is what CollectCurrentDatagridTypes
 			// relies on to tell it apart from the Type-tagged columns.
-			current_type = (int)0;
+			current_type = 0;
 
 			string current_display_name = "Visible?";
 			for (int i = 0; i < m_world.m_gear_list.Count; i++)

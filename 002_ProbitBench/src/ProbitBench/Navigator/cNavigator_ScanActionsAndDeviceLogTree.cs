@@ -442,7 +442,7 @@ namespace ProbitBench.Navigator
             bool old_fl = cProbitFramework.PROBIT_REQUESTS_SHOW_LOADING;
             cProbitFramework.PROBIT_REQUESTS_SHOW_LOADING = true;
             // The request asks for a 320 x 480 screenshot.
-            if (cProbitFramework.Probit_RequestScreenshot((uint)320, (uint)480, false, false) && cProbitFramework.m_screenshot.IsValid())
+            if (cProbitFramework.Probit_RequestScreenshot(320, 480, false, false) && cProbitFramework.m_screenshot.IsValid())
             {
                 Bitmap screenshot_bitmap = cProbitFramework.m_screenshot.GetBitmap();
                 if (screenshot_bitmap != null)
