@@ -79,23 +79,22 @@ namespace SolleVel.Testsequences.InterFrame
                             // answer; any other value is counted as a bit or size violation.
                             if (faulty_halfbit_nr == 8)
                             {
-                                ulong frame_idletime_ns = 0;
-                                cDALIFrameInfo.GetFrameIdleTimeBeforeBegin(backward_ff_end, ref frame_idletime_ns);
+                                ulong frame_idletime_us = 0;
+                                cDALIFrameInfo.GetFrameIdleTimeBeforeBegin(backward_ff_end, ref frame_idletime_us);
                                 // The measured idle time is stored before the range check, so
                                 // out-of-range values still feed the min, max and spread.
-                                query_settling_times_total.Add((int)frame_idletime_ns);
+                                query_settling_times_total.Add((int)frame_idletime_us);
 
-                                // The ns value is compared directly against the µs-named limits
-                                // and printed with the µs unit.
-                                if (((int)frame_idletime_ns <= Time_max1_2) && ((int)frame_idletime_ns >= Time_min1_2))
+                                // The idle time is in µs, as the limits and the unit are.
+                                if (((int)frame_idletime_us <= Time_max1_2) && ((int)frame_idletime_us >= Time_min1_2))
                                 {
-                                    Report("Transmitter settling time?", frame_idletime_ns.ToString() + unit,
+                                    Report("Transmitter settling time?", frame_idletime_us.ToString() + unit,
                                     item, "Transmitter settling time is inside of the normative limits.",
                                     "[" + Time_min1_2.ToString() + unit + ".." + Time_max1_2.ToString() + unit + "]");
                                 }
                                 else
                                 {
-                                    Error("Transmitter settling time?", frame_idletime_ns.ToString() + unit,
+                                    Error("Transmitter settling time?", frame_idletime_us.ToString() + unit,
                                     item, "Transmitter settling time is outside of the normative limits.",
                                     "[" + Time_min1_2.ToString() + unit + ".." + Time_max1_2.ToString() + unit + "]");
                                 }
