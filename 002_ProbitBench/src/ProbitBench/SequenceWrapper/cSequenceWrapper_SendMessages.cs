@@ -36,9 +36,9 @@ namespace ProbitBench.SequenceWrapper
             // is built or logged here.
             if (!m_suppress_messages_low_priority)
             {
-                string amp = "";
-                string adi = "";
-                string com = "";
+                string send_text = "";
+                string address_text = "";
+                string command_text = "";
 
                 bool valid = false;
                 // ValidateCommand can hand back a different command than the one passed in,
@@ -48,16 +48,16 @@ namespace ProbitBench.SequenceWrapper
                 eDaliCommand valid_command = cDALIConstants.ValidateCommand(command, data, ref valid);
                 if (valid)
                 {
-                    com = cDALIConstants.GetCommandName(valid_command, data, device_type);
+                    command_text = cDALIConstants.GetCommandName(valid_command, data, device_type);
                     if (cDALIConstants.HasAdditionalData(valid_command))
                     {
                         if (data != null)
                         {
-                            com += " (" + cDALIConstants.GetValue(data.Value).ToString() + ")";
+                            command_text += " (" + cDALIConstants.GetValue(data.Value).ToString() + ")";
                         }
                         else
                         {
-                            com += " (unknown)";
+                            command_text += " (unknown)";
                         }
                     }
                     // Commands with a fixed address are always logged as "Broadcast", whatever
@@ -68,52 +68,52 @@ namespace ProbitBench.SequenceWrapper
                     {
                         if (address_type == eAddressType.Broadcast)
                         {
-                            adi = "Broadcast ";
+                            address_text = "Broadcast ";
                         }
                         if ((address_type == eAddressType.Group) && (address_info == null))
                         {
-                            adi = "Group Address (unknown) ";
+                            address_text = "Group Address (unknown) ";
                         }
                         if ((address_type == eAddressType.ShortAddress) && (address_info == null))
                         {
-                            adi = "Short Address (unknown) ";
+                            address_text = "Short Address (unknown) ";
                         }
 
                         if ((address_type == eAddressType.Group) && (address_info != null))
                         {
-                            adi = "Group Address (" + address_info.ToString() + ") ";
+                            address_text = "Group Address (" + address_info.ToString() + ") ";
                         }
                         if ((address_type == eAddressType.ShortAddress) && (address_info != null))
                         {
-                            adi = "Short Address (" + address_info.ToString() + ") ";
+                            address_text = "Short Address (" + address_info.ToString() + ") ";
                         }
                     }
                     else
                     {
-                        adi = "Broadcast ";
+                        address_text = "Broadcast ";
                     }
                     if (send_twice)
                     {
-                        amp = "Send Twice ";
+                        send_text = "Send Twice ";
                     }
                     else
                     {
-                        amp = "Send ";
+                        send_text = "Send ";
                     }
                 }
                 else
                 {
                     // A reserved command shows no address part, because its addressing cannot be
                     // interpreted.
-                    com = "RESERVED COMMAND";
-                    adi = "";
+                    command_text = "RESERVED COMMAND";
+                    address_text = "";
                     if (send_twice)
                     {
-                        amp = "Send Twice ";
+                        send_text = "Send Twice ";
                     }
                     else
                     {
-                        amp = "Send ";
+                        send_text = "Send ";
                     }
                 }
                 // The enable-device-type frame goes out before the command itself. It is therefore
@@ -121,10 +121,10 @@ namespace ProbitBench.SequenceWrapper
                 // "Send Broadcast <name> 6\r\nSend Short Address (3) ...".
                 if (enable_device_type != null)
                 {
-                    amp = "Send Broadcast " + cDALIConstants.GetCommandName(eDaliCommand.ENABLE_DEVICE_TYPE, null) + " " + enable_device_type.ToString() + "\r\n" + amp;
+                    send_text = "Send Broadcast " + cDALIConstants.GetCommandName(eDaliCommand.ENABLE_DEVICE_TYPE, null) + " " + enable_device_type.ToString() + "\r\n" + send_text;
                 }
 
-                MessageEventStep(amp + adi + com);
+                MessageEventStep(send_text + address_text + command_text);
             }
         }
 
@@ -144,52 +144,52 @@ namespace ProbitBench.SequenceWrapper
                     CreateSendMessage(command, data, address_type, address_info, enable_device_type, send_twice);
                     return;
                 }
-                string amp = "";
-                string com = "";
+                string send_text = "";
+                string command_text = "";
 
-                com = "COMMAND " + command_number.ToString();
+                command_text = "COMMAND " + command_number.ToString();
                 if (data != null)
                 {
-                    com += " (" + cDALIConstants.GetValue(data.Value).ToString() + ")";
+                    command_text += " (" + cDALIConstants.GetValue(data.Value).ToString() + ")";
                 }
 
-                string adi = "";
+                string address_text = "";
                 if (address_type == eAddressType.Broadcast)
                 {
-                    adi = "Broadcast ";
+                    address_text = "Broadcast ";
                 }
                 if ((address_type == eAddressType.Group) && (address_info == null))
                 {
-                    adi = "Group Address (unknown) ";
+                    address_text = "Group Address (unknown) ";
                 }
                 if ((address_type == eAddressType.ShortAddress) && (address_info == null))
                 {
-                    adi = "Short Address (unknown) ";
+                    address_text = "Short Address (unknown) ";
                 }
 
                 if ((address_type == eAddressType.Group) && (address_info != null))
                 {
-                    adi = "Group Address (" + address_info.ToString() + ") ";
+                    address_text = "Group Address (" + address_info.ToString() + ") ";
                 }
                 if ((address_type == eAddressType.ShortAddress) && (address_info != null))
                 {
-                    adi = "Short Address (" + address_info.ToString() + ") ";
+                    address_text = "Short Address (" + address_info.ToString() + ") ";
                 }
                 if (send_twice)
                 {
-                    amp = "Send Twice ";
+                    send_text = "Send Twice ";
                 }
                 else
                 {
-                    amp = "Send ";
+                    send_text = "Send ";
                 }
 
                 if (enable_device_type != null)
                 {
-                    amp = "Send Broadcast " + cDALIConstants.GetCommandName(eDaliCommand.ENABLE_DEVICE_TYPE, null) + " " + enable_device_type.ToString() + "\r\n" + amp;
+                    send_text = "Send Broadcast " + cDALIConstants.GetCommandName(eDaliCommand.ENABLE_DEVICE_TYPE, null) + " " + enable_device_type.ToString() + "\r\n" + send_text;
                 }
 
-                MessageEventStep(amp + adi + com);
+                MessageEventStep(send_text + address_text + command_text);
             }
         }
         /// <summary>
@@ -200,26 +200,26 @@ namespace ProbitBench.SequenceWrapper
         {
             if (!m_suppress_messages_low_priority)
             {
-                string amp = "";
-                string com = "";
+                string send_text = "";
+                string command_text = "";
 
-                com = "<0x" + address_byte.ToString("X2") + "> <0x" + data_byte.ToString("X2") + ">";
+                command_text = "<0x" + address_byte.ToString("X2") + "> <0x" + data_byte.ToString("X2") + ">";
 
                 if (send_twice)
                 {
-                    amp = "Send Twice ";
+                    send_text = "Send Twice ";
                 }
                 else
                 {
-                    amp = "Send ";
+                    send_text = "Send ";
                 }
 
                 if (enable_device_type != null)
                 {
-                    amp = "Send Broadcast " + cDALIConstants.GetCommandName(eDaliCommand.ENABLE_DEVICE_TYPE, null) + " " + enable_device_type.ToString() + "\r\n" + amp;
+                    send_text = "Send Broadcast " + cDALIConstants.GetCommandName(eDaliCommand.ENABLE_DEVICE_TYPE, null) + " " + enable_device_type.ToString() + "\r\n" + send_text;
                 }
 
-                MessageEventStep(amp + com);
+                MessageEventStep(send_text + command_text);
             }
         }
 
@@ -245,84 +245,84 @@ namespace ProbitBench.SequenceWrapper
                     }
 
                 }
-                string amp = "";
-                string adi = "";
-                string com = "";
+                string send_text = "";
+                string address_text = "";
+                string command_text = "";
 
                 bool valid = false;
                 eDaliCommand valid_command = cDALIConstants.ValidateCommand(command, data, ref valid);
                 if (valid)
                 {
-                    com = cDALIConstants.GetCommandName(valid_command, data, enable_device_type);
+                    command_text = cDALIConstants.GetCommandName(valid_command, data, enable_device_type);
                     if (cDALIConstants.HasAdditionalData(valid_command))
                     {
                         if (data != null)
                         {
-                            com += " (" + cDALIConstants.GetValue(data.Value).ToString() + ")";
+                            command_text += " (" + cDALIConstants.GetValue(data.Value).ToString() + ")";
                         }
                         else
                         {
-                            com += " (unknown)";
+                            command_text += " (unknown)";
                         }
                     }
                     if (!cDALIConstants.HasFixedAddress(valid_command))
                     {
                         if (address_type == eAddressType.Broadcast)
                         {
-                            adi = "Broadcast ";
+                            address_text = "Broadcast ";
                         }
                         if ((address_type == eAddressType.Group) && (address_info == null))
                         {
-                            adi = "Group Address (unknown) ";
+                            address_text = "Group Address (unknown) ";
                         }
                         if ((address_type == eAddressType.ShortAddress) && (address_info == null))
                         {
-                            adi = "Short Address (unknown) ";
+                            address_text = "Short Address (unknown) ";
                         }
 
                         if ((address_type == eAddressType.Group) && (address_info != null))
                         {
-                            adi = "Group Address (" + address_info.ToString() + ") ";
+                            address_text = "Group Address (" + address_info.ToString() + ") ";
                         }
                         if ((address_type == eAddressType.ShortAddress) && (address_info != null))
                         {
-                            adi = "Short Address (" + address_info.ToString() + ") ";
+                            address_text = "Short Address (" + address_info.ToString() + ") ";
                         }
                     }
                     else
                     {
-                        adi = "Broadcast ";
+                        address_text = "Broadcast ";
                     }
                     if (send_twice)
                     {
-                        amp = "Send Twice ";
+                        send_text = "Send Twice ";
                     }
                     else
                     {
-                        amp = "Send ";
+                        send_text = "Send ";
                     }
                 }
                 else
                 {
-                    com = "RESERVED COMMAND";
-                    adi = "";
+                    command_text = "RESERVED COMMAND";
+                    address_text = "";
                     if (send_twice)
                     {
-                        amp = "Send Twice ";
+                        send_text = "Send Twice ";
                     }
                     else
                     {
-                        amp = "Send ";
+                        send_text = "Send ";
                     }
                 }
                 if (enable_device_type != null)
                 {
-                    amp = "Send Broadcast " + cDALIConstants.GetCommandName(eDaliCommand.ENABLE_DEVICE_TYPE, null) + " " + enable_device_type.ToString() + "\r\n" + amp;
+                    send_text = "Send Broadcast " + cDALIConstants.GetCommandName(eDaliCommand.ENABLE_DEVICE_TYPE, null) + " " + enable_device_type.ToString() + "\r\n" + send_text;
                 }
 
                 // msg is appended without a separator. Any spacing or line break it needs must be
                 // part of msg itself.
-                MessageEventStep(error + list_msg + "\r\n" + amp + adi + com + msg);
+                MessageEventStep(error + list_msg + "\r\n" + send_text + address_text + command_text + msg);
             }
         }
 
@@ -376,73 +376,73 @@ namespace ProbitBench.SequenceWrapper
         /// </summary>
         private string GetMessage(eDaliCommand command, byte? data, eAddressType address_type, byte? address_info, byte? device_type, bool send_twice)
         {
-            string amp = "";
-            string adi = "";
-            string com = "";
+            string send_text = "";
+            string address_text = "";
+            string command_text = "";
 
             bool valid = false;
             eDaliCommand valid_command = cDALIConstants.ValidateCommand(command, data, ref valid);
             if (valid)
             {
-                com = cDALIConstants.GetCommandName(valid_command, data, device_type);
+                command_text = cDALIConstants.GetCommandName(valid_command, data, device_type);
                 if (cDALIConstants.HasAdditionalData(valid_command))
                 {
                     if (data != null)
                     {
-                        com += " (" + cDALIConstants.GetValue(data.Value).ToString() + ")";
+                        command_text += " (" + cDALIConstants.GetValue(data.Value).ToString() + ")";
                     }
                     else
                     {
-                        com += " (unknown)";
+                        command_text += " (unknown)";
                     }
                 }
                 if (!cDALIConstants.HasFixedAddress(valid_command))
                 {
                     if (address_type == eAddressType.Broadcast)
                     {
-                        adi = "Broadcast ";
+                        address_text = "Broadcast ";
                     }
                     if ((address_type == eAddressType.Group) && (address_info == null))
                     {
-                        adi = "Group Address (unknown) ";
+                        address_text = "Group Address (unknown) ";
                     }
                     if ((address_type == eAddressType.Group) && (address_info != null))
                     {
-                        adi = "Group Address (" + address_info.ToString() + ") ";
+                        address_text = "Group Address (" + address_info.ToString() + ") ";
                     }
                     if ((address_type == eAddressType.ShortAddress) && (address_info != null))
                     {
-                        adi = "Short Address (" + address_info.ToString() + ") ";
+                        address_text = "Short Address (" + address_info.ToString() + ") ";
                     }
                 }
                 else
                 {
-                    adi = "Broadcast ";
+                    address_text = "Broadcast ";
                 }
                 if (send_twice)
                 {
-                    amp = "Send Twice ";
+                    send_text = "Send Twice ";
                 }
                 else
                 {
-                    amp = "Send ";
+                    send_text = "Send ";
                 }
             }
             else
             {
-                com = "RESERVED COMMAND";
-                adi = "";
+                command_text = "RESERVED COMMAND";
+                address_text = "";
                 if (send_twice)
                 {
-                    amp = "Send Twice ";
+                    send_text = "Send Twice ";
                 }
                 else
                 {
-                    amp = "Send ";
+                    send_text = "Send ";
                 }
             }
 
-            return (amp + adi + com);
+            return (send_text + address_text + command_text);
         }
 
         /// <summary>
