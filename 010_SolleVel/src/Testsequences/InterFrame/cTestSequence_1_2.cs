@@ -100,15 +100,15 @@ namespace SolleVel.Testsequences.InterFrame
                     if (res.IsForwardFrame())
                     {
                         cTimeElement timeelement = new cTimeElement();
-                        int iob = -1;
+                        int next_frame_number_of_bits = -1;
 
-                        // The frame that follows the query is looked up by its time index, and iob
-                        // receives its size.
-                        if (mySequenceControl2.GetNextFrame(res.ff_timeindex, false, ref timeelement, ref iob))
+                        // The frame that follows the query is looked up by its time index, and
+                        // next_frame_number_of_bits receives its size.
+                        if (mySequenceControl2.GetNextFrame(res.ff_timeindex, false, ref timeelement, ref next_frame_number_of_bits))
                         {
                             // Only an eight-bit backward frame is accepted; any other size counts
                             // as a bit or frame size violation.
-                            if (iob == 8)
+                            if (next_frame_number_of_bits == 8)
                             {
                                 ulong settling_time = 0;
                                 cDALIFrameInfo.GetFrameIdleTimeBeforeBegin(timeelement, ref settling_time);
