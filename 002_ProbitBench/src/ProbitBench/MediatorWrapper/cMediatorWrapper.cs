@@ -2642,17 +2642,17 @@ namespace ProbitBench.MediatorWrapper
                 cDALIHelper.PreProcessCommand(ref compare_frame, GetAllGlobalAddresses());
 
                 cCommandElementBase compare_frame_pp = compare_frame;
-                UInt64 frdf_onFrame = compare_frame_pp.m_preprocessed_data.m_frame;
-                Byte frdf_onFrameSize = compare_frame_pp.m_preprocessed_data.m_frame_size;
+                UInt64 compare_bit_frame = compare_frame_pp.m_preprocessed_data.m_frame;
+                Byte compare_number_of_bits = compare_frame_pp.m_preprocessed_data.m_frame_size;
                 if (!compare_frame_pp.m_preprocessed_data.m_includes_start_bit)
                 {
-                    frdf_onFrame |= ((UInt64)0x01) << frdf_onFrameSize;
-                    frdf_onFrameSize++;
+                    compare_bit_frame |= ((UInt64)0x01) << compare_number_of_bits;
+                    compare_number_of_bits++;
                 }
 
                 if (result)
                 {
-                    if (cProbitFramework.PBInterface.SetupFrameDetectCompareAndTriggerBitFrame(m_app_id, compare_slot, compare_number_of_frames, frdf_onFrameSize, frdf_onFrame, ah_session, ah_sendData, ref session_result))
+                    if (cProbitFramework.PBInterface.SetupFrameDetectCompareAndTriggerBitFrame(m_app_id, compare_slot, compare_number_of_frames, compare_number_of_bits, compare_bit_frame, ah_session, ah_sendData, ref session_result))
                     {
                         if (session_result != null)
                         {
