@@ -56,14 +56,14 @@ namespace ProbitBench.Sequences
                                 tempElem.GetData("Part", ref test_group);
                                 tempElem.GetData("Chapter", ref test_chapter);
 
-                                string texter = "";
+                                string date_time_text = "";
                                 // A missing or unparsable date leaves the time column empty rather
                                 // than failing the row.
-                                if (tempElem.GetData("Test date time", ref texter))
+                                if (tempElem.GetData("Test date time", ref date_time_text))
                                 {
                                     try
                                     {
-                                        var date_time = System.DateTime.Parse(texter);
+                                        var date_time = System.DateTime.Parse(date_time_text);
                                         clock_text = SupportLibrary.Time.cTime.GetClockTimeString(date_time, "yyyy-MM-dd") + "\r\n" + SupportLibrary.Time.cTime.GetClockTimeString(date_time, "HH:mm:ss");
                                     }
                                     catch
