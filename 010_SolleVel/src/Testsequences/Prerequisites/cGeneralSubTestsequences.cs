@@ -450,7 +450,7 @@ namespace SolleVel.Testsequences.Prerequisites
             {
                 // With fromAddress 255, the command uses eDeviceAddressType.NO instead of a short
                 // address.
-                tempValue = tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_CONTROL_GEAR_PRESENT, null, new cAddressInformation2(eDeviceAddressType.NO), null);
+                tempValue = current_test_sequence.SendCommand(eDALICommand2.QUERY_CONTROL_GEAR_PRESENT, null, new cAddressInformation2(eDeviceAddressType.NO), null);
                 if(current_test_sequence.EqualsYes(tempValue))
                 {
                     current_test_sequence.SendCommand(eDALICommand2.SET_SHORT_ADDRESS, null, new cAddressInformation2(eDeviceAddressType.NO), null);
