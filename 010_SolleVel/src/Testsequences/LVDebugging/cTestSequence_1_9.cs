@@ -184,12 +184,12 @@ namespace SolleVel.Testsequences.LVDebugging
 			m_global_102.dcExternalPowerSupply = mySequenceControl2.UserInput_YesNo("Is d.c. supported and provided as external power supply?", eYesNoTestparameterID._DCSupport_102_9.ToString());
 
 
-			var a = (System.Nullable<int>)0;
+			int? dtr0_value = 0;
 			// Edition 2 and later: sets DTR0 to 0 and broadcasts ENABLE DEVICE TYPE before units
 			// are counted.
 			if (cBasicTestsequenceParameters.m_used_edition >= 2.0d)
 			{
-				SendCommand(eDALICommand2.DT6__Command_163_DTR0, a);
+				SendCommand(eDALICommand2.DT6__Command_163_DTR0, dtr0_value);
 				SendCommand(eDALICommand2.DT6_Command_35_ENABLE_DEVICE_TYPE_X, ai: new cAddressInformation2(eDeviceAddressType.BroadCast));
 
 			}
