@@ -51,7 +51,7 @@ namespace SolleVel.Testsequences.PhysicalLayer
         /// </summary>
         private void CheckSlopes_10_90(double voltage, double current, bool warning_only, ref int msg_index)
         {
-            string u = "µs";
+            string unit = "µs";
             // 3..25µs is the current window and 10..100µs the older one; below edition 2 a time
             // inside only the older window gives a warning.
             double min_value_10_90_n = 3; //µs
@@ -76,9 +76,9 @@ namespace SolleVel.Testsequences.PhysicalLayer
                 if (cBasicTestsequenceParameters.m_used_edition < 2)
                 {
                     string description_part = "Checking rise time (10% - 90%)";
-                    string time_part = "rise time = " + td_10_90.ToString() + u;
-                    string normative_part_n = "at least [" + min_value_10_90_n.ToString() + u + ".." + max_value_10_90_n.ToString() + u + "] (Ed1.1)";
-                    string normative_part_deprecated = "at least [" + min_value_10_90_deprecated.ToString() + u + ".." + max_value_10_90_deprecated.ToString() + u + "] (Ed1.0)";
+                    string time_part = "rise time = " + td_10_90.ToString() + unit;
+                    string normative_part_n = "at least [" + min_value_10_90_n.ToString() + unit + ".." + max_value_10_90_n.ToString() + unit + "] (Ed1.1)";
+                    string normative_part_deprecated = "at least [" + min_value_10_90_deprecated.ToString() + unit + ".." + max_value_10_90_deprecated.ToString() + unit + "] (Ed1.0)";
 
                     // The windows overlap from 10 to 25µs, which is tested first, so e.g. 20µs
                     // reports a pass and 50µs a warning.
@@ -98,8 +98,8 @@ namespace SolleVel.Testsequences.PhysicalLayer
                 else
                 {
                     string description_part = "Checking rise time (10% - 90%)";
-                    string time_part = "rise time = " + td_10_90.ToString() + u;
-                    string normative_part_n = "rise time >= " + min_value_10_90_n.ToString() + u;
+                    string time_part = "rise time = " + td_10_90.ToString() + unit;
+                    string normative_part_n = "rise time >= " + min_value_10_90_n.ToString() + unit;
 
                     if (td_10_90 >= min_value_10_90_n)
                     {
@@ -122,9 +122,9 @@ namespace SolleVel.Testsequences.PhysicalLayer
                 if (cBasicTestsequenceParameters.m_used_edition < 2)
                 {
                     string description_part = "Checking fall time (10% - 90%)";
-                    string time_part = "fall time = " + tf_90_10.ToString() + u;
-                    string normative_part_n = "at least [" + min_value_10_90_n.ToString() + u + ".." + max_value_10_90_n.ToString() + u + "]";
-                    string normative_part_deprecated = "at least [" + min_value_10_90_deprecated.ToString() + u + ".." + max_value_10_90_deprecated.ToString() + u + "] (Ed1.0)";
+                    string time_part = "fall time = " + tf_90_10.ToString() + unit;
+                    string normative_part_n = "at least [" + min_value_10_90_n.ToString() + unit + ".." + max_value_10_90_n.ToString() + unit + "]";
+                    string normative_part_deprecated = "at least [" + min_value_10_90_deprecated.ToString() + unit + ".." + max_value_10_90_deprecated.ToString() + unit + "] (Ed1.0)";
 
                     if ((tf_90_10 >= min_value_10_90_n) && (tf_90_10 <= max_value_10_90_n))
                     {
@@ -142,8 +142,8 @@ namespace SolleVel.Testsequences.PhysicalLayer
                 else
                 {
                     string description_part = "Checking fall time (10% - 90%)";
-                    string time_part = "fall time = " + tf_90_10.ToString() + u;
-                    string normative_part_n = "fall time >= " + min_value_10_90_n.ToString() + u;
+                    string time_part = "fall time = " + tf_90_10.ToString() + unit;
+                    string normative_part_n = "fall time >= " + min_value_10_90_n.ToString() + unit;
 
                     if (tf_90_10 >= min_value_10_90_n)
                     {
@@ -174,7 +174,7 @@ namespace SolleVel.Testsequences.PhysicalLayer
         {
             if (cBasicTestsequenceParameters.m_used_edition >= 2)
             {
-                string u = "µs";
+                string unit = "µs";
                 // Despite its name, this value is an upper bound: rise and fall times up to 25µs
                 // pass.
                 double min_value_hotdeck = 25; //µs
@@ -203,8 +203,8 @@ namespace SolleVel.Testsequences.PhysicalLayer
 
                     {
                         string description_part = "Checking rise time (4.5V - " + max_on_high_value.ToString() + "V)";
-                        string time_part = "rise time = " + td_hotdeck.ToString() + u;
-                        string normative_part = "rise time <= " + min_value_hotdeck.ToString() + u;
+                        string time_part = "rise time = " + td_hotdeck.ToString() + unit;
+                        string normative_part = "rise time <= " + min_value_hotdeck.ToString() + unit;
 
                         if (td_hotdeck <= min_value_hotdeck)
                         {
@@ -222,8 +222,8 @@ namespace SolleVel.Testsequences.PhysicalLayer
 
                     {
                         string description_part = "Checking fall time (4.5V - " + max_on_high_value.ToString() + "V)";
-                        string time_part = "fall time = " + tf_hotdeck.ToString() + u;
-                        string normative_part = "fall time <= " + min_value_hotdeck.ToString() + u;
+                        string time_part = "fall time = " + tf_hotdeck.ToString() + unit;
+                        string normative_part = "fall time <= " + min_value_hotdeck.ToString() + unit;
 
                         if (tf_hotdeck <= min_value_hotdeck)
                         {
