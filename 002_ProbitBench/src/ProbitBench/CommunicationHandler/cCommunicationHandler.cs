@@ -2835,7 +2835,7 @@ namespace ProbitBench.CommunicationHandler
                 }
                 if (measure_value.HasValue)
                 {
-                    result.Add(new sData("Measured value", (double)measure_value.Value));
+                    result.Add(new sData("Measured value", measure_value.Value));
                 }
                 if (measure_unit != null)
                 {

@@ -521,7 +521,7 @@ public bool SetTransmissionFrequency(double? transmission_frequency)
   // Half-period in microseconds: one bit time is 1e6/f and is split into equal high and low
   // halves. Example: 1200 Hz gives 1000000 / 2400 = 416.67, rounded to 417 for both te_high and
   // te_low.
-  val = SupportLibrary.Numbers.cNumbers.Round(1000000.0 / ((double)transmission_frequency.Value * 2.0));
+  val = SupportLibrary.Numbers.cNumbers.Round(1000000.0 / (transmission_frequency.Value * 2.0));
   // Clipped to the ushort range so the conversion below cannot overflow. A very low frequency
   // would otherwise exceed 65535, and a negative one would fall below zero.
   SupportLibrary.Numbers.cNumbers.Clip(ref val, (double)ushort.MaxValue, 0);

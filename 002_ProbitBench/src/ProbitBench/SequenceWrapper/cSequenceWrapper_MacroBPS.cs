@@ -317,7 +317,7 @@ namespace ProbitBench.SequenceWrapper
             {
                 // The level is not cached, unlike the low level, so later code cannot read back
                 // the last transmitter high level from the parameters.
-                var v = (double)high_voltage.Value;
+                var v = high_voltage.Value;
                 ProbitBench.CommunicationHandler.ApplicationSession.cSessionResult session_result = null;
                 success = m_com_handler.OpenNewApplicationSession(m_app_id, ProbitBench.CommunicationHandler.ApplicationSession.eSessionRetries.NO_RETRY, ref session_result);
                 if (success)
@@ -377,7 +377,7 @@ namespace ProbitBench.SequenceWrapper
             {
                 // The level is cached only when both handlers exist. Without them, the cached low
                 // level keeps its old value and the call fails.
-                cBasicTestsequenceParameters.m_current_low_voltage = (double)low_voltage.Value;
+                cBasicTestsequenceParameters.m_current_low_voltage = low_voltage.Value;
                 ProbitBench.CommunicationHandler.ApplicationSession.cSessionResult session_result = null;
                 success = m_com_handler.OpenNewApplicationSession(m_app_id, ProbitBench.CommunicationHandler.ApplicationSession.eSessionRetries.NO_RETRY, ref session_result);
                 if (success)
