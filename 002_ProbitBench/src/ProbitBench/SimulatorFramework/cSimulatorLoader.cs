@@ -74,17 +74,10 @@ namespace ProbitBench.SimulatorFramework
             }
             // Cleanup runs whether or not anything was written. Any exception here, including one
             // from a null stream, is passed on to the caller.
-            try
-            {
-                timestream.Clear();
-                fs.m_filestream.Flush();
-                fs.m_filestream.Dispose();
-                fs.m_filestream = null;
-            }
-            catch
-            {
-                throw;
-            }
+            timestream.Clear();
+            fs.m_filestream.Flush();
+            fs.m_filestream.Dispose();
+            fs.m_filestream = null;
         }
 
         /// <summary>
