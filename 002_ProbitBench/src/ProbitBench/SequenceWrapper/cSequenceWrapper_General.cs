@@ -899,7 +899,7 @@ namespace ProbitBench.SequenceWrapper
                             // with 0.
                             foreach (cDeviceData dd in mapping_list)
                             {
-                                result = this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, ref session_result);
+                                result &= this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, ref session_result);
 
                                 delay_to_next_command = 0;
                             }
