@@ -1129,7 +1129,7 @@ namespace ProbitBench.SequenceWrapper
                             // the commands get 3, 0 and 0.
                             foreach (cDeviceData dd in mapping_list)
                             {
-                                result = this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, ref session_result);
+                                result &= this.Primary_PBInterface.AddDeviceDataToMacro(m_app_id, dd, (uint)delay_to_next_command, ref session_result);
 
                                 delay_to_next_command = 0;
                             }
