@@ -146,7 +146,7 @@ namespace ProbitBench.SequenceWrapper
                             case cKNXDefines.eKnxDataType.BYTE_8:
                                 if (read_data.Count > 7)
                                 {
-                                    result.value = (read_data[7]) | (read_data[6] << 8) | (read_data[5] << 16) | (read_data[4] << 24) | (read_data[3]) | (read_data[2] << 8) | (read_data[1] << 16) | (read_data[0] << 24);                               
+                                    result.value = ((long)read_data[7]) | ((long)read_data[6] << 8) | ((long)read_data[5] << 16) | ((long)read_data[4] << 24) | ((long)read_data[3] << 32) | ((long)read_data[2] << 40) | ((long)read_data[1] << 48) | ((long)read_data[0] << 56);                               
                                 }
                                 break;
                         }
