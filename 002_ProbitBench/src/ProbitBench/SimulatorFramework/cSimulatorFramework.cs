@@ -163,11 +163,10 @@ namespace ProbitBench.SimulatorFramework
                                                     )).m_ulong;
 
 
-                    // Runs when the reported count differs from either the stored count or the
-                    // hardware count. This makes a change in either one report true.
+                    // Runs when the reported count differs from the hardware count stored last
+                    // time. The capped m_num_gears is not compared, so a repeated report above the
+                    // cap reports no change.
                     if (
-                            (this.m_num_gears != num_gears)
-                            ||
                             (this.m_hw_num_gears != num_gears)
                         )
                     {
