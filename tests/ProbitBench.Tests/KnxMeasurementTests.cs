@@ -173,6 +173,51 @@ namespace ProbitBench.Tests
         }
 
         /// <summary>
+        /// Periodic polling measures again after each reading: a change of the meter after the
+        /// first polled reading is shown by a later poll.
+        /// </summary>
+        [Fact]
+        public void PeriodicLightPollingGoesOnAfterTheFirstReading()
+        {
+            using (cTestPty meter = new cTestPty("/dev/ttyUSB82"))
+            using (ManualResetEvent updated = new ManualResetEvent(false))
+            {
+                InitMeasurement();
+                cMeasurementFramework.Measurement_SetUpdateNotification(() => updated.Set());
+                string frame = "\u000241150200012345\r";
+                System.Threading.Timer stream = new System.Threading.Timer(o => meter.Write(new List<byte>(Encoding.ASCII.GetBytes(frame))), null, 0, 200);
+                eSystemState state = cGlobalApplication.m_current_system_state;
+                try
+                {
+                    cMeasurementFramework.LightMeasurement_UpdateDeviceList();
+                    Assert.True(cMeasurementFramework.LightMeasurement_ConnectToDevice());
+                    Assert.True(updated.WaitOne(3000));
+
+                    cGlobalApplication.m_current_system_state = eSystemState.ONLINE_INACTIVE;
+                    updated.Reset();
+                    Assert.True(cMeasurementFramework.Measurement_StartPeriodicUpdateRequests(500));
+                    Assert.True(updated.WaitOne(3000));
+                    frame = "\u000241150200250000\r";
+                    DateTime end = DateTime.Now.AddSeconds(5);
+                    while (cMeasurementFramework.CurrentLightValue != 2500 && DateTime.Now < end)
+                    {
+                        Thread.Sleep(100);
+                    }
+                    Assert.Equal(2500, cMeasurementFramework.CurrentLightValue);
+                }
+                finally
+                {
+                    cMeasurementFramework.Measurement_StopPeriodicUpdateRequests();
+                    cGlobalApplication.m_current_system_state = state;
+                    stream.Dispose();
+                    cMeasurementFramework.Measurement_SetUpdateNotification(null);
+                    cGlobalApplication.m_com_handler.Uninit();
+                    cGlobalApplication.m_com_handler = null;
+                }
+            }
+        }
+
+        /// <summary>
         /// With the colour meter's library in External\ beside the program and a meter attached, the
         /// splash screen's scan connects it, and its readings reach a waiting caller.
         /// </summary>

@@ -868,10 +868,10 @@ namespace ProbitBench.MeasurementFramework
 
 							}
 
-							// check for periodic update notification
+							// check for periodic update notification (the tick measures under m_app_id)
 							byte appid = 0;
 							element.GetData<byte>("AppID", out appid);
-							if (appid == m_app_periodic_update_id)
+							if (appid == m_app_id)
 							{
 								lock (m_periodic_update_lock)
 								{
