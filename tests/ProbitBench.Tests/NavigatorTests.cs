@@ -91,5 +91,25 @@ namespace ProbitBench.Tests
             quality.Unpack(6, 0, new cProbitFramework.cMemoryBlock((uint)data.Length, data));
             Assert.True(quality.m_physical_error_occured__no_dali_bus);
         }
+
+        /// <summary>
+        /// A device of an old-format (0) report with a device error and no input error keeps its
+        /// device error, and an input error is kept apart from it.
+        /// </summary>
+        [Fact]
+        public void OldFormatReportDevice_KeepsDeviceAndInputErrorsApart()
+        {
+            // valid 4, 8 device class bytes, 8 error class bytes (device error 0, input error 3), reference 4
+            byte[] data = new byte[cProbitFramework.cReportFile.cDALIReportDevice.SIZE__FORMAT_0];
+            data[12 + 0] = 1;
+            cProbitFramework.cReportFile.cDALIReportDevice device = new cProbitFramework.cReportFile.cDALIReportDevice();
+            device.Unpack(0, 0, new cProbitFramework.cMemoryBlock((uint)data.Length, data));
+            Assert.True(device.m_error_class[(int)cProbitFramework.cReportFile.eReportError_Class.DEVICE_ERROR_CLASS]);
+
+            data[12 + 0] = 0;
+            data[12 + 3] = 1;
+            device.Unpack(0, 0, new cProbitFramework.cMemoryBlock((uint)data.Length, data));
+            Assert.False(device.m_error_class[(int)cProbitFramework.cReportFile.eReportError_Class.DEVICE_ERROR_CLASS]);
+        }
     }
 }

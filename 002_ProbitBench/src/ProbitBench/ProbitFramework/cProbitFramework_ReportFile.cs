@@ -66,7 +66,9 @@ namespace ProbitBench.ProbitFramework
                     if (_class_value == 0) { return eReportError_Class.DEVICE_ERROR_CLASS; }
                     else if (_class_value == 1) { return eReportError_Class.LAMP_ERROR_CLASS; }
                     else if (_class_value == 2) { return eReportError_Class.BATTERY_ERROR_CLASS; }
-                    else if (_class_value == 3) { return eReportError_Class.DEVICE_ERROR_CLASS; }
+                    // The input error class has no name of its own from format 2 on; it keeps its
+                    // place between battery and button there.
+                    else if (_class_value == 3) { return eReportError_Class.RESERVED_ERROR_CLASS_7; }
                     else if (_class_value == 4) { return eReportError_Class.BUTTON_ERROR_CLASS; }
                     else if (_class_value == 5) { return eReportError_Class.SENSOR_ERROR_CLASS; }
                     else if (_class_value == 6) { return eReportError_Class.SIGNAL_WARNING_CLASS; }
