@@ -40,6 +40,25 @@ namespace ProbitBench.Tests
         }
 
         /// <summary>
+        /// A file that hashes but is no managed assembly (e.g. a native library beside the plug-ins)
+        /// is refused by the loader, not thrown at its caller.
+        /// </summary>
+        [Fact]
+        public void LoaderRefusesAFileThatIsNoAssembly()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "native_" + Guid.NewGuid().ToString("N") + ".dll");
+            File.WriteAllBytes(file, new byte[] { 0x7F, 0x45, 0x4C, 0x46, 2, 1, 1, 0 });
+            try
+            {
+                Assert.False(new cSequences.cDLLTestset().LoadDLL(file, false));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
         /// C.1.1 (C Bit Layer, 1 Receiver Bit Timing Limits) as the loader builds it from SolleVel
         /// counts the phases of the DTR0 frame its modification checks send (0xA3AA: start bit and
         /// 16 bits, 23 phases), one modified frame per phase.

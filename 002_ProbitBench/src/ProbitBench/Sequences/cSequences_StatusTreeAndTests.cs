@@ -1157,6 +1157,9 @@ namespace ProbitBench.Sequences
                     // now try to load the dll
                     try
                     {
+                        // Assembly.LoadFile loads from this exact path. The assembly stays in the
+                        // application domain after UnloadDLL, which only drops the reference.
+                        m_dll_assembly = Assembly.LoadFile(dll_file_name_path);
                         sequence_version_compatible = true;
                     }
                     catch
@@ -1168,9 +1171,6 @@ namespace ProbitBench.Sequences
                     {
                         sequence_version_compatible = false;
                         dll_version_compatible = false;
-                        // Assembly.LoadFile loads from this exact path. The assembly stays in the
-                        // application domain after UnloadDLL, which only drops the reference.
-                        m_dll_assembly = Assembly.LoadFile(dll_file_name_path);
                         m_dll_file_name = Path.GetFileName(dll_file_name_path);
 
                         // search for dll name and version
