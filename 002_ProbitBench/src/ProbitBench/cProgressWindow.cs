@@ -84,6 +84,8 @@ namespace ProbitBench
 				if( m_ar != null )
 				{
 					m_reading = true;
+					m_aborted = false;
+					m_try_abort = false;
 					// Polls once at once, so a read that has already finished is seen before the
 					// first timer interval.
 					TimerTick( null, null );
@@ -92,8 +94,6 @@ namespace ProbitBench
 					m_timer.Start();
 					AbortBtn.Enabled = true;
 					AbortBtn.Text = ABORT_TEXT;
-					m_aborted = false;
-					m_try_abort = false;
 					// Blocks until TimerTick closes the window after the read ends.
 					ShowDialog();
 				}
