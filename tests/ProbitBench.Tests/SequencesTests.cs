@@ -185,5 +185,83 @@ namespace ProbitBench.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        /// <summary>
+        /// D.1.2 (D Inter Frame, 1 Transmitter Backward Frame Settling Time) after the simplified
+        /// preamble, online against the stand-in with its gear: the first answer value is loaded
+        /// into DTR2 (0xC500) before QUERY CONTENT DTR2 goes to A0 (0x019D), and no command fails to
+        /// execute. The stand-in's gear does not answer that query, so the test halts there, failed.
+        /// </summary>
+        [Fact]
+        public void InterFrameSettlingTimeLoadsTheAnswerValueIntoDTR2BeforeItsQuery()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "hT3_sequences_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Process device = OnlineTests.StartStandIn(LINK + " lab gear");
+            OnlineTests.DropProbitInterface();
+            cGlobalApplication.m_com_handler = new cCommunicationHandler();
+            string log_path = cGlobalApplication.SEQUENCES_LOG_PATH;
+            List<bool> running = new List<bool>();
+            try
+            {
+                OnlineTests.Connect(LINK);
+                cGlobalApplication.SEQUENCES_DLL_PATH = SEQUENCES_PATH;
+                cGlobalApplication.SEQUENCES_LOG_PATH = dir;
+                using (Form window = new Form())
+                using (cSequences sequences = new cSequences())
+                {
+                    window.Controls.Add(sequences);
+                    window.Show();
+                    cSequencesSetting setting = new cSequencesSetting();
+                    setting.m_last_selected_dll_set = "BRANELOR Developer 0.7.0.0";
+                    setting.m_ask_user_for_save_log = false;
+                    setting.StoreSetting(Path.Combine(dir, "sequences.cfg"));
+                    sequences.Init(cGlobalApplication.m_com_handler, 48, Path.Combine(dir, "sequences.cfg"));
+                    sequences.SetUsability(true);
+                    sequences.SetOnline(eSystemState.ONLINE_ACTIVE, true);
+                    cTriStateTreeView tree = (cTriStateTreeView)typeof(cSequences).GetField("TestsequencesTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sequences);
+                    tree.SetChecked(tree.Nodes[0].Nodes[0].Nodes[0].Nodes[1], cTriStateTreeView.eCheckState.Checked);
+                    tree.SetChecked(tree.Nodes[0].Nodes[0].Nodes[3].Nodes[0].Nodes[1], cTriStateTreeView.eCheckState.Checked);
+                    cCommandLine.LoadCommandLines(new string[] { "start_selected_tests" });
+                    cGlobalApplication.m_test_running_notification = state => running.Add(state);
+                    // the operator of the preamble: a question is answered No, any other prompt confirmed, a value asked for is 3
+                    System.Threading.Timer operator_hand = new System.Threading.Timer(state =>
+                    {
+                        foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()).Where(form => form != window))
+                        {
+                            form.BeginInvoke((MethodInvoker)(() =>
+                            {
+                                foreach (TextBox text_box in form.Controls.OfType<TextBox>().Where(text_box => text_box.Text == ""))
+                                {
+                                    text_box.Text = "3";
+                                }
+                                (form.Controls.OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "No") ?? (Button)form.AcceptButton)?.PerformClick();
+                            }));
+                        }
+                    }, null, 500, 500);
+                    typeof(cSequences).GetMethod("ProbitBenchReadyCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sequences, null);
+                    Stopwatch clock = Stopwatch.StartNew();
+                    while (running.Count < 2 && clock.ElapsedMilliseconds < 120000)
+                    {
+                        Application.DoEvents();
+                    }
+                    operator_hand.Dispose();
+                    Assert.Equal(new List<bool>() { true, false }, running);
+                    sequences.Uninit(false);
+                }
+                string log = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "*.xml", SearchOption.AllDirectories), file => file.EndsWith(" Sequences 0002 Control gear 1.2 failed.xml")));
+                Assert.True(log.IndexOf("value=\"0xC500\"") >= 0 && log.IndexOf("value=\"0xC500\"") < log.IndexOf("value=\"0x019D\""));
+                Assert.DoesNotContain("Executing command(s) ok?", log);
+            }
+            finally
+            {
+                cCommandLine.LoadCommandLines(new string[0]);
+                cGlobalApplication.SEQUENCES_LOG_PATH = log_path;
+                cGlobalApplication.m_test_running_notification = null;
+                OnlineTests.Disconnect(device, LINK);
+                cGlobalApplication.m_com_handler = null;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -83,7 +83,7 @@ namespace SolleVel.Testsequences.InterFrame
                 int passed_count = 0;
                 int error_count = 0;
                 // first set given dtr to given address
-                SendCommand(eDALICommand2.IMPROPER_STOP1, value_array[ind]);
+                SendCommand(eDALICommand2.DTR_2, value_array[ind]);
 
                 for (int ind2 = 0; ind2 < number_of_repeats; ind2++)
                 {
