@@ -78,6 +78,25 @@ namespace ProbitBench.Tests
         }
 
         /// <summary>
+        /// SolleVel's RoundUp gives the next whole number above its input, as RoundDown gives the
+        /// one below: 5.3 and 5.0 give 6, -5.3 gives -5; null stays null.
+        /// </summary>
+        [Fact]
+        public void RoundUpGivesTheNextWholeNumberAbove()
+        {
+            cGlobalApplication.SEQUENCES_DLL_PATH = SEQUENCES_PATH;
+            cGlobalApplication.SEQUENCES_DLL_ARCHIVE_PATH = Path.Combine(SEQUENCES_PATH, "Archive");
+            using (cSequences sequences = new cSequences())
+            {
+                Type basic = Assert.Single(cSequences.m_dll_testsets).m_dll_assembly.GetType("SolleVel.Testsequences.Prerequisites.cBasicFunctions");
+                MethodInfo round_up = basic.GetMethod("RoundUp", new Type[] { typeof(double) });
+                MethodInfo round_up_nullable = basic.GetMethod("RoundUp", new Type[] { typeof(double?) });
+                Assert.Equal(new double[] { 6, 6, -5 }, new double[] { 5.3, 5.0, -5.3 }.Select(v => (double)round_up.Invoke(null, new object[] { v })));
+                Assert.Equal(new double?[] { 6, 6, -5, null }, new double?[] { 5.3, 5.0, -5.3, null }.Select(v => (double?)round_up_nullable.Invoke(null, new object[] { v })));
+            }
+        }
+
+        /// <summary>
         /// Online against the device stand-in (root, stubs/ptyfix preloaded, as .ci/run runs): the
         /// ticked preamble runs through the automatic start, the running notification goes on and
         /// off, and the test's own log is written with its result in the name and signed; Navigator's

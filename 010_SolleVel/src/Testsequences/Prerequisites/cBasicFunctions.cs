@@ -15,9 +15,9 @@ namespace SolleVel.Testsequences.Prerequisites
 		}
 		public static double RoundUp(double v)
 		{
-			double truncated = Math.Truncate(v);
-			// Always strictly above v, with an extra step for fractions: 5.0 gives 6, 5.3 gives 7.
-			return (truncated == v) ? truncated + 1 : truncated + 2;
+			double truncated = Math.Ceiling(v);
+			// Always strictly above v: 5.0 gives 6, 5.3 gives 6, -5.3 gives -5.
+			return (truncated == v) ? truncated + 1 : truncated;
 		}
 
 		/// <summary>
@@ -32,8 +32,8 @@ namespace SolleVel.Testsequences.Prerequisites
 		public static double? RoundUp(double? v)
 		{
 			if (v == null) return null;
-			double truncated = Math.Truncate((double)v);
-			return (truncated == v) ? truncated + 1 : truncated + 2;
+			double truncated = Math.Ceiling((double)v);
+			return (truncated == v) ? truncated + 1 : truncated;
 		}
 
 		public static byte Min(byte a, byte b) { return Math.Min(a,b); }
