@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using PelvoLia.StringTable2;
 using PelvoLia.TabPanel;
@@ -28,6 +30,29 @@ namespace ProbitBench.Tests
                 bar.Position = 18;
                 bar.Max = 15;
                 Assert.Equal(15, bar.Position);
+            }
+        }
+
+        [Fact]
+        public void ProgressBarAnimationDrawsItsSweep()
+        {
+            using (cProgressBar bar = new cProgressBar())
+            using (Bitmap still = new Bitmap(200, 20))
+            using (Bitmap animated = new Bitmap(200, 20))
+            {
+                bar.Size = new Size(200, 20);
+                bar.DrawToBitmap(still, new Rectangle(0, 0, 200, 20));
+                bar.ShowProgressAnimation = true;
+                // 20 timer ticks of 4 pixels move the sweep from x = 2 to x = 82
+                MethodInfo tick = typeof(cProgressBar).GetMethod("InProgress_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+                for (int i = 0; i < 20; i++)
+                {
+                    tick.Invoke(bar, new object[] { null, EventArgs.Empty });
+                }
+                Assert.True(bar.IsAnimationRunning);
+                bar.DrawToBitmap(animated, new Rectangle(0, 0, 200, 20));
+                Assert.NotEqual(still.GetPixel(82, 10), animated.GetPixel(82, 10));
+                Assert.Equal(still.GetPixel(150, 10), animated.GetPixel(150, 10));
             }
         }
 

@@ -314,6 +314,16 @@ namespace SkinDesign.PelvoLia.ProgressBar
                 cSkinDesign.DrawGlow(g, r, bd, 255, false, false);
             }
 
+            // While the animation runs, two 6-pixel glow strips meet at the sweep position.
+            if (m_show_animation)
+            {
+                r = new Rectangle(m_in_progress_pos - 5, 0, 6, this.ClientRectangle.Height);
+                cSkinDesign.DrawGlow(g, r, cSkinDesign.CurrentSkin.ProgressScanDesign, 255, false, false);
+
+                r = new Rectangle(m_in_progress_pos, 0, 6, this.ClientRectangle.Height);
+                cSkinDesign.DrawGlow(g, r, cSkinDesign.CurrentSkin.ProgressScanDesign, 255, false, true);
+            }
+
             if (mShowProgressStatus)
             {
                 string percent;
