@@ -23,6 +23,8 @@ using ProbitConstants.TimeElement;
 using SkinDesign.PelvoLia.Button;
 using SkinDesign.PelvoLia.CheckBox;
 using Xunit;
+using QueryConfiguration = Mediator.IEC_62386_102___Control_Gear.Query_Commands.Configuration.Configuration;
+using QueryGroups = Mediator.IEC_62386_102___Control_Gear.Query_Commands.Groups.Groups;
 using static ProbitConstants.DALI.Constants;
 
 namespace ProbitBench.Tests
@@ -208,6 +210,24 @@ namespace ProbitBench.Tests
                     Assert.Contains(results, result => result.IsAnswer() && result.GetResult() == eDRSResult.TRANSMITTER_ED2_OK_FFORFC);
                 }
             });
+        }
+
+        /// <summary>
+        /// A group or random address query met by a collision instead of an answer: its byte
+        /// ticks no group box and goes into no byte of the random address.
+        /// </summary>
+        [Fact]
+        public void Query_without_an_answer_sets_no_group_and_no_random_address_byte()
+        {
+            QueryGroups groups = new QueryGroups();
+            Call(groups, "return_backward_frame", eDaliResult.COLLISION, (byte)0xFF, new List<cDaliCommand> { new cDaliCommand(eDaliCommand.QUERY_GROUPS_0_7) });
+            Assert.False(Field<cCheckBox>(groups, "cb_Group_0").Checked);
+            Assert.False(Field<cCheckBox>(groups, "cb_Group_7").Checked);
+
+            QueryConfiguration configuration = new QueryConfiguration();
+            Call(configuration, "return_backward_frame", eDaliResult.ANSWER, (byte)0x12, new List<cDaliCommand> { new cDaliCommand(eDaliCommand.QUERY_RANDOM_ADDRESS_H) });
+            Call(configuration, "return_backward_frame", eDaliResult.COLLISION, (byte)0x34, new List<cDaliCommand> { new cDaliCommand(eDaliCommand.QUERY_RANDOM_ADDRESS_M) });
+            Assert.Equal("1179648", Field<TextBox>(configuration, "TextBoxAnswerRandomAddress").Text);
         }
 
         [Fact]

@@ -93,23 +93,33 @@ namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands.Configuration
                 case Constants.eDaliCommand.QueryRandomAddressH:
                     TextBoxAnswerRandomAddressH.Text = cMR.display_backward_frame(result, answer, command_list[0].GetDaliCommandNumber());
                     // The random address is built up one byte at a time as the H, M and L replies
-                    // arrive. Each reply clears only its own byte, so the other two keep their
-                    // last received values. With H=0x12, M=0x34 and L=0x56 the total is 0x123456,
-                    // shown in decimal as 1193046.
-                    m_random_address &= 0xFF00FFFF;
-                    m_random_address |= ((UInt32)answer) << 16;
+                    // arrive. Each answer replaces only its own byte, so the other two keep their
+                    // last received values; without an answer (no reply or a collision) the byte
+                    // keeps its last value too. With H=0x12, M=0x34 and L=0x56 the total is
+                    // 0x123456, shown in decimal as 1193046.
+                    if (result == Constants.eDaliResult.ANSWER)
+                    {
+                        m_random_address &= 0xFF00FFFF;
+                        m_random_address |= ((UInt32)answer) << 16;
+                    }
                     TextBoxAnswerRandomAddress.Text = m_random_address.ToString();
                     break;
                 case Constants.eDaliCommand.QueryRandomAddressM:
                     TextBoxAnswerRandomAddressM.Text = cMR.display_backward_frame(result, answer, command_list[0].GetDaliCommandNumber());
-                    m_random_address &= 0xFFFF00FF;
-                    m_random_address |= ((UInt32)answer) << 8;
+                    if (result == Constants.eDaliResult.ANSWER)
+                    {
+                        m_random_address &= 0xFFFF00FF;
+                        m_random_address |= ((UInt32)answer) << 8;
+                    }
                     TextBoxAnswerRandomAddress.Text = m_random_address.ToString();
                     break;
                 case Constants.eDaliCommand.QueryRandomAddressL:
                     TextBoxAnswerRandomAddressL.Text = cMR.display_backward_frame(result, answer, command_list[0].GetDaliCommandNumber());
-                    m_random_address &= 0xFFFFFF00;
-                    m_random_address |= ((UInt32)answer) << 0;
+                    if (result == Constants.eDaliResult.ANSWER)
+                    {
+                        m_random_address &= 0xFFFFFF00;
+                        m_random_address |= ((UInt32)answer) << 0;
+                    }
                     TextBoxAnswerRandomAddress.Text = m_random_address.ToString();
                     break;
                 case Constants.eDaliCommand.QueryMissingShortAddress:

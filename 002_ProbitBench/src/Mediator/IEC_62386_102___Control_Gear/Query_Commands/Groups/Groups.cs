@@ -31,6 +31,12 @@ namespace Mediator.IEC_62386_102___Control_Gear.Query_Commands.Groups
             // Only the first command in the list picks which row is updated; replies to any other
             // command are ignored, so every Groups instance sees every reply and acts only on
             // these two queries.
+            // Without an answer (no reply or a collision) the byte holds no group bits, so the
+            // queried row is cleared.
+            if (result != eDaliResult.ANSWER)
+            {
+                answer = 0;
+            }
             switch( command_list[0].GetDaliCommandNumber() )
             {
                 case eDaliCommand.QUERY_GROUPS_0_7:
