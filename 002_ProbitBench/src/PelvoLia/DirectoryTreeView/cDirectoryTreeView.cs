@@ -135,11 +135,11 @@ namespace PelvoLia.DirectoryTreeView
 
         private void RaiseOnDirectorySelectEvent(String path)
         {
+            // Determine the event arguments. The path is kept even when no handler is subscribed.
+            bool path_changed = m_current_path != path;
+            m_current_path = path;
             if (OnDirectorySelect != null)
             {
-                // Determine the event arguments.
-                bool path_changed = m_current_path != path;
-                m_current_path = path;
                 // Call event.
                 OnDirectorySelect(m_current_path, path_changed);
             }
