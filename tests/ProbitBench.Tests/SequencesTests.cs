@@ -59,6 +59,30 @@ namespace ProbitBench.Tests
         }
 
         /// <summary>
+        /// A per-test log whose result name cannot be taken (its folder is missing): closing it
+        /// reports the failed rename, so the run does not sign a log under a name that is not there.
+        /// </summary>
+        [Fact]
+        public void ClosingALogReportsAFailedRename()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "closing_log_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                var streams = new ProbitBench.CommunicationHandler.TimeStreamHandler.cTimeStreamHandler();
+                string name = Path.Combine(dir, "Run 0001 9.3.1.xml");
+                Assert.True(streams.OpenFilestream(48, name, true, null));
+                string final_name = Path.Combine(dir, "missing", "Run 0001 9.3.1 passed.xml");
+                Assert.False(streams.CloseFilestream(48, ref final_name, 1000));
+                Assert.True(File.Exists(name));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
         /// C.1.1 (C Bit Layer, 1 Receiver Bit Timing Limits) as the loader builds it from SolleVel
         /// counts the phases of the DTR0 frame its modification checks send (0xA3AA: start bit and
         /// 16 bits, 23 phases), one modified frame per phase.

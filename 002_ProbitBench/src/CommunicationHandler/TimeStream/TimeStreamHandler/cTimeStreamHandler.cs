@@ -289,11 +289,12 @@ namespace CommunicationHandler.TimeStream.TimeStreamHandler
                 try
                 {
                     // The move happens only after the writer is disposed, because the open handle
-                    // would block the rename; a failed move is ignored and true is still returned.
+                    // would block the rename; a failed move returns false.
                     File.Move(orig_filename, new_filename);
                 }
                 catch
                 {
+                    return false;
                 }
                 return true;
             }

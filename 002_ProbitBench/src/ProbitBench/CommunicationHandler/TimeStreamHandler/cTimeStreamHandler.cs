@@ -270,9 +270,14 @@ namespace ProbitBench.CommunicationHandler.TimeStreamHandler
                 }
                 if (new_file_name != null)
                 {
-                    // Waits for the rename to finish before returning; a failed move is swallowed,
-                    // so the caller cannot tell whether the file was renamed.
-                    SupportLibrary.AsyncCall.cAsyncCall.BeginInvoke(RenameThread, new object[] { fs.m_file_name, new_file_name }).WaitOne();
+                    // Waits for the rename to finish before returning; a failed move clears the new
+                    // name in the parameters, and false tells the caller the file was not renamed.
+                    object[] rename_parameters = new object[] { fs.m_file_name, new_file_name };
+                    SupportLibrary.AsyncCall.cAsyncCall.BeginInvoke(RenameThread, rename_parameters).WaitOne();
+                    if (rename_parameters[1] == null)
+                    {
+                        return false;
+                    }
 
                     // The appended NUL character is part of the name handed back to the caller.
                     new_file_name += '\0';
@@ -292,7 +297,7 @@ namespace ProbitBench.CommunicationHandler.TimeStreamHandler
                 FileInfo fi = new FileInfo(current_file_name);
                 fi.MoveTo(new_file_name);
             }
-            catch { }
+            catch { parameters[1] = null; }
         }
 
         /// <summary>

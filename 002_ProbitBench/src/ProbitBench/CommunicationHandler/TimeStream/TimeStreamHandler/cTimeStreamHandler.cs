@@ -383,10 +383,15 @@ namespace ProbitBench.CommunicationHandler.TimeStream.TimeStreamHandler
                 if (new_file_name != null)
                 {
                     // The rename runs on another thread but is waited for, so the file is moved
-                    // before this method returns. Rename errors are swallowed.
-                    cAsyncCall.BeginInvoke(new dVoidMethodObjectArray(RenameThread), new object[] { sw!.m_file_name, new_file_name }).WaitOne();
-                    // A NUL character is appended to new_file_name after the rename, whether or
-                    // not the rename succeeded.
+                    // before this method returns. A failed rename clears the new name in the
+                    // parameters, and false is returned.
+                    object[] rename_parameters = new object[] { sw!.m_file_name, new_file_name };
+                    cAsyncCall.BeginInvoke(new dVoidMethodObjectArray(RenameThread), rename_parameters).WaitOne();
+                    if (rename_parameters[1] == null)
+                    {
+                        return false;
+                    }
+                    // A NUL character is appended to new_file_name after a successful rename.
                     new_file_name += "\0";
                 }
                 return true;
@@ -403,7 +408,7 @@ namespace ProbitBench.CommunicationHandler.TimeStream.TimeStreamHandler
                 FileInfo f = new FileInfo(source_name);
                 f.MoveTo(target_name);
             }
-            catch { }
+            catch { parameters[1] = null; }
         }
 
         public bool PauseFilestream(int file_stream_id)
