@@ -143,66 +143,21 @@ namespace ProbitBench.Tests
             OnlineTests.DropProbitInterface();
             cGlobalApplication.m_com_handler = new cCommunicationHandler();
             string log_path = cGlobalApplication.SEQUENCES_LOG_PATH;
-            List<bool> running = new List<bool>();
             List<int> prompt_threads = new List<int>();
             try
             {
                 OnlineTests.Connect(LINK);
 
-                // the profile's settings: SolleVel selected, logs into dir without asking
-                cGlobalApplication.SEQUENCES_DLL_PATH = SEQUENCES_PATH;
-                cGlobalApplication.SEQUENCES_LOG_PATH = dir;
-                // hosted in a window of this (UI) thread, as the main window hosts it
-                using (Form window = new Form())
-                using (cSequences sequences = new cSequences())
+                // tick e.g. "1 Preamble" (A Prerequisites) as the user does
+                List<bool> running = RunTickedOnline(dir, "1", prompt_threads, tree =>
                 {
-                    window.Controls.Add(sequences);
-                    window.Show();
-                    cSequencesSetting setting = new cSequencesSetting();
-                    setting.m_last_selected_dll_set = "BRANELOR Developer 0.7.0.0";
-                    setting.m_ask_user_for_save_log = false;
-                    setting.StoreSetting(Path.Combine(dir, "sequences.cfg"));
-                    sequences.Init(cGlobalApplication.m_com_handler, 48, Path.Combine(dir, "sequences.cfg"));
-                    sequences.SetUsability(true);
-                    sequences.SetOnline(eSystemState.ONLINE_ACTIVE, true);
-
-                    // tick e.g. "1 Preamble" (A Prerequisites) as the user does
-                    cTriStateTreeView tree = (cTriStateTreeView)typeof(cSequences).GetField("TestsequencesTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sequences);
                     TreeNode preamble = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[chapter - 1];
                     Assert.Equal(chapter + " " + name, preamble.Text);
                     tree.SetChecked(preamble, cTriStateTreeView.eCheckState.Checked);
-
-                    cCommandLine.LoadCommandLines(new string[] { "start_selected_tests" });
-                    cGlobalApplication.m_test_running_notification = state => running.Add(state);
-                    // the operator: a question is answered No, any other prompt confirmed, a value asked for is 1;
-                    // each prompt is a window of the UI thread (Mono's forms are not safe on the test's thread)
-                    System.Threading.Timer operator_hand = new System.Threading.Timer(state =>
-                    {
-                        foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()).Where(form => form != window))
-                        {
-                            form.BeginInvoke((MethodInvoker)(() =>
-                            {
-                                prompt_threads.Add(Thread.CurrentThread.ManagedThreadId);
-                                foreach (TextBox text_box in form.Controls.OfType<TextBox>().Where(text_box => text_box.Text == ""))
-                                {
-                                    text_box.Text = "1";
-                                }
-                                (form.Controls.OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "No") ?? (Button)form.AcceptButton)?.PerformClick();
-                            }));
-                        }
-                    }, null, 500, 500);
-                    typeof(cSequences).GetMethod("ProbitBenchReadyCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sequences, null);
-                    Stopwatch clock = Stopwatch.StartNew();
-                    while (running.Count < 2 && clock.ElapsedMilliseconds < 120000)
-                    {
-                        Application.DoEvents();
-                    }
-                    operator_hand.Dispose();
-                    Assert.Equal(new List<bool>() { true, false }, running);
-                    Assert.Equal(steps_executed, prompt_threads.Count > 0);
-                    Assert.All(prompt_threads, thread => Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread));
-                    sequences.Uninit(false);
-                }
+                });
+                Assert.Equal(new List<bool>() { true, false }, running);
+                Assert.Equal(steps_executed, prompt_threads.Count > 0);
+                Assert.All(prompt_threads, thread => Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread));
                 string log = Assert.Single(Directory.GetFiles(dir, "*.xml", SearchOption.AllDirectories));
                 Assert.EndsWith(" Sequences 0001 Control gear " + chapter + " " + result + ".xml", log);
                 Assert.Contains("<DATA name=\"Name\" type=\"System.String\" value=\"" + name + "\" />", File.ReadAllText(log));
@@ -244,54 +199,15 @@ namespace ProbitBench.Tests
             OnlineTests.DropProbitInterface();
             cGlobalApplication.m_com_handler = new cCommunicationHandler();
             string log_path = cGlobalApplication.SEQUENCES_LOG_PATH;
-            List<bool> running = new List<bool>();
             try
             {
                 OnlineTests.Connect(LINK);
-                cGlobalApplication.SEQUENCES_DLL_PATH = SEQUENCES_PATH;
-                cGlobalApplication.SEQUENCES_LOG_PATH = dir;
-                using (Form window = new Form())
-                using (cSequences sequences = new cSequences())
+                List<bool> running = RunTickedOnline(dir, "3", new List<int>(), tree =>
                 {
-                    window.Controls.Add(sequences);
-                    window.Show();
-                    cSequencesSetting setting = new cSequencesSetting();
-                    setting.m_last_selected_dll_set = "BRANELOR Developer 0.7.0.0";
-                    setting.m_ask_user_for_save_log = false;
-                    setting.StoreSetting(Path.Combine(dir, "sequences.cfg"));
-                    sequences.Init(cGlobalApplication.m_com_handler, 48, Path.Combine(dir, "sequences.cfg"));
-                    sequences.SetUsability(true);
-                    sequences.SetOnline(eSystemState.ONLINE_ACTIVE, true);
-                    cTriStateTreeView tree = (cTriStateTreeView)typeof(cSequences).GetField("TestsequencesTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sequences);
                     tree.SetChecked(tree.Nodes[0].Nodes[0].Nodes[0].Nodes[1], cTriStateTreeView.eCheckState.Checked);
                     tree.SetChecked(tree.Nodes[0].Nodes[0].Nodes[3].Nodes[0].Nodes[1], cTriStateTreeView.eCheckState.Checked);
-                    cCommandLine.LoadCommandLines(new string[] { "start_selected_tests" });
-                    cGlobalApplication.m_test_running_notification = state => running.Add(state);
-                    // the operator of the preamble: a question is answered No, any other prompt confirmed, a value asked for is 3
-                    System.Threading.Timer operator_hand = new System.Threading.Timer(state =>
-                    {
-                        foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()).Where(form => form != window))
-                        {
-                            form.BeginInvoke((MethodInvoker)(() =>
-                            {
-                                foreach (TextBox text_box in form.Controls.OfType<TextBox>().Where(text_box => text_box.Text == ""))
-                                {
-                                    text_box.Text = "3";
-                                }
-                                (form.Controls.OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "No") ?? (Button)form.AcceptButton)?.PerformClick();
-                            }));
-                        }
-                    }, null, 500, 500);
-                    typeof(cSequences).GetMethod("ProbitBenchReadyCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sequences, null);
-                    Stopwatch clock = Stopwatch.StartNew();
-                    while (running.Count < 2 && clock.ElapsedMilliseconds < 120000)
-                    {
-                        Application.DoEvents();
-                    }
-                    operator_hand.Dispose();
-                    Assert.Equal(new List<bool>() { true, false }, running);
-                    sequences.Uninit(false);
-                }
+                });
+                Assert.Equal(new List<bool>() { true, false }, running);
                 string log = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "*.xml", SearchOption.AllDirectories), file => file.EndsWith(" Sequences 0002 Control gear 1.2 failed.xml")));
                 Assert.True(log.IndexOf("value=\"0xC500\"") >= 0 && log.IndexOf("value=\"0xC500\"") < log.IndexOf("value=\"0x019D\""));
                 Assert.DoesNotContain("Executing command(s) ok?", log);
@@ -304,6 +220,65 @@ namespace ProbitBench.Tests
                 OnlineTests.Disconnect(device, LINK);
                 cGlobalApplication.m_com_handler = null;
                 Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// Runs the tests that tick ticks in the Sequences tree, online through the automatic start, and
+        /// returns the running notifications; each prompt's thread goes into prompt_threads.
+        /// </summary>
+        private static List<bool> RunTickedOnline(string dir, string value, List<int> prompt_threads, Action<cTriStateTreeView> tick)
+        {
+            List<bool> running = new List<bool>();
+            // the profile's settings: SolleVel selected, logs into dir without asking
+            cGlobalApplication.SEQUENCES_DLL_PATH = SEQUENCES_PATH;
+            cGlobalApplication.SEQUENCES_LOG_PATH = dir;
+            // hosted in a window of this (UI) thread, as the main window hosts it
+            using (Form window = new Form())
+            using (cSequences sequences = new cSequences())
+            {
+                window.Controls.Add(sequences);
+                window.Show();
+                cSequencesSetting setting = new cSequencesSetting();
+                setting.m_last_selected_dll_set = "BRANELOR Developer 0.7.0.0";
+                setting.m_ask_user_for_save_log = false;
+                setting.StoreSetting(Path.Combine(dir, "sequences.cfg"));
+                sequences.Init(cGlobalApplication.m_com_handler, 48, Path.Combine(dir, "sequences.cfg"));
+                sequences.SetUsability(true);
+                sequences.SetOnline(eSystemState.ONLINE_ACTIVE, true);
+
+                tick((cTriStateTreeView)typeof(cSequences).GetField("TestsequencesTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sequences));
+
+                cCommandLine.LoadCommandLines(new string[] { "start_selected_tests" });
+                cGlobalApplication.m_test_running_notification = state => running.Add(state);
+                // the operator: a question is answered No, any other prompt confirmed, a value asked for is value;
+                // each prompt is a window of the UI thread (Mono's forms are not safe on the test's thread)
+                System.Threading.Timer operator_hand = new System.Threading.Timer(state =>
+                {
+                    foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()).Where(form => form != window))
+                    {
+                        form.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            prompt_threads.Add(Thread.CurrentThread.ManagedThreadId);
+                            foreach (TextBox text_box in form.Controls.OfType<TextBox>().Where(text_box => text_box.Text == ""))
+                            {
+                                text_box.Text = value;
+                            }
+                            (form.Controls.OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "No") ?? (Button)form.AcceptButton)?.PerformClick();
+                        }));
+                    }
+                }, null, 500, 500);
+                typeof(cSequences).GetMethod("ProbitBenchReadyCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sequences, null);
+                Stopwatch clock = Stopwatch.StartNew();
+                while (running.Count < 2 && clock.ElapsedMilliseconds < 120000)
+                {
+                    Application.DoEvents();
+                }
+                operator_hand.Dispose();
+                // as seen before Uninit, which notifies once more
+                List<bool> seen = new List<bool>(running);
+                sequences.Uninit(false);
+                return seen;
             }
         }
     }
